@@ -1,0 +1,407 @@
+namespace PriteVik
+{
+    using BranerexLoader;
+    using System;
+    using System.ComponentModel;
+    using System.Data;
+    using System.Drawing;
+    using System.Runtime.CompilerServices;
+    using System.Windows.Forms;
+
+    public partial class View : BaseFiles, IContext
+    {
+        public bool BranerexLookupDatabase
+        {
+            get { return this.flagShowFilters; }
+            set { this.flagShowFilters = value; }
+        }
+
+        public bool BranerexHasAttachement
+        {
+            get { return this.flagShowFolders; }
+            set { this.flagShowFolders = value; }
+        }
+
+        public bool BranerexHasFiles
+        {
+            get { return this.flagShowFiles; }
+            set { this.flagShowFiles = value; }
+        }
+
+        public bool BranerexHasExport
+        {
+            get { return this.flagShowExport; }
+            set { this.flagShowExport = value; }
+        }
+
+        public int BranerexFiltersDock
+        {
+            get { return this.filtersDock; }
+            set { this.filtersDock = value; }
+        }
+
+        public int BranerexFiltersType
+        {
+            get { return this.filtersType; }
+            set { this.filtersType = value; }
+        }
+
+        public ImageList BranerexViewImageList
+        {
+            get { return this.imgListLarge; }
+            set { this.imgListLarge = value; }
+        }
+
+        public string BranerexFieldKey
+        {
+            get { return this.fieldKey; }
+            set { this.fieldKey = value; }
+        }
+
+        public string BranerexFieldDisplay
+        {
+            get { return this.fieldDisplay; }
+            set { this.fieldDisplay = value; }
+        }
+
+        public string BranerexCommand
+        {
+            get { return this.command; }
+            set { this.command = value; }
+        }
+
+        public string BranerexColumnSort
+        {
+            get { return this.columnSort; }
+            set { this.columnSort = value; }
+        }
+
+        public SortOrder BranerexSortOrder
+        {
+            get { return this.sortOrder; }
+            set { this.sortOrder = value; }
+        }
+
+        public string BranerexServerTableName
+        {
+            get { return this.serverTableName; }
+            set { this.serverTableName = value; }
+        }
+
+        public string BranerexParentID
+        {
+            get { return this.parentID; }
+            set { this.parentID = value; }
+        }
+
+        public DataTable BranerexTableClient
+        {
+            get { return this.clientTable; }
+            set { this.clientTable = value; }
+        }
+
+        public DataTable BranerexTableList
+        {
+            get { return this.dtFolderFilesCache; }
+            set { this.dtFolderFilesCache = value; }
+        }
+
+        public DataTable BranerexTableListFilter
+        {
+            get { return this.dtFilesCache; }
+            set { this.dtFilesCache = value; }
+        }
+
+        public string BranerexChildTableName
+        {
+            get { return this.childTableName; }
+            set { this.childTableName = value; }
+        }
+
+        public string BranerexChildFieldID
+        {
+            get { return this.childFieldID; }
+            set { this.childFieldID = value; }
+        }
+
+        public string BranerexChildFileName
+        {
+            get { return this.childFileName; }
+            set { this.childFileName = value; }
+        }
+
+        public string BranerexTypeFieldName
+        {
+            get { return this.strSearchText; }
+            set { this.strSearchText = value; }
+        }
+
+        public string BranerexFieldDisplayIntl
+        {
+            get { return this.fieldDisplayIntl; }
+            set { this.fieldDisplayIntl = value; }
+        }
+
+        public string BranerexAddParentCaption
+        {
+            get { return this.addParentCaption; }
+            set { this.addParentCaption = value; }
+        }
+
+        public string BranerexAddChildCaption
+        {
+            get { return this.addChildCaption; }
+            set { this.addChildCaption = value; }
+        }
+
+        public ImageList BranerexImageList
+        {
+            get { return this.imageList; }
+            set { this.imageList = value; }
+        }
+
+        public bool BranerexSingleEntity
+        {
+            get { return this.flagAllowAdd; }
+            set { this.flagAllowAdd = value; }
+        }
+
+        public bool BranerexEditorInView
+        {
+            get { return this.isSearchable; }
+            set { this.isSearchable = value; }
+        }
+
+        internal bool GetLoadFlag()
+        {
+            return this.isFilterEnabled;
+        }
+
+        internal void SetLoadFlag(bool value)
+        {
+            this.isFilterEnabled = value;
+        }
+
+        public bool LibraryChildEntity
+        {
+            get { return this.flagAllowDelete; }
+            set { this.flagAllowDelete = value; }
+        }
+
+        public override void BranerexStart()
+        {
+            base.BranerexStart();
+            base.view = this;
+            if (SharedState.argsDocument != null && SharedState.argsDocument.Length > 0)
+            {
+                base.view.argsDocument = SharedState.argsDocument;
+                SharedState.argsDocument = null;
+            }
+            base.view.cbFiltersParametersView.Clear();
+            if (base.view.GetLoadFlag())
+            {
+                if (Base.DevMode)
+                {
+                    Base.baseBranerexEntity.BranerexView();
+                }
+                else if (string.IsNullOrEmpty(base.view.fileName))
+                {
+                    base.Intf.LoadDLLView(base.Intf.fileName, this);
+                }
+                else
+                {
+                    base.Intf.LoadDLLView(base.view.fileName, this);
+                }
+            }
+            else
+            {
+                this.BranerexView();
+            }
+            if (!base.view.BranerexEditorInView)
+            {
+                this.btnModify.Visible = false;
+            }
+        }
+
+        internal void ResetRowAttachments(string capturedEntityID)
+        {
+            ImageConverter converter = new ImageConverter();
+            foreach (DataRow row in base.view.dtFolderFilesCache.Rows)
+            {
+                if (!Utils.StringEquals(row[base.view.fieldKey], capturedEntityID))
+                {
+                    continue;
+                }
+                row[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(7981)] = (byte[])converter.ConvertTo(Resources.c59503b4ab59778501679efa20f9055f4.Attach, typeof(byte[]));
+            }
+        }
+
+        internal void UpdateRowAttachment(string capturedEntityID, string capturedChildEntityID)
+        {
+            ImageConverter converter = new ImageConverter();
+            foreach (DataRow row in base.view.dtFolderFilesCache.Rows)
+            {
+                if (!Utils.StringEquals(row[base.view.fieldKey], capturedEntityID))
+                {
+                    continue;
+                }
+                if (string.IsNullOrEmpty(capturedChildEntityID))
+                {
+                    row[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(7981)] = (byte[])converter.ConvertTo(Resources.c59503b4ab59778501679efa20f9055f4.Attach0, typeof(byte[]));
+                }
+                else
+                {
+                    row[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(7981)] = (byte[])converter.ConvertTo(Resources.c59503b4ab59778501679efa20f9055f4.Attach, typeof(byte[]));
+                }
+            }
+        }
+
+        private void HandleViewIdle(object sender, EventArgs e)
+        {
+        }
+
+        private void HandleFilterCellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (((e.RowIndex >= 0) && (e.ColumnIndex >= 0)) && Utils.StringEquals(this.gridFilters[e.ColumnIndex, e.RowIndex].Tag, Resources.IntResolver.c6b4d4283ef595f8053224054495ee5ab(11196)))
+            {
+                base.view.entityID = this.FindFilterValue(this.gridFilters[0, e.RowIndex].Value.ToString(), this.gridFilters[2, e.RowIndex].Value.ToString());
+            }
+        }
+
+        private void HandleEditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            if (e.Control is TextBox)
+            {
+                TextBox edit = e.Control as TextBox;
+                edit.KeyPress += new KeyPressEventHandler(this.HandleFilterKeyPress);
+            }
+        }
+
+        private void HandleFilterKeyPress(object sender, KeyPressEventArgs e)
+        {
+            if ((this.gridFilters.CurrentRow == null) || (this.gridFilters.CurrentCell == null))
+            {
+                return;
+            }
+            if ((base.view.BranerexFiltersDock == Resources.IntResolver.c6b4d4283ef595f8053224054495ee5ab(11224)) && (((this.gridFilters.CurrentRow.Cells[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(2741)].Value.ToString().ToLower() == "int") || (this.gridFilters.CurrentRow.Cells[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(2741)].Value.ToString().ToLower() == "single")) || (this.gridFilters.CurrentRow.Cells[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(2741)].Value.ToString().ToLower() == "money")))
+            {
+                string decimalSeperator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+                string numberGroupSeparator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator;
+                string negativeSign = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NegativeSign;
+                string text = e.KeyChar.ToString();
+                if (!char.IsDigit(e.KeyChar))
+                {
+                    if ((!text.Equals(decimalSeperator) && !text.Equals(negativeSign)) && (e.KeyChar != '\b'))
+                    {
+                        e.Handled = true;
+                        System.Media.SystemSounds.Beep.Play();
+                    }
+                }
+            }
+            if ((base.view.BranerexFiltersDock == Resources.IntResolver.c6b4d4283ef595f8053224054495ee5ab(11264)) && (((this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "int") || (this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "single")) || (this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "money")))
+            {
+                string str2 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+                string str3 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator;
+                string str4 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NegativeSign;
+                string s = e.KeyChar.ToString();
+                if (!char.IsDigit(e.KeyChar))
+                {
+                    if ((!s.Equals(str2) && !s.Equals(str4)) && (e.KeyChar != '\b'))
+                    {
+                        e.Handled = true;
+                        System.Media.SystemSounds.Beep.Play();
+                    }
+                }
+            }
+        }
+
+        private void HandleFilterRowChanged(object sender, EventArgs e)
+        {
+            if (base.view.BranerexFiltersDock == Resources.IntResolver.c6b4d4283ef595f8053224054495ee5ab(11304))
+            {
+                if (this.gridFilters.CurrentRow != null)
+                {
+                    if (!string.IsNullOrEmpty(this.gridFilters.CurrentRow.Cells[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(2750)].Value.ToString()))
+                    {
+                        this.descriptionLabel.Text = Base.GetIntl(ConstantsBase.Description);
+                        this.lblFilterHint.Text = this.gridFilters.CurrentRow.Cells[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(2750)].Value.ToString();
+                    }
+                    else
+                    {
+                        this.descriptionLabel.Text = string.Empty;
+                        this.lblFilterHint.Text = string.Empty;
+                    }
+                }
+                this.descriptionLabel.Refresh();
+                this.lblFilterHint.Refresh();
+            }
+        }
+
+        private void HandleCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+        }
+
+        private void HandleNumericKeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (this.gridFilters.CurrentCell.ColumnIndex == 0)
+            {
+                if ((base.view.BranerexFiltersDock == Resources.IntResolver.c6b4d4283ef595f8053224054495ee5ab(11316)) && (((this.gridFilters.CurrentRow.Cells[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(2741)].Value.ToString().ToLower() == "int") || (this.gridFilters.CurrentRow.Cells[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(2741)].Value.ToString().ToLower() == "single")) || (this.gridFilters.CurrentRow.Cells[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(2741)].Value.ToString().ToLower() == "money")))
+                {
+                    string str = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+                    string str2 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator;
+                    string str3 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NegativeSign;
+                    string s = e.KeyChar.ToString();
+                    if (!char.IsDigit(e.KeyChar))
+                    {
+                        e.Handled = true;
+                    }
+                }
+                if ((base.view.BranerexFiltersDock == Resources.IntResolver.c6b4d4283ef595f8053224054495ee5ab(11336)) && (((this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "int") || (this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "single")) || (this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "money")))
+                {
+                    string str5 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+                    string str6 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator;
+                    string str7 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NegativeSign;
+                    string s = e.KeyChar.ToString();
+                    if (!char.IsDigit(e.KeyChar))
+                    {
+                        e.Handled = true;
+                    }
+                }
+            }
+        }
+
+        private void HandleFilterKeyDown(object sender, KeyEventArgs e)
+        {
+            if (this.gridFilters.CurrentCell.ColumnIndex == 0)
+            {
+                if (((int)e.KeyCode == Resources.IntResolver.c6b4d4283ef595f8053224054495ee5ab(11360)) || ((int)e.KeyCode == Resources.IntResolver.c6b4d4283ef595f8053224054495ee5ab(11364)))
+                {
+                    this.gridFilters[this.gridFilters.CurrentCell.ColumnIndex, this.gridFilters.CurrentCell.RowIndex] = new DataGridViewTextBoxCell();
+                    this.gridFilters[this.gridFilters.CurrentCell.ColumnIndex, this.gridFilters.CurrentCell.RowIndex].Value = string.Empty;
+                }
+            }
+        }
+
+        private void ApplyLocalizedText(object sender, EventArgs e)
+        {
+            if (!base.DesignMode)
+            {
+                this.tpFilterGrid.Text = Base.GetIntl(ConstantsBase.Filters);
+                this.filtersTab.Text = Base.GetIntl(ConstantsBase.Filters);
+                this.tpSettings.Text = Base.GetIntl(ConstantsBase.Settings);
+                this.btnFilter.Text = Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(910) + Base.GetIntl(ConstantsBase.Show_filters__settings, this.btnFilter.Text) + Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(910);
+                this.btnFilterApply.Text = Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(910) + Base.GetIntl(ConstantsBase.Lookup, this.btnFilterApply.Text) + Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(910);
+                this.btnEditorSave.Text = Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(910) + Base.GetIntl(ConstantsBase.Lookup, this.btnFilterApply.Text) + Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(910);
+                this.descriptionLabel.Text = Base.GetIntl(ConstantsBase.Description, this.descriptionLabel.Text);
+                if (base.view.BranerexFiltersType != 1)
+                {
+                    this.tcView.TabPages.Remove(this.filtersTab);
+                }
+                if (base.view.BranerexFiltersType != 2)
+                {
+                    this.tcView.TabPages.Remove(this.tpFilterGrid);
+                }
+            }
+        }
+    }
+}

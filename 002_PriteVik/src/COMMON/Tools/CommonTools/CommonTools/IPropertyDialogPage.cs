@@ -1,0 +1,9 @@
+namespace CommonTools
+{
+	public interface IPropertyDialogPage
+	{
+		void BeforeDeactivated(object dataObject);
+
+		void BeforeActivated(object dataObject);
+	}
+}

@@ -1,0 +1,656 @@
+namespace PriteVik
+{
+    partial class Intf
+    {
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Intf));
+            this.pollTimer = new System.Timers.Timer();
+            this.imageListMain = new System.Windows.Forms.ImageList(this.components);
+            this.mnHorizonatl = new System.Windows.Forms.MenuStrip();
+            this.ReportMenuItem01 = new System.Windows.Forms.ToolStripMenuItem();
+            this.ReportMenuItem06 = new System.Windows.Forms.ToolStripMenuItem();
+            this.CascadeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ReportMenuItem08 = new System.Windows.Forms.ToolStripMenuItem();
+            this.ReportMenuItem09 = new System.Windows.Forms.ToolStripMenuItem();
+            this.separatorHorizTwo = new System.Windows.Forms.ToolStripSeparator();
+            this.MinimizeAllMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.MaximizeAllMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.separatorHorizOne = new System.Windows.Forms.ToolStripSeparator();
+            this.CloseMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.CloseAllMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.HelpMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.HelpContentsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.AboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.separatorHorizThree = new System.Windows.Forms.ToolStripSeparator();
+            this.ReportMenuItem15 = new System.Windows.Forms.ToolStripMenuItem();
+            this.MenuHorizontalItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ExitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsMeniu = new System.Windows.Forms.Panel();
+            this.progressBarMain = new System.Windows.Forms.ProgressBar();
+            this.TitleLabel = new System.Windows.Forms.Label();
+            this.DataPollTimer = new System.Timers.Timer();
+            this.DownloadCheckTimer = new System.Timers.Timer();
+            this.ReloadTimer = new System.Timers.Timer();
+            this.CommandRepeatTimer = new System.Timers.Timer();
+            this.FileVerifyTimer = new System.Timers.Timer();
+            this.pDownloading = new branerexPanel(this.components);
+            this.pDownloadingLabel = new branerexPanel(this.components);
+            this.labelLoading = new branerexLabel();
+            this.pLoading = new branerexPanel(this.components);
+            this.panelLoadingBack = new branerexPanel(this.components);
+            this.pictureBoxLoading = new System.Windows.Forms.PictureBox();
+            this.labelLoadingText = new branerexLabel();
+            this.tcIntf = new System.Windows.Forms.TabControl();
+            this.tpMain = new System.Windows.Forms.TabPage();
+            this.imageListSecondary = new System.Windows.Forms.ImageList(this.components);
+            this.SubtitleLabel = new System.Windows.Forms.Label();
+            this.pFill = new branerexPanel(this.components);
+            this.pTopIntf = new branerexPanel(this.components);
+            this.TopTitleLabel = new System.Windows.Forms.Label();
+            this.TopSubtitleLabel = new System.Windows.Forms.Label();
+            this.autoRefreshTimer = new System.Timers.Timer();
+            this.HeaderPanel = new System.Windows.Forms.Panel();
+            this.MenuTree = new branerexTreeView(this.components);
+            this.panelVertHost = new System.Windows.Forms.Panel();
+            this.panelSideHost = new System.Windows.Forms.Panel();
+            this.tsMenuVertical = new System.Windows.Forms.ToolStrip();
+            this.buttonVertOne = new System.Windows.Forms.ToolStripButton();
+            this.buttonVertTwo = new System.Windows.Forms.ToolStripButton();
+            this.textBoxVert = new System.Windows.Forms.ToolStripTextBox();
+            this.buttonVertThree = new System.Windows.Forms.ToolStripButton();
+            this.timerUploadDownload = new System.Timers.Timer();
+            ((System.ComponentModel.ISupportInitialize)(this.pollTimer)).BeginInit();
+            this.mnHorizonatl.SuspendLayout();
+            this.tsMeniu.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.DataPollTimer)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.DownloadCheckTimer)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ReloadTimer)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.CommandRepeatTimer)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.FileVerifyTimer)).BeginInit();
+            this.pDownloading.SuspendLayout();
+            this.pDownloadingLabel.SuspendLayout();
+            this.pLoading.SuspendLayout();
+            this.panelLoadingBack.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxLoading)).BeginInit();
+            this.tcIntf.SuspendLayout();
+            this.pFill.SuspendLayout();
+            this.pTopIntf.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.autoRefreshTimer)).BeginInit();
+            this.HeaderPanel.SuspendLayout();
+            this.panelSideHost.SuspendLayout();
+            this.tsMenuVertical.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.timerUploadDownload)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // panelAntet
+            // 
+            this.panelAntet.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panelAntet.Size = new System.Drawing.Size(1008, 44);
+            // 
+            // pollTimer
+            // 
+            this.pollTimer.Interval = 14400000;
+            this.pollTimer.SynchronizingObject = this;
+            this.pollTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.OnVerifyTimerElapsed);
+            // 
+            // imageListMain
+            // 
+            this.imageListMain.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListMain.ImageStream")));
+            this.imageListMain.TransparentColor = System.Drawing.Color.Transparent;
+            this.imageListMain.Images.SetKeyName(0, "wod.ico");
+            this.imageListMain.Images.SetKeyName(1, "Database_MSSqlServer.png");
+            this.imageListMain.Images.SetKeyName(2, "Database_FireBird.png");
+            this.imageListMain.Images.SetKeyName(3, "Logo.png");
+            // 
+            // mnHorizonatl
+            // 
+            this.mnHorizonatl.Font = new System.Drawing.Font("Open Sans Extended", 8.25F);
+            this.mnHorizonatl.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.ReportMenuItem01,
+            this.ReportMenuItem06,
+            this.HelpMenuItem,
+            this.ExitMenuItem});
+            this.mnHorizonatl.Location = new System.Drawing.Point(0, 44);
+            this.mnHorizonatl.Name = "mnHorizonatl";
+            this.mnHorizonatl.Size = new System.Drawing.Size(1008, 24);
+            this.mnHorizonatl.TabIndex = 3;
+            this.mnHorizonatl.Text = "Menu";
+            this.mnHorizonatl.Click += new System.EventHandler(this.MenuItemClick);
+            // 
+            // ReportMenuItem01
+            // 
+            this.ReportMenuItem01.Name = "ReportMenuItem01";
+            this.ReportMenuItem01.Size = new System.Drawing.Size(57, 20);
+            this.ReportMenuItem01.Text = "Colors";
+            this.ReportMenuItem01.Click += new System.EventHandler(this.OnShowColorFormClicked);
+            // 
+            // ReportMenuItem06
+            // 
+            this.ReportMenuItem06.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.CascadeMenuItem,
+            this.ReportMenuItem08,
+            this.ReportMenuItem09,
+            this.separatorHorizTwo,
+            this.MinimizeAllMenuItem,
+            this.MaximizeAllMenuItem,
+            this.separatorHorizOne,
+            this.CloseMenuItem,
+            this.CloseAllMenuItem});
+            this.ReportMenuItem06.Name = "ReportMenuItem06";
+            this.ReportMenuItem06.Size = new System.Drawing.Size(63, 20);
+            this.ReportMenuItem06.Text = "Window";
+            // 
+            // CascadeMenuItem
+            // 
+            this.CascadeMenuItem.Name = "CascadeMenuItem";
+            this.CascadeMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.CascadeMenuItem.Text = "Cascade";
+            this.CascadeMenuItem.Click += new System.EventHandler(this.OnCascadeClicked);
+            // 
+            // ReportMenuItem08
+            // 
+            this.ReportMenuItem08.Name = "ReportMenuItem08";
+            this.ReportMenuItem08.Size = new System.Drawing.Size(180, 22);
+            this.ReportMenuItem08.Text = "Tile Horizontal";
+            this.ReportMenuItem08.Click += new System.EventHandler(this.OnTileHorizontalClicked);
+            // 
+            // ReportMenuItem09
+            // 
+            this.ReportMenuItem09.Name = "ReportMenuItem09";
+            this.ReportMenuItem09.Size = new System.Drawing.Size(180, 22);
+            this.ReportMenuItem09.Text = "Tile Vertical";
+            this.ReportMenuItem09.Click += new System.EventHandler(this.OnTileVerticalClicked);
+            // 
+            // separatorHorizTwo
+            // 
+            this.separatorHorizTwo.Name = "separatorHorizTwo";
+            this.separatorHorizTwo.Size = new System.Drawing.Size(177, 6);
+            // 
+            // MinimizeAllMenuItem
+            // 
+            this.MinimizeAllMenuItem.Name = "MinimizeAllMenuItem";
+            this.MinimizeAllMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.MinimizeAllMenuItem.Text = "Minimize All";
+            this.MinimizeAllMenuItem.Click += new System.EventHandler(this.OnMinimizeAllClicked);
+            // 
+            // MaximizeAllMenuItem
+            // 
+            this.MaximizeAllMenuItem.Name = "MaximizeAllMenuItem";
+            this.MaximizeAllMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.MaximizeAllMenuItem.Text = "Maximize All";
+            this.MaximizeAllMenuItem.Click += new System.EventHandler(this.OnMaximizeAllClicked);
+            // 
+            // separatorHorizOne
+            // 
+            this.separatorHorizOne.Name = "separatorHorizOne";
+            this.separatorHorizOne.Size = new System.Drawing.Size(177, 6);
+            // 
+            // CloseMenuItem
+            // 
+            this.CloseMenuItem.Name = "CloseMenuItem";
+            this.CloseMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.CloseMenuItem.Text = "Close";
+            this.CloseMenuItem.Click += new System.EventHandler(this.OnCloseWindowClicked);
+            // 
+            // CloseAllMenuItem
+            // 
+            this.CloseAllMenuItem.Name = "CloseAllMenuItem";
+            this.CloseAllMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.CloseAllMenuItem.Text = "Close All";
+            this.CloseAllMenuItem.Click += new System.EventHandler(this.OnCloseAllClicked);
+            // 
+            // HelpMenuItem
+            // 
+            this.HelpMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.HelpContentsMenuItem,
+            this.AboutMenuItem,
+            this.separatorHorizThree,
+            this.ReportMenuItem15,
+            this.MenuHorizontalItem});
+            this.HelpMenuItem.Name = "mnHelp";
+            this.HelpMenuItem.Size = new System.Drawing.Size(44, 20);
+            this.HelpMenuItem.Text = "Help";
+            // 
+            // HelpContentsMenuItem
+            // 
+            this.HelpContentsMenuItem.Name = "HelpContentsMenuItem";
+            this.HelpContentsMenuItem.Size = new System.Drawing.Size(160, 22);
+            this.HelpContentsMenuItem.Text = "Help";
+            this.HelpContentsMenuItem.Click += new System.EventHandler(this.OnShowHelpClicked);
+            // 
+            // AboutMenuItem
+            // 
+            this.AboutMenuItem.Name = "mnAbout";
+            this.AboutMenuItem.Size = new System.Drawing.Size(160, 22);
+            this.AboutMenuItem.Text = "About";
+            this.AboutMenuItem.Click += new System.EventHandler(this.OnShowAboutClicked);
+            // 
+            // separatorHorizThree
+            // 
+            this.separatorHorizThree.Name = "separatorHorizThree";
+            this.separatorHorizThree.Size = new System.Drawing.Size(157, 6);
+            // 
+            // ReportMenuItem15
+            // 
+            this.ReportMenuItem15.Name = "ReportMenuItem15";
+            this.ReportMenuItem15.Size = new System.Drawing.Size(160, 22);
+            this.ReportMenuItem15.Text = "Reports";
+            this.ReportMenuItem15.Click += new System.EventHandler(this.OnReportsClicked);
+            // 
+            // MenuHorizontalItem
+            // 
+            this.MenuHorizontalItem.Name = "MenuHorizontalItem";
+            this.MenuHorizontalItem.Size = new System.Drawing.Size(160, 22);
+            this.MenuHorizontalItem.Text = "Horizontal menu";
+            this.MenuHorizontalItem.Click += new System.EventHandler(this.OnMenuHorizontalClicked);
+            // 
+            // ExitMenuItem
+            // 
+            this.ExitMenuItem.Name = "mnExit";
+            this.ExitMenuItem.Size = new System.Drawing.Size(40, 20);
+            this.ExitMenuItem.Text = "Exit";
+            this.ExitMenuItem.Click += new System.EventHandler(this.OnCloseClicked);
+            // 
+            // tsMeniu
+            // 
+            this.tsMeniu.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+            this.tsMeniu.Controls.Add(this.progressBarMain);
+            this.tsMeniu.Controls.Add(this.TitleLabel);
+            this.tsMeniu.Dock = System.Windows.Forms.DockStyle.Left;
+            this.tsMeniu.Location = new System.Drawing.Point(0, 0);
+            this.tsMeniu.Name = "tsMeniu";
+            this.tsMeniu.Size = new System.Drawing.Size(38, 568);
+            this.tsMeniu.TabIndex = 6;
+            // 
+            // progressBarMain
+            // 
+            this.progressBarMain.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.progressBarMain.Location = new System.Drawing.Point(3, 545);
+            this.progressBarMain.Name = "progressBarMain";
+            this.progressBarMain.Size = new System.Drawing.Size(32, 16);
+            this.progressBarMain.TabIndex = 1;
+            // 
+            // TitleLabel
+            // 
+            this.TitleLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.TitleLabel.ForeColor = System.Drawing.Color.White;
+            this.TitleLabel.Location = new System.Drawing.Point(3, 3);
+            this.TitleLabel.Name = "TitleLabel";
+            this.TitleLabel.Size = new System.Drawing.Size(32, 20);
+            this.TitleLabel.TabIndex = 0;
+            this.TitleLabel.Text = "Title";
+            // 
+            // DataPollTimer
+            // 
+            this.DataPollTimer.Interval = 1000D;
+            this.DataPollTimer.SynchronizingObject = this;
+            this.DataPollTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.OnCommandTimer);
+            // 
+            // DownloadCheckTimer
+            // 
+            this.DownloadCheckTimer.Interval = 1000D;
+            this.DownloadCheckTimer.SynchronizingObject = this;
+            this.DownloadCheckTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.ExtractDownloadedData);
+            // 
+            // ReloadTimer
+            // 
+            this.ReloadTimer.Interval = 500D;
+            this.ReloadTimer.SynchronizingObject = this;
+            this.ReloadTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.OnLoadDataTimer);
+            // 
+            // CommandRepeatTimer
+            // 
+            this.CommandRepeatTimer.Interval = 1000D;
+            this.CommandRepeatTimer.SynchronizingObject = this;
+            this.CommandRepeatTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.ResendLastCommand);
+            // 
+            // FileVerifyTimer
+            // 
+            this.FileVerifyTimer.Interval = 1000D;
+            this.FileVerifyTimer.SynchronizingObject = this;
+            this.FileVerifyTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.VerifyFileTimerElapsed);
+            // 
+            // pDownloading
+            // 
+            this.pDownloading.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.pDownloading.BackColor = System.Drawing.Color.Silver;
+            this.pDownloading.Controls.Add(this.pDownloadingLabel);
+            this.pDownloading.Location = new System.Drawing.Point(268, 143);
+            this.pDownloading.Name = "pDownloading";
+            this.pDownloading.Size = new System.Drawing.Size(526, 308);
+            this.pDownloading.TabIndex = 9;
+            this.pDownloading.Visible = false;
+            // 
+            // pDownloadingLabel
+            // 
+            this.pDownloadingLabel.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.pDownloadingLabel.BackColor = System.Drawing.Color.LightGray;
+            this.pDownloadingLabel.Controls.Add(this.labelLoading);
+            this.pDownloadingLabel.Location = new System.Drawing.Point(22, 132);
+            this.pDownloadingLabel.Name = "pDownloadingLabel";
+            this.pDownloadingLabel.Size = new System.Drawing.Size(80, 23);
+            this.pDownloadingLabel.TabIndex = 0;
+            // 
+            // labelLoading
+            // 
+            this.labelLoading.Font = new System.Drawing.Font("Open Sans Extended", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(1)));
+            this.labelLoading.ForeColor = System.Drawing.Color.DarkRed;
+            this.labelLoading.Location = new System.Drawing.Point(10, 5);
+            this.labelLoading.Name = "branerexLabel1";
+            this.labelLoading.BranerexIntl = 0;
+            this.labelLoading.Size = new System.Drawing.Size(59, 15);
+            this.labelLoading.TabIndex = 0;
+            this.labelLoading.Text = "Downloading";
+            // 
+            // pLoading
+            // 
+            this.pLoading.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.pLoading.BackColor = System.Drawing.Color.Silver;
+            this.pLoading.Controls.Add(this.panelLoadingBack);
+            this.pLoading.Location = new System.Drawing.Point(256, 131);
+            this.pLoading.Name = "pLoading";
+            this.pLoading.Size = new System.Drawing.Size(510, 330);
+            this.pLoading.TabIndex = 11;
+            this.pLoading.Visible = false;
+            // 
+            // panelLoadingBack
+            // 
+            this.panelLoadingBack.BackColor = System.Drawing.Color.LightGray;
+            this.panelLoadingBack.Controls.Add(this.pictureBoxLoading);
+            this.panelLoadingBack.Controls.Add(this.labelLoadingText);
+            this.panelLoadingBack.Location = new System.Drawing.Point(127, 164);
+            this.panelLoadingBack.Name = "pLogo";
+            this.panelLoadingBack.Size = new System.Drawing.Size(256, 46);
+            this.panelLoadingBack.TabIndex = 1;
+            // 
+            // pictureBoxLoading
+            // 
+            this.pictureBoxLoading.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox1.Image")));
+            this.pictureBoxLoading.Location = new System.Drawing.Point(6, 5);
+            this.pictureBoxLoading.Name = "pictureBox1";
+            this.pictureBoxLoading.Size = new System.Drawing.Size(38, 38);
+            this.pictureBoxLoading.TabIndex = 2;
+            this.pictureBoxLoading.TabStop = false;
+            // 
+            // labelLoadingText
+            // 
+            this.labelLoadingText.AutoSize = true;
+            this.labelLoadingText.Font = new System.Drawing.Font("Open Sans Extended", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(1)));
+            this.labelLoadingText.ForeColor = System.Drawing.Color.DarkRed;
+            this.labelLoadingText.Location = new System.Drawing.Point(50, 17);
+            this.labelLoadingText.Name = "lLogo";
+            this.labelLoadingText.BranerexIntl = 0;
+            this.labelLoadingText.Size = new System.Drawing.Size(184, 15);
+            this.labelLoadingText.TabIndex = 1;
+            this.labelLoadingText.Text = "ToolBox";
+            // 
+            // tcIntf
+            // 
+            this.tcIntf.Controls.Add(this.tpMain);
+            this.tcIntf.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tcIntf.HotTrack = true;
+            this.tcIntf.ImageList = this.imageListSecondary;
+            this.tcIntf.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+            this.tcIntf.Location = new System.Drawing.Point(0, 101);
+            this.tcIntf.Name = "tcIntf";
+            this.tcIntf.SelectedIndex = 0;
+            this.tcIntf.Size = new System.Drawing.Size(967, 467);
+            this.tcIntf.TabIndex = 4;
+            // 
+            // tpMain
+            // 
+            this.tpMain.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+            this.tpMain.Location = new System.Drawing.Point(4, 50);
+            this.tpMain.Name = "tpMain";
+            this.tpMain.Padding = new System.Windows.Forms.Padding(3);
+            this.tpMain.Size = new System.Drawing.Size(1068, 582);
+            this.tpMain.TabIndex = 0;
+            this.tpMain.Text = "Window";
+            // 
+            // imageListSecondary
+            // 
+            this.imageListSecondary.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListIntf.ImageStream")));
+            this.imageListSecondary.TransparentColor = System.Drawing.Color.Transparent;
+            this.imageListSecondary.Images.SetKeyName(0, "Edt.ico");
+            // 
+            // SubtitleLabel
+            // 
+            this.SubtitleLabel.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.SubtitleLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.SubtitleLabel.ForeColor = System.Drawing.Color.WhiteSmoke;
+            this.SubtitleLabel.Location = new System.Drawing.Point(300, 230);
+            this.SubtitleLabel.Name = "SubtitleLabel";
+            this.SubtitleLabel.Size = new System.Drawing.Size(370, 20);
+            this.SubtitleLabel.TabIndex = 5;
+            this.SubtitleLabel.Text = "Subtitle";
+            this.SubtitleLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // pFill
+            // 
+            this.pFill.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+            this.pFill.Controls.Add(this.SubtitleLabel);
+            this.pFill.Controls.Add(this.tcIntf);
+            this.pFill.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.pFill.Location = new System.Drawing.Point(38, 44);
+            this.pFill.Name = "pMainFill";
+            this.pFill.Size = new System.Drawing.Size(970, 568);
+            this.pFill.TabIndex = 7;
+            // 
+            // pTopIntf
+            // 
+            this.pTopIntf.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+            this.pTopIntf.Controls.Add(this.TopTitleLabel);
+            this.pTopIntf.Controls.Add(this.TopSubtitleLabel);
+            this.pTopIntf.Dock = System.Windows.Forms.DockStyle.Top;
+            this.pTopIntf.Location = new System.Drawing.Point(0, 68);
+            this.pTopIntf.Name = "pTopIntf";
+            this.pTopIntf.Size = new System.Drawing.Size(1008, 33);
+            this.pTopIntf.TabIndex = 10;
+            // 
+            // TopTitleLabel
+            // 
+            this.TopTitleLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.TopTitleLabel.ForeColor = System.Drawing.Color.WhiteSmoke;
+            this.TopTitleLabel.Location = new System.Drawing.Point(732, 10);
+            this.TopTitleLabel.Name = "lRecordsInfo";
+            this.TopTitleLabel.Size = new System.Drawing.Size(264, 15);
+            this.TopTitleLabel.TabIndex = 1;
+            this.TopTitleLabel.TextAlign = System.Drawing.ContentAlignment.TopRight;
+            // 
+            // TopSubtitleLabel
+            // 
+            this.TopSubtitleLabel.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.TopSubtitleLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.TopSubtitleLabel.ForeColor = System.Drawing.Color.WhiteSmoke;
+            this.TopSubtitleLabel.Location = new System.Drawing.Point(10, 9);
+            this.TopSubtitleLabel.Name = "lMainTitle";
+            this.TopSubtitleLabel.Size = new System.Drawing.Size(500, 17);
+            this.TopSubtitleLabel.TabIndex = 0;
+            this.TopSubtitleLabel.TextAlign = System.Drawing.ContentAlignment.TopLeft;
+            // 
+            // autoRefreshTimer
+            // 
+            this.autoRefreshTimer.Interval = 1000;
+            this.autoRefreshTimer.SynchronizingObject = this;
+            this.autoRefreshTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.OnAutoRefreshTimerElapsed);
+            // 
+            // HeaderPanel
+            // 
+            this.HeaderPanel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+            this.HeaderPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.HeaderPanel.Controls.Add(this.MenuTree);
+            this.HeaderPanel.Controls.Add(this.panelVertHost);
+            this.HeaderPanel.Controls.Add(this.panelSideHost);
+            this.HeaderPanel.Dock = System.Windows.Forms.DockStyle.Left;
+            this.HeaderPanel.Location = new System.Drawing.Point(0, 101);
+            this.HeaderPanel.Name = "pTV";
+            this.HeaderPanel.Size = new System.Drawing.Size(30, 467);
+            this.HeaderPanel.TabIndex = 8;
+            // 
+            // MenuTree
+            // 
+            this.MenuTree.Admin = true;
+            this.MenuTree.BackColor = System.Drawing.Color.White;
+            this.MenuTree.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.MenuTree.Dock = System.Windows.Forms.DockStyle.Left;
+            this.MenuTree.Font = new System.Drawing.Font("Open Sans Extended", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.MenuTree.Indent = 20;
+            this.MenuTree.ItemHeight = 21;
+            this.MenuTree.Location = new System.Drawing.Point(0, 0);
+            this.MenuTree.Name = "branerexTreeView1";
+            this.MenuTree.BranerexFieldDisplay = null;
+            this.MenuTree.BranerexFieldID = null;
+            this.MenuTree.BranerexFieldKey = null;
+            this.MenuTree.BranerexParentID = null;
+            this.MenuTree.BranerexServerTableName = "";
+            this.MenuTree.BranerexTypeFieldName = null;
+            this.MenuTree.BranerexValueKey = null;
+            this.MenuTree.Size = new System.Drawing.Size(297, 456);
+            this.MenuTree.TabIndex = 0;
+            this.MenuTree.Table = null;
+            // 
+            // panelVertHost
+            // 
+            this.panelVertHost.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+            this.panelVertHost.Dock = System.Windows.Forms.DockStyle.Left;
+            this.panelVertHost.Location = new System.Drawing.Point(0, 0);
+            this.panelVertHost.Name = "panelVertHost";
+            this.panelVertHost.Size = new System.Drawing.Size(6, 465);
+            this.panelVertHost.TabIndex = 1;
+            // 
+            // panelSideHost
+            // 
+            this.panelSideHost.BackColor = System.Drawing.Color.WhiteSmoke;
+            this.panelSideHost.Controls.Add(this.tsMenuVertical);
+            this.panelSideHost.Dock = System.Windows.Forms.DockStyle.Left;
+            this.panelSideHost.Location = new System.Drawing.Point(30, 101);
+            this.panelSideHost.Name = "pFront";
+            this.panelSideHost.Size = new System.Drawing.Size(18, 467);
+            this.panelSideHost.TabIndex = 12;
+            // 
+            // tsMenuVertical
+            // 
+            this.tsMenuVertical.BackColor = System.Drawing.Color.SteelBlue;
+            this.tsMenuVertical.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.buttonVertOne,
+            this.buttonVertTwo,
+            this.textBoxVert,
+            this.buttonVertThree});
+            this.tsMenuVertical.Location = new System.Drawing.Point(0, 0);
+            this.tsMenuVertical.Name = "tsMenuVertical";
+            this.tsMenuVertical.Size = new System.Drawing.Size(38, 291);
+            this.tsMenuVertical.TabIndex = 2;
+            this.tsMenuVertical.Text = "toolStrip1";
+            // 
+            // buttonVertOne
+            // 
+            this.buttonVertOne.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.buttonVertOne.Image = ((System.Drawing.Image)(resources.GetObject("tsbLogout.Image")));
+            this.buttonVertOne.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.buttonVertOne.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.buttonVertOne.Name = "tsbLogout";
+            this.buttonVertOne.Size = new System.Drawing.Size(35, 35);
+            this.buttonVertOne.Text = "toolStripButton1";
+            this.buttonVertOne.Click += new System.EventHandler(this.UploadLogout);
+            // 
+            // buttonVertTwo
+            // 
+            this.buttonVertTwo.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.buttonVertTwo.Image = ((System.Drawing.Image)(resources.GetObject("tsbSave.Image")));
+            this.buttonVertTwo.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.buttonVertTwo.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.buttonVertTwo.Name = "tsbSave";
+            this.buttonVertTwo.Size = new System.Drawing.Size(35, 35);
+            this.buttonVertTwo.Text = "toolStripButton1";
+            this.buttonVertTwo.Click += new System.EventHandler(this.SaveRecord);
+            // 
+            // textBoxVert
+            // 
+            this.textBoxVert.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.textBoxVert.Font = new System.Drawing.Font("Segoe UI", 9.75F);
+            this.textBoxVert.Name = "tstbFind";
+            this.textBoxVert.Size = new System.Drawing.Size(35, 25);
+            // 
+            // buttonVertThree
+            // 
+            this.buttonVertThree.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.buttonVertThree.Image = ((System.Drawing.Image)(resources.GetObject("tsbFind.Image")));
+            this.buttonVertThree.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.buttonVertThree.Name = "tsbFind";
+            this.buttonVertThree.Size = new System.Drawing.Size(35, 35);
+            this.buttonVertThree.Text = "toolStripButton1";
+            this.buttonVertThree.Click += new System.EventHandler(this.FindRecord);
+            // 
+            // timerUploadDownload
+            // 
+            this.timerUploadDownload.Interval = 14400000;
+            this.timerUploadDownload.SynchronizingObject = this;
+            this.timerUploadDownload.Elapsed += new System.Timers.ElapsedEventHandler(this.OnUploadTimerElapsed);
+            // 
+            // Intf
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.BackColor = System.Drawing.Color.LightGray;
+            this.ClientSize = new System.Drawing.Size(1008, 568);
+            this.Controls.Add(this.pLoading);
+            this.Controls.Add(this.pFill);
+            this.Controls.Add(this.HeaderPanel);
+            this.Controls.Add(this.tsMeniu);
+            this.Controls.Add(this.pTopIntf);
+            this.Controls.Add(this.mnHorizonatl);
+            this.Controls.Add(this.pDownloading);
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.IsMdiContainer = true;
+            this.Name = "Intf";
+            this.BranerexIntl = 1;
+            this.Text = "Intf";
+            this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.IntfClosing);
+            this.Load += new System.EventHandler(this.ApplyLayout);
+            this.Controls.SetChildIndex(this.pDownloading, 0);
+            this.Controls.SetChildIndex(this.mnHorizonatl, 0);
+            this.Controls.SetChildIndex(this.pTopIntf, 0);
+            this.Controls.SetChildIndex(this.tsMeniu, 0);
+            this.Controls.SetChildIndex(this.HeaderPanel, 0);
+            this.Controls.SetChildIndex(this.pFill, 0);
+            this.Controls.SetChildIndex(this.pLoading, 0);
+            this.Controls.SetChildIndex(this.panelAntet, 0);
+            ((System.ComponentModel.ISupportInitialize)(this.pollTimer)).EndInit();
+            this.mnHorizonatl.ResumeLayout(false);
+            this.mnHorizonatl.PerformLayout();
+            this.tsMeniu.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.DataPollTimer)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.DownloadCheckTimer)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ReloadTimer)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.CommandRepeatTimer)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.FileVerifyTimer)).EndInit();
+            this.pDownloading.ResumeLayout(false);
+            this.pDownloadingLabel.ResumeLayout(false);
+            this.pLoading.ResumeLayout(false);
+            this.panelLoadingBack.ResumeLayout(false);
+            this.panelLoadingBack.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxLoading)).EndInit();
+            this.tcIntf.ResumeLayout(false);
+            this.pFill.ResumeLayout(false);
+            this.pTopIntf.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.autoRefreshTimer)).EndInit();
+            this.HeaderPanel.ResumeLayout(false);
+            this.panelSideHost.ResumeLayout(false);
+            this.panelSideHost.PerformLayout();
+            this.tsMenuVertical.ResumeLayout(false);
+            this.tsMenuVertical.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.timerUploadDownload)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Windows.Forms;
+using System.ComponentModel;
+
+namespace CommonTools
+{
+	/// <summary>
+	/// Nombre y objeto a quien corresponde.
+	/// </summary>
+	public class NameObjectComboBox<T> : ComboBox
+	{
+        private NameObjectCollection<T> cnt = new NameObjectCollection<T>();
+        public NameObjectComboBox()
+        {
+            DisplayMember = Literals.StringTable.Get(12259);
+            ValueMember = Literals.StringTable.Get(12268);
+        }
+
+        public NameObjectCollection<T> Items
+        {
+            get { return cnt; }
+            set { cnt = value; DataSource = cnt; }
+        }
+
+        public new NameObject<T> SelectedItem
+        {
+            get { return base.SelectedItem as NameObject<T>; }
+            set { base.SelectedItem = value; }
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            if ((DataBindings.Count > Literals.IntConstants.Get(21508) ? 1 : 0) != Literals.IntConstants.Get(21512)) DataBindings[Literals.IntConstants.Get(21516)].WriteValue();
+            base.OnLeave(e);
+        }
+    }
+
+    /// <summary>
+    /// Real y objeto al que corresponde
+    /// </summary>
+    [ToolboxItemFilter("BRANEREX", ToolboxItemFilterType.Require)]
+	public class FloatComboBox : NameObjectComboBox<float>
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace PriteVik
+{
+    public class ViewXTreeList : ViewTreeList
+    {
+        public ViewXTreeList()
+        {
+        }
+    }
+}

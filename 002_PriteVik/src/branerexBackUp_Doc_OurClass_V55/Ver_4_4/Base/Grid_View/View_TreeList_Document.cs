@@ -1,0 +1,264 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+using System.Windows.Forms;
+using System.Data;
+using System.Threading;
+using System.Drawing.Design;
+using System.Collections.Generic;
+using System.Xml.Serialization;
+using Microsoft.CSharp;
+using System.CodeDom.Compiler;
+using CommonTools = OurTreeList;
+
+namespace PriteVik
+{
+	public partial class ViewTreeListDocument : View
+		{
+        private void OnTreeMenuItemClicked(object sender, ToolStripItemClickedEventArgs e)
+            {
+            CommonTools.Node clickedNode;
+            string parentid;
+            if (e.ClickedItem.Equals(this.menuDownload))
+                {
+                #region New
+                if (tlView.NodesSelection==null || tlView.NodesSelection.Count==0)
+                    {
+                    DialogResult result = MessageBox.Show(Base.GetIntl(ConstantsBase.Select_a_folder_in_the_list), Base.GetIntl(ConstantsBase.Attention_), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                    }
+                clickedNode = tlView.NodesSelection[0];
+                if (clickedNode[tlView.BranerexFieldKey]==null)
+                    {
+                    DialogResult result = MessageBox.Show(Base.GetIntl(ConstantsBase.Select_a_folder_in_the_list), Base.GetIntl(ConstantsBase.Attention_), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                    }
+                if (clickedNode != null && (clickedNode.Expanded || clickedNode.Nodes.Count == 0) && clickedNode.ImageId == NodeType.ParentNode)
+                    parentid = clickedNode[tlView.BranerexFieldKey].ToString();
+                else if (clickedNode != null && clickedNode.Parent != null)
+                    parentid = clickedNode.Parent[tlView.BranerexFieldKey].ToString();
+                else
+                    parentid = string.Empty;
+
+                if(selectedNode==null||archiveRow==null)
+                    return;
+                if (isFeatureEnabled)
+                    {
+                    lblUploadingView.Text = ConstantsBase.Create_a_new_folder_;
+                    lblUploadFileBroswer.Text = selectedNode[tlView.BranerexFieldDisplayIntl].ToString();
+                    pbUploadingView.Value=pbUploadingView.Maximum;
+                    System.Threading.Thread.Sleep(900);
+                    pUploadOnTree.Refresh();
+                    pbUploadingView.Refresh();
+                    lblUploadingView.Refresh();
+                    pUploadOnTree.BringToFront();
+                    pUploadOnTree.Visible=true;
+                    newRow = CopyDataRow(view.BranerexTableList, archiveRow);
+                    this.Intf.newID = BranerexGuid.ToLower().Trim();
+                    newRow[view.BranerexFieldKey] = this.Intf.newID;
+                    newRow[tlView.BranerexParentID] = parentid;
+                    newRow[ConstantsBase.BranerexFieldCreator] = this.Intf.userid;
+                    newRow[tlView.BranerexFieldDisplay] = FindUniqueDisplayName(parentid, selectedNode[tlView.BranerexFieldDisplayIntl].ToString());
+                    if (archiveRow[ConstantsBase.BranerexFieldType].Equals(ConstantsBase.NEW_) || (archiveRow[ConstantsBase.BranerexFieldType].ToString()==ConstantsBase.NEW_))
+                        newRow[ConstantsBase.BranerexFieldType] = NodeType.ChildNode;
+                    else
+                        newRow[ConstantsBase.BranerexFieldType] = NodeType.ParentNode;
+
+                    Base.branerexCommands.Clear();
+                    Base.BranerexAddMultiCommand(branerexInsert(newRow, view.BranerexServerTableName, true, ConstantsBase.InsertRecord_On_The_Server));
+
+                    insert_fields = string.Empty;
+                    AddField(ConstantsBase.BranerexFieldBranerexIdP, this.Intf.newID, ConstantsBase.StringType);
+                    AddField(ConstantsBase.BranerexFieldKey, this.Intf.newID, ConstantsBase.StringType);
+                    AddField(ConstantsBase.BranerexFieldState, ConstantsBase.NEW_, ConstantsBase.TextString);
+                    AddField(ConstantsBase.BranerexFieldStatut, ConstantsBase.NEW_, ConstantsBase.TextString);
+                    AddField(ConstantsBase.BranerexFieldCreatio, DateTime.Now.ToString(), ConstantsBase.DateString);
+                    AddField(ConstantsBase.BranerexFieldCreatB, this.Intf.userid, ConstantsBase.StringType);
+                    AddField(ConstantsBase.BranerexFieldLanguag, newRow[tlView.BranerexFieldDisplay].ToString(), ConstantsBase.StringType);
+
+                    Base.BranerexAddMultiCommand(branerexInsertFields(insert_fields, ConstantsBase.BranerexTableFileIntl, true));
+
+                    string[] copyinto = { "SQL_WHERE(\"CREA_INTO\",", archiveRow[ConstantsBase.BranerexFieldKey].ToString(), ",\"", OperationFile.Copy, "\",false)" };
+                    Base.BranerexAddMultiCommand(string.Concat(copyinto));
+
+                    string[] pasteinto = { "SQL_WHERE(\"CREA_INTO\",", this.Intf.newID, ",\"", OperationFile.Paste, "\",false)" };
+                    Base.BranerexAddMultiCommand(string.Concat(pasteinto));
+
+                    string[] info = { "SQL_WHERE(\"CREAD_COPY\",", archiveRow[ConstantsBase.BranerexFieldKey].ToString(), ",\"", this.Intf.newID, "\",true)" };
+                    Base.BranerexAddMultiCommand(string.Concat(info));
+
+                    branerexMultiCommand(ref Base.branerexCommands);
+                    Base.branerexCommands.Clear();
+
+                    StartCheckInsert(newRow, ConstantsBase.InsertRecord_On_The_Server);
+                    isFeatureEnabled = true;
+                    }
+                else
+                    {
+                    Base.KeyClause = Base.GetParameters(archiveRow[tlView.BranerexFieldKey].ToString(), ConstantsBase.StringType);
+                    Base.value = Base.GetParameters(parentid, ConstantsBase.StringType);
+
+                    Base.branerexCommands.Clear();
+                    string[] update = { "SQL_WHERE(", view.BranerexServerTableName, ",\"", view.BranerexFieldKey, ".UPDATE, ", Base.KeyClause, ",", Base.value };
+                    Base.branerexCommands.Add(string.Concat(update));
+                    string[] cutpaste = { "SQL_WHERE(\"CREA_INTO\",", archiveRow[ConstantsBase.BranerexFieldKey].ToString(), ",\"", OperationFile.CutPaste, "\",false)" };
+                    Base.branerexCommands.Add(string.Concat(cutpaste));
+
+                    branerexMultiCommand(ref Base.branerexCommands);
+
+                    if (selectedNode.Parent != null)
+                        selectedNode.Parent.Nodes.Remove(selectedNode);
+                    else
+                        tlView.Nodes.Remove(selectedNode);
+                    selectedNode.ImageId = uploadCount;
+                    //move node to new position in the tree
+                    if (clickedNode != null && (clickedNode.Expanded || clickedNode.Nodes.Count == 0) && clickedNode.ImageId == NodeType.ParentNode)
+                        {
+                        clickedNode.Nodes.Add(selectedNode);
+                        }
+                    else if (clickedNode != null && clickedNode.Parent != null)
+                        {
+                        clickedNode.Parent.Nodes.Add(selectedNode);
+                        }
+                    else
+                        {
+                        tlView.Nodes.Add(selectedNode);
+                        }
+
+                    SelectNode(selectedNode);
+
+                    //Save to dataset
+                    if (!string.IsNullOrEmpty(archiveRow[tlView.BranerexFieldKey].ToString()))
+                        {
+                        foreach (DataRow dr in view.BranerexTableList.Rows)
+                            if (Utils.StringEquals(dr[view.BranerexFieldKey], archiveRow[tlView.BranerexFieldKey].ToString()))
+                                dr[tlView.BranerexParentID] = parentid;
+                        }
+                    }
+                selectedNode = null;
+                archiveRow = null;
+                #endregion
+                }
+            if (e.ClickedItem.Equals(this.menuMove))
+                {
+                #region Copy
+                if (selectedNode == null || archiveRow == null)
+                    return;
+                if (Utils.StringEquals(archiveRow[tlView.TypeFieldName], NodeType.ChildNode))
+                    return;
+                parentid = string.Empty;
+                if (isFeatureEnabled)
+                    {
+                    lblUploadingView.Text = ConstantsBase.Create_a_new_folder_;
+                    lblUploadFileBroswer.Text = selectedNode[tlView.BranerexFieldDisplayIntl].ToString();
+                    pbUploadingView.Value=pbUploadingView.Maximum;
+                    System.Threading.Thread.Sleep(900);
+                    pUploadOnTree.Refresh();
+                    pbUploadingView.Refresh();
+                    lblUploadingView.Refresh();
+                    pUploadOnTree.BringToFront();
+                    pUploadOnTree.Visible=true;
+                    newRow = CopyDataRow(view.BranerexTableList, archiveRow);
+                    this.Intf.newID = BranerexGuid.ToLower().Trim();
+                    newRow[view.BranerexFieldKey] = this.Intf.newID;
+                    newRow[tlView.BranerexParentID] = parentid;
+                    newRow[ConstantsBase.BranerexFieldCreator] = this.Intf.userid;
+                    newRow[tlView.BranerexFieldDisplay] = FindUniqueDisplayName(parentid, selectedNode[tlView.BranerexFieldDisplayIntl].ToString());
+                    if (archiveRow[ConstantsBase.BranerexFieldType].Equals(ConstantsBase.NEW_) || (archiveRow[ConstantsBase.BranerexFieldType].ToString()==ConstantsBase.NEW_))
+                        newRow[ConstantsBase.BranerexFieldType] = NodeType.ChildNode;
+                    else
+                        newRow[ConstantsBase.BranerexFieldType] = NodeType.ParentNode;
+
+                    Base.branerexCommands.Clear();
+                    Base.BranerexAddMultiCommand(branerexInsert(newRow, view.BranerexServerTableName, true, ConstantsBase.InsertRecord_On_The_Server));
+
+                    insert_fields = string.Empty;
+                    AddField(ConstantsBase.BranerexFieldBranerexIdP, this.Intf.newID, ConstantsBase.StringType);
+                    AddField(ConstantsBase.BranerexFieldKey, this.Intf.newID, ConstantsBase.StringType);
+                    AddField(ConstantsBase.BranerexFieldState, ConstantsBase.NEW_, ConstantsBase.TextString);
+                    AddField(ConstantsBase.BranerexFieldStatut, ConstantsBase.NEW_, ConstantsBase.TextString);
+                    AddField(ConstantsBase.BranerexFieldCreatio, DateTime.Now.ToString(), ConstantsBase.DateString);
+                    AddField(ConstantsBase.BranerexFieldCreatB, this.Intf.userid, ConstantsBase.StringType);
+                    AddField(ConstantsBase.BranerexFieldLanguag, newRow[tlView.BranerexFieldDisplay].ToString(), ConstantsBase.StringType);
+
+                    Base.BranerexAddMultiCommand(branerexInsertFields(insert_fields, ConstantsBase.BranerexTableFileIntl, true));
+
+                    string[] copyinto = { "SQL_WHERE(\"CREA_INTO\",", archiveRow[ConstantsBase.BranerexFieldKey].ToString(), ",\"", OperationFile.Copy, "\",false)" };
+                    Base.BranerexAddMultiCommand(string.Concat(copyinto));
+
+                    string[] pasteinto = { "SQL_WHERE(\"CREA_INTO\",", this.Intf.newID, ",\"", OperationFile.Paste, "\",false)" };
+                    Base.BranerexAddMultiCommand(string.Concat(pasteinto));
+
+                    string[] copy = { "SQL_WHERE(\"CREAD_COPY\",", archiveRow[ConstantsBase.BranerexFieldKey].ToString(), ",\"", this.Intf.newID, "\",true)" };
+                    Base.BranerexAddMultiCommand(string.Concat(copy));
+
+                    branerexMultiCommand(ref Base.branerexCommands);
+                    Base.branerexCommands.Clear();
+
+                    StartCheckInsert(newRow, ConstantsBase.InsertRecord_On_The_Server);
+                    isFeatureEnabled = true;
+                    }
+                else
+                    {
+                    Base.KeyClause = Base.GetParameters(archiveRow[tlView.BranerexFieldKey].ToString(), ConstantsBase.StringType);
+                    Base.value = Base.GetParameters(parentid, ConstantsBase.StringType);
+
+                    Base.branerexCommands.Clear();
+                    string[] update = { "SQL_WHERE(", view.BranerexServerTableName, ",\"", view.BranerexFieldKey, ".UPDATE, ", Base.KeyClause, ",", Base.value };
+                    Base.branerexCommands.Add(string.Concat(update));
+                    string[] cutpaste = { "SQL_WHERE(\"CREA_INTO\",", archiveRow[ConstantsBase.BranerexFieldKey].ToString(), ",\"", OperationFile.CutPaste, "\",false)" };
+                    Base.branerexCommands.Add(string.Concat(cutpaste));
+
+                    branerexMultiCommand(ref Base.branerexCommands);
+
+                    tlView.Nodes.Add(selectedNode);
+                    SelectNode(selectedNode);
+
+                    //Save to dataset
+                    if (!string.IsNullOrEmpty(archiveRow[tlView.BranerexFieldKey].ToString()))
+                        {
+                        foreach (DataRow dr in view.BranerexTableList.Rows)
+                            if (Utils.StringEquals(dr[view.BranerexFieldKey], archiveRow[tlView.BranerexFieldKey].ToString()))
+                                dr[tlView.BranerexParentID] = parentid;
+                        }
+                    }
+                selectedNode = null;
+                archiveRow = null;
+                #endregion
+                }
+            if (tlView.NodesSelection != null && tlView.NodesSelection.Count>0)
+                {
+                if (e.ClickedItem.Equals(this.menuRename))
+                    btnModify_Click(e.ClickedItem,null);
+                if (e.ClickedItem.Equals(this.menuDelete))
+                    btnDelete_Click(e.ClickedItem,null);
+                if (e.ClickedItem.Equals(this.menuUpload))
+                    {
+                    if (selectedNode != null)
+                        selectedNode.ImageId = uploadCount;
+                    selectedNode = null;
+                    selectedNode = tlView.NodesSelection[0];
+                    archiveRow = view.BranerexTableList.Select(string.Format(ConstantsBase.KeyFilterDataValue, view.BranerexFieldKey, selectedNode[tlView.BranerexFieldKey].ToString()))[0];
+
+                    uploadCount = selectedNode.ImageId;
+                    if (selectedNode.ImageId == NodeType.ParentNode)
+                        selectedNode.ImageId = ConstantsBase.ImageIdColookCopy;
+                    else
+                        selectedNode.ImageId = ConstantsBase.ImageIdUnfolderCopy;
+
+                    isFeatureEnabled = true;
+                    tlView.Refresh();
+                    }
+                if (e.ClickedItem.Equals(this.menuRefresh))
+                    {
+                    if (selectedNode != null)
+                        selectedNode.ImageId = uploadCount;
+                    selectedNode = null;
+                    selectedNode = tlView.NodesSelection[0];
+                    archiveRow = view.BranerexTableList.Select(string.Format(ConstantsBase.KeyFilterDataValue, view.BranerexFieldKey, selectedNode[tlView.BranerexFieldKey].ToString()))[0];
+
+                    isFeatureEnabled = true;
+                    }
+                }
+            }
+		}
+}
