@@ -27,7 +27,7 @@ namespace PriteVik {
         private string pendingValue = string.Empty;
         public string alias_name = string.Empty;
         private string tempValue = string.Empty;
-        public static string result_command;
+        public static string result_command = string.Empty;
         public List<string> aliases = new List<string>();
         public Dictionary<string, string> tableKeyValue = new Dictionary<string, string>();
         internal string FromClause = string.Empty;
@@ -56,7 +56,7 @@ namespace PriteVik {
         string defaultFontName = Resources.StringResolver.GetString(1509);
         string dbMode = Resources.StringResolver.GetString(1541);
         Random randomSource = new Random();
-        public static Dictionary<string, Base> views;
+        public static Dictionary<string, Base> views = new Dictionary<string, Base>();
         public static DataTable tableIntl;
         public static DataRow[] rowsIntl;
         public static bool bPopulateView;
@@ -81,7 +81,7 @@ namespace PriteVik {
         public string categorie;
         public string modul;
         public string typeModule;
-        public static List<string> branerexCommands;
+        public static List<string> branerexCommands = new List<string>();
         public static object branerexMCCallObjectName;
         public static bool bFirstBranerexData;
         public static bool bReports;
@@ -90,7 +90,7 @@ namespace PriteVik {
         public Lookup lookup = null;
         public static int indexView = 0;
         public static int indexLookup = 0;
-        public static List<string> tablesView;
+        public static List<string> tablesView = new List<string>();
         public string fileName = string.Empty;
         public bool FillWindow = Resources.IntResolver.GetInt(5692) != 0;
         public bool bOnline = Resources.IntResolver.GetInt(5696) != 0;
@@ -114,7 +114,7 @@ namespace PriteVik {
         public static string BranerexPathDev;
         public static object BranerexServerDev;
         public static ContextMenuStrip branerexContextMenu;
-        public static string branerexContextMenuFileName;
+        public static string branerexContextMenuFileName = string.Empty;
         public static string TypeFilterMin;
         public static string TypeFilterMax;
         public static bool bCancelEntity;

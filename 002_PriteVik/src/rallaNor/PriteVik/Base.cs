@@ -14,10 +14,6 @@ namespace PriteVik
     public partial class Base : Form
     {
         #region Properties
-        private System.ComponentModel.Container components = null;
-        private Panel panelAntet;
-        ErrorProvider errorProvider;
-        Intf ActiveInterface = null;
         public Intf Intf
         {
             get
@@ -78,22 +74,9 @@ namespace PriteVik
                 return Consts.tmpPath + Guid.NewGuid().ToString().Substring(5, 10).ToUpper() + randomSource.Next(1000000).ToString();
             }
         }
-        private Random randomSource = new Random();
 
 
-        private string pendingValue = string.Empty;
-        private string fileID = string.Empty;
-        private string alias_name = string.Empty;
-        private string tempValue = string.Empty;
-        private string fileName = string.Empty;
-        private List<string> aliases = new List<string>();
-        private Dictionary<string, string> tableKeyValue = new Dictionary<string, string>();
-        private string FromClause = string.Empty;
-        private string CommandHistory = string.Empty;
-        private string serverUrl = string.Empty;
-        private string lastSelectedId = string.Empty;
 
-        public string TypeList = string.Empty;
 
         public int BranerexIntl
         {
@@ -166,40 +149,11 @@ namespace PriteVik
         }
 
         public System.Windows.Forms.ErrorProvider ErrorProvider { get { return errorProvider; } }
-        private Lookup lookup = null;
-        private ViewXTreeList view = null;
 
-        public bool FillWindow = true;
-        public bool bOnline = false;
-        public bool bModalWindow = false;
-        private bool isSearchable = false;
-        private bool isFilterEnabled = false;
-        private int retryCount;
-        private int saveMode = SaveType.Field;
-        private int editorMode = EditorType.Add;
-        private string activeFilter;
-        private bool bSaveFileDocument = false;
 
-        private event EventHandler<DialogResultArgs> dialogResultHandler;
 
-        public EventHandler<DialogResultArgs> MethodGridCallBack;
-        public EventHandler<DialogResultArgs> MethodTreeViewCallBack;
-        public EventHandler<DialogResultArgs> MethodTreeListCallBack;
 
-        public string newID = string.Empty;
-        public string updateID = string.Empty;
-        public string DocumentID = string.Empty;
-        public List<string> deleteIDs = new List<string>();
 
-        public string insert_fields = string.Empty;
-        public string fileNameVerify = string.Empty;
-
-        public static string result_command = string.Empty;
-        public static Dictionary<string, Base> views = new Dictionary<string, Base>();
-        public static DataTable tableIntl = new DataTable();
-        public static List<string> branerexCommands = new List<string>();
-        public static List<string> tablesView = new List<string>();
-        public static string branerexContextMenuFileName = string.Empty;
         #endregion
 
         protected override void Dispose(bool disposing)

@@ -12,9 +12,6 @@ namespace PriteVik
 {
     public partial class Base : Form
     {
-        public static DataTable tableIntl;
-        public static DataRow[] rowsIntl;
-        public static bool DevMode = false;
 
         public static string GetIntl(int id, string defaultText)
         {
