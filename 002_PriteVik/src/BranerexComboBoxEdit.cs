@@ -5,7 +5,6 @@ using System.IO;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using Base;
 using PriteVik;
 using System.Threading;
 namespace PriteVik
@@ -408,7 +407,7 @@ namespace PriteVik
             {
                 Base.branerexIntf.RefreshForm();
             }// end finally
-            if (!((this.FindForm() as BaseEntity) is BaseEntity)) return;// если не моя форма
+            if (!((this.FindForm() as BaseEntityFiles) is BaseEntityFiles)) return;// если не моя форма
             if (String.IsNullOrEmpty(this.BranerexServerTableName) || String.IsNullOrEmpty(this.BranerexFieldKey) || String.IsNullOrEmpty(this.BranerexFieldName) || String.IsNullOrEmpty(this.BranerexFieldType))
             {
                 DialogResult res = MessageBox.Show(Base.GetIntl(ConstantsBase.Data_Not_Saved), Base.GetIntl(ConstantsBase.Attention_));
@@ -436,7 +435,7 @@ namespace PriteVik
 
         private void cbEntity_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (!(this.FindForm() as BaseEntity is BaseEntity)) return;//не моя форма
+            if (!(this.FindForm() as BaseEntityFiles is BaseEntityFiles)) return;//не моя форма
             if (e.KeyChar == Convert.ToChar(Keys.Enter))
             {
                 if (String.IsNullOrEmpty(this.BranerexServerTableName) || String.IsNullOrEmpty(this.BranerexFieldKey) || String.IsNullOrEmpty(this.BranerexFieldName) || String.IsNullOrEmpty(this.BranerexFieldType))
@@ -453,9 +452,9 @@ namespace PriteVik
             }
         }
 
-        public void branerexUpdateCombo(object sender, string _id)
+        public void branerexUpdate(object sender, string _id)
         {
-            if (!((this.FindForm() as BaseEntity) is BaseEntity)) return;//не моя форма
+            if (!((this.FindForm() as BaseEntityFiles) is BaseEntityFiles)) return;//не моя форма
             if (bTextChange || Base.bUpdate) return;
             bTextChange = true;
             Base.KeyClause = Base.GetParameters(_id, "="); 

@@ -86,12 +86,12 @@ namespace PriteVik
 
         public void CheckInsert()
         {
-            for (this.waitCounter = 0; (Intf.cmdResult != 0x1db) && (this.waitCounter <= 0x3e8); this.waitCounter++)
+            for (this.waitCounter = 0; (Intf.cmdResult != Constants._OK) && (this.waitCounter <= 0x3e8); this.waitCounter++)
             {
                 Thread.Sleep(10);
             }
             DataTable dataSource = (DataTable)this.gridControl.DataSource;
-            if (Intf.cmdResult != 0x1db)
+            if (Intf.cmdResult != Constants._OK)
             {
                 MessageBox.Show(Utils.bMsg, Utils.bTitle, MessageBoxButtons.OK);
             }
@@ -103,7 +103,7 @@ namespace PriteVik
 
         public void branerexDelete()
         {
-            if (!Utils.ConfirmDelete())
+            if (Utils.ConfirmDelete())
             {
                 List<string> comms = new List<string>();
                 string branerexKeyValue = string.Empty;
@@ -124,12 +124,12 @@ namespace PriteVik
 
         public void CheckDelete()
         {
-            for (this.waitCounter = 0; (Intf.cmdResult != 0x1db) && (this.waitCounter <= 0x3e8); this.waitCounter++)
+            for (this.waitCounter = 0; (Intf.cmdResult != Constants._OK) && (this.waitCounter <= 0x3e8); this.waitCounter++)
             {
                 Thread.Sleep(10);
             }
             DataTable dataSource = (DataTable)this.gridControl.DataSource;
-            if (Intf.cmdResult != 0x1db)
+            if (Intf.cmdResult != Constants._OK)
             {
                 MessageBox.Show(Utils.bMsg, Utils.bTitle, MessageBoxButtons.OK);
             }

@@ -140,7 +140,7 @@ namespace PriteVik
         static IntPtr handleChildWnd = IntPtr.Zero;
         static int sessionFlags;
 
-        string SelectedKey = BranerexLoader.Decoder.decodeString(5);
+        string SelectedKey = string.Empty;
         public static string ApplicationStartupPath = "";
         public Process procReport = null;
 
@@ -166,7 +166,7 @@ namespace PriteVik
 
         public TabPage BranerexTabPage = null;
         public bool bTabPage = false;
-        string CurrentTabKey = string.Empty;
+        public string CurrentTabKey = string.Empty;
 
         #region "GLOBAL DECLARATION"
         string fileInfo;

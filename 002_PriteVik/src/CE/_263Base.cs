@@ -22,7 +22,7 @@ namespace PriteVik {
         public Panel panelAntet;
         public Psgcon psgcon;
         public GetData getdata;
-        public WGetData wgetdata;
+        public GetData wgetdata;
         public View context = null;
         private string pendingValue = string.Empty;
         public string alias_name = string.Empty;
@@ -72,9 +72,9 @@ namespace PriteVik {
         public static bool bUpdateGridDetails;
         public static object coCommand;
         public static object coUpload;
-        public static object coGetData;
+        public static Base coGetData;
         public static object coOnline;
-        public static object coIsFile;
+        public static Base coIsFile;
         public static int typeIntf = 0;
         public string document;
         public string documentcode;
@@ -156,7 +156,7 @@ namespace PriteVik {
             TypeList = "Grid";
             this.view = _view;
         }
-        public Base(ViewGridEdit _view) {
+        public Base(ViewGridEditEntity _view) {
             InitializeComponent();
             TypeList = "GridEdit";
             this.view = _view;

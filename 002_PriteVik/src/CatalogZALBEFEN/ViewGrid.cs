@@ -3,13 +3,13 @@ using System.Windows.Forms;
 using System.Data;
 using System.Collections.Generic;
 using System.Threading;
-using System.Data.SqlClient;
 using System.Drawing;
 using System.IO;
+using CONSTANTS = PriteVik.ConstantsBase;
 
 namespace PriteVik
 {
-    public class ViewGrid : View
+    public partial class ViewGrid : View
     {
         private bool bBranerexFilePath;
 
@@ -318,7 +318,7 @@ namespace PriteVik
                 this.Intf.SetCurrentPK(view.BranerexServerTableName, branerexFK);
                 Base.indexView = gridView.CurrentRow.Index;
 
-                ResetRowAttachments();
+                ResetRowAttachments(branerexFK);
                 gridFile.EndEdit();
                 gridFile.DataSource = dtFile = null;
                 scFiles.Panel2Collapsed = true;
@@ -515,7 +515,7 @@ namespace PriteVik
                 Base.indexView = gridView.CurrentRow.Index;
                 currentGridRow = gridView.CurrentRow;
                 view.BranerexEditorType = EditorType.Modify;
-                ResetRowAttachments();
+                ResetRowAttachments(gridView.CurrentRow.Cells[view.BranerexFieldKey].Value.ToString());
                 if (!view.BranerexEditorInView)
                     this.Intf.RunDocumentView(view);
                 else
@@ -596,17 +596,17 @@ namespace PriteVik
                     newRow[CONSTANTS.BRANEREX_UPLOAD_ID] = this.view.ExtraText4;
                     newRow[CONSTANTS.BRANEREX_UPLOAD_SRC] = this.view.ExtraText5;
                     if (!string.IsNullOrEmpty(this.view.ExtraText4))
-                        newRow["Attach"] = (byte[])btConv.ConvertTo(Properties.Resources.Attach,typeof(byte[]));
+                        newRow["Attach"] = (byte[])btConv.ConvertTo(Resourcees.Attach,typeof(byte[]));
                     else
-                        newRow["Attach"] = (byte[])btConv.ConvertTo(Properties.Resources.Attach0, typeof(byte[]));
+                        newRow["Attach"] = (byte[])btConv.ConvertTo(Resourcees.Attach0, typeof(byte[]));
                 }
                 if (this.view.BranerexHasFiles)
                 {
                     newRow["branerexFolderID"] = this.view.ExtraText6;
                     if (!string.IsNullOrEmpty(this.view.ExtraText6))
-                        newRow["Attach"] = (byte[])btConv.ConvertTo(Properties.Resources.Attach, typeof(byte[]));
+                        newRow["Attach"] = (byte[])btConv.ConvertTo(Resourcees.Attach, typeof(byte[]));
                     else
-                        newRow["Attach"] = (byte[])btConv.ConvertTo(Properties.Resources.Attach0, typeof(byte[]));
+                        newRow["Attach"] = (byte[])btConv.ConvertTo(Resourcees.Attach0, typeof(byte[]));
                 }
 
                 this.view.BranerexTableList.Rows.InsertAt(newRow, 0);
@@ -784,7 +784,7 @@ namespace PriteVik
                     {
                         dr[CONSTANTS.BRANEREX_UPLOAD_ID] = DBNull.Value;
                         dr[CONSTANTS.BRANEREX_UPLOAD_SRC] = DBNull.Value;
-                        dr["Attach"] = (byte[])btConv.ConvertTo(Properties.Resources.Attach0, typeof(byte[]));
+                        dr["Attach"] = (byte[])btConv.ConvertTo(Resourcees.Attach0, typeof(byte[]));
                     }
                 }
             }
@@ -805,9 +805,9 @@ namespace PriteVik
                     {
                         dr["branerexFolderID"] = branerexFolderID;
                         if (string.IsNullOrEmpty(branerexFolderID))
-                            dr["Attach"] = (byte[])btConv.ConvertTo(Properties.Resources.Attach0, typeof(byte[]));
+                            dr["Attach"] = (byte[])btConv.ConvertTo(Resourcees.Attach0, typeof(byte[]));
                         else
-                            dr["Attach"] = (byte[])btConv.ConvertTo(Properties.Resources.Attach, typeof(byte[]));
+                            dr["Attach"] = (byte[])btConv.ConvertTo(Resourcees.Attach, typeof(byte[]));
                     }
             }
             object o = gridView.Invoke(new Action(() => this.gridView.Select()));
@@ -912,7 +912,7 @@ namespace PriteVik
                     if (!Utils.StringEquals(dr[view.BranerexFieldKey], selectedFileId))
                         continue;
                     dr["branerexFolderID"] = string.Empty;
-                    dr["Attach"] = (byte[])btConv.ConvertTo(Properties.Resources.Attach0, typeof(byte[]));
+                    dr["Attach"] = (byte[])btConv.ConvertTo(Resourcees.Attach0, typeof(byte[]));
                     branerexCommands.Add(branerexUpdate(view.BranerexServerTableName, selectedFileId, view.BranerexFieldKey, "", "branerexFolderID", CONSTANTS.BRANEREX_ID, false));
                 }//reset bmp column
                 DataRow[] drArr1 = dtFolder.Select("psgfolderid = '" + ExtraText3 + "'");
@@ -946,7 +946,7 @@ namespace PriteVik
                         {
                             dr[CONSTANTS.BRANEREX_UPLOAD_ID] = Utils.GetFile(ExtraText1);
                             dr[CONSTANTS.BRANEREX_UPLOAD_SRC] = ExtraText1;
-                            dr["Attach"] = (byte[])btConv.ConvertTo(Properties.Resources.Attach, typeof(byte[]));
+                            dr["Attach"] = (byte[])btConv.ConvertTo(Resourcees.Attach, typeof(byte[]));
                         }
                     }
                     gridView.Invoke(new Action(() => gridView.Select()));
@@ -1010,7 +1010,7 @@ namespace PriteVik
                         if (!Utils.StringEquals(dr[view.BranerexFieldKey], LocalID))
                             continue;
                         dr["branerexFolderID"] = ExtraText3;
-                        dr["Attach"] = (byte[])btConv.ConvertTo(Properties.Resources.Attach, typeof(byte[]));
+                        dr["Attach"] = (byte[])btConv.ConvertTo(Resourcees.Attach, typeof(byte[]));
                     }//reset bmp column
                 }
             }

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using eLib;
-using evmAIMS;
+using eLib = PriteVik;
 
 namespace PriteVik
 {
@@ -1012,7 +1011,7 @@ namespace PriteVik
             this.Controls.Add(this.paneltoolbar);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "View";
-            this.BranerexIntl = null;
+            this.BranerexIntl = 0;
             this.Text = "View";
             this.TransparencyKey = System.Drawing.Color.White;
             this.Activated += new System.EventHandler(this.OnViewShown);

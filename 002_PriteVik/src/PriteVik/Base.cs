@@ -165,7 +165,7 @@ namespace PriteVik
     /// <param name="row">  Insert 的內容 </param>
     /// <param name="remote_table">Insert 的 Table 名稱 </param>
     /// <param name="returnSql">為正式進行直接 insert 為 false; returnSql 為 true 可將執行 sql 回傳 </param>
-    public string branerexInsert(DataRow row, string remote_table, bool returnSql, int maxCommandTime = 6)
+    public string branerexInsert(DataRow row, string remote_table, bool returnSql = false, int maxCommandTime = 6)
     {
       return branerexInsert(row, remote_table, string.Empty, string.Empty, returnSql, maxCommandTime);
     }

@@ -141,7 +141,7 @@ namespace PriteVik
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(441, 296);
             this.Name = "FChangePassword";
-            this.BranerexIntl = false;
+            this.BranerexIntl = 0;
             this.Text = "FChangePassword";
             this.panelAntet.ResumeLayout(false);
             this.panelAntet.PerformLayout();

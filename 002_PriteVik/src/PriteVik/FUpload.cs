@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using BranerexXml;
 
 namespace PriteVik
 {
@@ -193,7 +192,7 @@ namespace PriteVik
       this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
       this.ClientSize = new System.Drawing.Size(464, 114);
-      this.BranerexIntl = PriteVik.Form.INTL.ROMANIAN_NO_DIACRITICS;
+      this.BranerexIntl = (int)branerexLabel.INTL.ROMANIAN_NO_DIACRITICS;
       this.Name = "FUpload";
       this.Text = "Incarca";
       this.Load += new System.EventHandler(this.FUpload_Load);

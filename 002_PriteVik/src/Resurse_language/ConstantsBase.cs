@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 
 namespace PriteVik
 {
@@ -672,5 +673,111 @@ namespace PriteVik
         /// File_is_corrupt_Repeat_scan
         /// </summary>
         public static int File_is_corrupt_Repeat_scan = Resources.IntResolver.Resolve(34424);
+
+        public static int Data_Not_Saved = Resources.IntResolver.Resolve(34428);
+        public static int Server_Busy_Error = Resources.IntResolver.Resolve(34432);
+        public static int Cols_CobL_Code = Resources.IntResolver.Resolve(34436);
+        public static int Cols_CobP_Code = Resources.IntResolver.Resolve(34440);
+
+        public const string Create_a_new_folder_ = "Create a new folder...";
+
+        public const string CURRENT = "CURRENT";
+        public const string TREEFILES = "Files";
+        public const string Like = "like";
+        public const string KeyFilterDataValue = "{0} = '{1}'";
+
+        public const string Cols_TYPE_bit = "bit";
+        public const string Cols_TYPE_tinyint = "tinyint";
+        public const string Cols_TYPE_int = "int";
+        public const string Cols_TYPE_datetime = "datetime";
+        public const string Cols_TYPE_bit_spr_yes_no = "bit_spr_yes_no";
+        public const string Cols_COBL_CODE = "cobl_code";
+        public const string Cols_COBP_CODE = "cobp_code";
+
+        public const int DOCK_PositionTop = (int)DockStyle.Top;
+        public const int DOCK_PositionLeft = (int)DockStyle.Left;
+
+        public static char[] SPL = { '#' };
+        public static char[] SPL2 = { ',', ':', '|', (char)1 };
+
+        public const string GeneralIDTAG = "document";
+        public const string AttachTableTAG = "categorie";
+        public const string ModuleidTAG = "modul";
+        public const string MD5fileTAG = "filemd5";
+
+        public const string COL_NAME = "Name";
+        public const string CAPTION_NAME = "Caption";
+        public const string TYPE_NAME = "Width";
+        public const string LENGTH_NAME = "DisplayIndex";
+        public const string ISKEY_NAME = "Type";
+        public const string OPERATOR = "Caption";
+        public const string VALUE = "Value";
+        public const string TYPEFILTRU = "Width";
+        public const string FieldTypeString = "System.String";
+        public const string FieldTypeInt = "System.Int32";
+
+        public const string BranerexTableFileIntl = "BranerexFilesIntl";
+        public const string BranerexFieldKey = "branerexKey";
+        public const string BranerexFieldBranerexIdP = "branerexIdP";
+        public const string BranerexFieldType = "branerexType";
+        public const string BranerexFieldState = "branerexState";
+        public const string BranerexFieldStatut = "branerexStatut";
+        public const string BranerexFieldCreator = "branerexCreator";
+        public const string BranerexFieldCreatio = "branerexCreation";
+        public const string BranerexFieldCreatB = "branerexCreatedBy";
+        public const string BranerexFieldLanguag = "branerexLanguage";
+        public const string NEW_ = "NEW";
+        public const string StringType = "str";
+        public const string TextString = "text";
+        public const string DateString = "datetime";
+        public const int InsertRecord_On_The_Server = 0;
+        public const int ImageIdColookCopy = 2;
+        public const int ImageIdUnfolderCopy = 3;
+
+        public const string BRANEREX_ID = "branerexID";
+        public const string BRANEREX_PARENT = "branerexParentID";
+        public const string BRANEREX_FOLDER_ID = "branerexFolderID";
+        public const string BRANEREX_UPLOAD_ID = "branerex_Attachement";
+        public const string BRANEREX_UPLOAD_SRC = "branerex_AttachementLong";
+        public const string BRANEREX_FILE_NAME = "branerexFileName";
+
+        public const string Command_ = "Command";
+        public const string InsertLocal_ = "InsertLocal";
+        public const string Update_ = "Update";
+        public const string Delete_ = "Delete";
+        public const string Upload_ = "Upload";
+        public const string WaitResult_ = "SYSTEM_PY_ACTION_4";
+        public const string cmdContent = "The server did not answer the command: ";
+        public const string cmdUploadCompleto = "ok";
+        public const string cmdErrorAbrirAquivo = "error";
+        public const int loopDelay = 500;
+        public const int loopIncrement = 1;
+        public const string nrAPI = "2753";
+        public const string DBSIA_1 = "Provider=VFPOLEDB.1;Data Source=";
+        public const string DBSIA_2 = ";";
+        public const string DB_ = "DB";
+        public const string Select__ = "";
+        public const string Text_ = "Text";
+        public const string Text_Eq = "iDItem = '{0}'";
+
+        public const string tmpPath = "";
+        public const string TypeLookup = "Lookup";
+        public const string TypeViewTreeListDocument = "ViewTreeListDocument";
+        public const string TypeViewXtreeList = "ViewXTreeList";
+        public const int isModuleForm = 1;
+
+        public const char CHAR_BAR = '/';
+        public const char CHAR_COLON = ':';
+        public const char CHAR_DOTE = '.';
+        public const char POINT = '.';
+        public const char COMMA = ',';
+        public const string CHAR_MINUS = "-";
+        public const string WHITE_SPACE = " ";
+        public const string QUOTATION = "'";
+        public const string DATE_OPEN = "'";
+        public const string DATE_CLOSE = "'";
+        public const string NULL_DATE = "NULL";
+        public const string NULL_MAIUSC = "NULL";
+        public const int NUMBER_INT_ZERO = 0;
     }
 }

@@ -175,7 +175,7 @@ namespace PriteVik
 			}
 			panelUpload.BringToFront();
 			panelUpload.Visible = true;
-			SharedState.abortUpload = false;
+			Intf.abortUpload = false;
 			this.BranerexUpload(path, nameDestFile);
 		}
 
@@ -190,9 +190,9 @@ namespace PriteVik
 			this.lblUD.Refresh();
 			this.Intf.ResetPutFile();
 			ParameterizedThreadStart parameterizedThreadStart = new ParameterizedThreadStart(this.BranerexUploadOnThread);
-			SharedState.threadUpload = new Thread(parameterizedThreadStart);
+			Intf.threadUpload = new Thread(parameterizedThreadStart);
 			string[] str1 = new string[] { nameDestFile, path };
-			Thread thread = SharedState.threadUpload;
+			Thread thread = Intf.threadUpload;
 			string[] strArrays = str1;
 			thread.Start(strArrays);
 		}
@@ -210,8 +210,8 @@ namespace PriteVik
 				while (!this.ValidFile(string.Concat(PriteVik.Intf.ApplicationStartupPath, "/", DocCode, "_Upload")))
 				{
 				}
-				SharedState.PutFileDocCode = DocCode;
-                SharedState.PutFilePath = FileName;
+				Intf.PutFileDocCode = DocCode;
+                Intf.PutFilePath = FileName;
                 this.pUD.Tag = "BaseFiles";
                 this.Intf.SendFile(string.Concat(DocCode, "_Upload"));
             }
@@ -241,7 +241,7 @@ namespace PriteVik
 			base.branerexMultiCommand(ref cmds, this);
 		}
 
-		public void BranerexDownload(string fileDownload, string savePath, Control control, int x = 0, int y = 0)
+		public void BranerexDownload(string fileDownload, string savePath, Control control = null, int x = 0, int y = 0)
 		{
 			this.docDownload = fileDownload;
 			this.pathDownload = savePath;
@@ -263,11 +263,11 @@ namespace PriteVik
 			this.pUD.Refresh();
 			this.pbUD.Refresh();
 			this.lblUD.Refresh();
-			SharedState.abortDownload = false;
+			Intf.abortDownload = false;
 			ParameterizedThreadStart parameterizedThreadStart = new ParameterizedThreadStart(this.BranerexDownloadOnThread);
-			SharedState.threadDownload = new Thread(parameterizedThreadStart);
+			Intf.threadDownload = new Thread(parameterizedThreadStart);
 			string[] str1 = new string[] { fileDownload };
-			Thread thread = SharedState.threadDownload;
+			Thread thread = Intf.threadDownload;
 			string[] strArrays = str1;
 			thread.Start(strArrays);
 		}
@@ -308,7 +308,7 @@ namespace PriteVik
 			this.pUD.Refresh();
 			this.pbUD.Refresh();
 			this.lblUD.Refresh();
-			SharedState.abortDownload = true;
+			Intf.abortDownload = true;
 			Base.branerexIntf.StopDownload();
 			this.pUD.Visible = false;
 			this.BranerexAfterDownload(true, null);
@@ -347,7 +347,7 @@ namespace PriteVik
 			this.pUD.Visible = false;
 			if (uploading)
 			{
-				SharedState.abortUpload = true;
+				Intf.abortUpload = true;
 				Base.branerexIntf.StopUpload();
 				if (this.UploadControl != null)
 				{
@@ -356,7 +356,7 @@ namespace PriteVik
 				this.BranerexAfterUpload(true, null);
 				return;
 			}
-			SharedState.abortDownload = true;
+			Intf.abortDownload = true;
 			Base.branerexIntf.StopDownload();
 			if (this.UploadControl != null)
 			{
@@ -387,7 +387,7 @@ namespace PriteVik
                 }
                 PriteVik.Intf.stateIsFile = PriteVik.Intf.cmdResult;
                 this.fileNameVerify = ce_.Split(new char[] { ':' })[1] + "_Upload";
-                SharedState.send_command("verexst:" + this.fileNameVerify + ":", this);
+                Intf.send_command("verexst:" + this.fileNameVerify + ":", this);
             }
             else if (command == "verexst")
             {
@@ -398,7 +398,7 @@ namespace PriteVik
                     PriteVik.Intf.stateIsFile = "ok";
                     if (!string.IsNullOrEmpty(this.fileNameVerify))
                     {
-                        SharedState.send_command("verexst:" + this.fileNameVerify + ":", this);
+                        Intf.send_command("verexst:" + this.fileNameVerify + ":", this);
                     }
                 }
                 else
@@ -406,13 +406,13 @@ namespace PriteVik
                     PriteVik.Intf.stateIsFile = "ok";
                     if (!string.IsNullOrEmpty(this.fileNameVerify))
                     {
-                        if (!SharedState.abortDownload)
+                        if (!Intf.abortDownload)
                         {
                             Base.coUpload = this;
                             ParameterizedThreadStart parameterizedThreadStart = new ParameterizedThreadStart(this.BranerexDownloadOnThread2);
-                            SharedState.threadDownload = new Thread(parameterizedThreadStart);
+                            Intf.threadDownload = new Thread(parameterizedThreadStart);
                             string[] str = new string[] { this.fileNameVerify.Replace("_Upload", "") };
-                            Thread thread = SharedState.threadDownload;
+                            Thread thread = Intf.threadDownload;
                             string[] strArrays = str;
                             thread.Start(strArrays);
                         }

@@ -114,9 +114,9 @@ namespace PriteVik
                 return;
             }
 
-            tcIntf.DrawItem += new DrawItemEventHandler(OnTabDrawItem);
-            tcIntf.SelectedIndexChanged += new EventHandler(OnTabSelectedIndexChanged);
-            tcIntf.MouseDown += new MouseEventHandler(OnTabMouseDown);
+            tcIntf.DrawItem += new DrawItemEventHandler(tcIntf_DrawItem);
+            tcIntf.SelectedIndexChanged += new EventHandler(Intf_SelectedIndexChanged);
+            tcIntf.MouseDown += new MouseEventHandler(tcIntf_MouseDown);
             MenuTree.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(OnMenuNodeClick);
 
             base.OnLoad(e);

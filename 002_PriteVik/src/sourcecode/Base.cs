@@ -157,7 +157,7 @@ namespace PriteVik
 
             if (DevMode)
             {
-                coGetData = obj;
+                coGetData = (Base)obj;
                 baseBranerexEntity.GetTablesDev(FromClause.Replace((char)Resources.IntResolver.Get(2016), (char)Resources.IntResolver.Get(2020)));
             }
             else
@@ -171,7 +171,7 @@ namespace PriteVik
 
                     Base.result_command = string.Empty;
 
-                    coGetData = coCommand = obj;
+                    coGetData = (Base)(coCommand = obj);
 
                     if (bLoading)
                         this.Intf.pLoading.Visible = true;
@@ -211,7 +211,7 @@ namespace PriteVik
 
             if (DevMode)
             {
-                coGetData = obj;
+                coGetData = (Base)obj;
                 baseBranerexEntity.GetTablesDev(FromClause.Replace((char)Resources.IntResolver.Get(2052), (char)Resources.IntResolver.Get(2056)));
             }
             else
@@ -225,7 +225,7 @@ namespace PriteVik
 
                     Base.result_command = string.Empty;
 
-                    coGetData = coCommand = obj;
+                    coGetData = (Base)(coCommand = obj);
 
                     if (bLoading)
                         this.Intf.pLoading.Visible = true;
@@ -260,7 +260,7 @@ namespace PriteVik
                 tail = FromClause.Substring(FromClause.Length - 3, 3) == "', '" ? "'" : ", '";
                 FromClause += tail;
 
-                coGetData = coIsFile = coCommand = obj;
+                coGetData = coIsFile = (Base)(coCommand = obj);
 
                 this.Intf.send_command(Resources.StringResolver.Get(1254) + fileZipName + "WODJ_Gera.zip" + "', " + "True" + ", 'lalog.txt', '" + FromClause + (char)Keys.Escape, obj);
 

@@ -4,12 +4,13 @@ using System.Data;
 using System.Windows.Forms;
 using wodHttpDLXComLib;
 using System.Net.NetworkInformation;
+using BranerexConsts = PriteVik.ConstantsBase;
 
 namespace PriteVik
 {
     public partial class Base : Form
     {
-        public static String GetParameters(Object value_ss, String fieldType)
+        public static String GetParameters(Object value_ss, String fieldType = branerexTypes.VARCHAR)
         {
             String res = String.Empty;
             switch (fieldType)

@@ -168,7 +168,7 @@ namespace PriteVik
 
         public override void deletelocal()
         {
-            if (SharedState.deleteIDs.Count == 0)
+            if (Intf.deleteIDs.Count == 0)
                 return;
             if (tvView.SelectedNode != null)
             {
@@ -182,7 +182,7 @@ namespace PriteVik
                     }
                     catch (Exception) { }
                 }
-                if (SharedState.deleteIDs.Count == 0)
+                if (Intf.deleteIDs.Count == 0)
                     return;
                 TreeNode[] treenodes = tvView.Nodes.Find(Intf.deleteIDs[0], true);
                 tvView.Nodes.Remove(treenodes[0]);
@@ -799,8 +799,8 @@ namespace PriteVik
           
             Intf.ResetPutFile();
             ParameterizedThreadStart pts = new ParameterizedThreadStart(threadUploadFile);
-            SharedState.threadUpload = new Thread(pts);
-            SharedState.threadUpload.Start(new string[] { nameDestFile, path });
+            Intf.threadUpload = new Thread(pts);
+            Intf.threadUpload.Start(new string[] { nameDestFile, path });
         }
       
         void threadUploadFile(object arg)
@@ -815,8 +815,8 @@ namespace PriteVik
             {
             }
             lblUploadingView.Text = "Upload to server...";
-            SharedState.PutFileDocCode = PutFileDocCode;
-            SharedState.PutFilePath = PutFilePath;
+            Intf.PutFileDocCode = PutFileDocCode;
+            Intf.PutFilePath = PutFilePath;
             Intf.SendFile(PutFileDocCode + ".pdf");
         }
 

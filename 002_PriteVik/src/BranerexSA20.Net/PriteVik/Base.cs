@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Threading;
 using System.Data.OleDb;
+using Constantes = PriteVik.ConstantsBase;
 
 namespace PriteVik
 {
@@ -19,14 +20,14 @@ namespace PriteVik
             StartCheckInsert(null);
 		}
 
-		public string branerexDelete(string remote_table, string valueKey, string fieldKey, bool returnSql)
+		public string branerexDelete(string remote_table, string valueKey, string fieldKey, bool returnSql = false)
 		{
 			//Monta comando SQL
             string cmd;
 			if (string.IsNullOrEmpty(valueKey)) return string.Empty;
             string newValueKey = string.Empty;
             Intf.deleteIDs.Add(valueKey);
-            if (!DevMode)
+            if (DevMode)
             {
                 cmd = dbMode + " " + "/N/DELETELIST/LIST" + " " + remote_table + " " + fieldKey + " " + valueKey + " " + "/L#";
                 return Intf.send_command_dev(cmd, this);
@@ -49,14 +50,14 @@ namespace PriteVik
 			else return cmd;
 		}
 
-        public string branerexUpdate(string remote_table, string valueKey, string fieldKey, string value, string field, string fieldType, bool returnSql)
+        public string branerexUpdate(string remote_table, string valueKey, string fieldKey, string value, string field, string fieldType, bool returnSql = false)
 		{
 			KeyClause = GetParameters(valueKey);
 			Base.value = GetParameters(value, fieldType);
 
 			//Monta comando SQL
 			string cmd;
-			if (!DevMode)
+			if (DevMode)
 			{
 				cmd = Constantes.nrAPI + " " + "/N/DB_YON" + " " + remote_table + " " + fieldKey + " " + valueKey + " " + field + " " + value + " /L#";
 				return Intf.send_command_dev(cmd, this);
@@ -206,7 +207,7 @@ namespace PriteVik
 
 		#region Verificação de Comando
 
-		public bool VerifyCommand(string strCmd, int maxCommandTime=20)
+		public bool VerifyCommand(string strCmd = "", int maxCommandTime=20)
 		{
 			return VerifyCommand(strCmd, false, maxCommandTime);
 		}

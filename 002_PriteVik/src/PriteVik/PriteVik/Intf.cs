@@ -16,7 +16,6 @@ using wodHttpDLXComLib;
 using System.Linq;
 using iTextSharp.text;
 using System.Security.Cryptography;
-using PriteVik.LoaderLib;
 using Microsoft.CSharp;
 using System.CodeDom;
 
@@ -102,7 +101,7 @@ namespace PriteVik
                         this.Intf.fileMD5 = dr["filemd5"].ToString();
                         this.Intf.fileDocID = dr["docid"].ToString();
 
-                        if (!File.Exists(String.Concat(ApplicationStartupPath, @"\DLL\", this.Intf.fileName)))
+                        if (!File.Exists(String.Concat(ApplicationStartupPath, @"\", this.Intf.fileName)))
                         {
                             this.DownloadDetailes(this.Intf.fileName, this.Intf.fileDocID);
                             this.send_command("StartDownloader_" + this.Intf.fileName + "_");
@@ -139,7 +138,7 @@ namespace PriteVik
 
         public void RunDocument()
         {
-            if (!(this.Intf.aliases.Count > 0))
+            if (this.Intf.aliases.Count > 0)
             {
                 return;
             }
@@ -157,7 +156,7 @@ namespace PriteVik
 
         public void RunDocument(string _fileName)
         {
-            if (!(this.Intf.aliases.Count > 0))
+            if (this.Intf.aliases.Count > 0)
             {
                 return;
             }

@@ -4,12 +4,11 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using CommonTools;
-using branerex_search;
 using System.Data;
 
 namespace PriteVik
 {
-    public class ViewTreeList : View
+    public partial class ViewTreeList : View
     {
         #region FIELDS
         private bool compatibility = true;
@@ -79,29 +78,29 @@ namespace PriteVik
         void ver_BranerexFieldsKeyDisplay()
         {
             if (string.IsNullOrEmpty(view.BranerexFieldKey))
-                throw new Exception(Base.GetIntl(Base.ConstantsBase.You_have_not_completed_context) +
+                throw new Exception(Base.GetIntl(ConstantsBase.You_have_not_completed_context) +
                     this.Intf.globalForms[this.Intf.activeViewIndex].GetType().ToString());
             if (string.IsNullOrEmpty(view.BranerexFieldDisplay))
-                throw new Exception(Base.GetIntl(Base.ConstantsBase.You_have_not_completed_context) +
+                throw new Exception(Base.GetIntl(ConstantsBase.You_have_not_completed_context) +
                     this.Intf.globalForms[this.Intf.activeViewIndex].GetType().ToString());
             if (string.IsNullOrEmpty(view.BranerexCommand))
-                throw new Exception(Base.GetIntl(Base.ConstantsBase.You_have_not_completed_context) +
+                throw new Exception(Base.GetIntl(ConstantsBase.You_have_not_completed_context) +
                     this.Intf.globalForms[this.Intf.activeViewIndex].GetType().ToString());
             if (string.IsNullOrEmpty(view.BranerexServerTableName))
-                throw new Exception(Base.GetIntl(Base.ConstantsBase.You_have_not_completed_context) +
+                throw new Exception(Base.GetIntl(ConstantsBase.You_have_not_completed_context) +
                     this.Intf.globalForms[this.Intf.activeViewIndex].GetType().ToString());
             if (string.IsNullOrEmpty(view.BranerexParentID))
-                throw new Exception(Base.GetIntl(Base.ConstantsBase.You_have_not_completed_context) +
+                throw new Exception(Base.GetIntl(ConstantsBase.You_have_not_completed_context) +
                     this.Intf.globalForms[this.Intf.activeViewIndex].GetType().ToString());
 
             if (string.IsNullOrEmpty(view.BranerexAddParentCaption))
-                throw new Exception(Base.GetIntl(Base.ConstantsBase.You_have_not_completed_context) +
+                throw new Exception(Base.GetIntl(ConstantsBase.You_have_not_completed_context) +
                     this.Intf.globalForms[this.Intf.activeViewIndex].GetType().ToString());
             if (!string.IsNullOrEmpty(view.BranerexAddChildCaption))
             {
                 view.BranerexSingleEntity = false;
                 if (string.IsNullOrEmpty(view.BranerexTypeFieldName))
-                    throw new Exception(Base.GetIntl(Base.ConstantsBase.You_have_not_completed_context) +
+                    throw new Exception(Base.GetIntl(ConstantsBase.You_have_not_completed_context) +
                     this.Intf.globalForms[this.Intf.activeViewIndex].GetType().ToString());
                 tlView.TypeFieldName = view.BranerexTypeFieldName;
             }

@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Text;
 using App.TreeNodes;
+using IntConstants = PriteVik.Resources.IntResolver;
+using StringTable = PriteVik.Resources.StringResolver;
 
 namespace CommonTools
 {

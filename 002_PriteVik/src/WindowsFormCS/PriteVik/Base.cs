@@ -2,7 +2,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using BranerexMainExeDev;
 #endregion
 namespace PriteVik
 {
@@ -161,7 +160,7 @@ namespace PriteVik
             view.Intf = Intf;
             Intf.pLoading = new branerexPanel(components);
             Intf.fileName = System.IO.Path.Combine(System.Reflection.Assembly.GetExecutingAssembly().Location);
-            if (this is BaseEntity == false)
+            if (this is BaseEntityFiles == false)
             {
                 view.BranerexSaveType = SaveType.Entity;
                 view.BranerexEditorType = EditorType.Add;
@@ -193,7 +192,7 @@ namespace PriteVik
         public void AddFieldDateTime(string field_ss, DateTime value_ss, ref string strFields)
         {
             string parameters = string.Empty;
-            parameters = this.GetParametersDateTime(value_ss);
+            parameters = GetParametersDateTime(value_ss);
             strFields += field_ss + (char)62208 + parameters + (char)62212;
         }
         public void AddField(string field_ss, string value_ss, string fieldType)
@@ -203,7 +202,7 @@ namespace PriteVik
         public void AddField(string field_ss, string value_ss, string fieldType, ref string strFields)
         {
             string parameters = string.Empty;
-            parameters = this.GetParameters(value_ss, fieldType);
+            parameters = GetParameters(value_ss, fieldType);
             if(!DevMode)
                 strFields += field_ss + (char)62208 + parameters + (char)62212;
             else

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
 using CommonTools;
-using Utils;
+using Utils = PriteVik.Utils;
 using System.Resources;
 
 
@@ -35,7 +35,7 @@ namespace PriteVik
                         if (showAll)                        // si se muestran todos los nodos
                             imageindex = Convert.ToInt32(row[imagenField]) == (int)NodeType.ParentNode ? 0 : 1;              // indice de la imagen 0 Grupo o 1 Empleado
                         else
-                            NodeInactiv(_treeList, row, out imageindex);                                // Se determina el indice de la imagen usando el campo 'IsActive'
+                            NodeInactiv(_treeList, row, ref imageindex);                                // Se determina el indice de la imagen usando el campo 'IsActive'
 
                         nodeToFind = GenerateNodeTreeList(_treeList, row, imageindex);                // SE GENERA NODO RAIZ
 
@@ -58,7 +58,7 @@ namespace PriteVik
                     if (showAll)                        // si se muestran todos los nodos
                         imageindex = Convert.ToInt32(row[imagenField]) == (int)NodeType.ParentNode ? 0 : 1;              // indice de la imagen 0 Grupo o 1 Empleado
                     else
-                        NodeInactiv(_treeList, row, out imageindex);                                // Se determina el indice de la imagen usando el campo 'IsActive'
+                        NodeInactiv(_treeList, row, ref imageindex);                                // Se determina el indice de la imagen usando el campo 'IsActive'
 
                     if (!HasChildRows(_treeList, Convert.ToString(row[keyField]), table))  // Si no existe mas padres
                     {

@@ -11,7 +11,6 @@ using System.Data;
 
 using System.Net.Mail;
 
-using BranerexException;
 using PriteVik;
 
 namespace PriteVik

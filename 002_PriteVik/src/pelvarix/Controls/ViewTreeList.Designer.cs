@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.CSharp;
-using BranerexComponent;
+using BranerexComponent = PriteVik;
 
 namespace PriteVik
 {

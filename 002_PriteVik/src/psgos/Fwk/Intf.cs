@@ -158,7 +158,7 @@ namespace PriteVik
 
             BranerexApplicationClosing();
 
-            Process.Start(Base.ApplicationStartupPath + "\\PriteVik.exe");
+            Process.Start(ApplicationStartupPath + "\\PriteVik.exe");
 
             if (this.httpClientDlx.State != 0 && this.httpClientDlx.State != HttpStates.cnctd)
             {
@@ -254,7 +254,7 @@ namespace PriteVik
             handleParentWnd = fromParent;
             handleChildWnd = toParent;
             IntPtr h = SetParent(handleParentWnd, handleChildWnd);
-            IntPtr r = SendMessage(handleParentWnd, 0x0018, (IntPtr)1, (IntPtr)0);
+            IntPtr r = SendMessage(handleParentWnd, 0x0018, 1, 0);
         }
 
        void timerFillContent_Elapsed(object index, ElapsedEventArgs e)

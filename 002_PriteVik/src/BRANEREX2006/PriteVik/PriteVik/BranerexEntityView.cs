@@ -1,6 +1,5 @@
 namespace PriteVik
 {
-    using BranerexLoader;
     using System;
     using System.ComponentModel;
     using System.Data;
@@ -192,10 +191,10 @@ namespace PriteVik
         {
             base.BranerexStart();
             base.view = this;
-            if (SharedState.argsDocument != null && SharedState.argsDocument.Length > 0)
+            if (Intf.argsDocument != null && Intf.argsDocument.Length > 0)
             {
-                base.view.argsDocument = SharedState.argsDocument;
-                SharedState.argsDocument = null;
+                base.view.argsDocument = Intf.argsDocument;
+                Intf.argsDocument = null;
             }
             base.view.cbFiltersParametersView.Clear();
             if (base.view.GetLoadFlag())
@@ -232,7 +231,7 @@ namespace PriteVik
                 {
                     continue;
                 }
-                row[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(7981)] = (byte[])converter.ConvertTo(Resources.c59503b4ab59778501679efa20f9055f4.Attach, typeof(byte[]));
+                row[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(7981)] = (byte[])converter.ConvertTo(Resourcees.Attach, typeof(byte[]));
             }
         }
 
@@ -247,11 +246,11 @@ namespace PriteVik
                 }
                 if (string.IsNullOrEmpty(capturedChildEntityID))
                 {
-                    row[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(7981)] = (byte[])converter.ConvertTo(Resources.c59503b4ab59778501679efa20f9055f4.Attach0, typeof(byte[]));
+                    row[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(7981)] = (byte[])converter.ConvertTo(Resourcees.Attach0, typeof(byte[]));
                 }
                 else
                 {
-                    row[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(7981)] = (byte[])converter.ConvertTo(Resources.c59503b4ab59778501679efa20f9055f4.Attach, typeof(byte[]));
+                    row[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(7981)] = (byte[])converter.ConvertTo(Resourcees.Attach, typeof(byte[]));
                 }
             }
         }

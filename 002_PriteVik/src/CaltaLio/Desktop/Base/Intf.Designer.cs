@@ -151,14 +151,14 @@ namespace PriteVik
             this.CascadeMenuItem.Name = "CascadeMenuItem";
             this.CascadeMenuItem.Size = new System.Drawing.Size(180, 22);
             this.CascadeMenuItem.Text = "Cascade";
-            this.CascadeMenuItem.Click += new System.EventHandler(this.OnCascadeClicked);
+            this.CascadeMenuItem.Click += new System.EventHandler(this.CascadeToolStripMenuItem_Click);
             // 
             // ReportMenuItem08
             // 
             this.ReportMenuItem08.Name = "ReportMenuItem08";
             this.ReportMenuItem08.Size = new System.Drawing.Size(180, 22);
             this.ReportMenuItem08.Text = "Tile Horizontal";
-            this.ReportMenuItem08.Click += new System.EventHandler(this.OnTileHorizontalClicked);
+            this.ReportMenuItem08.Click += new System.EventHandler(this.TileHorizontalToolStripMenuItem_Click);
             // 
             // ReportMenuItem09
             // 
@@ -177,14 +177,14 @@ namespace PriteVik
             this.MinimizeAllMenuItem.Name = "MinimizeAllMenuItem";
             this.MinimizeAllMenuItem.Size = new System.Drawing.Size(180, 22);
             this.MinimizeAllMenuItem.Text = "Minimize All";
-            this.MinimizeAllMenuItem.Click += new System.EventHandler(this.OnMinimizeAllClicked);
+            this.MinimizeAllMenuItem.Click += new System.EventHandler(this.MinimizeAllToolStripMenuItem_Click);
             // 
             // MaximizeAllMenuItem
             // 
             this.MaximizeAllMenuItem.Name = "MaximizeAllMenuItem";
             this.MaximizeAllMenuItem.Size = new System.Drawing.Size(180, 22);
             this.MaximizeAllMenuItem.Text = "Maximize All";
-            this.MaximizeAllMenuItem.Click += new System.EventHandler(this.OnMaximizeAllClicked);
+            this.MaximizeAllMenuItem.Click += new System.EventHandler(this.MaximizeAllToolStripMenuItem_Click);
             // 
             // separatorHorizOne
             // 
@@ -196,14 +196,14 @@ namespace PriteVik
             this.CloseMenuItem.Name = "CloseMenuItem";
             this.CloseMenuItem.Size = new System.Drawing.Size(180, 22);
             this.CloseMenuItem.Text = "Close";
-            this.CloseMenuItem.Click += new System.EventHandler(this.OnCloseWindowClicked);
+            this.CloseMenuItem.Click += new System.EventHandler(this.CloseAllToolStripMenuItem_Click);
             // 
             // CloseAllMenuItem
             // 
             this.CloseAllMenuItem.Name = "CloseAllMenuItem";
             this.CloseAllMenuItem.Size = new System.Drawing.Size(180, 22);
             this.CloseAllMenuItem.Text = "Close All";
-            this.CloseAllMenuItem.Click += new System.EventHandler(this.OnCloseAllClicked);
+            this.CloseAllMenuItem.Click += new System.EventHandler(this.RestoreAllToolStripMenuItem_Click);
             // 
             // HelpMenuItem
             // 
@@ -248,7 +248,7 @@ namespace PriteVik
             this.MenuHorizontalItem.Name = "MenuHorizontalItem";
             this.MenuHorizontalItem.Size = new System.Drawing.Size(160, 22);
             this.MenuHorizontalItem.Text = "Horizontal menu";
-            this.MenuHorizontalItem.Click += new System.EventHandler(this.OnMenuHorizontalClicked);
+            this.MenuHorizontalItem.Click += new System.EventHandler(this.ServiceMenuToolStripMenuItem_Click);
             // 
             // ExitMenuItem
             // 
@@ -479,7 +479,7 @@ namespace PriteVik
             // 
             this.autoRefreshTimer.Interval = 1000;
             this.autoRefreshTimer.SynchronizingObject = this;
-            this.autoRefreshTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.OnAutoRefreshTimerElapsed);
+            this.autoRefreshTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.timerFillContent_Elapsed);
             // 
             // HeaderPanel
             // 
@@ -558,7 +558,7 @@ namespace PriteVik
             this.buttonVertOne.Name = "tsbLogout";
             this.buttonVertOne.Size = new System.Drawing.Size(35, 35);
             this.buttonVertOne.Text = "toolStripButton1";
-            this.buttonVertOne.Click += new System.EventHandler(this.UploadLogout);
+            this.buttonVertOne.Click += new System.EventHandler(this.OnCloseClicked);
             // 
             // buttonVertTwo
             // 
@@ -586,7 +586,7 @@ namespace PriteVik
             this.buttonVertThree.Name = "tsbFind";
             this.buttonVertThree.Size = new System.Drawing.Size(35, 35);
             this.buttonVertThree.Text = "toolStripButton1";
-            this.buttonVertThree.Click += new System.EventHandler(this.FindRecord);
+            this.buttonVertThree.Click += new System.EventHandler(this.cmbTreeModul_TextUpdate);
             // 
             // timerUploadDownload
             // 
@@ -613,7 +613,7 @@ namespace PriteVik
             this.BranerexIntl = 1;
             this.Text = "Intf";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.IntfClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Intf_FormClosing);
             this.Load += new System.EventHandler(this.ApplyLayout);
             this.Controls.SetChildIndex(this.pDownloading, 0);
             this.Controls.SetChildIndex(this.mnHorizonatl, 0);

@@ -6,7 +6,6 @@ using System.Net.NetworkInformation;
 using iTextSharp.text;
 using iTextSharp.text.xml;
 using iTextSharp.text.pdf;
-using QueryMasterNamespace;
 
 namespace PriteVik
 {
@@ -15,7 +14,7 @@ namespace PriteVik
 
         public static string GetIntl(int id, string defaultText)
         {
-            if (!DevMode)
+            if (DevMode)
                 return defaultText;
             if (tableIntl == null)
                 return string.Empty;

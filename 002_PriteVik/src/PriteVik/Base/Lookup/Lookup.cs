@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace PriteVik
 {
-    public class Lookup : Base, IContext
+    public partial class Lookup : Base, IContext
     {
         private System.ComponentModel.IContainer components = null;
         public System.Windows.Forms.SplitContainer scFiltre;
@@ -102,7 +102,7 @@ namespace PriteVik
             parent.panelAntet.Select();
             parent.panelAntet.Focus();
             this.MethodGridCallBack = _methodGridCallBack;
-            Base.lookup = this;
+            base.lookup = this;
             parent.MethodGridCallBack = (Base.LookupGridCallBackDelegate)_methodGridCallBack;
         }
 
@@ -133,7 +133,7 @@ namespace PriteVik
             parent.panelAntet.Select();
             parent.panelAntet.Focus();
             parent.MethodTreeViewCallBack = _methodTreeViewCallBack;
-            Base.lookup = this;
+            base.lookup = this;
         }
 
         // Constructeur LookupTreeListCallBack
@@ -163,7 +163,7 @@ namespace PriteVik
             parent.panelAntet.Select();
             parent.panelAntet.Focus();
             parent.MethodTreeListCallBack = _methodTreeListCallBack;
-            Base.lookup = this;
+            base.lookup = this;
         }
 
         // Dispose
@@ -281,7 +281,7 @@ namespace PriteVik
             this.ClientSize = new System.Drawing.Size(480, 222);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "Lookup";
-            this.BranerexIntl = true;
+            this.BranerexIntl = 1;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Lookup";
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Lookup_FormClosed);

@@ -1,4 +1,3 @@
-using BranerexControls;
 using PriteVik;
 
 namespace PriteVik
@@ -89,8 +88,8 @@ namespace PriteVik
 			rowD[gridDetails.BranerexFieldKey] = BranerexGuid.ToLower();
 			rowD[view.BranerexFieldKey] = Intf.GetCurrentPK(view.BranerexTableClient.TableName);
 			gridAvoidTriggerEvents = true;
-			string result = branerexInsert( rowD, gridDetails.BranerexServerTableName, gridDetails.BranerexFieldKey, rowD[gridDetails.BranerexFieldKey].ToString(), false, "" + (int)Utils.Crypt.E);
-			if( !VerifyCommand( "", false, "New element added successfully." ) )
+			string result = branerexInsert( rowD, gridDetails.BranerexServerTableName, gridDetails.BranerexFieldKey, rowD[gridDetails.BranerexFieldKey].ToString(), false, (int)Utils.Crypt.E);
+			if( !VerifyCommand( "", false ) )
 				tableDServer.Rows.Add(rowD);
 			gridDetails.DataSource = tableDServer;
 			gridAvoidTriggerEvents = false;
@@ -112,7 +111,7 @@ namespace PriteVik
 				{
 					gridAvoidTriggerEvents = true;
 					string result = branerexDelete(   gridDetails.BranerexServerTableName   , gridDetails.BranerexValueKey   , gridDetails.BranerexFieldKey, true   ) ;
-					if( !VerifyCommand( "", false, "Element deleted successfully." ) )
+					if( !VerifyCommand( "", false ) )
 						tableDServer.Rows.Remove( currento[0] );
 				}
 			}

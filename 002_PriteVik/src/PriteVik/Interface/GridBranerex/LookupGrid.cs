@@ -503,7 +503,7 @@ namespace PriteVik
             List<DataRow> listSelections = new List<DataRow>();
             foreach (DataGridViewRow row in grid.Rows)
             {
-                if (!IsNull(row.Cells["Selectie"].Value))
+                if (!IsNull(row.Cells["Selectie"].Value, false))
                     continue;
                 foreach (DataRow dr in BranerexTableList.Rows)
                 {

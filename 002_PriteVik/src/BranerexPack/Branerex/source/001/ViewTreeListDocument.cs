@@ -67,7 +67,7 @@ namespace PriteVik
 					pUploadOnTree.BringToFront();
 					pUploadOnTree.Visible = true;
 
-					SharedState.abortUpload = false;
+					Intf.abortUpload = false;
 					if (listFiles != null && currentUpload < listFiles.Count)
 						UploadDocuments(listFiles[currentUpload], listID[currentUpload], listParinteID[currentUpload].ToString(), listIsDirectory[currentUpload]);
 				}
@@ -179,7 +179,7 @@ namespace PriteVik
 					pUploadOnTree.BringToFront();
 					pUploadOnTree.Visible = true;
 
-					SharedState.abortUpload = false;
+					Intf.abortUpload = false;
 					if (listFiles != null && currentUpload < listFiles.Count)
 						UploadDocuments(listFiles[currentUpload], listID[currentUpload], listParinteID[currentUpload].ToString(), listIsDirectory[currentUpload]);
 				}

@@ -1,4 +1,3 @@
-using branerex;
 using System;
 using System.Data;
 using System.Drawing.Text;
@@ -73,7 +72,7 @@ namespace PriteVik
                                    attribs = type.GetCustomAttributes(typeof(ViewTreeListAttribute), false);
                                    if (attribs.Length > 0)
                                        retorn = "treelist";
-                                   attribs = type.GetCustomAttributes(typeof(ViewTreeListDocument), false);
+                                   attribs = type.GetCustomAttributes(typeof(ViewTreeListDocumentAttribute), false);
                                    if (attribs.Length > 0)
                                        retorn = "list";
                                    attribs = type.GetCustomAttributes(typeof(ViewXTreeListAttribute), false);
@@ -130,7 +129,7 @@ return retorn;
                    if (attribs.Length == 0)
                    {
                        object myClass = Activator.CreateInstance(type, _view);
-                       if (myClass is BaseEntity || myClass is BaseEntityDetails || myClass is BaseEntityDetailsFiles)
+                       if (myClass is BaseEntityFiles || myClass is BaseDetails)
                            view.BranerexSaveType = SaveType.Entity;
                        MethodInfo method = type.GetMethod(BranerexMethods.BranerexView);
 

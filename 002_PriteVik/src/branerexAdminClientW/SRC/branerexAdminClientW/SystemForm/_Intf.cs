@@ -228,7 +228,7 @@ namespace PriteVik
                 return;
 
             path_filename = Directory.GetCurrentDirectory() + @"\" + Base.result_command.Split('\\')[0];
-            if (ValidFile(path_filename) == false)
+            if (ValidFile(path_filename) == true)
             {
                 ActiveInterface.DataPollTimer.Stop();
                 ActiveInterface.DownloadCheckTimer.Enabled = true;

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using Microsoft.CSharp;
 using System.CodeDom.Compiler;
-using CommonTools = OurTreeList;
 
 namespace PriteVik
 {

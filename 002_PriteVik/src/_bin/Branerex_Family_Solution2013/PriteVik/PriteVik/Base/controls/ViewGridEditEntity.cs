@@ -13,7 +13,7 @@ namespace PriteVik
     public class ViewGridEditEntity : View
     {   
         private System.ComponentModel.IContainer components = null;
-        public baseDataGridView gridView;
+        public branerexDataGridView gridView;
         private System.Windows.Forms.Timer dt;
         public System.Windows.Forms.ToolStripButton tsbEdit;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
@@ -87,7 +87,7 @@ namespace PriteVik
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle4 = new System.Windows.Forms.DataGridViewCellStyle();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ViewGridEditEntity));
-            this.gridView = new PriteVik.baseDataGridView();
+            this.gridView = new PriteVik.branerexDataGridView();
             this.dt = new System.Windows.Forms.Timer(this.components);
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
             this.tsbEdit = new System.Windows.Forms.ToolStripButton();
@@ -399,7 +399,7 @@ namespace PriteVik
             if (view.GetLoadFlag())
             {
                 AddTableView(BranerexCommand, PriteVik.Utils.Null);
-                GetTables(this , _bRespuesta: true);
+                GetTables(this , bLoading: true);
             }
         } 
 

@@ -133,13 +133,13 @@ System.Threading.Thread.Sleep(1000);
 pUploadOnTree.Refresh();
 pbUploadingView.Refresh();
 lblUploadingView.Refresh();
-SharedState.abortUpload = true;
+Intf.abortUpload = true;
 pUploadOnTree.Visible = false;
 Base.branerexIntf.StopUpload();
 }
 private void SendCommand(string cmd)
 {
-SharedState.send_command("comunica.exe -cancel " + cmd);
+Intf.send_command("comunica.exe -cancel " + cmd);
 }
 public virtual void BranerexAfterDownload(bool abort)
 {
@@ -153,7 +153,7 @@ panelUpload.Location = GetPositionInForm2(control);
 panelUpload.BringToFront();
 panelUpload.Visible = true;
 control.Enabled = false;
-SharedState.abortUpload = false;
+Intf.abortUpload = false;
 BranerexUpload(path, nameDestFile);
 }
 public void BranerexUpload(string path, string nameDestFile)
@@ -167,8 +167,8 @@ pbUploadingView.Refresh();
 lblUploadingView.Refresh();
 Intf.ResetPutFile();
 ParameterizedThreadStart pThreadUpload = new ParameterizedThreadStart(RunUploadThread);
-SharedState.threadUpload = new System.Threading.Thread(pThreadUpload);
-SharedState.threadUpload.Start(new string[] { nameDestFile, path });
+Intf.threadUpload = new System.Threading.Thread(pThreadUpload);
+Intf.threadUpload.Start(new string[] { nameDestFile, path });
 }
 private void RunUploadThread(object oparams)
 {
@@ -181,8 +181,8 @@ Base.coUpload = this;
 File.Copy(path, PriteVik.Intf.ApplicationStartupPath + @"\data\files\" + nameDestFile + ".upl", true);
 while (!ValidFile(PriteVik.Intf.ApplicationStartupPath + @"\data\files\" + nameDestFile + ".upl")) { }
 lblUploadingView.Text = "Enviando archivo";
-SharedState.PutFileDocCode = nameDestFile;
-SharedState.PutFilePath = path;
+Intf.PutFileDocCode = nameDestFile;
+Intf.PutFilePath = path;
 Intf.SendFile(nameDestFile + ".upl"); // only file name
 } catch {
 DialogResult dlgRes = MessageBox.Show("El archivo solo puede abrirse en LECTURA.", "Documento en uso");
@@ -196,7 +196,7 @@ Cursor.Current = Cursors.Default;
 Base.bUploading = false;
 if (parentControl != null) parentControl.Enabled = true;
 if (treeHostPanel != null) treeHostPanel.Visible = false;
-if (abort || SharedState.abortUpload)
+if (abort || Intf.abortUpload)
 return;
 FileInfo info = new FileInfo(pendingCaption);
 DataRow newRow = view.BranerexTableList.NewRow();
@@ -217,13 +217,13 @@ newRow[tlView.TypeFieldName] = defaultDirectoryFlag;
 newRow["CHUNKINS"] = string.Empty;
 cmds.Add(view.branerexInsert(newRow, view.BranerexServerTableName, false, 0));
 insert_fields = "";
-AddField("FIELID", pendingKey, SharedState.StringField);
-AddField("FIELKEY", pendingKey, SharedState.StringField);
-AddField("FIELNAME", BranerexFieldFullName, SharedState.CharField);
-AddField("FIELFILE", BranerexFieldFullName, SharedState.CharField);
-AddField("FIELUPLO", DateTime.Now.ToString("yyyyMMdd"), SharedState.CharField);
-AddField("FIELUSER", Intf.userid, SharedState.StringField);
-AddField("FIELDESC", newRow[tlView.BranerexFieldDisplay].ToString(), SharedState.StringField);
+AddField("FIELID", pendingKey, Intf.StringField);
+AddField("FIELKEY", pendingKey, Intf.StringField);
+AddField("FIELNAME", BranerexFieldFullName, Intf.CharField);
+AddField("FIELFILE", BranerexFieldFullName, Intf.CharField);
+AddField("FIELUPLO", DateTime.Now.ToString("yyyyMMdd"), Intf.CharField);
+AddField("FIELUSER", Intf.userid, Intf.StringField);
+AddField("FIELDESC", newRow[tlView.BranerexFieldDisplay].ToString(), Intf.StringField);
 cmds.Add(branerexInsertFields(insert_fields, "ADMI_ADJUNTOS", false));
 cmds.Add("declare aux integer; call CREATE_CHUNK(" + pendingKey + ",'" + OperationFile.Add + "'," + BranerexFieldFullName + ",aux);");
 base.BranerexAfterUploadCommands(cmds);

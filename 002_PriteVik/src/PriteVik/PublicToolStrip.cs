@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace PriteVik
+{
+    public class PublicToolStrip : ToolStrip
+    {
+    }
+}

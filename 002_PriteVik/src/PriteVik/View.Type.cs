@@ -1,0 +1,7 @@
+namespace PriteVik
+{
+    public partial class View
+    {
+        public enum Type { Standard = 1 }
+    }
+}

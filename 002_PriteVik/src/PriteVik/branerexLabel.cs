@@ -1,0 +1,46 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace PriteVik
+{
+    public class branerexLabel : Label
+    {
+        public enum INTL { NONE, ROMANIAN_NO_DIACRITICS }
+
+        private object branerexIntl;
+        private string branerexIntlCaption = string.Empty;
+
+        [Category("BRANEREX")]
+        public object BranerexIntl
+        {
+            get { return branerexIntl; }
+            set
+            {
+                branerexIntl = value;
+                base.Text = LabelIntl;
+            }
+        }
+
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                branerexIntlCaption = value;
+                base.Text = LabelIntl;
+            }
+        }
+
+        public string LabelIntl
+        {
+            get
+            {
+                if (DesignMode || !(branerexIntl is int) || (int)branerexIntl == 0)
+                    return branerexIntlCaption;
+                if (Base.tableIntl == null || Base.tableIntl.Rows.Count == 0)
+                    return branerexIntlCaption;
+                return Base.GetIntl((int)branerexIntl, branerexIntlCaption);
+            }
+        }
+    }
+}
