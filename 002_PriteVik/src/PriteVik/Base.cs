@@ -225,9 +225,9 @@ namespace PriteVik
         kv = GetParameters(Intf.newID.Trim(), "str");
 
         if (DevMode)
-          return Intf.send_command_dev(defaultFontName + "<intfAdmInsert table='" + remote_table + "' fields='" + fieldKey + "' values='" + Intf.newID.Trim() + "'></intfAdmInsert>", this);
+          return Intf.send_command_dev(defaultFontName + "<intfAdmInsert table='" + remote_table + "' fields='" + fieldKey + "' values='" + Intf.newID.Trim() + "'>" + insert_fields + "</intfAdmInsert>", this);
         else
-          tmpComm = defaultFontName + "<intfAdmInsert table='" + remote_table + "' fields='" + fieldKey + "' values='" + kv + "'></intfAdmInsert>";
+          tmpComm = defaultFontName + "<intfAdmInsert table='" + remote_table + "' fields='" + fieldKey + "' values='" + kv + "'>" + insert_fields + "</intfAdmInsert>";
       }
       else
       {

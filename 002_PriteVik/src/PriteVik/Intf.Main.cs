@@ -83,6 +83,21 @@ namespace PriteVik
             updateLocalDelegate = UpdateLocalInvoke;
             pollTimer.Start();
 
+            // The sign-in: the session's verification request (OnVerifyTimerElapsed), answered before the menus are asked for.
+            int refused = 0;
+            string refusal = null;
+            DoneEventHandler signIn = (code, text) => { refused = code; refusal = text; };
+            httpClientDlx.Done += signIn;
+            httpClientDlx.Blocking = true;
+            httpClientDlx.Request.Body = _screen.logincode + "/";
+            httpClientDlx.Post("GetCMPDOCSA");
+            httpClientDlx.Done -= signIn;
+            if (refused != 0)
+            {
+                Invoke(new MethodInvoker(() => MessageBox.Show(refusal, "Atentionare!")));
+                return;
+            }
+
             Invoke(new MethodInvoker(LoadBaseSettings));
             Invoke(new MethodInvoker(TranslateMenu));
         }
@@ -186,11 +201,11 @@ namespace PriteVik
         }
 
         /// <summary>
-        /// Downloads a file of the server (folder remoteDir) beside the program.
+        /// Downloads a file of the server (folder remoteDir) beside the program; a data file (GETFILE) goes to the current folder, where ExtractDownloadedData unpacks it.
         /// </summary>
         public void GetFile(string remoteDir, string file)
         {
-            string local = Path.Combine(ApplicationStartupPath, Path.GetFileName(file.Replace('\\', '/')));
+            string local = Path.Combine(isdfile ? Directory.GetCurrentDirectory() : ApplicationStartupPath, Path.GetFileName(file.Replace('\\', '/')));
             using (WebClient web = new WebClient())
             {
                 web.Credentials = new NetworkCredential(_screen.loginname, _screen.loginpass);
@@ -226,7 +241,17 @@ namespace PriteVik
             fileName = _fileName;
             if (LocateDocument())
                 return;
-            RunDocument();
+            Base form = null;
+            View viewCustom = null;
+            switch (GetTypeView(fileName, ref form, ref viewCustom))
+            {
+                case "col": view = new ViewGrid(true); break;
+                case "gridedit": view = new ViewGridEditEntity(true); break;
+                default: RunDocument(); return;
+            }
+            view.fileName = fileName;
+            view.SetLoadFlag(true);
+            view.BranerexStart();
         }
 
         void ProcessTransferResponse(wodHttpDLXCom http, int errorCode, string errorText)

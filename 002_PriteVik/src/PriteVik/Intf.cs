@@ -57,7 +57,7 @@ public partial class Intf : Base
               row[ConstantsBase.AttachTableTAG].ToString().Trim().ToLower() == Intf.categorie.Trim().ToLower() &&
               row[ConstantsBase.ModuleidTAG].ToString().Trim().ToLower() == Intf.modul.Trim().ToLower())
             {
-              row[ConstantsBase.MD5fileTAG] = Utils.MD5File(Intf.fileName);
+              row[ConstantsBase.MD5fileTAG] = Utils.MD5File(ApplicationStartupPath + @"\" + Intf.fileName);
               ViewDocument(Intf.fileName);
             }
         }
@@ -71,7 +71,7 @@ public partial class Intf : Base
               row[ConstantsBase.AttachTableTAG].ToString().Trim().ToLower() == Intf.categorie.Trim().ToLower() &&
               row[ConstantsBase.ModuleidTAG].ToString().Trim().ToLower() == Intf.modul.Trim().ToLower())
             {
-              row[ConstantsBase.MD5fileTAG] = Utils.MD5File(Intf.fileName);
+              row[ConstantsBase.MD5fileTAG] = Utils.MD5File(ApplicationStartupPath + @"\" + Intf.fileName);
               ClearPendingDocument();
             }
           }

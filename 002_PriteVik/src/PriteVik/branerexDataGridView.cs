@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace PriteVik
@@ -59,6 +60,21 @@ namespace PriteVik
             string key = GetFieldKey();
             if (CurrentRow != null && !string.IsNullOrEmpty(key) && Columns.Contains(key))
                 branerexValueKey = Convert.ToString(CurrentRow.Cells[key].Value);
+        }
+
+        /// <summary>
+        /// Mono binds the data source again when the handle is created (a grid on a tab shown later): keep the headers, widths and visibility set before.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            var kept = Columns.Cast<DataGridViewColumn>().Select(c => new { c.Name, c.Visible, c.HeaderText, c.Width }).ToList();
+            base.OnHandleCreated(e);
+            foreach (var column in kept.Where(k => Columns.Contains(k.Name)))
+            {
+                Columns[column.Name].Visible = column.Visible;
+                Columns[column.Name].HeaderText = column.HeaderText;
+                Columns[column.Name].Width = column.Width;
+            }
         }
     }
 }

@@ -190,7 +190,6 @@ namespace PriteVik
 
                 TopTitleLabel.Text = TitleLabel.Text;
                 TopSubtitleLabel.Text = SubtitleLabel.Text;
-                pFill.Visible = false;
             }
             tcIntf.Visible = bTabPage;
         }

@@ -111,7 +111,7 @@ namespace PriteVik
                             return true;
                         }
 
-                        else if (String.IsNullOrEmpty(this.Intf.fileName) || Utils.MD5File(this.Intf.fileName) != this.Intf.fileMD5)
+                        else if (String.IsNullOrEmpty(this.Intf.fileName) || Utils.MD5File(ApplicationStartupPath + @"\" + this.Intf.fileName) != this.Intf.fileMD5)
                         {
                             this.DownloadDetailes(this.Intf.fileName, this.Intf.fileDocID);
                             this.send_command("StartDownloader_" + this.Intf.fileName + "_");

@@ -1,0 +1,8 @@
+namespace dorledex
+{
+    public static class UserORGroup
+    {
+        public const string Users = "Users";
+        public const string Groups = "Groups";
+    }
+}

@@ -1,0 +1,147 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using BranerexServer;
+using PriteVik;
+using Xunit;
+
+namespace PriteVik.Tests
+{
+    /// <summary>
+    /// The server stand-in on 127.0.0.1 and the program's main window, signed in as admin, on a UI thread of its own.
+    /// </summary>
+    public class App : IDisposable
+    {
+        public readonly Server Server;
+        public readonly int Port;
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "pvtest" + Guid.NewGuid().ToString("N"));
+        public Intf Intf;
+        public Intf Refused;
+        public string Refusal;
+
+        public App()
+        {
+            // OnLoad reads the Visual FoxPro client table unless Intf.inf stands beside the program: here the test host.
+            File.WriteAllText(Path.Combine(Application.StartupPath, "Intf.inf"), "");
+            Directory.CreateDirectory(Path.Combine(Dir, "modules"));
+            foreach (string dll in new[] { "Admin.dll" })
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dll), Path.Combine(Dir, "modules", dll));
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            Port = ((IPEndPoint)free.LocalEndpoint).Port + 1;
+            free.Stop();
+            Server = new Server(Port, Path.Combine(Dir, "data"), Path.Combine(Dir, "modules"));
+            Server.Start();
+            Intf = Refused = Start("admin", "wrong");
+            Refusal = Answer(DialogResult.OK);
+            Intf = Start("admin", "admin");
+            Assert.True(WaitFor(() => Menu("Administration") != null), "the menu was not built");
+        }
+
+        /// <summary>Creates the main window with these sign-in data and runs it on a new UI thread.</summary>
+        public Intf Start(string user, string password)
+        {
+            Intf intf = null;
+            ManualResetEvent shown = new ManualResetEvent(false);
+            Thread ui = new Thread(() =>
+            {
+                intf = new Intf(new[] { string.Join("*|", "L" + user, user, password, "127.0.0.1", Port.ToString(), "EX1", "USR001") });
+                intf.Shown += (s, e) => shown.Set();
+                Application.Run(intf);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            shown.WaitOne(20000);
+            return intf;
+        }
+
+        public T Ui<T>(Func<T> f)
+        {
+            return (T)Intf.Invoke(f);
+        }
+
+        public void Ui(Action a)
+        {
+            Intf.Invoke(a);
+        }
+
+        /// <summary>Runs a user action that may open a modal dialog, without waiting for it.</summary>
+        public void Later(Action a)
+        {
+            Intf.BeginInvoke(a);
+        }
+
+        public bool WaitFor(Func<bool> condition, int ms = 15000)
+        {
+            for (int waited = 0; waited < ms; waited += 100)
+            {
+                if (Ui(condition))
+                    return true;
+                Thread.Sleep(100);
+            }
+            return false;
+        }
+
+        public ToolStripMenuItem Menu(string text)
+        {
+            return Intf.mnHorizonatl.Items.OfType<ToolStripMenuItem>()
+                .SelectMany(i => new[] { i }.Concat(i.DropDownItems.OfType<ToolStripMenuItem>()))
+                .FirstOrDefault(i => i.Text == text);
+        }
+
+        /// <summary>Opens a document from the horizontal menu and returns the form its tab shows.</summary>
+        public Form Document(string menuText)
+        {
+            Ui(() => Menu(menuText).PerformClick());
+            Form form = null;
+            Assert.True(WaitFor(() => (form = Intf.tcIntf.TabPages.Cast<TabPage>().Where(p => p.Text == menuText).SelectMany(p => p.Controls.OfType<Form>()).FirstOrDefault()) != null
+                && Intf.aliases.Count == 0 && !Intf.pLoading.Visible), "the document " + menuText + " did not open");
+            return form;
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        public T Open<T>() where T : Form
+        {
+            T form = null;
+            WaitFor(() => (form = Application.OpenForms.OfType<T>().LastOrDefault()) != null);
+            return form;
+        }
+
+        /// <summary>Waits for a message box and answers it; returns its text and caption as "text|caption".</summary>
+        public string Answer(DialogResult answer)
+        {
+            Form box = null;
+            WaitFor(() => (box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null);
+            Assert.NotNull(box);
+            string text = Ui(() => box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box) + "|" + box.Text);
+            Ui(() => box.DialogResult = answer);
+            return text;
+        }
+
+        /// <summary>The texts of a control and of all the controls in it.</summary>
+        public static string Texts(Control control)
+        {
+            return control.Text + " " + string.Join(" ", control.Controls.Cast<Control>().Select(Texts));
+        }
+
+        public void Dispose()
+        {
+            File.Delete(Path.Combine(Application.StartupPath, "Admin.dll"));
+            Server.Stop();
+        }
+    }
+
+    [CollectionDefinition("App")]
+    public class AppCollection : ICollectionFixture<App>
+    {
+    }
+}
