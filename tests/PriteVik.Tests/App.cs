@@ -104,6 +104,20 @@ namespace PriteVik.Tests
             return form;
         }
 
+        public Form OpenNamed(string name)
+        {
+            Form form = null;
+            WaitFor(() => (form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Name == name && f.Visible)) != null);
+            Assert.NotNull(form);
+            return form;
+        }
+
+        /// <summary>A control and all the controls in it.</summary>
+        public static System.Collections.Generic.IEnumerable<Control> All(Control control)
+        {
+            return new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(All));
+        }
+
         public static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();
