@@ -457,7 +457,7 @@ namespace PriteVik
             if (!((this.FindForm() as BaseEntityFiles) is BaseEntityFiles)) return;//не моя форма
             if (bTextChange || Base.bUpdate) return;
             bTextChange = true;
-            Base.KeyClause = Base.GetParameters(_id, "="); 
+            Base.KeyClause = Base.GetParameters(_id, "str"); 
             Base.value = Base.GetParameters(Base.branerexIntf.IsNull(cbEntity.SelectedValue, this.Text), _BranerexFieldType); 
             Base.branerexIntf.send_command("update " + BranerexServerTableName+" set "+BranerexFieldKey+"="+Base.KeyClause+", "+ BranerexFieldName +"="+Base.value);
             CheckUpdate();
@@ -466,12 +466,12 @@ namespace PriteVik
         public void CheckUpdate()
         {
             i_count = 0;
-            while (Intf.cmdResult != "" && i_count <= Base.cmdSleepTime)
+            while (Intf.cmdResult != Constants._OK && i_count <= Base.cmdSleepTime)
             {
                 System.Threading.Thread.Sleep(Base.cmdStep);
                 i_count += Base.cmdStep;
             }
-            if (Intf.cmdResult != "")// строка не обновлена
+            if (Intf.cmdResult != Constants._OK)// строка не обновлена
             {
                 DialogResult res = System.Windows.Forms.MessageBox.Show(Base.GetIntl(ConstantsBase.Server_Busy_Error), Base.GetIntl(ConstantsBase.Attention_), MessageBoxButtons.YesNo);
                 SelectedValue = initial_value;

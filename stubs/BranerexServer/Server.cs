@@ -11,6 +11,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
+using System.Xml.Serialization;
 
 namespace BranerexServer
 {
@@ -91,7 +92,9 @@ namespace BranerexServer
                 return;
             }
             string[] user = Credentials(request);
-            if (user == null || !SignedIn(user[0], user[1]))
+            string body = request.HttpMethod == "POST" ? new StreamReader(request.InputStream, Encoding.UTF8).ReadToEnd() : null;
+            int slash = body == null ? -1 : body.IndexOf('/');
+            if (user == null || !SignedIn(user[0], user[1], slash < 0 ? null : body.Substring(0, slash)))
             {
                 context.Response.AddHeader("WWW-Authenticate", "Basic realm=\"PriteVik\"");
                 Reply(context, 401, "RESULT|error");
@@ -102,7 +105,7 @@ namespace BranerexServer
                 Directory.CreateDirectory(Path.Combine(dataDir, "files"));
                 using (FileStream file = File.Create(Path.Combine(dataDir, "files", path)))
                     request.InputStream.CopyTo(file);
-                Reply(context, 200, "RESULT|ok");
+                Reply(context, 200, "putfile " + path + "," + request.ContentLength64 + "," + path + ",ok,enFile");
             }
             else if (request.HttpMethod == "GET")
             {
@@ -121,8 +124,6 @@ namespace BranerexServer
             }
             else
             {
-                string body = new StreamReader(request.InputStream, Encoding.UTF8).ReadToEnd();
-                int slash = body.IndexOf('/');
                 if (slash < 0)
                 {
                     Sessions.Remove(body.Trim());
@@ -145,10 +146,11 @@ namespace BranerexServer
             return colon < 0 ? null : new[] { text.Substring(0, colon), text.Substring(colon + 1) };
         }
 
-        bool SignedIn(string uname, string password)
+        /// <summary>The password of psgusr, or the one a running session signed in with (for its own commands, and for files).</summary>
+        bool SignedIn(string uname, string password, string logincode)
         {
             return Rows(Data.Tables["psgusr"], "uname", uname).Any(row => row["psgpass"].ToString() == password) ||
-                Sessions.Values.Any(session => session[0] == uname && session[1] == password);
+                Sessions.Any(session => session.Value[0] == uname && session.Value[1] == password && (logincode == null || session.Key == logincode));
         }
 
         string Run(string command, string uname)
@@ -180,6 +182,8 @@ namespace BranerexServer
                 return Update(m.Groups[1].Value, m.Groups[2].Value, m.Groups[3].Value, m.Groups[4].Value, m.Groups[5].Value);
             if ((m = Regex.Match(cmd, @"^updatememo\s+'(.*?)','(.*?)',(.*?),'(.*?)'\[(.*)\]$", Options)).Success)
                 return Update(m.Groups[1].Value, m.Groups[2].Value, m.Groups[3].Value, m.Groups[4].Value, Encoding.ASCII.GetString(Convert.FromBase64String(m.Groups[5].Value)));
+            if ((m = Regex.Match(cmd, @"^SELECT\s+fast_upsert_ext\('.*?',\s*'(.*?)',\s*'(.*?)',\s*(.*?),\s*'(.*?)',\s*(.*?)\)?$", Options)).Success)
+                return Upsert(m.Groups[1].Value, m.Groups[2].Value, m.Groups[3].Value, m.Groups[4].Value, m.Groups[5].Value);
             if ((m = Regex.Match(cmd, @"^update\s+'(.*?)','(.*?)',(.*?),'(.*?)',(.*)$", Options)).Success)
                 return Update(m.Groups[1].Value, m.Groups[2].Value, m.Groups[3].Value, m.Groups[4].Value, m.Groups[5].Value);
             if ((m = Regex.Match(cmd, @"^update\s+(\S+)\s+set\s+(.*?)(?:\s+where\s+(.*))?$", Options)).Success)
@@ -199,6 +203,14 @@ namespace BranerexServer
                     Run(line, uname);
                 return "MULTICOMMAND|ok";
             }
+            if ((m = Regex.Match(cmd, @"^SYSTEM_PY_ACTION_7,(.*?),(.*?),(.*)$", Options)).Success)
+            {
+                string csv = cmd + ",DataTable," + m.Groups[2].Value + "," + ReceiveTable(m.Groups[2].Value, m.Groups[3].Value);
+                return string.Join("#", csv.Split(',').Take(4)) + "#" + csv;
+            }
+            if ((m = Regex.Match(cmd, @"^setreceivedtable\s+table=(\S*)\s+(\S+)\s+(\S+)$", Options)).Success)
+                return "getreceivedtable table=" + m.Groups[1].Value + " " + m.Groups[2].Value + " " + m.Groups[3].Value + " " +
+                    ReceiveTable(m.Groups[2].Value, m.Groups[3].Value) + " #" + m.Groups[1].Value + "#" + m.Groups[2].Value + "#" + m.Groups[3].Value + "#TABLE";
             if ((m = Regex.Match(cmd, @"^//UPASSWORD%(.*)//$", Options)).Success)
             {
                 foreach (DataRow row in Rows(Data.Tables["psgusr"], "uname", uname))
@@ -308,6 +320,54 @@ namespace BranerexServer
                     row[column] = Value(value, column);
             Save();
             return "RESULT|ok";
+        }
+
+        string Upsert(string tableName, string keyField, string key, string field, string value)
+        {
+            DataTable table = Data.Tables[tableName];
+            DataColumn column = table == null ? null : Column(table, keyField);
+            if (column != null && Rows(table, keyField, key).Count == 0)
+            {
+                DataRow row = table.NewRow();
+                row[column] = Value(key, column);
+                table.Rows.Add(row);
+            }
+            return Update(tableName, keyField, key, field, value);
+        }
+
+        /// <summary>
+        /// Applies a table the client sent by PUT (XmlSerializer of a DataTable) to the stored table: its rows by the key, deleted rows removed.
+        /// </summary>
+        string ReceiveTable(string tableName, string file)
+        {
+            DataTable table = Data.Tables[tableName];
+            string path = Directory.Exists(Path.Combine(dataDir, "files")) ? Directory.GetFiles(Path.Combine(dataDir, "files"))
+                .FirstOrDefault(f => Path.GetFileName(f).Equals(file, StringComparison.OrdinalIgnoreCase)) : null;
+            if (table == null || path == null)
+                return "error";
+            DataTable received;
+            using (FileStream stream = File.OpenRead(path))
+                received = (DataTable)new XmlSerializer(typeof(DataTable)).Deserialize(stream);
+            DataColumn key = table.PrimaryKey.FirstOrDefault() ?? table.Columns[0];
+            foreach (DataRow row in received.Rows)
+            {
+                bool deleted = row.RowState == DataRowState.Deleted;
+                List<DataRow> stored = Rows(table, key.ColumnName, Convert.ToString(row[key.ColumnName, deleted ? DataRowVersion.Original : DataRowVersion.Current]));
+                if (deleted)
+                {
+                    stored.ForEach(old => table.Rows.Remove(old));
+                    continue;
+                }
+                DataRow target = stored.FirstOrDefault() ?? table.NewRow();
+                foreach (DataColumn column in received.Columns)
+                    if (table.Columns.Contains(column.ColumnName))
+                        target[column.ColumnName] = row[column];
+                if (target.RowState == DataRowState.Detached)
+                    table.Rows.Add(target);
+            }
+            File.Delete(path);
+            Save();
+            return "ok";
         }
 
         static List<DataRow> Rows(DataTable table, string keyField, string key)

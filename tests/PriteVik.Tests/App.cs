@@ -12,7 +12,7 @@ using Xunit;
 namespace PriteVik.Tests
 {
     /// <summary>
-    /// The server stand-in on 127.0.0.1 and the program's main window, signed in as admin, on a UI thread of its own.
+    /// The server stand-in on 127.0.0.1 and the program's main window, signed in as admin, on a UI thread of the tests.
     /// </summary>
     public class App : IDisposable
     {
@@ -20,6 +20,8 @@ namespace PriteVik.Tests
         public readonly int Port;
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "pvtest" + Guid.NewGuid().ToString("N"));
         public Intf Intf;
+        public Intf Main;
+        Control host;
         public Intf Refused;
         public string Refusal;
 
@@ -27,6 +29,7 @@ namespace PriteVik.Tests
         {
             // OnLoad reads the Visual FoxPro client table unless Intf.inf stands beside the program: here the test host.
             File.WriteAllText(Path.Combine(Application.StartupPath, "Intf.inf"), "");
+            File.Delete(Path.Combine(Application.StartupPath, "Appearance.conf"));
             Directory.CreateDirectory(Path.Combine(Dir, "modules"));
             foreach (string dll in new[] { "Admin.dll" })
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dll), Path.Combine(Dir, "modules", dll));
@@ -36,44 +39,78 @@ namespace PriteVik.Tests
             free.Stop();
             Server = new Server(Port, Path.Combine(Dir, "data"), Path.Combine(Dir, "modules"));
             Server.Start();
-            Intf = Refused = Start("admin", "wrong");
-            Refusal = Answer(DialogResult.OK);
-            Intf = Start("admin", "admin");
-            Assert.True(WaitFor(() => Menu("Administration") != null), "the menu was not built");
-        }
-
-        /// <summary>Creates the main window with these sign-in data and runs it on a new UI thread.</summary>
-        public Intf Start(string user, string password)
-        {
-            Intf intf = null;
-            ManualResetEvent shown = new ManualResetEvent(false);
+            ManualResetEvent ready = new ManualResetEvent(false);
             Thread ui = new Thread(() =>
             {
-                intf = new Intf(new[] { string.Join("*|", "L" + user, user, password, "127.0.0.1", Port.ToString(), "EX1", "USR001") });
-                intf.Shown += (s, e) => shown.Set();
-                Application.Run(intf);
+                host = new Control();
+                host.CreateControl();
+                Refused = New("admin", "wrong", null);
+                ready.Set();
+                Application.Run(Refused);
             });
             ui.SetApartmentState(ApartmentState.STA);
             ui.IsBackground = true;
             ui.Start();
-            shown.WaitOne(20000);
-            return intf;
+            ready.WaitOne();
+            Intf = Refused;
+            Refusal = Answer(DialogResult.OK);
+            Intf = Main = Start("admin", "admin");
+            Assert.True(WaitFor(() => Menu("Administration") != null), "the menu was not built");
+        }
+
+        /// <summary>After a test that started other windows: the signed-in session of the fixture's main window again.</summary>
+        public void Restore()
+        {
+            Intf = Base.branerexIntf = Main;
+            Base._screen.logincode = "Ladmin";
+            Base._screen.loginname = Base._screen.loginpass = "admin";
+            Utils.baselng = 44;
+            Quiet(Main);
+            Ui(() => Main.TranslateMenu());
+            Assert.True(WaitFor(() => Menu("Administration") != null && Main.aliases.Count == 0));
+        }
+
+        /// <summary>Creates a main window with these sign-in data and shows it.</summary>
+        public Intf Start(string user, string password, string session = null)
+        {
+            Quiet(null);
+            return Ui(() =>
+            {
+                Intf intf = New(user, password, session);
+                intf.Show();
+                return intf;
+            });
+        }
+
+        Intf New(string user, string password, string session)
+        {
+            return new Intf(new[] { string.Join("*|", session ?? "L" + user, user, password, "127.0.0.1", Port.ToString(), "EX1", "USR001") });
+        }
+
+        /// <summary>
+        /// One main window to a process is what the code is made for (its transfer state is static):
+        /// the other windows stop polling for downloads while one signs in or loads.
+        /// </summary>
+        void Quiet(Intf keep)
+        {
+            foreach (Intf open in Ui(() => Application.OpenForms.OfType<Intf>().Where(i => i != keep).ToList()))
+                Ui(() => ((System.Timers.Timer)typeof(Intf).GetField("DownloadCheckTimer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(open)).Stop());
         }
 
         public T Ui<T>(Func<T> f)
         {
-            return (T)Intf.Invoke(f);
+            return (T)host.Invoke(f);
         }
 
         public void Ui(Action a)
         {
-            Intf.Invoke(a);
+            host.Invoke(a);
         }
 
         /// <summary>Runs a user action that may open a modal dialog, without waiting for it.</summary>
         public void Later(Action a)
         {
-            Intf.BeginInvoke(a);
+            host.BeginInvoke(a);
         }
 
         public bool WaitFor(Func<bool> condition, int ms = 15000)
@@ -126,7 +163,8 @@ namespace PriteVik.Tests
         public T Open<T>() where T : Form
         {
             T form = null;
-            WaitFor(() => (form = Application.OpenForms.OfType<T>().LastOrDefault()) != null);
+            Assert.True(WaitFor(() => (form = Application.OpenForms.OfType<T>().LastOrDefault()) != null),
+                typeof(T).Name + " did not open; open: " + Ui(() => string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " " + f.Text))));
             return form;
         }
 
@@ -150,6 +188,7 @@ namespace PriteVik.Tests
         public void Dispose()
         {
             File.Delete(Path.Combine(Application.StartupPath, "Admin.dll"));
+            File.Delete(Path.Combine(Application.StartupPath, "Appearance.conf"));
             Server.Stop();
         }
     }

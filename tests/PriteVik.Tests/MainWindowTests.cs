@@ -44,7 +44,7 @@ namespace PriteVik.Tests
         public void AWrongPasswordIsRefused()
         {
             Assert.Equal("Unauthorized|Atentionare!", app.Refusal);
-            Assert.False((bool)app.Refused.Invoke(new System.Func<bool>(() => app.Refused.mnHorizonatl.Items.Cast<ToolStripItem>().Any(i => i.Text == "Administration"))));
+            Assert.False(app.Ui(() => app.Refused.mnHorizonatl.Items.Cast<ToolStripItem>().Any(i => i.Text == "Administration")));
         }
 
         [Fact]
@@ -53,7 +53,7 @@ namespace PriteVik.Tests
             app.Ui(() => app.Menu("Help").DropDownItems[0].PerformClick());
             HelpPage page = app.Open<HelpPage>();
             Assert.Equal("http://127.0.0.1:" + (app.Port - 1) + "/Help/SaTurnsUserManual.htm", app.Ui(() => page.Text));
-            Assert.True(app.WaitFor(() => page.Controls.OfType<RichTextBox>().Single().Text.Contains("User manual")));
+            Assert.True(app.WaitFor(() => page.Controls.OfType<RichTextBox>().Single().Text.Contains("User manual")), app.Ui(() => page.Controls.OfType<RichTextBox>().Single().Text));
             app.Ui(() => page.Close());
         }
 

@@ -84,6 +84,7 @@ namespace PriteVik
                     if (view.bsEditor != null)
                     {
                         DataView drvFK = new DataView(view.BranerexTableList, view.BranerexFieldKey + " = '" + gridView.Rows[rowIndex].Cells[view.BranerexFieldKey].Value.ToString() + "'", "", DataViewRowState.CurrentRows);
+                        view.bsEditor.Filter = drvFK.RowFilter;
                         view.bsEditor.DataSource = drvFK;
                     }
                 }
@@ -102,7 +103,7 @@ namespace PriteVik
                 return;
             btnAddRoot.Visible = btnAddfolder.Visible = btnAddfile.Visible = false;
             
-            lblStatus.Text = string.Format(Base.GetIntl(ConstantsBase.Found__0__records_), view.BranerexTableList.Rows.Count);
+            lblStatus.Text = string.Format(Base.GetIntl(ConstantsBase.Found__0__records_), view.BranerexTableList == null ? 0 : view.BranerexTableList.Rows.Count);
 
             if (gridView.Rows.Count > 0)
                 gridView_ReEnter(0);
@@ -258,7 +259,7 @@ namespace PriteVik
 
             dtColumnsView.Clear();
 
-            if (!view.Visible)
+            if (dtFiltersLeft.Rows.Count == 0)
             {
 
                 dtFiltersLeft.Clear();
@@ -372,12 +373,12 @@ namespace PriteVik
                 else
                     this.Intf.newID = newRow[view.BranerexFieldKey].ToString();
 
-                othersRows.Add(branerexInsert(newRow, view.BranerexServerTableName, true, 0));
+                othersRows.Add(branerexInsert(newRow, view.BranerexServerTableName, view.BranerexFieldKey, this.Intf.newID, true, 0));
 
                 branerexMultiCommand(ref othersRows, this);
 
                 
-                if (VerifyCommand())
+                if (!VerifyCommand())
                 {
                     view.BranerexTableList.Rows.InsertAt(newRow, 0);
 
@@ -438,7 +439,7 @@ namespace PriteVik
             }
 
             branerexMultiCommand(ref othersRows);
-            if (VerifyCommand(""))
+            if (!VerifyCommand(""))
             {
                 ID = string.Empty;
                 AfterInOut(gridView.Rows.Count);
@@ -698,7 +699,8 @@ namespace PriteVik
         {
             lblStatus.Text = string.Format(Base.GetIntl(ConstantsBase.Found__0__records_), count);
             ssView.Refresh();
-            Files();
+            if (view.BranerexHasFiles)
+                Files();
             
         }
         private void gridView_Load(object sender, EventArgs e)
@@ -1039,6 +1041,8 @@ namespace PriteVik
             DataGridViewCellStyle dataGridViewCellStyle2 = new DataGridViewCellStyle();
             DataGridViewCellStyle dataGridViewCellStyle3 = new DataGridViewCellStyle();
             this.gridView = new System.Windows.Forms.DataGridView();
+            this.dtColumnsView.Columns.AddRange(new DataColumn[] { new DataColumn("COLUMN_NAME"), new DataColumn("v_header"), new DataColumn("v_width"), new DataColumn("v_col_order"), new DataColumn("v_align"), new DataColumn("v_datatype") });
+            this.dtFiltersView.Columns.AddRange(new DataColumn[] { new DataColumn("PSGCOLUMNNAME"), new DataColumn("PSGHEADER"), new DataColumn("PSGDESCRIPTION"), new DataColumn("PSGOPERATOR"), new DataColumn("PSGDATATYPE"), new DataColumn("PSGDISPLAY", typeof(string), "PSGCOLUMNNAME") });
             this.paneltoolbar.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.scFilter)).BeginInit();
             this.scFilter.Panel1.SuspendLayout();

@@ -91,6 +91,7 @@ namespace PriteVik
             this.lblUploadCaption = new System.Windows.Forms.ToolStripLabel();
             this.lblStatus = new System.Windows.Forms.ToolStripStatusLabel();
             this.ssView = new System.Windows.Forms.StatusStrip();
+            this.dtFiltersLeft.Columns.AddRange(new System.Data.DataColumn[] { new System.Data.DataColumn(Utils.FilterColumnName), new System.Data.DataColumn(Utils.FilterColumnValue), new System.Data.DataColumn(Utils.FilterColumnLabel), new System.Data.DataColumn(Utils.FilterColumnComponent), new System.Data.DataColumn(Utils.FilterParameterValue) });
             this.pUD.SuspendLayout();
             this.plblUD.SuspendLayout();
             this.panelAntet.SuspendLayout();
@@ -154,6 +155,7 @@ namespace PriteVik
             this.panelAntet.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.panelAntet.Controls.Add(this.scEditor);
             this.panelAntet.Controls.Add(this.ssView);
+            this.panelAntet.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelAntet.Location = new System.Drawing.Point(0, 23);
             this.panelAntet.Size = new System.Drawing.Size(1277, 477);
             this.panelAntet.Controls.SetChildIndex(this.ssView, 0);
@@ -368,6 +370,7 @@ namespace PriteVik
             // 
             this.paneltoolbar.Controls.Add(this.panelFileToolbar);
             this.paneltoolbar.Controls.Add(this.tsMenu);
+            this.paneltoolbar.AutoSize = true;
             this.paneltoolbar.Dock = System.Windows.Forms.DockStyle.Top;
             this.paneltoolbar.Location = new System.Drawing.Point(0, 0);
             this.paneltoolbar.Name = "paneltoolbar";
@@ -438,7 +441,7 @@ namespace PriteVik
             // 
             this.scFilter.BackColor = System.Drawing.SystemColors.ActiveBorder;
             this.scFilter.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.scFilter.FixedPanel = System.Windows.Forms.FixedPanel.Panel2;
+            this.scFilter.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
             this.scFilter.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.scFilter.Location = new System.Drawing.Point(0, 0);
             this.scFilter.Name = "scFilter";
@@ -513,6 +516,7 @@ namespace PriteVik
             this.gridFilters.RowsDefaultCellStyle = dataGridViewCellStyle2;
             this.gridFilters.Size = new System.Drawing.Size(166, 310);
             this.gridFilters.TabIndex = 2828;
+            this.gridFilters.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.ValidateFilterCell);
             // 
             // filterToolStrip
             // 
@@ -538,6 +542,7 @@ namespace PriteVik
             this.btnFilterApply.Name = "btnSetFilter";
             this.btnFilterApply.Size = new System.Drawing.Size(28, 22);
             this.btnFilterApply.Text = "...";
+            this.btnFilterApply.Click += new System.EventHandler(this.OnLookupInViewClick);
             // 
             // btnGridReset
             // 
@@ -570,7 +575,7 @@ namespace PriteVik
             // 
             // panelFilterHost
             // 
-            this.panelFilterHost.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.panelFilterHost.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panelFilterHost.BackColor = System.Drawing.Color.LightGray;
             this.panelFilterHost.Controls.Add(this.lblFilterHint);
             this.panelFilterHost.Controls.Add(this.descriptionLabel);
@@ -609,7 +614,6 @@ namespace PriteVik
             this.filterMessageLabel.BranerexIntl = null;
             this.filterMessageLabel.Size = new System.Drawing.Size(374, 20);
             this.filterMessageLabel.TabIndex = 2828;
-            this.filterMessageLabel.Visible = false;
             // 
             // filtersTab
             // 

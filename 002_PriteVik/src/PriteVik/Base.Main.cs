@@ -84,6 +84,7 @@ namespace PriteVik
                 if (File.Exists(serializedSchemaFile))
                     dsTemp.ReadXmlSchema(serializedSchemaFile);
                 dsTemp.ReadXml(serializedDataFile);
+                dsTemp.AcceptChanges();
                 if (dsTemp.Tables.Count > 0)
                 {
                     Intf.BranerexTableServer = dsTemp.Tables[0];

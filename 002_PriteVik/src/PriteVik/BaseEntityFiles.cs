@@ -514,7 +514,8 @@ namespace PriteVik
             timerUpload.Start();
 
             Intf.cmdResult = "SYSTEM_PY_ACTION_4";
-            Intf.SendFile(nameFile, this);
+            Intf.PutFileDocCode = _tableName + fileID;
+            Intf.SendPathFile(path, this);
         }
 
         public void SaveDataSet(string nameEntity, object objEntity)

@@ -99,6 +99,7 @@ namespace PriteVik
             }
 
             Invoke(new MethodInvoker(LoadBaseSettings));
+            Invoke(new MethodInvoker(() => pTopIntf.BackColor = pFill.BackColor = tsMeniu.BackColor = tsMenuVertical.BackColor = Utils.basecolor));
             Invoke(new MethodInvoker(TranslateMenu));
         }
 
@@ -245,13 +246,15 @@ namespace PriteVik
             View viewCustom = null;
             switch (GetTypeView(fileName, ref form, ref viewCustom))
             {
-                case "col": view = new ViewGrid(true); break;
-                case "gridedit": view = new ViewGridEditEntity(true); break;
+                case "col": view = viewCustom ?? new ViewGrid(true); break;
+                case "gridedit": view = viewCustom ?? new ViewGridEditEntity(true); break;
                 default: RunDocument(); return;
             }
+            view.Intf = this;
             view.fileName = fileName;
             view.SetLoadFlag(true);
             view.BranerexStart();
+            view.SetLoadFlag(false);
         }
 
         void ProcessTransferResponse(wodHttpDLXCom http, int errorCode, string errorText)
@@ -259,13 +262,15 @@ namespace PriteVik
             direction = DataTransfer.download;
             isfile = false;
             cmdResult = errorCode == 0 ? ConstantsBase.cmdUploadCompleto : ConstantsBase.cmdErrorAbrirAquivo;
+            if (errorCode == 0 && coUpload is Base)
+                Invoke(new MethodInvoker(() => ((Base)coUpload).Accept(http.Response.Body)));
         }
 
         void DoTaskProgress(wodHttpDLXCom http, int pos, int bytes)
         {
             progres = bytes > 0 ? (int)(100L * pos / bytes) : 0;
             BaseFiles files = coUpload as BaseFiles;
-            if (files != null)
+            if (files != null && files.IsHandleCreated && !files.IsDisposed)
                 files.BeginInvoke(new MethodInvoker(() => files.pbUD.Value = Math.Min(progres, files.pbUD.Maximum)));
         }
 

@@ -64,7 +64,7 @@ namespace PriteVik
             if (e.FormattedValue == null)
                 return;
 
-            if (view.BranerexFiltersDock == ConstantsBase.DOCK_PositionLeft)
+            if (view.BranerexFiltersDock == ConstantsBase.DOCK_PositionTop)
             // filter - on the Left part of window
             {
                 if (!IsValidFilter(e.RowIndex, e.FormattedValue.ToString(), ((DataGridView)sender).Rows[e.RowIndex].Cells[FIELD_LOOKUP].Value.ToString()))
@@ -74,7 +74,7 @@ namespace PriteVik
                     e.Cancel = true;
                 }
             }
-            if (view.BranerexFiltersDock == ConstantsBase.DOCK_PositionTop)
+            if (view.BranerexFiltersDock == ConstantsBase.DOCK_PositionLeft)
             // filter - on the Top part of window
             {
                 if (!IsValidFilter(e.RowIndex, e.FormattedValue.ToString(), currentFilterRow[e.ColumnIndex].ToString()))

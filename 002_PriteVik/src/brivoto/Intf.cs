@@ -197,7 +197,7 @@ namespace PriteVik
         {
             if (File.Exists(ApplicationStartupPath + @"\Appearance.conf"))
             {
-                using (System.IO.StreamReader sr = new StreamReader(@".\Appearance.conf"))
+                using (System.IO.StreamReader sr = new StreamReader(ApplicationStartupPath + @"\Appearance.conf"))
                 {
                     string nominated_words = ";";
                     string branerex_nominated_words = "VA01-007";

@@ -138,7 +138,7 @@ namespace PriteVik
                 _cManager = (view.BranerexEditorInView) && (view.BranerexSaveType != SaveType.Entity);
                 if (!_cManager)
                 {
-                    scEditor.Panel2Collapsed = false;
+                    scEditor.Panel2Collapsed = true;
                     return;
                 }
             }

@@ -187,7 +187,7 @@ namespace PriteVik
             }
             if (!Utils.StringEquals(this.Text, this.initial_value))
             {
-                Base.kv = Base.GetParameters(_id, "Id");
+                Base.kv = Base.GetParameters(_id, "str");
 
                 Base.value = Base.GetParameters(Base.branerexIntf.IsNull(this.SelectedValue, this.Text),
                   _BranerexFieldType);                

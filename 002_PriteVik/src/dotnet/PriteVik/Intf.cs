@@ -409,7 +409,8 @@ namespace PriteVik
             // Delet row in grid
             if (rowDelete != null)
             {
-                grid.Rows.Remove(rowDelete);
+                if (grid.DataSource == null)
+                    grid.Rows.Remove(rowDelete);
                 if (grid.IsCurrentCellDirty == false)
                 {
                     // Delet row dataTable

@@ -189,7 +189,6 @@ namespace PriteVik
 
         public override void BranerexStart()
         {
-            base.BranerexStart();
             base.view = this;
             if (Intf.argsDocument != null && Intf.argsDocument.Length > 0)
             {
@@ -216,6 +215,7 @@ namespace PriteVik
             {
                 this.BranerexView();
             }
+            base.BranerexStart();
             if (!base.view.BranerexEditorInView)
             {
                 this.btnModify.Visible = false;
@@ -224,6 +224,8 @@ namespace PriteVik
 
         internal void ResetRowAttachments(string capturedEntityID)
         {
+            if (!base.view.BranerexHasAttachement && !base.view.BranerexHasFiles)
+                return;
             ImageConverter converter = new ImageConverter();
             foreach (DataRow row in base.view.dtFolderFilesCache.Rows)
             {

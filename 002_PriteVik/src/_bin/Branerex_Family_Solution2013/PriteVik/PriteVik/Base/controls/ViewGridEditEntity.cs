@@ -101,6 +101,7 @@ namespace PriteVik
             this.pOptionsSave = new PriteVik.branerexPanel(this.components);
             this.pictureBoxWaiting = new System.Windows.Forms.PictureBox();
             this.branerexLabel1 = new PriteVik.branerexLabel();
+            this.dtFiltersView.Columns.AddRange(new DataColumn[] { new DataColumn("alias"), new DataColumn("caption"), new DataColumn("description"), new DataColumn("order"), new DataColumn("type"), new DataColumn("id_filter_tipo", typeof(string), "alias") });
 
             this.paneltoolbar.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.scFilter)).BeginInit();
@@ -133,8 +134,8 @@ namespace PriteVik
             // 
             // scFilter
             // 
-            this.scFilter.Panel2.Controls.Add(this.pSave);
-            this.scFilter.Panel2.Controls.Add(this.gridView);
+            this.scFiles.Panel1.Controls.Add(this.pSave);
+            this.scFiles.Panel1.Controls.Add(this.gridView);
             this.scFilter.Size = new System.Drawing.Size(204, 196);
             // 
             // tcView
@@ -369,7 +370,7 @@ namespace PriteVik
             if (DesignMode) return;
             this.btnModify.CheckOnClick = true;
             btnAddfolder.Visible = btnAddfile.Visible = btnAddRoot.Visible = true; 
-            lblStatus.Text = string.Format(Base.GetIntl(ConstantsBase.Found__0__records_), view.BranerexTableList.Rows.Count);
+            lblStatus.Text = string.Format(Base.GetIntl(ConstantsBase.Found__0__records_), view.BranerexTableList == null ? 0 : view.BranerexTableList.Rows.Count);
         }
 
         public override void BranerexFilterCombo()
@@ -445,7 +446,8 @@ namespace PriteVik
                 throw new System.Exception(Base.GetIntl(ConstantsBase.Column_not_found) + ": " + view.BranerexFieldKey);
             if (!BranerexTableList.Columns.Contains(view.BranerexFieldDisplay))
                 throw new System.Exception(Base.GetIntl(ConstantsBase.Column_not_found) + ": " + view.BranerexFieldDisplay);
-            if (!view.Visible)
+            gridView.DataSource = view.BranerexTableList;
+            if (dtFiltersLeft.Rows.Count == 0)
             {
                 dtFiltersLeft.Clear();
                 gridFilters.DataSource = dtFiltersLeft;
@@ -522,7 +524,7 @@ namespace PriteVik
             if (tablesList.Count > 0)
             {
                 SaveDataTable(tablesList[0], tablesServerNameList[0]);
-                counterSaveTable = 0;
+                counterSaveTable = 1;
             }
 
             bCancelEntity = false;
@@ -569,7 +571,8 @@ namespace PriteVik
             increment = 0;
             dt.Start();
             PriteVik.Intf.cmdResult = "";
-            this.Intf.SendFile(_fileName, this);
+            this.Intf.PutFileDocCode = _tableName + fileID;
+            this.Intf.SendPathFile(strPath, this);
         }
 
         public void SaveDataSet(string nameEntity, object objEntity)
@@ -645,6 +648,7 @@ namespace PriteVik
             view.newRow = newRow;
             try            
             {
+                gridView.EndEdit();
                 DataTable dt = (DataTable)gridView.DataSource;
                 newRow = dt.NewRow();
                 newRow[fieldKey] = BranerexGuid;
@@ -894,7 +898,7 @@ namespace PriteVik
         private void savelocal(object sender, EventArgs e)
         {
             BaseActivate();
-            if (!this.Intf.pLoading.Visible && this.Intf.aliases.Count <= 1 && !bBlockActivity) return;
+            if (this.Intf.pLoading.Visible || this.Intf.aliases.Count > 1 || bBlockActivity) return;
             bBlockActivity = false;
             PriteVik.Intf.bViewLoading = false;
             SaveView();
@@ -917,7 +921,7 @@ namespace PriteVik
         {
             foreach (DataGridViewRow grid in gridView.Rows)
             {
-                if (!check(grid.Cells[BranerexFieldKey].Value.ToString()))
+                if (!check(Convert.ToString(grid.Cells[BranerexFieldKey].Value)))
                 {
                     if (!gridView.ReadOnly) grid.DefaultCellStyle.BackColor = Color.White;
                     else grid.DefaultCellStyle.BackColor = Color.WhiteSmoke;
