@@ -31,7 +31,7 @@ namespace PriteVik.Tests
             File.WriteAllText(Path.Combine(Application.StartupPath, "Intf.inf"), "");
             File.Delete(Path.Combine(Application.StartupPath, "Appearance.conf"));
             Directory.CreateDirectory(Path.Combine(Dir, "modules"));
-            foreach (string dll in new[] { "Admin.dll" })
+            foreach (string dll in new[] { "Admin.dll", "Examples.dll", "ExamplesGridEdit.dll" })
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dll), Path.Combine(Dir, "modules", dll));
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
@@ -187,7 +187,8 @@ namespace PriteVik.Tests
 
         public void Dispose()
         {
-            File.Delete(Path.Combine(Application.StartupPath, "Admin.dll"));
+            foreach (string dll in Directory.GetFiles(Path.Combine(Dir, "modules")))
+                File.Delete(Path.Combine(Application.StartupPath, Path.GetFileName(dll)));
             File.Delete(Path.Combine(Application.StartupPath, "Appearance.conf"));
             Server.Stop();
         }
