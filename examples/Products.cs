@@ -64,6 +64,9 @@ namespace Examples
             context.BranerexSaveType = SaveType.Field;
             context.BranerexFiltersType = 2;
             context.BranerexFiltersDock = ConstantsBase.DOCK_PositionTop;
+            context.BranerexHasAttachement = true;
+            context.BranerexHasFiles = true;
+            context.BranerexHasExport = true;
         }
 
         public override void BranerexView()

@@ -7,7 +7,7 @@ using System.IO;
 
 namespace PriteVik
 {
-    public class ViewTree : View
+    public partial class ViewTree : View
     {
         #region controls
         private System.ComponentModel.IContainer components = null;
@@ -99,6 +99,8 @@ namespace PriteVik
             this.gridResult = new System.Windows.Forms.DataGridView();
             this.colID = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.dtColumnsView.Columns.AddRange(new DataColumn[] { new DataColumn("COLUMN_NAME"), new DataColumn("CAPTION"), new DataColumn("WIDTH_COLUMN"), new DataColumn("COLUMN_ORDER"), new DataColumn("TEXT_ALIGN"), new DataColumn("DATA_TYPE") });
+            this.dtFiltersView.Columns.AddRange(new DataColumn[] { new DataColumn("COLUMN_NAME"), new DataColumn("CAPTION"), new DataColumn("DESCRIPTION"), new DataColumn("heigthRow"), new DataColumn("DATA_TYPE") });
             this.paneltoolbar.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.scFilter)).BeginInit();
             this.scFilter.Panel1.SuspendLayout();
@@ -442,7 +444,7 @@ namespace PriteVik
             this.Name = PriteVik.Constants.Grid;
             this.Text = "Tree view";
             this.Controls.SetChildIndex(this.paneltoolbar, 0);
-            this.Controls.SetChildIndex(this.panelAntet, 1);
+            this.Controls.SetChildIndex(this.panelAntet, 0);
             this.paneltoolbar.ResumeLayout(false);
             this.paneltoolbar.PerformLayout();
             this.scFilter.Panel1.ResumeLayout(false);
@@ -546,7 +548,7 @@ namespace PriteVik
             TreeViewDataSource(tvView, view.BranerexTableList, flagAllowAdd);
             dtColumnsView.Clear();
 
-            if (!view.Visible)
+            if (dtFiltersLeft.Rows.Count == 0)
             {
                 dtFiltersLeft.Clear();
                 gridFilters.DataSource = dtFiltersLeft;
@@ -554,7 +556,7 @@ namespace PriteVik
                 DataTable dtTmp = new DataTable("tmp");
                 dtTmp = dtFiltersView.Copy();
                 foreach (DataRow r in dtTmp.Rows)
-                    dtFiltersLeft.Rows.Add(new object[] { r[Constants.ColumnName].ToString(), string.Empty, ConstantsBase.Like, r[Constants.FieldCaption].ToString(), Convert.ToInt16(r[Constants.FilterType]) });
+                    dtFiltersLeft.Rows.Add(new object[] { r[Constants.FieldCaption].ToString(), string.Empty, ConstantsBase.Like, r[Constants.ColumnName].ToString(), Convert.ToInt16(r[Constants.FilterType]) });
                 SetFilters(view.BranerexFiltersDock, view.BranerexFiltersType);
            }
             lblStatus.Text = string.Empty;
@@ -886,7 +888,7 @@ namespace PriteVik
                     }
                     else
                     {
-                        string s = branerexInsert(newRow, view.BranerexServerTableName, true, 0);
+                        string s = branerexInsert(newRow, view.BranerexServerTableName, false, 0);
                     }
                     bCopyNode = true;
                 }
@@ -894,7 +896,7 @@ namespace PriteVik
                 {
                     Base.KeyClause = Base.GetParameters(nodeSelected.Name, Constants.NumeType);
                     Base.value = Base.GetParameters(strID, Constants.NumeType);
-                    Intf.send_command("UPDATE " + view.BranerexServerTableName + " SET " + view.BranerexFieldKey + "=" + Base.KeyClause + " WHERE parinte=" + Base.value);
+                    Intf.send_command("UPDATE " + view.BranerexServerTableName + " SET parinte=" + Base.value + " WHERE " + view.BranerexFieldKey + "=" + Base.KeyClause);
                     
                     if (nodePaste != null)
                         nodePaste.Nodes.Add(nodeSelected);
@@ -916,7 +918,7 @@ namespace PriteVik
             if (e.ClickedItem.Equals(cmCut))
             {
                 nodeSelected = tvView.SelectedNode;
-                tvView.Nodes.Remove(nodeSelected);
+                nodeSelected.Remove();
                 dtRowSelected = view.BranerexTableList.Select(string.Format("{0}='{1}'", view.BranerexFieldKey, nodeSelected.Name))[0];
                 bCopyNode = true;
             }

@@ -167,6 +167,8 @@ namespace BranerexServer
                     return "RESULT|error";
                 return "StartDownloader#" + Md5(file) + "#" + Md5(file) + "#ok#RESULT";
             }
+            if ((m = Regex.Match(cmd, @"^verexst(:| )(.*?)(?:_Upload)?:$", Options)).Success)
+                return Verexst(m.Groups[1].Value == ":", m.Groups[2].Value);
             if ((m = Regex.Match(cmd, @"^(?:Admin)?<intfAdmInsert table='(.*?)' fields='(.*?)' values='(.*?)'>(.*)</intfAdmInsert>$", Options)).Success)
                 return Insert(m.Groups[1].Value, m.Groups[4].Value, m.Groups[2].Value, m.Groups[3].Value);
             if ((m = Regex.Match(cmd, @"^(?:Admin)?<intfInsert table='(.*?)'(?: fields='(.*)')?></intfInsert>$", Options)).Success)
@@ -259,15 +261,25 @@ namespace BranerexServer
         {
             bool intl = name.Equals("tableIntl", StringComparison.OrdinalIgnoreCase);
             DataTable source = intl ? Data.Tables[parameter == "0" || parameter == "40" ? "tableIntl_ro" : "tableIntl_en"] : Data.Tables[name];
+            if (name.Equals("vuser_select", StringComparison.OrdinalIgnoreCase))
+            {
+                DataTable users = new DataTable(name);
+                users.Columns.Add("idusr");
+                users.Columns.Add("nume");
+                foreach (DataRow user in Data.Tables["psgusr"].Rows)
+                    users.Rows.Add(user["usrcode"], user["u_fname"] + " " + user["u_lname"]);
+                return users;
+            }
             if (source == null)
                 return new DataTable(name);
             DataTable table = source.Clone();
             table.TableName = name;
             List<DataColumn> keys = source.Columns.Cast<DataColumn>().Where(c => source.PrimaryKey.Contains(c) ||
-                (source.PrimaryKey.Length == 0 && c.Ordinal == 0) || Regex.IsMatch(c.ColumnName, "parent|parinte|folder", RegexOptions.IgnoreCase)).ToList();
-            bool filter = !intl && !string.IsNullOrEmpty(parameter) && parameter != "NULL";
+                (source.PrimaryKey.Length == 0 && c.Ordinal == 0) || Regex.IsMatch(c.ColumnName, "parent|parinte|folder|documentid", RegexOptions.IgnoreCase)).ToList();
+            bool filter = !intl && (parameter != null && Regex.IsMatch(name, "^(PriteVikFilesLinks|PriteVikFiles|BranerexFiles)$", RegexOptions.IgnoreCase) || !string.IsNullOrEmpty(parameter) && parameter != "NULL");
+            List<string> inFolder = name.Equals("BranerexFiles", StringComparison.OrdinalIgnoreCase) ? Rows(Data.Tables["PriteVikFiles"], "branerexBranerexFolderID", parameter ?? "").Select(r => r["priteVikFilesLink"].ToString()).ToList() : null;
             foreach (DataRow row in source.Rows)
-                if (!filter || keys.Any(c => Same(row[c], parameter)))
+                if (!filter || (inFolder == null ? keys.Any(c => Same(row[c], parameter)) : inFolder.Any(code => Same(row["branerexKey"], code))))
                     table.ImportRow(row);
             if (name.Equals("documents", StringComparison.OrdinalIgnoreCase))
                 foreach (DataRow row in table.Rows)
@@ -307,6 +319,8 @@ namespace BranerexServer
         {
             foreach (DataRow row in Rows(Data.Tables[tableName], keyField, key))
                 row.Table.Rows.Remove(row);
+            if (tableName.Equals("BranerexFiles", StringComparison.OrdinalIgnoreCase))
+                DeleteFile(key);
             Save();
             return "DELETE|ok";
         }
@@ -318,6 +332,8 @@ namespace BranerexServer
             if (column != null)
                 foreach (DataRow row in Rows(table, keyField, key))
                     row[column] = Value(value, column);
+            if (column != null && column.ColumnName == "branerex_Attachement" && Unquote(value).Length == 0)
+                DeleteFile(key);
             Save();
             return "RESULT|ok";
         }
@@ -368,6 +384,25 @@ namespace BranerexServer
             File.Delete(path);
             Save();
             return "ok";
+        }
+
+        /// <summary>
+        /// The client's download dialect (BaseFiles.Accept): "verexst CODE:" asks whether the file is kept (responder:ok, else responder:error),
+        /// "verexst:CODE_Upload:" whether it is ready to fetch (any answer but ok: the client then GETs /download/CODE). Five '#' fields hand the reply to Accept.
+        /// </summary>
+        string Verexst(bool ready, string code)
+        {
+            string file = Path.Combine(dataDir, "files", code);
+            string state = File.Exists(file) ? "ok" : "error";
+            return (ready ? "verexst:" + code + "_Upload" : "responder:" + state) + ":#" + code + "#" + (state == "ok" ? new FileInfo(file).Length : 0) + "#" + state + "#VEREXST";
+        }
+
+        /// <summary>A file kept under this code goes with the record that held it (the attachment cleared, the BranerexFiles row deleted).</summary>
+        void DeleteFile(string code)
+        {
+            string file = Path.Combine(dataDir, "files", Unquote(code));
+            if (File.Exists(file))
+                File.Delete(file);
         }
 
         static List<DataRow> Rows(DataTable table, string keyField, string key)

@@ -112,9 +112,9 @@ namespace wodHttpDLXComLib
             }
             lock (this)
                 web = null;
-            State = HttpStates.eHttpIdle;
             if (Done != null)
                 Done(errorCode, errorText);
+            State = HttpStates.eHttpIdle;
         }
 
         private string Read(HttpWebResponse response)

@@ -782,7 +782,7 @@ namespace PriteVik
                     branerexCommands.Add(branerexUpdate(view.BranerexServerTableName, ExtraText2, view.BranerexFieldKey, "", CONSTANTS.BRANEREX_UPLOAD_ID, CONSTANTS.BRANEREX_ID, false));
                     branerexCommands.Add(branerexUpdate(view.BranerexServerTableName, ExtraText2, view.BranerexFieldKey, "", CONSTANTS.BRANEREX_UPLOAD_SRC, CONSTANTS.BRANEREX_ID, false));
                     branerexMultiCommand(ref branerexCommands, this);
-                    if (VerifyCommand())
+                    if (!VerifyCommand())
                     {
                         dr[CONSTANTS.BRANEREX_UPLOAD_ID] = DBNull.Value;
                         dr[CONSTANTS.BRANEREX_UPLOAD_SRC] = DBNull.Value;
@@ -1020,11 +1020,12 @@ namespace PriteVik
         public override void BranerexAfterDownload(bool abort, List<string> cmds)
         {
             base.BranerexAfterDownload(abort, cmds);
-          
+            if (!abort)
+            {
                 System.Diagnostics.ProcessStartInfo procInfo = new System.Diagnostics.ProcessStartInfo();
                 procInfo.FileName = ExtraText1;
                 System.Diagnostics.Process proc = System.Diagnostics.Process.Start(procInfo);
-            
+            }
         }
 
         protected override void Dispose(bool disposing)

@@ -412,7 +412,7 @@ namespace PriteVik
             this.btnUploadCancel.Size = new System.Drawing.Size(39, 22);
             this.btnUploadCancel.Text = "Word";
             this.btnUploadCancel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.btnUploadCancel.Click += new System.EventHandler(this.OnExportPdfClick);
+            this.btnUploadCancel.Click += new System.EventHandler(this.OnExportHtmlClick);
             // 
             // btnFilterSave
             // 
@@ -423,7 +423,7 @@ namespace PriteVik
             this.btnFilterSave.Size = new System.Drawing.Size(36, 22);
             this.btnFilterSave.Text = "PDF";
             this.btnFilterSave.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.btnFilterSave.Click += new System.EventHandler(this.OnExportExcelClick);
+            this.btnFilterSave.Click += new System.EventHandler(this.OnExportPdfClick);
             // 
             // btnUploadStart
             // 
@@ -435,7 +435,7 @@ namespace PriteVik
             this.btnUploadStart.Size = new System.Drawing.Size(43, 22);
             this.btnUploadStart.Text = "Excel";
             this.btnUploadStart.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.btnUploadStart.Click += new System.EventHandler(this.OnExportHtmlClick);
+            this.btnUploadStart.Click += new System.EventHandler(this.OnExportExcelClick);
             // 
             // scFilter
             // 

@@ -506,6 +506,7 @@ namespace PriteVik
             foreach (DataRow r in _tableObject.Rows)
                 r.EndEdit();
             XmlSerializer ser = new XmlSerializer(typeof(DataTable));
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
             TextWriter writer = new StreamWriter(path);
             ser.Serialize(writer, _tableObject);
             writer.Close();
@@ -528,6 +529,7 @@ namespace PriteVik
                 foreach (DataRow item in r.Rows)
                     item.EndEdit();
             XmlSerializer ser = new XmlSerializer(objEntity.GetType());
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
             TextWriter writer = new StreamWriter(path);
             ser.Serialize(writer, objEntity);
             writer.Close();
@@ -553,7 +555,7 @@ namespace PriteVik
 
         public override int Accept(string _result_command)
         {
-            switch (_result_command.Split(',')[4])
+            switch ((_result_command + ",,,,").Split(',')[4])
             {
                 case "enFile":
                     if (!string.IsNullOrEmpty(nameEntity))
@@ -679,7 +681,7 @@ namespace PriteVik
                 string attachName = Path.GetFileName(view.ExtraText4);
                 if (string.IsNullOrEmpty(attachName)) return;
                 ExtraText2 = DocumentID;
-                ExtraText1 = System.IO.Directory.GetCurrentDirectory() + @"\PSGTMP\" + BranerexGuid.ToLower().Substring(1, 36) + attachName;
+                ExtraText1 = System.IO.Directory.GetCurrentDirectory() + @"\PSGTMP\" + BranerexGuid.ToLower().Substring(1) + attachName;
                 BranerexDownload(ExtraText2, ExtraText1, null, 0, 0);
             }
         }
@@ -700,11 +702,11 @@ namespace PriteVik
             System.Drawing.ImageConverter converter = new System.Drawing.ImageConverter();
 
             branerexCommands.Clear();
-            branerexCommands.Add(branerexUpdate(view.BranerexServerTableName, view.DocumentID, view.BranerexFieldKey, "", "branerex_Attachement", "FieldGuid",true));
-            branerexCommands.Add(branerexUpdate(view.BranerexServerTableName, view.DocumentID, view.BranerexFieldKey, "", "branerex_AttachementLong", "FieldGuid",true));
+            branerexCommands.Add(branerexUpdate(view.BranerexServerTableName, DocumentID, view.BranerexFieldKey, "", "branerex_Attachement", "FieldGuid",true));
+            branerexCommands.Add(branerexUpdate(view.BranerexServerTableName, DocumentID, view.BranerexFieldKey, "", "branerex_AttachementLong", "FieldGuid",true));
             branerexMultiCommand(ref branerexCommands, this);
 
-            if (VerifyCommand("", 'U'))
+            if (!VerifyCommand("", 'U'))
             { 
                 picAttach.Visible = true;
                 view.ExtraText4 = view.ExtraText5 = string.Empty;
@@ -715,6 +717,7 @@ namespace PriteVik
         private void cmdAddDoc_Click(object sender, EventArgs e)
         {
             Files AFiles = new Files(this, DocumentID, view.BranerexFieldKey, string.Empty, view.ExtraText6);
+            ShowChildDialog(AFiles, null);
             AFiles.BranerexStart();
         }
 

@@ -185,8 +185,15 @@ namespace PriteVik
                 lastCmdData = cmd;
                 http = httpData;
             }
-            else if (httpCmd1.State == HttpStates.eHttpActive || httpCmd1.State == HttpStates.eHttpWaiting)
+            else if (httpCmd1.State != 0 && httpCmd1.State != HttpStates.eHttpIdle)
                 http = httpCmd2;
+            if (http.State != 0 && http.State != HttpStates.eHttpIdle)
+            {
+                // the connection still waits for an answer: one more connection for this command
+                wodHttpDLXCom extra = CreateHttpClient();
+                extra.Done += (code, text) => ProcessResponse(extra, code, text);
+                http = extra;
+            }
             http.Blocking = false;
             http.Request.Body = _screen.logincode + "/" + cmd;
             http.Request.Accept = "*/*";
@@ -248,6 +255,10 @@ namespace PriteVik
             {
                 case "col": view = viewCustom ?? new ViewGrid(true); break;
                 case "gridedit": view = viewCustom ?? new ViewGridEditEntity(true); break;
+                case "x": view = viewCustom ?? new ViewTree(true); break;
+                case "treelist": view = viewCustom ?? new ViewTreeList(true); break;
+                case "xml": view = viewCustom ?? new ViewXTreeList(); break;
+                case "list": view = viewCustom ?? new ViewTreeListDocument(true); break;
                 default: RunDocument(); return;
             }
             view.Intf = this;

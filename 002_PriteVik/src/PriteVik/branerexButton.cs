@@ -33,14 +33,7 @@ namespace PriteVik
 
         public string LabelIntl
         {
-            get
-            {
-                if (DesignMode || !(branerexIntl is int) || (int)branerexIntl == 0)
-                    return branerexIntlCaption;
-                if (Base.tableIntl == null || Base.tableIntl.Rows.Count == 0)
-                    return branerexIntlCaption;
-                return Base.GetIntl((int)branerexIntl, branerexIntlCaption);
-            }
+            get { return DesignMode ? branerexIntlCaption : branerexLabel.IntlText(branerexIntl, branerexIntlCaption); }
         }
     }
 }

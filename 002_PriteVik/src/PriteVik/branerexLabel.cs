@@ -33,14 +33,15 @@ namespace PriteVik
 
         public string LabelIntl
         {
-            get
-            {
-                if (DesignMode || !(branerexIntl is int) || (int)branerexIntl == 0)
-                    return branerexIntlCaption;
-                if (Base.tableIntl == null || Base.tableIntl.Rows.Count == 0)
-                    return branerexIntlCaption;
-                return Base.GetIntl((int)branerexIntl, branerexIntlCaption);
-            }
+            get { return DesignMode ? branerexIntlCaption : IntlText(branerexIntl, branerexIntlCaption); }
+        }
+
+        /// <summary>The caption, or the text of tableIntl when BranerexIntl is a text id.</summary>
+        internal static string IntlText(object intl, string caption)
+        {
+            if (!(intl is int) || (int)intl == 0 || Base.tableIntl == null || Base.tableIntl.Rows.Count == 0)
+                return caption;
+            return Base.GetIntl((int)intl, caption);
         }
     }
 }

@@ -182,7 +182,7 @@ namespace PriteVik
 		public void BranerexUpload(string path, string nameDestFile)
 		{
             Base.coCommand = this;
-			Base.bUploading = false;
+			Base.bUploading = true;
 			this.lblUD.Text = "Uploading file 1 of 2 ...";
 			Thread.Sleep(1000);
 			this.pUD.Refresh();
@@ -206,7 +206,7 @@ namespace PriteVik
 				string DocCode = _a[0];
 				string FileName = _a[1];
 				Base.coUpload = this;
-				File.Copy(FileName, string.Concat(PriteVik.Intf.ApplicationStartupPath, "/", DocCode, "_Upload"), false);
+				File.Copy(FileName, string.Concat(PriteVik.Intf.ApplicationStartupPath, "/", DocCode, "_Upload"), true);
 				while (!this.ValidFile(string.Concat(PriteVik.Intf.ApplicationStartupPath, "/", DocCode, "_Upload")))
 				{
 				}
@@ -291,6 +291,7 @@ namespace PriteVik
 			string DocCode = _a[0];
 			this.pUD.Tag = "BaseFiles";
 			this.Intf.GetFile("download", DocCode);
+			this.BeginInvoke(new Func<string, int>(this.Accept), "get");
 		}
 
 		public void CloseDownload(object sender, EventArgs e)
@@ -368,7 +369,7 @@ namespace PriteVik
         public override int Accept(string ce_)
         {
             Utils.WriteLog("BaseFiles.Accept - ce_: " + ce_);
-            if (!this.stopDownload)
+            if (this.stopDownload)
             {
                 base.Accept(ce_);
                 return 0;
@@ -386,7 +387,7 @@ namespace PriteVik
                     return 4;
                 }
                 PriteVik.Intf.stateIsFile = PriteVik.Intf.cmdResult;
-                this.fileNameVerify = ce_.Split(new char[] { ':' })[1] + "_Upload";
+                this.fileNameVerify = this.docDownload + "_Upload";
                 Intf.send_command("verexst:" + this.fileNameVerify + ":", this);
             }
             else if (command == "verexst")
@@ -430,7 +431,8 @@ namespace PriteVik
                 {
                     if (!string.IsNullOrEmpty(this.pathDownload))
                     {
-                        File.Copy(PriteVik.Intf.ApplicationStartupPath + "/" + this.fileNameVerify, this.pathDownload, true);
+                        Directory.CreateDirectory(Path.GetDirectoryName(this.pathDownload));
+                        File.Copy(PriteVik.Intf.ApplicationStartupPath + "/" + this.docDownload, this.pathDownload, true);
                     }
                 }
                 catch { }
@@ -443,6 +445,10 @@ namespace PriteVik
                 Base.bDownloading = false;
                 this.pUD.Visible = false;
                 this.BranerexAfterDownload(false, new List<string>());
+            }
+            else if (command.StartsWith("putfile") && Base.bUploading)
+            {
+                this.BranerexAfterUpload(false, new List<string>());
             }
             return 0;
         }

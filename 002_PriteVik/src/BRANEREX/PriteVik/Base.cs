@@ -19,6 +19,7 @@ namespace PriteVik
                 case branerexTypes.VARCHAR:
                 case branerexTypes.VARCHAR2:
                 case branerexTypes.CLOB:
+                default:
                     res = Utils.StrConv(Convert.ToString(value_ss).Trim());
                     break;
                 case branerexTypes.INTEGER:

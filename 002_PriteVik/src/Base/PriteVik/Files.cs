@@ -324,7 +324,7 @@ namespace PriteVik
             base.BranerexData(dt);
             if (alias_name.ToUpper() == "PRITEVIKFILESLINKS") dtPriteVikFilesLink = dt;
             else if (alias_name.ToUpper() == "PRITEVIKFILES") dtPriteVikFiles = dt;
-            else if (alias_name.ToUpper() == "PSGFILES") 
+            else if (alias_name.ToUpper() == "BRANEREXFILES") 
             {
                  dtBranerexFiles = dt;
                  branerexDataGridView1.DataSource = dtBranerexFiles;  
@@ -375,7 +375,7 @@ namespace PriteVik
                 rowFiles["Note"] = "";
                 rowFiles["DateCreate"] = DateTime.Now.Date;
                 Base.branerexCommands.Add(branerexInsert(rowFiles, "PriteVikFilesLinks"));
-                Base.branerexCommands.Add(branerexUpdate(parentBaseEntityFiles.view.BranerexServerTableName, pBranerexIDEntity, pBranerexFieldKeyEntity, rowFiles["branerexKey"].ToString(), "C", "K", false));
+                Base.branerexCommands.Add(branerexUpdate(parentBaseEntityFiles.view.BranerexServerTableName, pBranerexIDEntity, pBranerexFieldKeyEntity, rowFiles["branerexKey"].ToString(), "branerex_ID_Files", "str", false));
                 parentBaseEntityFiles.view.ExtraText6 = pBranerexBranerexFolderID;
                 dtPriteVikFilesLink.Rows.Add(rowFiles);
             }
@@ -427,7 +427,7 @@ namespace PriteVik
 
             if (branerexDataGridView1.Rows.Count == 0)
             {
-                Base.branerexCommands.Add(branerexUpdate(parentBaseEntityFiles.view.BranerexServerTableName, pBranerexIDEntity, parentBaseEntityFiles.view.BranerexFieldKey, "", "C", "K"));
+                Base.branerexCommands.Add(branerexUpdate(parentBaseEntityFiles.view.BranerexServerTableName, pBranerexIDEntity, parentBaseEntityFiles.view.BranerexFieldKey, "", "branerex_ID_Files", "str"));
                 DataRow[] rowD = dtPriteVikFilesLink.Select("branerexKey='" + parentBaseEntityFiles.view.ExtraText6 + "'");
                 if (rowD != null && rowD.Length > 0)
                 {

@@ -248,7 +248,7 @@ namespace PriteVik
                     tlView.BranerexFieldDisplayIntl = treeListColumn.Caption.Trim();
             }
 
-            if (!view.Visible)
+            if (dtFiltersLeft.Rows.Count == 0)
             {
                 dtFiltersLeft.Clear();
                 gridFilters.DataSource = dtFiltersLeft;
@@ -314,6 +314,8 @@ namespace PriteVik
 
         public override void deletelocal()
         {
+            foreach (string id in this.Intf.deleteIDs)
+                RemoveNode(id);
             this.Intf.deleteIDs.Clear();
         }
 
@@ -323,6 +325,7 @@ namespace PriteVik
             Base.bCancelEntity = Resources.IntResolver.Get(23452) != 0;
             this.Intf.pLoading.Visible = Resources.IntResolver.Get(23456) != 0;
             view.NewDocument = Resources.IntResolver.Get(23460) != 0;
+            InsertNode(true, NodeType.ParentNode);
         }
 
         public override void AddParent()
@@ -331,6 +334,7 @@ namespace PriteVik
             Base.bCancelEntity = Resources.IntResolver.Get(23468) != 0;
             this.Intf.pLoading.Visible = Resources.IntResolver.Get(23472) != 0;
             view.NewDocument = Resources.IntResolver.Get(23476) != 0;
+            InsertNode(false, NodeType.ParentNode);
         }
 
         public override void AddChild()
@@ -339,6 +343,7 @@ namespace PriteVik
             Base.bCancelEntity = Resources.IntResolver.Get(23484) != 0;
             this.Intf.pLoading.Visible = Resources.IntResolver.Get(23488) != 0;
             view.NewDocument = Resources.IntResolver.Get(23492) != 0;
+            InsertNode(false, NodeType.ChildNode);
         }
 
         public override void Modify()
@@ -349,6 +354,13 @@ namespace PriteVik
 
         public override void DeleteViewRow(List<string> othersRows)
         {
+            if (tlView.FocusedNode == null || tlView.FocusedNode.Nodes.Count > 0 || !Utils.ConfirmDelete())
+                return;
+            this.Intf.deleteIDs.Clear();
+            Base.branerexCommands.Clear();
+            Base.BranerexAddMultiCommand(branerexDelete(view.BranerexServerTableName, tlView.BranerexValueKey, view.BranerexFieldKey, true));
+            branerexMultiCommand(ref Base.branerexCommands);
+            StartCheckDelete();
         }
 
         public Node FindNode(object valueKey)

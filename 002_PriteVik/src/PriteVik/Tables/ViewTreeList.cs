@@ -116,7 +116,7 @@ namespace PriteVik
             base.BranerexStart();
             //Onlly at startup to show View as first DockingManager ( above TabControl)
             BringToFront();
-            if (!view.GetLoadFlag())
+            if (view.GetLoadFlag())
             {
                 AddTableView(BranerexCommand, Utils.Null);
                 GetTables(this, false);
@@ -210,7 +210,7 @@ namespace PriteVik
                 { tlView.BranerexFieldDisplayIntl = col.Caption.Trim(); }
             }
             // clear data filter with empty values from row more filters
-            if (!view.Visible)
+            if (dtFiltersLeft.Rows.Count == 0)
             {
                 dtFiltersLeft.Clear();
                 gridFilters.DataSource = dtFiltersLeft;
@@ -272,7 +272,7 @@ namespace PriteVik
             Node aNode, tmpNode;
             if (ActiveInterface.deleteIDs.Count == 0) return;
             if (tlView.NodesSelection == null ||
-              (tlView.NodesSelection != null && tlView.NodesSelection.Count > 1))
+              (tlView.NodesSelection != null && tlView.NodesSelection.Count > 0))
             {
                 base.deletelocal();
 
@@ -922,8 +922,8 @@ namespace PriteVik
                 }
                 else
                 {
-                    Base.KeyClause = Base.GetParameters(rowPaste[tlView.BranerexFieldKey].ToString(), "|");
-                    Base.value = Base.GetParameters(paretnid, "|");
+                    Base.KeyClause = Base.GetParameters(rowPaste[tlView.BranerexFieldKey].ToString());
+                    Base.value = Base.GetParameters(paretnid);
                     this.Intf.send_command("PSGCMDTFSPARENTID" + "#" + view.BranerexServerTableName + "#" + "PSGIF" +
                         "#" + view.BranerexFieldKey + "#" + Base.KeyClause + "#" + "TSV" + "#" + BranerexParentID + "#" + Base.value);
                     if (selNode != null)
@@ -971,7 +971,7 @@ namespace PriteVik
 
         private void cms_Opened(object sender, EventArgs e)
         {
-            Base.bPopulateView = false;
+            Base.bPopulateView = true;
             if (!string.IsNullOrEmpty(tlView.BranerexValueKey) &&
                 tlView.NodesSelection != null && tlView.NodesSelection.Count > 0)
             {
@@ -1025,6 +1025,7 @@ namespace PriteVik
                     if (this.view.BranerexTableList.Columns.Contains(BranerexFieldFilterSecurity))
                         newRow[BranerexFieldFilterSecurity] = Access.FullAccess;
                     this.view.BranerexTableList.Rows.InsertAt(newRow, 0);
+                    (string.IsNullOrEmpty(Convert.ToString(newRow[BranerexParentID])) ? tlView.Nodes : FindNode(newRow[BranerexParentID]).Nodes).Add(GenerateNodeTreeList(tlView, newRow, flagAllowAdd ? 0 : Convert.ToInt32(newRow[tlView.TypeFieldName])));
                     SetCurrentPK(this.view.BranerexTableList.TableName, fieldValue.ToLower());
                     SetCurrentPK(this.view.BranerexServerTableName, fieldValue.ToLower());
                     nNode = FindNode(fieldValue);
@@ -1222,6 +1223,8 @@ namespace PriteVik
             this.colName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colLink = new System.Windows.Forms.DataGridViewLinkColumn();
             this.edResults = new System.Windows.Forms.TextBox();
+            this.dtColumnsView.Columns.AddRange(new DataColumn[] { new DataColumn("COLUMN_NAME"), new DataColumn("CAPTION"), new DataColumn("WIDTH_COLUMN"), new DataColumn("COLUMN_ORDER"), new DataColumn("TEXT_ALIGN"), new DataColumn("DATA_TYPE") });
+            this.dtFiltersView.Columns.AddRange(new DataColumn[] { new DataColumn("COLUMN_NAME"), new DataColumn("CAPTION"), new DataColumn("DESCRIPTION"), new DataColumn("heigthRow"), new DataColumn("DATA_TYPE"), new DataColumn("BranerexField", typeof(string), "COLUMN_NAME") });
             this.paneltoolbar.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.scFilter)).BeginInit();
             this.scFilter.Panel1.SuspendLayout();
@@ -1403,7 +1406,7 @@ namespace PriteVik
             // colLink
             // 
             this.colLink.HeaderText = "Link";
-            this.colLink.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
+            ((System.Windows.Forms.DataGridViewLinkCell)this.colLink.CellTemplate).LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
             this.colLink.Name = "colLink";
             this.colLink.Width = 300;
             // 

@@ -30,7 +30,7 @@ namespace PriteVik
 
                 if (row.RowState != DataRowState.Deleted)
                 {
-                    if (!Utils.StringEquals(row[parentField], _currentid)) // SI NO es un registro hijo
+                    if (Utils.StringEquals(row[keyField], _currentid)) // SI NO es un registro hijo
                     {
                         if (showAll)                        // si se muestran todos los nodos
                             imageindex = Convert.ToInt32(row[imagenField]) == (int)NodeType.ParentNode ? 0 : 1;              // indice de la imagen 0 Grupo o 1 Empleado

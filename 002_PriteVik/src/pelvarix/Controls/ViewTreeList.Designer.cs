@@ -38,6 +38,8 @@ namespace PriteVik
 			this.tpArchive = new System.Windows.Forms.TabPage();
 			this.tlView = new BranerexComponent.branerexTreeList();
 			this.tpFlow = new System.Windows.Forms.TabPage();
+			this.dtColumnsView.Columns.AddRange(new System.Data.DataColumn[] { new System.Data.DataColumn("FieldName"), new System.Data.DataColumn("ColumnName"), new System.Data.DataColumn("Width"), new System.Data.DataColumn("Order"), new System.Data.DataColumn("Align"), new System.Data.DataColumn("mimetype") });
+			this.dtFiltersView.Columns.AddRange(new System.Data.DataColumn[] { new System.Data.DataColumn("FieldName"), new System.Data.DataColumn("ColumnName"), new System.Data.DataColumn("Description"), new System.Data.DataColumn("FilterType"), new System.Data.DataColumn("mimetype"), new System.Data.DataColumn("FieldCaption", typeof(string), "FieldName") });
 			this.paneltoolbar.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.scFilter)).BeginInit();
 			this.scFilter.Panel1.SuspendLayout();
@@ -272,9 +274,9 @@ namespace PriteVik
 			// colLink
 			// 
 			this.colLink.HeaderText = "Link";
-			this.colLink.LinkBehavior = System.Windows.Forms.LinkBehavior.HoverUnderline;
+			((System.Windows.Forms.DataGridViewLinkCell)this.colLink.CellTemplate).LinkBehavior = System.Windows.Forms.LinkBehavior.HoverUnderline;
 			this.colLink.Name = "Link";
-			this.colLink.Width = 0;
+			this.colLink.Width = 5;
 			// 
 			// edResults
 			// 
@@ -361,7 +363,7 @@ namespace PriteVik
 			this.Text = "ViewArchive";
 			this.Load += new System.EventHandler(this.InitializeStatusCallback);
 			this.Controls.SetChildIndex(this.paneltoolbar, 1);
-            this.Controls.SetChildIndex(this.panelAntet, 2);
+            this.Controls.SetChildIndex(this.panelAntet, 0);
 			this.paneltoolbar.ResumeLayout(false);
 			this.paneltoolbar.PerformLayout();
 			this.scFilter.Panel1.ResumeLayout(false);

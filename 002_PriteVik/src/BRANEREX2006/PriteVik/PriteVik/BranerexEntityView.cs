@@ -220,6 +220,8 @@ namespace PriteVik
             {
                 this.btnModify.Visible = false;
             }
+            this.btnUploadFile.Visible = this.btnDownloadFile.Visible = this.btnFileRefresh.Visible = base.view.BranerexHasAttachement;
+            this.panelFileToolbar.Visible = this.btnUploadStart.Enabled = base.view.BranerexHasExport;
         }
 
         internal void ResetRowAttachments(string capturedEntityID)
@@ -234,6 +236,9 @@ namespace PriteVik
                     continue;
                 }
                 row[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(7981)] = (byte[])converter.ConvertTo(Resourcees.Attach, typeof(byte[]));
+                base.view.ExtraText4 = base.view.BranerexHasAttachement ? Convert.ToString(row[ConstantsBase.BRANEREX_UPLOAD_ID]) : null;
+                base.view.ExtraText5 = base.view.BranerexHasAttachement ? Convert.ToString(row[ConstantsBase.BRANEREX_UPLOAD_SRC]) : null;
+                base.view.ExtraText6 = base.view.BranerexHasFiles ? Convert.ToString(row["branerex_ID_Files"]) : null;
             }
         }
 

@@ -26,6 +26,9 @@ namespace PriteVik
         public override void LookupInView()
         {
             base.LookupInView();
+            DataRow[] found = string.IsNullOrEmpty(GetFiltersView(FIELD_FILTERS_ALL)) ? new DataRow[0] : view.BranerexTableList.Select(strFilters);
+            if (found.Length > 0)
+                SelectNode(FindNode(found[0][tlView.BranerexFieldID]));
         }
 
         protected void ColumnSort()

@@ -41,5 +41,12 @@ namespace PriteVik
             }
             strFilters = string.Join(" and ", conditions.ToArray());
         }
+
+        /// <summary>Its callers only create and run a lookup: it shows itself when it starts, before its rows come.</summary>
+        public override void BranerexStart()
+        {
+            base.BranerexStart();
+            Show();
+        }
     }
 }

@@ -198,6 +198,7 @@ namespace PriteVik
             // panelAntet
             // 
             this.panelAntet.Controls.Add(this.scFiltre);
+            this.panelAntet.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelAntet.Size = new System.Drawing.Size(478, 36);
             // 
             // scFiltre
@@ -264,6 +265,7 @@ namespace PriteVik
             this.btnLookup.Name = "btnLookup";
             this.btnLookup.Size = new System.Drawing.Size(23, 20);
             this.btnLookup.Text = "Lookup";
+            this.btnLookup.Click += new System.EventHandler(this.btnLookup_Click);
             // 
             // btnClear
             // 

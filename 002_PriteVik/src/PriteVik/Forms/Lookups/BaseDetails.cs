@@ -110,7 +110,7 @@ namespace PriteVik
 				if( currento.Length > 0 )
 				{
 					gridAvoidTriggerEvents = true;
-					string result = branerexDelete(   gridDetails.BranerexServerTableName   , gridDetails.BranerexValueKey   , gridDetails.BranerexFieldKey, true   ) ;
+					string result = branerexDelete(   gridDetails.BranerexServerTableName   , gridDetails.BranerexValueKey   , gridDetails.BranerexFieldKey, false   ) ;
 					if( !VerifyCommand( "", false ) )
 						tableDServer.Rows.Remove( currento[0] );
 				}

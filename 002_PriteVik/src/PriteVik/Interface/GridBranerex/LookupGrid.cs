@@ -365,7 +365,7 @@ namespace PriteVik
             if (dtFilters.Rows.Count > 0)
                 gridFilter.Columns[dtFilters.Columns.Count - 1].DefaultCellStyle.BackColor = Color.LightGray;
 
-            BranerexTableList = dt;
+            BranerexTableList = tableGrid;
 
         }
 
@@ -375,7 +375,6 @@ namespace PriteVik
 
             load_add.Click += LoadAdd_Click;
             del.Click += Del_Click;
-            load_close.Click += ReturnSelections;
 
             load_add.Visible = __candAdd;
             pnlLoadAdd.Visible = __candAdd;
