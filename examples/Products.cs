@@ -52,7 +52,9 @@ namespace Examples
             control.Width = 200;
             Controls.Add(control);
             top += 30;
-            (control is branerexComboBoxEdit ? ((branerexComboBoxEdit)control).cbEntity : control).DataBindings.Add(property, view.bsEditor, field, true, DataSourceUpdateMode.OnValidation);
+            Binding binding = (control is branerexComboBoxEdit ? ((branerexComboBoxEdit)control).cbEntity : control).DataBindings.Add(property, view.bsEditor, field, true, DataSourceUpdateMode.OnValidation);
+            // an empty field is no value (Mono refuses to close a form while an empty box bound to a number or a date fails to parse)
+            binding.Parse += (sender, e) => { if ("".Equals(e.Value)) e.Value = System.DBNull.Value; };
         }
 
         public override void BranerexContext(IContext context)

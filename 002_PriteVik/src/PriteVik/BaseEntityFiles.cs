@@ -558,6 +558,7 @@ namespace PriteVik
             switch ((_result_command + ",,,,").Split(',')[4])
             {
                 case "enFile":
+                    timerUpload.Stop();
                     if (!string.IsNullOrEmpty(nameEntity))
                         Intf.send_command("SYSTEM_PY_ACTION_7," + this.branerexResult + "," + nameEntity + "," + nameEntity + fileID.ToLower(), this);
                     break;

@@ -560,6 +560,7 @@ namespace PriteVik
                 rowTemp.EndEdit();
             }
             XmlSerializer tablaxml = new XmlSerializer(typeof(DataTable));
+            Directory.CreateDirectory(Path.GetDirectoryName(strPath));
             TextWriter textTablaWriter = new StreamWriter(strPath);
             tablaxml.Serialize(textTablaWriter, _tableObject);
             textTablaWriter.Close();
@@ -590,6 +591,7 @@ namespace PriteVik
                 }
             }
             XmlSerializer tablaxml = new XmlSerializer(objEntity.GetType());
+            Directory.CreateDirectory(Path.GetDirectoryName(strPath));
             TextWriter textTablaWriter = new StreamWriter(strPath);
             tablaxml.Serialize(textTablaWriter, objEntity);
             textTablaWriter.Close();
