@@ -1,3 +1,5 @@
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using PriteVik;
@@ -75,6 +77,78 @@ namespace PriteVik.Tests
             Despre about = app.Open<Despre>();
             Assert.Contains("admin (USR001)", app.Ui(() => App.Texts(about)));
             app.Ui(() => about.Close());
+        }
+
+        static ToolStripItem Item(Intf intf, string name)
+        {
+            return intf.mnHorizonatl.Items.OfType<ToolStripMenuItem>().SelectMany(i => new[] { i }.Concat(i.DropDownItems.OfType<ToolStripMenuItem>())).Single(i => i.Name == name);
+        }
+
+        [Fact]
+        public void TheWindowCommandsArrangeTheOpenDocuments()
+        {
+            // Documents are MDI children of the main window when it does not open them in tabs.
+            app.Ui(() => app.Intf.bTabPage = false);
+            try
+            {
+                foreach (string document in new[] { "Products", "Orders" })
+                {
+                    int open = app.Ui(() => app.Intf.MdiChildren.Length);
+                    app.Ui(() => app.Menu(document).PerformClick());
+                    Assert.True(app.WaitFor(() => app.Intf.MdiChildren.Length == open + 1 && app.Intf.aliases.Count == 0 && !app.Intf.pLoading.Visible));
+                }
+                Form[] documents = app.Ui(() => app.Intf.MdiChildren);
+                app.Ui(() => Item(app.Intf, "CascadeMenuItem").PerformClick());
+                Assert.NotEqual(app.Ui(() => documents[0].Location), app.Ui(() => documents[1].Location));
+                app.Ui(() => Item(app.Intf, "ReportMenuItem09").PerformClick());
+                Assert.True(app.Ui(() => documents[0].Top == documents[1].Top && documents[0].Left != documents[1].Left));
+                app.Ui(() => Item(app.Intf, "ReportMenuItem08").PerformClick());
+                Assert.True(app.Ui(() => documents[0].Left == documents[1].Left && documents[0].Top != documents[1].Top));
+                app.Ui(() => Item(app.Intf, "MinimizeAllMenuItem").PerformClick());
+                Assert.All(documents, d => Assert.Equal(FormWindowState.Minimized, app.Ui(() => d.WindowState)));
+                app.Ui(() => Item(app.Intf, "MaximizeAllMenuItem").PerformClick());
+                // Mono's MDI keeps one child maximized at a time: the others are restored.
+                Assert.Equal(new[] { FormWindowState.Normal, FormWindowState.Maximized }, app.Ui(() => documents.Select(d => d.WindowState).OrderBy(s => s).ToArray()));
+                app.Ui(() => Item(app.Intf, "CloseMenuItem").PerformClick());
+                Assert.Single(app.Ui(() => app.Intf.MdiChildren));
+                app.Ui(() => Item(app.Intf, "CloseAllMenuItem").PerformClick());
+                Assert.True(app.WaitFor(() => app.Intf.MdiChildren.Length == 0));
+            }
+            finally
+            {
+                app.Ui(() => app.Intf.bTabPage = true);
+            }
+        }
+
+        [Fact]
+        public void ExitAsksThenLogsOutSavesTheSettingsAndStartsTheProgramAgain()
+        {
+            // The program's folder here: a PriteVik.exe that notes it was started, where the settings are saved.
+            string folder = Path.Combine(app.Dir, "program"), program = Path.Combine(folder, "PriteVik.exe");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(program, "#!/bin/sh\ntouch \"$(dirname \"$0\")/started\"\n");
+            Process.Start("chmod", "+x " + program).WaitForExit();
+            string startup = Intf.ApplicationStartupPath;
+            Intf maria = app.Start("maria", "maria");
+            try
+            {
+                Intf.ApplicationStartupPath = folder;
+                Assert.True(app.WaitFor(() => app.Server.Sessions.ContainsKey("Lmaria") && maria.aliases.Count == 0 && !maria.pLoading.Visible));
+                app.Later(() => Item(maria, "mnExit").PerformClick());
+                app.Answer(DialogResult.No);
+                Assert.False(app.Ui(() => maria.IsDisposed));
+                app.Later(() => Item(maria, "mnExit").PerformClick());
+                app.Answer(DialogResult.Yes);
+                Assert.True(app.WaitFor(() => maria.IsDisposed && !app.Server.Sessions.ContainsKey("Lmaria")));
+                Assert.True(File.Exists(Path.Combine(folder, "Appearance.conf")));
+                Assert.True(app.WaitFor(() => File.Exists(Path.Combine(folder, "started"))));
+                Assert.Null(app.Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" || f is ThreadExceptionDialog)));
+            }
+            finally
+            {
+                Intf.ApplicationStartupPath = startup;
+                app.Restore();
+            }
         }
     }
 }

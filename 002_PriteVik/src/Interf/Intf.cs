@@ -109,7 +109,7 @@ namespace PriteVik
              f.WindowState = FormWindowState.Minimized;
         }
         // Maximize All Pages
-        else if( Utils.StringEquals( tvNode.Text, MinimizeAllMenuItem.Text ) ) 
+        else if( Utils.StringEquals( tvNode.Text, MaximizeAllMenuItem.Text ) ) 
         {
           foreach ( Form f in MdiChildren ) 
              f.WindowState = FormWindowState.Maximized;
