@@ -232,8 +232,10 @@ namespace PriteVik.Tests
             Pick(file);
             Assert.Equal(file, app.Ui(() => App.Find<TextBox>(upload, "tbPath").Text));
             app.Later(() => App.Find<Button>(upload, "pbUpload").PerformClick());
-            Assert.True(app.WaitFor(() => File.Exists(Stored("P001")) && File.ReadAllText(Stored("P001")) == "price list of apples"), "the file did not reach the server");
+            // Read once it is written: an open reader would make the server's write of the file a sharing violation.
+            Assert.True(app.WaitFor(() => File.Exists(Stored("P001")) && new FileInfo(Stored("P001")).Length == new FileInfo(file).Length), "the file did not reach the server");
             Assert.True(app.WaitFor(() => upload.IsDisposed));
+            Assert.Equal("price list of apples", File.ReadAllText(Stored("P001")));
         }
 
         [Fact]

@@ -133,9 +133,13 @@ namespace PriteVik.Tests
             try
             {
                 Intf.ApplicationStartupPath = folder;
-                Assert.True(app.WaitFor(() => app.Server.Sessions.ContainsKey("Lmaria") && maria.aliases.Count == 0 && !maria.pLoading.Visible));
+                Assert.True(app.WaitFor(() => maria.mnHorizonatl.Items.Cast<ToolStripItem>().Any(i => i.Text == "Administration") && maria.aliases.Count == 0));
+                Assert.True(app.Server.Sessions.ContainsKey("Lmaria"));
                 app.Later(() => Item(maria, "mnExit").PerformClick());
                 app.Answer(DialogResult.No);
+                // The refused closing ends once its box has gone: a Close inside it would be ignored.
+                Assert.True(app.WaitFor(() => !Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm")));
+                System.Threading.Thread.Sleep(500);
                 Assert.False(app.Ui(() => maria.IsDisposed));
                 app.Later(() => Item(maria, "mnExit").PerformClick());
                 app.Answer(DialogResult.Yes);
@@ -148,6 +152,32 @@ namespace PriteVik.Tests
             {
                 Intf.ApplicationStartupPath = startup;
                 app.Restore();
+            }
+        }
+
+        [Fact]
+        public void AReportOfTheMenuTreeStartsTheReportProgramWithTheSignInData()
+        {
+            string report = Path.Combine(Application.StartupPath, "priteVikReportW.exe");
+            File.Copy(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "priteVikReportW.exe"), report, true);
+            TreeView tree = app.Ui(() => app.Intf.Controls.Find("branerexTreeView1", true).OfType<TreeView>().Single());
+            TreeNode node = app.Ui(() => tree.Nodes.Find("DayPortal", true).Single());
+            app.Later(() => typeof(Intf).GetMethod("OnMenuNodeClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(app.Intf, new object[] { tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) }));
+            // Embedding the report's window in the tab (user32 SetParent) is Windows-only: Mono's refusal comes in the code's error box.
+            Assert.StartsWith("SetParent", app.Answer(DialogResult.OK));
+            Process started = app.Ui(() => (Process)app.Intf.listTabPages["DayPortal"].Tag);
+            try
+            {
+                Assert.StartsWith("Ladmin*|admin*|admin*|127.0.0.1*|" + app.Port + "*|EX1*|USR001*|", started.StartInfo.Arguments);
+                Assert.False(started.HasExited);
+            }
+            finally
+            {
+                started.Kill();
+                app.Ui(() => app.Intf.tcIntf.TabPages.Remove(app.Intf.listTabPages["DayPortal"]));
+                app.Ui(() => app.Intf.listTabPages.Remove("DayPortal"));
+                File.Delete(report);
             }
         }
     }
