@@ -109,6 +109,7 @@ namespace PriteVik.Tests
                 app.Ui(() => Item(app.Intf, "MaximizeAllMenuItem").PerformClick());
                 // Mono's MDI keeps one child maximized at a time: the others are restored.
                 Assert.Equal(new[] { FormWindowState.Normal, FormWindowState.Maximized }, app.Ui(() => documents.Select(d => d.WindowState).OrderBy(s => s).ToArray()));
+                app.Ui(() => documents[1].Activate());
                 app.Ui(() => Item(app.Intf, "CloseMenuItem").PerformClick());
                 Assert.Single(app.Ui(() => app.Intf.MdiChildren));
                 app.Ui(() => Item(app.Intf, "CloseAllMenuItem").PerformClick());
@@ -116,6 +117,7 @@ namespace PriteVik.Tests
             }
             finally
             {
+                app.Ui(() => { foreach (Form document in app.Intf.MdiChildren) document.Close(); });
                 app.Ui(() => app.Intf.bTabPage = true);
             }
         }
@@ -178,6 +180,59 @@ namespace PriteVik.Tests
                 app.Ui(() => app.Intf.tcIntf.TabPages.Remove(app.Intf.listTabPages["DayPortal"]));
                 app.Ui(() => app.Intf.listTabPages.Remove("DayPortal"));
                 File.Delete(report);
+            }
+        }
+
+        /// <summary>
+        /// The development server a module's developer hands to BranerexStartDev: it writes the tables asked for where GetTablesBaseDev
+        /// reads them (here a copy of the stand-in's) and keeps the commands it is sent.
+        /// </summary>
+        public class DevServer
+        {
+            public static string BranerexIDDev = "dev";
+            public static string BranerexPathDev;
+            public readonly System.Collections.Generic.List<string> Commands = new System.Collections.Generic.List<string>();
+            public System.Data.DataSet Data;
+
+            public void BranerexServerRunCommandDev(string cmd, string guid, Base form)
+            {
+                foreach (string alias in form.Intf.aliases)
+                    Data.Tables[alias].WriteXml(BranerexPathDev + alias + BranerexIDDev + ".xml", System.Data.XmlWriteMode.WriteSchema);
+            }
+
+            public string BranerexServerRunCommandBranerexDev(string cmd, Intf intf)
+            {
+                Commands.Add(cmd);
+                return string.Empty;
+            }
+        }
+
+        [Fact]
+        public void InDevelopmentModeAModuleRunsAgainstTheServerItsCallerHandsIn()
+        {
+            DevServer.BranerexPathDev = Path.Combine(app.Dir, "dev") + "/";
+            Directory.CreateDirectory(DevServer.BranerexPathDev);
+            DevServer server = new DevServer();
+            lock (app.Server.Data)
+                server.Data = app.Server.Data.Copy();
+            string startup = Intf.ApplicationStartupPath;
+            try
+            {
+                dorledex.Admin admin = app.Ui(() => { var module = new dorledex.Admin(); module.BranerexStartDevIntern(); module.BranerexStartDev(server); return module; });
+                DataGridView users = App.Find<DataGridView>(admin, "gridUsers");
+                Assert.Contains("maria", app.Ui(() => users.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["uname"].Value.ToString().Trim()).ToArray()));
+                app.Ui(() => users.CurrentCell = users.Rows.Cast<DataGridViewRow>().First(r => r.Cells["uname"].Value.ToString().Trim() == "maria").Cells["uname"]);
+                app.Later(() => App.Find<ToolStrip>(admin, "tsUser").Items["tsbDeleteUser"].PerformClick());
+                app.Answer(DialogResult.Yes);
+                Assert.True(app.WaitFor(() => server.Commands.Contains("Admin /N/DELETELIST/LIST psgusr usrcode USR003 /L#")), string.Join("; ", server.Commands));
+                Assert.Single(app.Server.Data.Tables["psgusr"].Select("usrcode = 'USR003'"));
+                app.Ui(() => admin.Dispose());
+            }
+            finally
+            {
+                Base.DevMode = false;
+                Intf.ApplicationStartupPath = startup;
+                app.Restore();
             }
         }
     }
