@@ -109,7 +109,7 @@ namespace PriteVik.Tests
                 app.Ui(() => Item(app.Intf, "MaximizeAllMenuItem").PerformClick());
                 // Mono's MDI keeps one child maximized at a time: the others are restored.
                 Assert.Equal(new[] { FormWindowState.Normal, FormWindowState.Maximized }, app.Ui(() => documents.Select(d => d.WindowState).OrderBy(s => s).ToArray()));
-                app.Ui(() => documents[1].Activate());
+                app.Ui(() => { app.Intf.Activate(); documents[1].Activate(); });
                 app.Ui(() => Item(app.Intf, "CloseMenuItem").PerformClick());
                 Assert.Single(app.Ui(() => app.Intf.MdiChildren));
                 app.Ui(() => Item(app.Intf, "CloseAllMenuItem").PerformClick());

@@ -106,7 +106,7 @@ namespace PriteVik
         {
             base.BranerexStart();
             this.BringToFront();
-            if (view.GetLoadFlag() == false)
+            if (view.GetLoadFlag())
             {
                 AddTableView(BranerexCommand, Utils.Null);
                 GetTables(this, false);
@@ -820,7 +820,7 @@ namespace PriteVik
             Intf.SendFile(PutFileDocCode + ".pdf");
         }
 
-        public virtual void BranerexAfterUpload(bool abort, List<string> cmds)
+        public override void BranerexAfterUpload(bool abort, List<string> cmds)
         {
             Thread.Sleep(500);
             Cursor.Current = System.Windows.Forms.Cursors.Default;
@@ -873,6 +873,8 @@ namespace PriteVik
             ((System.ComponentModel.ISupportInitialize)(this.dtFiltersLeft)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dtColumnsView)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dtFiltersView)).BeginInit();
+            this.dtColumnsView.Columns.AddRange(new DataColumn[] { new DataColumn("field_name"), new DataColumn("field_description"), new DataColumn("width"), new DataColumn("order"), new DataColumn("align"), new DataColumn("data_type") });
+            this.dtFiltersView.Columns.AddRange(new DataColumn[] { new DataColumn("field_name"), new DataColumn("field_description"), new DataColumn("description"), new DataColumn("is_identity"), new DataColumn("data_type") });
             this.panelAntet.SuspendLayout();
             this.contextMenuStrip1.SuspendLayout();
             this.pUploadOnTree.SuspendLayout();

@@ -276,6 +276,11 @@ namespace PriteVik
             tlView.Refresh();
         }
 
+        public override void insertlocal(DataRow rowInsert)
+        {
+            RefreshViewTreeList(rowInsert, this);
+        }
+
 
         /// <summary>
         /// Add a root item.
@@ -931,7 +936,7 @@ namespace PriteVik
             return _displayName;
         }
 
-        public virtual void BranerexAfterUpload(bool abort, List<String> cmds)
+        public override void BranerexAfterUpload(bool abort, List<String> cmds)
         {
             Thread.Sleep(Resources.IntResolver.Resolve(47584));
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
@@ -1104,6 +1109,7 @@ namespace PriteVik
                     this.view.BranerexTableList.Rows.InsertAt(newR, Resources.IntResolver.Resolve(47816));
                     SetCurrentPK(this.view.BranerexTableList.TableName, valueKey.ToLower());
                     SetCurrentPK(this.view.BranerexServerTableName, valueKey.ToLower());
+                    (string.IsNullOrEmpty(Convert.ToString(newR[BranerexParentID])) ? tlView.Nodes : FindNode(newR[BranerexParentID]).Nodes).Add(GenerateNodeTreeList(tlView, newR, flagAllowAdd ? 0 : Convert.ToInt32(newR[tlView.TypeFieldName])));
                     nodeRow = FindNode(valueKey);
                 }
                 else
@@ -1307,6 +1313,8 @@ namespace PriteVik
             ((System.ComponentModel.ISupportInitialize)(this.dtFiltersLeft)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dtColumnsView)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dtFiltersView)).BeginInit();
+            this.dtColumnsView.Columns.AddRange(new DataColumn[] { new DataColumn("FieldName"), new DataColumn("ColumnName"), new DataColumn("Width"), new DataColumn("Order"), new DataColumn("Align"), new DataColumn("DataType") });
+            this.dtFiltersView.Columns.AddRange(new DataColumn[] { new DataColumn("FieldName"), new DataColumn("ColumnName"), new DataColumn("Description"), new DataColumn("FilterType"), new DataColumn("DataType"), new DataColumn("FieldCaption", typeof(string), "FieldName") });
             this.panelAntet.SuspendLayout();
             this.cmMenu.SuspendLayout();
             this.pUploadOnTree.SuspendLayout();
@@ -1516,7 +1524,7 @@ namespace PriteVik
             // colLink
             // 
             this.colLink.HeaderText = Resources.StringResolver.Resolve(12885);
-            this.colLink.LinkBehavior = ((System.Windows.Forms.LinkBehavior)(Resources.IntResolver.Resolve(48568)));
+            ((System.Windows.Forms.DataGridViewLinkCell)this.colLink.CellTemplate).LinkBehavior = ((System.Windows.Forms.LinkBehavior)(Resources.IntResolver.Resolve(48568)));
             this.colLink.Name = Resources.StringResolver.Resolve(12898);
             this.colLink.Width = Resources.IntResolver.Resolve(48572);
             // 
