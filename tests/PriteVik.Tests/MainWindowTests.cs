@@ -88,6 +88,7 @@ namespace PriteVik.Tests
         public void TheWindowCommandsArrangeTheOpenDocuments()
         {
             // Documents are MDI children of the main window when it does not open them in tabs.
+            app.Restore();
             app.Ui(() => app.Intf.bTabPage = false);
             try
             {
@@ -226,7 +227,7 @@ namespace PriteVik.Tests
                 app.Answer(DialogResult.Yes);
                 Assert.True(app.WaitFor(() => server.Commands.Contains("Admin /N/DELETELIST/LIST psgusr usrcode USR003 /L#")), string.Join("; ", server.Commands));
                 Assert.Single(app.Server.Data.Tables["psgusr"].Select("usrcode = 'USR003'"));
-                app.Ui(() => admin.Dispose());
+                app.Ui(() => { admin.Dispose(); admin.Intf.Dispose(); });
             }
             finally
             {

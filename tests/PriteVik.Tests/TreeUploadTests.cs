@@ -88,8 +88,7 @@ namespace PriteVik.Tests
             Assert.Equal(file, row["FilePath"]);
             Assert.True(File.Exists(Stored(id)), "the file was not kept");
             Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Stored(id)));
-            lock (app.Server.Data)
-                Assert.Single(app.Server.Data.Tables["branerexFilesIntl"].Select("branerexKey = '" + id + "'"));
+            Assert.True(app.WaitFor(() => { lock (app.Server.Data) return app.Server.Data.Tables["branerexFilesIntl"].Select("branerexKey = '" + id + "'").Length == 1; }), "the file's text row was not stored");
             Assert.True(app.WaitFor(() => view.BranerexTableList.Select("fileid = '" + id + "'").Length == 1 && Find(view.tlView, view.tlView.Nodes, "contract one.txt") != null), "the node does not show");
         }
 
