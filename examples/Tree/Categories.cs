@@ -36,6 +36,7 @@ namespace Examples
         {
             context.BranerexFieldKey = Key;
             context.BranerexFieldDisplay = Display;
+            context.BranerexFieldDisplayIntl = Display;
             context.BranerexCommand = Table;
             context.BranerexServerTableName = Table;
             context.BranerexParentID = "parinte";

@@ -1,5 +1,4 @@
 // Example module: the repository's files in the framework's ViewTreeFiles.
-using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
@@ -23,19 +22,14 @@ namespace Examples
         public override void BranerexAfterUpload(bool abort, List<string> cmds)
         {
             base.BranerexAfterUpload(abort, cmds);
-            if (abort || Intf.abortUpload)
+            if (abort)
                 return;
-            string id = Intf.PutFileDocCode;
             DataRow row = BranerexTableList.NewRow();
-            row[BranerexFieldKey] = Intf.newID = id;
+            row[BranerexFieldKey] = Intf.PutFileDocCode;
             row[BranerexParentID] = tvView.SelectedNode != null ? tvView.SelectedNode.Name : null;
             row[BranerexFieldDisplay] = Path.GetFileName(Intf.PutFilePath);
             row[BranerexTypeFieldName] = NodeType.ChildNode;
-            row["FilePath"] = Intf.PutFilePath;
-            row["size"] = decimal.Round(new FileInfo(Intf.PutFilePath).Length / 1048576m, 2);
-            row["DateUploaded"] = DateTime.Now;
-            branerexInsert(row, BranerexServerTableName, BranerexFieldKey, id, false);
-            RefreshViewTreeFiles(row, this);
+            branerexInsert(row, BranerexServerTableName, BranerexFieldKey, Intf.PutFileDocCode, false);
         }
     }
 }

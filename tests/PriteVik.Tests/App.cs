@@ -31,7 +31,7 @@ namespace PriteVik.Tests
             File.WriteAllText(Path.Combine(Application.StartupPath, "Intf.inf"), "");
             File.Delete(Path.Combine(Application.StartupPath, "Appearance.conf"));
             Directory.CreateDirectory(Path.Combine(Dir, "modules"));
-            foreach (string dll in new[] { "Admin.dll", "Examples.dll", "ExamplesGridEdit.dll", "ExamplesTree.dll", "ExamplesTreeList.dll", "ExamplesXTreeList.dll", "ExamplesTreeListDocument.dll", "ExamplesLookup.dll", "ExamplesTreeListFiles.dll" })
+            foreach (string dll in new[] { "Admin.dll", "Examples.dll", "ExamplesGridEdit.dll", "ExamplesTree.dll", "ExamplesTreeList.dll", "ExamplesXTreeList.dll", "ExamplesTreeListDocument.dll", "ExamplesLookup.dll", "ExamplesTreeListFiles.dll", "ExamplesTreeFiles.dll" })
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dll), Path.Combine(Dir, "modules", dll));
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();

@@ -10,13 +10,13 @@ using Xunit;
 namespace PriteVik.Tests
 {
     /// <summary>
-    /// Uploads of the file trees of the example module (ViewTreeListFiles) against the server stand-in:
+    /// Uploads of the file trees of the example modules (ViewTreeFiles, ViewTreeListFiles, ViewTreeListDocument) against the server stand-in:
     /// the file is kept under its new key, the tree's row is stored and its node shows; the cancel stops the transfer.
     /// </summary>
     [Collection("App")]
     public class TreeUploadTests
     {
-        const string TreeListFiles = "Files (tree list)";
+        const string TreeFiles = "Files (tree)", TreeListFiles = "Files (tree list)", DocumentTree = "Categories (document tree)";
         readonly App app;
 
         public TreeUploadTests(App app)
@@ -29,10 +29,15 @@ namespace PriteVik.Tests
             return Path.Combine(app.Dir, "data", "files", code);
         }
 
-        DataRow[] Server(string filter)
+        DataRow[] Rows(string table, string filter)
         {
             lock (app.Server.Data)
-                return app.Server.Data.Tables["repository"].Select(filter);
+                return app.Server.Data.Tables[table].Select(filter);
+        }
+
+        DataRow[] Server(string filter)
+        {
+            return Rows("repository", filter);
         }
 
         /// <summary>A file of this name holding its name, padded to the length given.</summary>
@@ -46,20 +51,20 @@ namespace PriteVik.Tests
             return file;
         }
 
-        /// <summary>Drops files on the tree list's selected folder, as the Explorer's drag and drop does.</summary>
-        void Drop(ViewTreeListFiles view, string folder, string file)
+        /// <summary>Drops a file on a folder of the tree list, as the Explorer's drag and drop does.</summary>
+        void Drop(branerexTreeList list, string folder, string file)
         {
             app.Ui(() =>
             {
-                Node node = Find(view.tlView, view.tlView.Nodes, folder);
-                view.tlView.NodesSelection.Clear();
-                view.tlView.NodesSelection.Add(node);
-                view.tlView.FocusedNode = node;
-                view.tlView.BranerexValueKey = node[view.tlView.BranerexFieldKey].ToString();
+                Node node = Find(list, list.Nodes, folder);
+                list.NodesSelection.Clear();
+                list.NodesSelection.Add(node);
+                list.FocusedNode = node;
+                list.BranerexValueKey = node[list.BranerexFieldKey].ToString();
             });
             DataObject data = new DataObject(DataFormats.FileDrop, new[] { file });
             app.Later(() => typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(view.tlView, new object[] { new DragEventArgs(data, 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move) }));
+                .Invoke(list, new object[] { new DragEventArgs(data, 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move) }));
         }
 
         static Node Find(branerexTreeList list, NodeCollection nodes, string name)
@@ -80,7 +85,7 @@ namespace PriteVik.Tests
         {
             ViewTreeListFiles view = (ViewTreeListFiles)app.Document(TreeListFiles);
             string file = Sample("contract one.txt", 10);
-            Drop(view, "Contracts", file);
+            Drop(view.tlView, "Contracts", file);
             DataRow row = null;
             Assert.True(app.WaitFor(() => (row = Server("name = 'contract one.txt'").SingleOrDefault()) != null), "the row was not stored");
             string id = row["fileid"].ToString();
@@ -88,8 +93,9 @@ namespace PriteVik.Tests
             Assert.Equal(file, row["FilePath"]);
             Assert.True(File.Exists(Stored(id)), "the file was not kept");
             Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Stored(id)));
-            Assert.True(app.WaitFor(() => { lock (app.Server.Data) return app.Server.Data.Tables["branerexFilesIntl"].Select("branerexKey = '" + id + "'").Length == 1; }), "the file's text row was not stored");
+            Assert.True(app.WaitFor(() => Rows("branerexFilesIntl", "branerexKey = '" + id + "'").Length == 1), "the file's text row was not stored");
             Assert.True(app.WaitFor(() => view.BranerexTableList.Select("fileid = '" + id + "'").Length == 1 && Find(view.tlView, view.tlView.Nodes, "contract one.txt") != null), "the node does not show");
+            Assert.True(app.WaitFor(() => app.Ui(() => !view.pUploadOnTree.Visible && view.tlView.Enabled)), "the tree stays blocked");
         }
 
         [Fact]
@@ -97,7 +103,7 @@ namespace PriteVik.Tests
         {
             ViewTreeListFiles view = (ViewTreeListFiles)app.Document(TreeListFiles);
             string file = Sample("big archive.bin", 400 * 1024 * 1024);
-            Drop(view, "Documents", file);
+            Drop(view.tlView, "Documents", file);
             Assert.True(app.WaitFor(() => view.pUploadOnTree.Visible && view.lblUploadingView.Text == "Sending to server"), "the upload did not start");
             Label cancel = App.Find<Label>(view.pUploadOnTree, "btnCancelUpload");
             app.Later(() => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(cancel, new object[] { EventArgs.Empty }));
@@ -109,6 +115,43 @@ namespace PriteVik.Tests
             File.Delete(file);
             foreach (string copy in Directory.GetFiles(Intf.ApplicationStartupPath, "*_Upload"))
                 File.Delete(copy);
+        }
+
+        [Fact]
+        public void AFileUploadedIntoTheTreeIsKeptAndShowsAsANodeOfTheFolder()
+        {
+            ViewTreeFiles view = (ViewTreeFiles)app.Document(TreeFiles);
+            string file = Sample("offer.txt", 10);
+            string id = Guid.NewGuid().ToString().ToLower();
+            Assert.True(app.WaitFor(() => view.tvView.Nodes.Find("R02", true).Length == 1), "the tree did not load");
+            app.Ui(() =>
+            {
+                view.tvView.SelectedNode = view.tvView.Nodes.Find("R02", true).Single();
+                view.branerexUpload(file, id);
+            });
+            DataRow row = null;
+            Assert.True(app.WaitFor(() => (row = Server("fileid = '" + id + "'").SingleOrDefault()) != null), "the row was not stored");
+            Assert.Equal("R02", row["parinte"]);
+            Assert.Equal("offer.txt", row["name"]);
+            Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Stored(id)));
+            Assert.True(app.WaitFor(() => view.tvView.Nodes.Find(id, true).Length == 1 && view.tvView.Nodes.Find(id, true)[0].Text == "offer.txt"), "the node does not show");
+        }
+
+        [Fact]
+        public void AFileDroppedOnAGroupOfTheDocumentTreeIsKeptAndShowsAsItsNode()
+        {
+            ViewTreeListDocument view = (ViewTreeListDocument)app.Document(DocumentTree);
+            Assert.True(app.WaitFor(() => app.Ui(() => Find(view.tlView, view.tlView.Nodes, "Fruit") != null)), "the tree did not load");
+            string file = Sample("price list.txt", 10);
+            Drop(view.tlView, "Fruit", file);
+            DataRow row = null;
+            Assert.True(app.WaitFor(() => (row = Rows("categories", "name = 'price list.txt'").SingleOrDefault()) != null), "the row was not stored");
+            string id = row["categoryid"].ToString();
+            Assert.Equal("C02", row["parinte"]);
+            Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Stored(id)));
+            Assert.True(app.WaitFor(() => Rows("ADMI_ADJUNTOS", "FIELID = '" + id + "'").Length == 1), "the attachment row was not stored");
+            Assert.True(app.WaitFor(() => app.Ui(() => Find(view.tlView, view.tlView.Nodes, "price list.txt") != null)), "the node does not show");
+            Assert.True(app.WaitFor(() => app.Ui(() => !view.pUploadOnTree.Visible && view.tlView.Enabled)), "the tree stays blocked");
         }
     }
 }

@@ -26,6 +26,12 @@ namespace PriteVik
 			InsertView(view.fileName, newRow, BranerexServerTableName);
 		}
 
+		/// <summary>Called when the server has taken an insert of the view (an uploaded file): shows its node.</summary>
+		public override void insertlocal(DataRow rowInsert)
+		{
+			RefreshViewTreeListDocument(rowInsert, this);
+		}
+
 		/// <summary>Removes a row the server has deleted, and its node.</summary>
 		void RemoveNode(string id)
 		{

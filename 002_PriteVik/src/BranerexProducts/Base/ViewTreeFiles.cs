@@ -809,6 +809,7 @@ namespace PriteVik
             string PutFileDocCode = args[0];
             string PutFilePath = args[1];
             Base.coUpload = this;
+            Directory.CreateDirectory(Intf.ApplicationStartupPath + "\\BranerexFiles");
             File.Copy(PutFilePath, Intf.ApplicationStartupPath + "\\BranerexFiles\\" + PutFileDocCode + ".pdf", true);
 
             while (ValidFile(Intf.ApplicationStartupPath + "\\BranerexFiles\\" + PutFileDocCode + ".pdf") == false)
@@ -817,7 +818,7 @@ namespace PriteVik
             lblUploadingView.Text = "Upload to server...";
             Intf.PutFileDocCode = PutFileDocCode;
             Intf.PutFilePath = PutFilePath;
-            Intf.SendFile(PutFileDocCode + ".pdf");
+            Intf.SendFile("BranerexFiles\\" + PutFileDocCode + ".pdf");
         }
 
         public override void BranerexAfterUpload(bool abort, List<string> cmds)

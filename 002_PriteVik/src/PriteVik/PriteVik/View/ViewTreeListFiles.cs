@@ -1002,6 +1002,7 @@ namespace PriteVik
             uploadID = _id;
             ParinteID = _parinteID;
             IsDirectory = isFile;
+            pFilterStrings = pUploadOnTree;
 
             lblUploadFileBroswer.Text = Utils.GetFile(path);
             lblUploadingProcentView.Text = string.Empty;

@@ -178,12 +178,13 @@ string[] par = (string[])oparams;
 string nameDestFile = par[0];
 string path = par[1];
 Base.coUpload = this;
+Directory.CreateDirectory(PriteVik.Intf.ApplicationStartupPath + @"\data\files");
 File.Copy(path, PriteVik.Intf.ApplicationStartupPath + @"\data\files\" + nameDestFile + ".upl", true);
 while (!ValidFile(PriteVik.Intf.ApplicationStartupPath + @"\data\files\" + nameDestFile + ".upl")) { }
 lblUploadingView.Text = "Enviando archivo";
 Intf.PutFileDocCode = nameDestFile;
 Intf.PutFilePath = path;
-Intf.SendFile(nameDestFile + ".upl"); // only file name
+Intf.SendFile(@"data\files\" + nameDestFile + ".upl"); // only file name
 } catch {
 DialogResult dlgRes = MessageBox.Show("El archivo solo puede abrirse en LECTURA.", "Documento en uso");
 }
@@ -239,8 +240,8 @@ defaultDirectoryFlag = isFile;
 lblUploadFileBroswer.Text = Utils.GetFile(path);
 lblUploadingProcentView.Text = string.Empty;
 pbUploadingView.Value = 0;
-if (Convert.ToBoolean(isFile))
-BranerexUpload(path, _id);
+if (!Convert.ToBoolean(isFile))
+BranerexUpload(path, _id, tlView, pUploadOnTree);
 else
 BranerexAfterUpload(false, null);
 }
