@@ -217,9 +217,11 @@ namespace PriteVik.Tests
             lock (app.Server.Data)
                 server.Data = app.Server.Data.Copy();
             string startup = Intf.ApplicationStartupPath;
+            dorledex.Admin admin = null;
             try
             {
-                dorledex.Admin admin = app.Ui(() => { var module = new dorledex.Admin(); module.BranerexStartDevIntern(); module.BranerexStartDev(server); return module; });
+                // The module has its tables once BranerexStartDev returns: the signed-in windows of this process must not poll for them.
+                admin = app.Ui(() => { var module = new dorledex.Admin(); module.BranerexStartDevIntern(); module.BranerexStartDev(server); Base.coGetData = null; return module; });
                 DataGridView users = App.Find<DataGridView>(admin, "gridUsers");
                 Assert.Contains("maria", app.Ui(() => users.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["uname"].Value.ToString().Trim()).ToArray()));
                 app.Ui(() => users.CurrentCell = users.Rows.Cast<DataGridViewRow>().First(r => r.Cells["uname"].Value.ToString().Trim() == "maria").Cells["uname"]);
@@ -227,11 +229,13 @@ namespace PriteVik.Tests
                 app.Answer(DialogResult.Yes);
                 Assert.True(app.WaitFor(() => server.Commands.Contains("Admin /N/DELETELIST/LIST psgusr usrcode USR003 /L#")), string.Join("; ", server.Commands));
                 Assert.Single(app.Server.Data.Tables["psgusr"].Select("usrcode = 'USR003'"));
-                app.Ui(() => { admin.Dispose(); admin.Intf.Dispose(); });
             }
             finally
             {
                 Base.DevMode = false;
+                Base.coGetData = null;
+                if (admin != null)
+                    app.Ui(() => { admin.Dispose(); admin.Intf.Dispose(); });
                 Intf.ApplicationStartupPath = startup;
                 app.Restore();
             }
