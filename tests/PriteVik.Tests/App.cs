@@ -168,6 +168,25 @@ namespace PriteVik.Tests
             return form;
         }
 
+        /// <summary>The item of this name on the tool strips in a control.</summary>
+        public static ToolStripItem Item(Control parent, string name)
+        {
+            return All(parent).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Name == name);
+        }
+
+        /// <summary>Closes the open forms of these types, the newest first: a modal one by its dialog result.</summary>
+        public void Close(params string[] types)
+        {
+            Ui(() =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => types.Contains(f.GetType().Name)).Reverse().ToList())
+                    if (form.Modal)
+                        form.DialogResult = DialogResult.Cancel;
+                    else
+                        form.Dispose();
+            });
+        }
+
         /// <summary>Waits for a message box and answers it; returns its text and caption as "text|caption".</summary>
         public string Answer(DialogResult answer)
         {

@@ -28,14 +28,7 @@ namespace PriteVik.Tests
         /// <summary>Closes the editors a test left open (the field tests leave theirs) and any message box.</summary>
         public void Dispose()
         {
-            app.Ui(() =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "Products" || f.GetType().Name == "MessageBoxForm").Reverse().ToList())
-                    if (form.Modal)
-                        form.DialogResult = DialogResult.Cancel;
-                    else
-                        form.Dispose();
-            });
+            app.Close("Products", "MessageBoxForm");
         }
 
         string[] Column(string column)
@@ -57,14 +50,9 @@ namespace PriteVik.Tests
             }
         }
 
-        static ToolStripItem Item(Control parent, string name)
-        {
-            return App.All(parent).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Name == name);
-        }
-
         void Click(Control parent, string button)
         {
-            app.Later(() => Item(parent, button).PerformClick());
+            app.Later(() => App.Item(parent, button).PerformClick());
         }
 
         static void Raise(Control control, string method, EventArgs e)
@@ -87,7 +75,7 @@ namespace PriteVik.Tests
 
         string[] Lookup()
         {
-            app.Ui(() => Item(view, "btnSetFilter").PerformClick());
+            app.Ui(() => App.Item(view, "btnSetFilter").PerformClick());
             return Column("name");
         }
 
@@ -161,7 +149,7 @@ namespace PriteVik.Tests
 
         void Save(Form editor)
         {
-            app.Ui(() => Item(editor, "cmdSave").PerformClick());
+            app.Ui(() => App.Item(editor, "cmdSave").PerformClick());
             Assert.True(app.WaitFor(() => editor.IsDisposed), "the editor did not close after Save");
         }
 
@@ -184,7 +172,7 @@ namespace PriteVik.Tests
             Assert.True(Filter("name", ""));
             Assert.True(Filter("quantity", "50"));
             Assert.Equal(new[] { "Apples", "Dates", "Eggs" }, Lookup().OrderBy(n => n));
-            app.Ui(() => Item(view, "btnGridReset").PerformClick());
+            app.Ui(() => App.Item(view, "btnGridReset").PerformClick());
             Assert.Equal(all, Lookup().Length);
         }
 
@@ -266,13 +254,13 @@ namespace PriteVik.Tests
         {
             Form grid = app.Document("Products (editable grid)");
             DataGridView rows = App.Find<DataGridView>(grid, "gridView");
-            app.Ui(() => Item(grid, "btnAdd").PerformClick());
-            app.Ui(() => Item(grid, "btnModify").PerformClick());
+            app.Ui(() => App.Item(grid, "btnAdd").PerformClick());
+            app.Ui(() => App.Item(grid, "btnModify").PerformClick());
             string id = app.Ui(() => rows.Rows[0].Cells["productid"].Value.ToString());
             Cell(rows, id, "name", "Grapes");
             Cell(rows, id, "quantity", "30");
             Cell(rows, "P004", "unit", "pcs");
-            app.Ui(() => Item(grid, "tsbtnSubir").PerformClick());
+            app.Ui(() => App.Item(grid, "tsbtnSubir").PerformClick());
             Assert.True(app.WaitFor(() => Equals(Stored(id, "name"), "Grapes")), "the added row was not stored");
             Assert.Equal(30, Stored(id, "quantity"));
             Assert.Equal("pcs", Stored("P004", "unit"));

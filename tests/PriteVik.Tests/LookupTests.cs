@@ -15,7 +15,6 @@ namespace PriteVik.Tests
     [Collection("App")]
     public class LookupTests : IDisposable
     {
-        static readonly string[] Forms = { "Orders", "LookupGrid", "LookupTree", "FAddUser", "MessageBoxForm" };
         readonly App app;
         readonly ViewGrid view;
 
@@ -27,25 +26,13 @@ namespace PriteVik.Tests
 
         public void Dispose()
         {
-            app.Ui(() =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => Forms.Contains(f.GetType().Name)).Reverse().ToList())
-                    if (form.Modal)
-                        form.DialogResult = DialogResult.Cancel;
-                    else
-                        form.Dispose();
-            });
+            app.Close("Orders", "LookupGrid", "LookupTree", "FAddUser", "MessageBoxForm");
         }
 
         DataRow[] Stored(string table, string order)
         {
             lock (app.Server.Data)
                 return app.Server.Data.Tables[table].Select("documentid = '" + order + "'");
-        }
-
-        static ToolStripItem Item(Control parent, string name)
-        {
-            return App.All(parent).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Name == name);
         }
 
         /// <summary>Double-clicks the order in the view: its editor opens with its lines, users and category.</summary>
@@ -76,7 +63,7 @@ namespace PriteVik.Tests
         /// <summary>Clicks a toolbar button of the editor and returns the form it opens, once its table is loaded.</summary>
         T Open<T>(Form editor, string button) where T : Form
         {
-            app.Ui(() => Item(editor, button).PerformClick());
+            app.Ui(() => App.Item(editor, button).PerformClick());
             T form = app.Open<T>();
             Assert.True(app.WaitFor(() => app.Intf.aliases.Count == 0 && form.Visible), typeof(T).Name + " did not load");
             return form;
@@ -95,14 +82,14 @@ namespace PriteVik.Tests
         public void TheDetailsAddALineAndDeleteItAfterTheConfirmation()
         {
             Form editor = Edit("O003");
-            app.Ui(() => Item(editor, "toolStripButtonInsert").PerformClick());
+            app.Ui(() => App.Item(editor, "toolStripButtonInsert").PerformClick());
             Assert.True(app.WaitFor(() => Stored("orderlines", "O003").Length == 1), "the line was not stored");
             Assert.Equal(1, app.Ui(() => Lines(editor).Rows.Count));
             app.Ui(() => Lines(editor).CurrentCell = Lines(editor).Rows[0].Cells["name"]);
-            app.Later(() => Item(editor, "toolStripButtonDelete").PerformClick());
+            app.Later(() => App.Item(editor, "toolStripButtonDelete").PerformClick());
             app.Answer(DialogResult.No);
             Assert.Single(Stored("orderlines", "O003"));
-            app.Later(() => Item(editor, "toolStripButtonDelete").PerformClick());
+            app.Later(() => App.Item(editor, "toolStripButtonDelete").PerformClick());
             app.Answer(DialogResult.Yes);
             Assert.True(app.WaitFor(() => Stored("orderlines", "O003").Length == 0), "the line was not deleted");
             Assert.Equal(0, app.Ui(() => Lines(editor).Rows.Count));
@@ -119,7 +106,7 @@ namespace PriteVik.Tests
             {
                 foreach (DataGridViewRow row in grid.Rows.Cast<DataGridViewRow>().Where(r => new[] { "Cheese", "Eggs" }.Contains(r.Cells["name"].Value.ToString())))
                     row.Cells["Selectie"].Value = true;
-                Item(lookup, "load_close").PerformClick();
+                App.Item(lookup, "load_close").PerformClick();
             });
             Assert.True(app.WaitFor(() => lookup.IsDisposed && Stored("orderlines", "O002").Length == 3), "the picked products were not stored");
             Assert.Equal(new[] { "Cheese", "Dates", "Eggs" }, Shown(editor));
