@@ -164,6 +164,11 @@ namespace PriteVik.Tests
             string report = Path.Combine(Application.StartupPath, "priteVikReportW.exe");
             File.Copy(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "priteVikReportW.exe"), report, true);
             TreeView tree = app.Ui(() => app.Intf.Controls.Find("branerexTreeView1", true).OfType<TreeView>().Single());
+            Panel panel = app.Ui(() => app.Intf.Controls.Find("pTV", true).OfType<Panel>().Single());
+            // Reports shows the menu tree's panel, which holds the whole tree.
+            app.Ui(() => app.Menu("Reports").PerformClick());
+            Assert.True(app.Ui(() => panel.Visible && tree.Right <= panel.ClientSize.Width), app.Ui(() => tree.Right + " > " + panel.ClientSize.Width));
+            app.Ui(() => app.Menu("Reports").PerformClick());
             TreeNode node = app.Ui(() => tree.Nodes.Find("DayPortal", true).Single());
             app.Later(() => typeof(Intf).GetMethod("OnMenuNodeClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(app.Intf, new object[] { tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) }));

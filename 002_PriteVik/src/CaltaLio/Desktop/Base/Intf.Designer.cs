@@ -491,7 +491,7 @@ namespace PriteVik
             this.HeaderPanel.Dock = System.Windows.Forms.DockStyle.Left;
             this.HeaderPanel.Location = new System.Drawing.Point(0, 101);
             this.HeaderPanel.Name = "pTV";
-            this.HeaderPanel.Size = new System.Drawing.Size(30, 467);
+            this.HeaderPanel.Size = new System.Drawing.Size(323, 467);
             this.HeaderPanel.TabIndex = 8;
             // 
             // MenuTree
