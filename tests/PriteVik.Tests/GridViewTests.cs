@@ -198,6 +198,22 @@ namespace PriteVik.Tests
             Assert.Equal("Figs", Shown(id, "name"));
         }
 
+        [Fact]
+        public void ARowAddedUnderAFilterShowsWithAllRowsAndIsEditedUnderItsOwnKey()
+        {
+            int all = Column("name").Length;
+            Assert.True(Filter("name", "ch"));
+            Assert.Equal(new[] { "Cheese" }, Lookup());
+            string id = Add(out Form editor);
+            Assert.NotEqual("P003", id);
+            Assert.Equal(all + 1, Column("name").Length);
+            Assert.Equal("", app.Ui(() => Field(editor, "name").Text));
+            Type(editor, "name", "Kiwi");
+            Assert.True(app.WaitFor(() => Equals(Stored(id, "name"), "Kiwi")));
+            Save(editor);
+            Assert.Equal(new object[] { "Cheese", "kg", 15 }, new[] { "name", "unit", "quantity" }.Select(f => Stored("P003", f)));
+        }
+
         [Theory]
         [InlineData("P002", "quantity", "45", 45, "45")]     // branerexTextBox
         [InlineData("P002", "unit", "l", "l", "l")]          // branerexComboBoxEdit

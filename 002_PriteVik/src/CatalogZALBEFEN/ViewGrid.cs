@@ -384,13 +384,16 @@ namespace PriteVik
 
                     SetCurrentPK(view.BranerexServerTableName, this.Intf.newID);
                     gridView.DataSource = view.BranerexTableList;
+                    if (string.IsNullOrEmpty(entityID))
+                    {
+                        ClearGridFiltre(gridFilters, ref strFilters);
+                        GetTableFilter(strFilters);
+                    }
 
                     gridView.Refresh();
                     ViewRow(gridView, this.Intf.newID);
 
 
-                    if (string.IsNullOrEmpty(entityID))
-                        ClearGridFiltre(gridFilters, ref strFilters);
                     AfterInOut(gridView.Rows.Count);
                     if (!view.BranerexEditorInView)
                         ViewGridSetRow();
