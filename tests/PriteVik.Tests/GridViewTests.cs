@@ -76,6 +76,7 @@ namespace PriteVik.Tests
         string[] Lookup()
         {
             app.Ui(() => App.Item(view, "btnSetFilter").PerformClick());
+            Assert.True(app.WaitFor(() => app.Intf.aliases.Count == 0 && !app.Intf.pLoading.Visible), "the current row's files did not load");
             return Column("name");
         }
 
