@@ -135,8 +135,9 @@ namespace PriteVik.Tests
             Intf maria = app.Start("maria", "maria");
             try
             {
-                Intf.ApplicationStartupPath = folder;
+                // The folder is set once maria has signed in: her sign-in reads the settings where the program is.
                 Assert.True(app.WaitFor(() => maria.mnHorizonatl.Items.Cast<ToolStripItem>().Any(i => i.Text == "Administration") && maria.aliases.Count == 0));
+                Intf.ApplicationStartupPath = folder;
                 Assert.True(app.Server.Sessions.ContainsKey("Lmaria"));
                 app.Later(() => Item(maria, "mnExit").PerformClick());
                 app.Answer(DialogResult.No);
