@@ -20,10 +20,10 @@ namespace PriteVik
                     parameter = "'" + value + "'";
                     break;
                 case "S":
-                    parameter = "'" + value + "'";
+                    parameter = "'" + Utils.StrConv(Convert.ToString(value)) + "'";
                     break;
                 case "C":
-                    parameter = "'" + value + "'";
+                    parameter = "'" + Utils.StrConv(Convert.ToString(value)) + "'";
                     break;
                 case "N":
                     parameter = value.ToString().Trim();

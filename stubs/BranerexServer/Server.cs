@@ -239,7 +239,7 @@ namespace BranerexServer
                 string token = list.Substring(start, i - start).Trim();
                 start = i + 1;
                 if (token.StartsWith("'") && tables.Count > 0 && tables.Last()[1] == null)
-                    tables.Last()[1] = token.Trim('\'');
+                    tables.Last()[1] = token.Trim('\'').Replace("''", "'");
                 else if (token.Length > 0 && !token.StartsWith("'"))
                     tables.Add(new[] { token, null });
             }

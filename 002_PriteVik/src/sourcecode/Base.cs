@@ -22,7 +22,7 @@ namespace PriteVik
                 case "L":
                 case "M":
                 case "D":
-                    result = "'" + value + "'";
+                    result = "'" + Utils.StrConv(Convert.ToString(value)) + "'";
                     break;
                 case "1":
                 case "2":
