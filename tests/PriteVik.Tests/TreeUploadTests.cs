@@ -84,13 +84,14 @@ namespace PriteVik.Tests
         public void AFileDroppedOnAFolderOfTheTreeListIsKeptAndShowsAsItsNode()
         {
             ViewTreeListFiles view = (ViewTreeListFiles)app.Document(TreeListFiles);
-            string file = Sample("contract one.txt", 10);
+            string file = Sample("contract one.txt", 1572864);
             Drop(view.tlView, "Contracts", file);
             DataRow row = null;
             Assert.True(app.WaitFor(() => (row = Server("name = 'contract one.txt'").SingleOrDefault()) != null), "the row was not stored");
             string id = row["fileid"].ToString();
             Assert.Equal("R02", row["parinte"]);
             Assert.Equal(file, row["FilePath"]);
+            Assert.Equal(1.5m, row["size"]);
             Assert.True(File.Exists(Stored(id)), "the file was not kept");
             Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Stored(id)));
             Assert.True(app.WaitFor(() => Rows("branerexFilesIntl", "branerexKey = '" + id + "'").Length == 1), "the file's text row was not stored");

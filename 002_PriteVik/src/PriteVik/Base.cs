@@ -16,7 +16,7 @@ namespace PriteVik
           ctrl.DataBindings[0].ReadValue();
           if (ctrl.GetType().FullName.ToString().ToLower().Contains("textbox"))
               if ((ctrl.DataBindings[0].DataSource is DataTable) && ((DataTable)ctrl.DataBindings[0].DataSource).Rows.Count > 0)
-                  ((branerexDateTime)ctrl).Value = ((DataTable)ctrl.DataBindings[0].DataSource).Rows[0][ctrl.DataBindings[0].BindingMemberInfo.BindingField];
+                  ctrl.Text = Convert.ToString(((DataTable)ctrl.DataBindings[0].DataSource).Rows[0][ctrl.DataBindings[0].BindingMemberInfo.BindingField]);
         }
       }
     }
@@ -100,7 +100,7 @@ namespace PriteVik
     {
       KeyClause = GetParameters(valueKey, "str");
       Base.value = GetParameters(value, fieldType);
-      string sql = "update " + remote_table + " set " + fieldKey + "=" + KeyClause + " where " + field + "=" + Base.value;
+      string sql = "update " + remote_table + " set " + field + "=" + Base.value + " where " + fieldKey + "=" + KeyClause;
 
       if (returnSql)
           return sql;
@@ -214,12 +214,15 @@ namespace PriteVik
             case "int32": fieldType = "int"; AddField(dc.ColumnName, Convert.ToString(row[dc.ColumnName]), fieldType); break;
             case "int": fieldType = "int"; AddField(dc.ColumnName, Convert.ToString(row[dc.ColumnName]), fieldType); break;
             case "int64": fieldType = "int"; AddField(dc.ColumnName, Convert.ToString(row[dc.ColumnName]), fieldType); break;
+            case "int16": fieldType = "int"; AddField(dc.ColumnName, Convert.ToString(row[dc.ColumnName]), fieldType); break;
+            case "decimal": fieldType = "decimal"; AddField(dc.ColumnName, Convert.ToString(row[dc.ColumnName]), fieldType); break;
+            case "double": fieldType = "decimal"; AddField(dc.ColumnName, Convert.ToString(row[dc.ColumnName]), fieldType); break;
             case "datetime": fieldType = "datetime"; AddFieldDateTime(dc.ColumnName, Convert.ToDateTime(row[dc.ColumnName])); break;
           }
         }
       }
 
-      if (row != null)
+      if (row != null || !string.IsNullOrEmpty(fieldKey) || !string.IsNullOrEmpty(valueKey))
       {
         Intf.newID = string.IsNullOrEmpty(valueKey) ? BranerexGuid : valueKey;
         kv = GetParameters(Intf.newID.Trim(), "str");
