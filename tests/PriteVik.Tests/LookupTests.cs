@@ -1,7 +1,10 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using PriteVik;
 using Xunit;
@@ -78,10 +81,21 @@ namespace PriteVik.Tests
             Assert.Equal("Users: Ion Popescu", app.Ui(() => App.Find<Label>(editor, "lblUsers").Text));
         }
 
+        /// <summary>Keeps the server busy for a while, as a loaded one is: its listener waits for the body of a request.</summary>
+        void Busy(int ms)
+        {
+            TcpClient client = new TcpClient("127.0.0.1", app.Port);
+            byte[] head = Encoding.ASCII.GetBytes("POST / HTTP/1.1\r\nHost: 127.0.0.1\r\nContent-Length: 1\r\n\r\n");
+            client.GetStream().Write(head, 0, head.Length);
+            Thread.Sleep(300);
+            new Thread(() => { Thread.Sleep(ms); client.GetStream().WriteByte((byte)'/'); Thread.Sleep(500); client.Close(); }) { IsBackground = true }.Start();
+        }
+
         [Fact]
         public void TheDetailsAddALineAndDeleteItAfterTheConfirmation()
         {
             Form editor = Edit("O003");
+            Busy(1500);
             app.Ui(() => App.Item(editor, "toolStripButtonInsert").PerformClick());
             Assert.True(app.WaitFor(() => Stored("orderlines", "O003").Length == 1), "the line was not stored");
             Assert.Equal(1, app.Ui(() => Lines(editor).Rows.Count));

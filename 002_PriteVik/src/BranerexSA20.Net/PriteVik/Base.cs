@@ -219,7 +219,7 @@ namespace PriteVik
 			hmn_loop = 0;
 			while (
 				((Intf.cmdResult.Equals(Constantes.WaitResult_))) &&
-				((hmn_loop)<=(maxCommandTime*20)/500)
+				((hmn_loop)<=(maxCommandTime*1000)/Constantes.loopDelay)
 				)
 			{
 				System.Threading.Thread.Sleep(Constantes.loopDelay);
