@@ -487,7 +487,7 @@ namespace PriteVik
                 string iaux = view.GetFiltersView("yyyyMMdd");
                 strFilters = view.strFilters;
             }
-            return !string.IsNullOrEmpty(strFilters) ? " ( " + strFilters.Replace("and", string.Empty).Replace("AND", string.Empty) + " ) " : string.Empty;
+            return !string.IsNullOrEmpty(strFilters) ? " ( " + System.Text.RegularExpressions.Regex.Replace(strFilters, @"(\s+and)+(?=\s+and\s|\s*$)", string.Empty) + " ) " : string.Empty;
         }
         #endregion
     }
