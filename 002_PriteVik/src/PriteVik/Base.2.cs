@@ -19,7 +19,7 @@ namespace PriteVik
         {
             view.dtFiltersView.Rows.Add(new object[] { column.ColumnName, columnIntl, "", string.Empty, FilterType.Normal });
 
-            view.cbFiltersView.Add(columnIntl, tableName + " WHERE Active='T' ORDER BY " + columnID + " ASC" + columnDisplay);
+            view.cbFiltersView.Add(columnIntl, tableName + " WHERE Active='T' ORDER BY " + columnID + " ASC, " + columnDisplay);
 
             // atribui um valor padrão para o search filter
             if (!string.IsNullOrEmpty(Convert.ToString(defaultValue)))
