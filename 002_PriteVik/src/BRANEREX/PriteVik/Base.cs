@@ -29,7 +29,7 @@ namespace PriteVik
                 case branerexTypes.SERIAL:
                 case branerexTypes.BIGINT:
                     if (!String.IsNullOrEmpty(Convert.ToString(value_ss)))
-                        res = BranerexConsts.QUOTATION + Convert.ToInt32(value_ss).ToString().Trim() + BranerexConsts.QUOTATION;
+                        res = BranerexConsts.QUOTATION + Convert.ToInt64(value_ss).ToString().Trim() + BranerexConsts.QUOTATION;
                     else
                         res = BranerexConsts.NULL_MAIUSC;
                     break;
@@ -239,8 +239,8 @@ namespace PriteVik
 
             DataGridViewRow rowselected = ((ViewGrid)view).gridView.Rows[((ViewGrid)view).gridView.CurrentRow.Index];
             DataGridViewRow rowprev = ((ViewGrid)view).gridView.Rows[((ViewGrid)view).gridView.CurrentRow.Index - 1];
-            rowselected.Selected = true;
-            rowprev.Selected = false;
+            rowselected.Selected = false;
+            rowprev.Selected = true;
             DataGridViewCell cell = null;
             foreach (DataGridViewCell c in rowprev.Cells)
             {
