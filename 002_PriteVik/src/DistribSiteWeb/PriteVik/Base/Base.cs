@@ -81,7 +81,7 @@ namespace PriteVik
                     continue;
                 foreach (DataColumn dc in dt.Columns)
                 {
-                    if (dr[dc] == DBNull.Value)
+                    if (dr[dc] == DBNull.Value && dc.DataType == typeof(string))
                         dr[dc] = string.Empty;
                 }
             }
