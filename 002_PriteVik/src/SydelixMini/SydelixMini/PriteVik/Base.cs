@@ -21,7 +21,7 @@ namespace PriteVik
         {
             /// se inchid toate ferestrele care folosesc lookup-ul dat
             ChildrenClosing = true;
-            for (Int32 i = 0; i < this.Intf.MdiChildren.Length; i++)
+            for (Int32 i = this.Intf.MdiChildren.Length - 1; i >= 0; i--)
             {
                 if (this.Intf.MdiChildren[i] is Base && !this.Intf.MdiChildren[i].Equals(current) && ((Base)this.Intf.MdiChildren[i]).lookup != null)
                 {
@@ -37,7 +37,7 @@ namespace PriteVik
         private void CloseLookupsOf(Base owner)
         {
             /// se inchid toate ferestrele popup operate de editori si vizualizari
-            for (Int32 i = 0; i < branerexIntf.MdiChildren.Length; i++)
+            for (Int32 i = branerexIntf.MdiChildren.Length - 1; i >= 0; i--)
             {
                 if (branerexIntf.MdiChildren[i] is Lookup && ((Lookup)branerexIntf.MdiChildren[i]).parent != null)
                 {
@@ -124,7 +124,7 @@ namespace PriteVik
                     DialogResult dr2 = MessageBox.Show("msg_insert_error", GetIntl(ConstantsBase.Attention_));
                 }
 
-                ((Base)coOnline).panelAntet.Enabled = ((Base)coOnline).bOnline;
+                ActiveInterface.Invoke(new MethodInvoker(delegate { ((Base)coOnline).panelAntet.Enabled = ((Base)coOnline).bOnline; }));
             }
         }
 
@@ -221,7 +221,7 @@ namespace PriteVik
                         this.Intf.newID = DocumentID = BranerexGuid;
                     }
                     DataRow dtr = table.NewRow();
-                    dtr[view.BranerexFieldKey] = DocumentID;
+                    dtr[ConstantsBase.BranerexFieldKey] = DocumentID;
                     table.Rows.Add(dtr);
                 }
             }
