@@ -229,6 +229,14 @@ namespace PriteVik.Tests
         }
 
         [Fact]
+        public void AClearedDateIsSavedAsNoDate()
+        {
+            Form editor = Edit("P002");
+            Type(editor, "created", "");
+            Assert.True(app.WaitFor(() => Stored("P002", "created") == DBNull.Value), "the date was not cleared");
+        }
+
+        [Fact]
         public void SaveSendsTheEditedRow()
         {
             Form editor = Edit("P005");

@@ -37,11 +37,16 @@ namespace PriteVik
                 case branerexTypes.MONEY:
                 case branerexTypes.SMALLFLOAT:
                 case branerexTypes.FLOAT:
-                    res = (Convert.ToDouble(value_ss)).ToString().Replace(BranerexConsts.POINT, BranerexConsts.COMMA);
+                    if (!String.IsNullOrEmpty(Convert.ToString(value_ss)))
+                        res = (Convert.ToDouble(value_ss)).ToString().Replace(BranerexConsts.POINT, BranerexConsts.COMMA);
+                    else
+                        res = BranerexConsts.NULL_MAIUSC;
                     break;
                 case branerexTypes.SMALLDATE:
                 case branerexTypes.DATE:
-                    if (value_ss.ToString().Contains(BranerexConsts.WHITE_SPACE))
+                    if (String.IsNullOrEmpty(Convert.ToString(value_ss)))
+                        res = GetParametersDateTimeNull();
+                    else if (value_ss.ToString().Contains(BranerexConsts.WHITE_SPACE))
                     {
                         String vdate = value_ss.ToString().Substring(0, value_ss.ToString().IndexOf(BranerexConsts.WHITE_SPACE)).Trim();
                         String vtime = value_ss.ToString().Replace(vdate, "").Trim();
