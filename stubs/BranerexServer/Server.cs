@@ -199,6 +199,9 @@ namespace BranerexServer
                 string[] f = cmd.Split('#');
                 return Update(f[1], f[3], f[4], f[6], f[7]);
             }
+            if ((m = Regex.Match(cmd, @"^SQL_WHERE\((\S+?),""(\S+?)\.UPDATE, (.*?),(.*)""\)$", Options)).Success && Data.Tables[m.Groups[1].Value] != null)
+                return Update(m.Groups[1].Value, m.Groups[2].Value, m.Groups[3].Value, Data.Tables[m.Groups[1].Value].Columns.Cast<DataColumn>()
+                    .Select(c => c.ColumnName).FirstOrDefault(c => Regex.IsMatch(c, "parent|parinte", RegexOptions.IgnoreCase)) ?? "", m.Groups[4].Value);
             if ((m = Regex.Match(cmd, @"^CHI<intfMC>(.*)</intfMC>CHI$", Options)).Success)
             {
                 foreach (string line in Encoding.UTF8.GetString(Convert.FromBase64String(m.Groups[1].Value)).Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries))

@@ -375,5 +375,20 @@ namespace PriteVik.Tests
             Assert.True(app.WaitFor(() => Stored("categoryid = 'C15'").Length == 0));
             Assert.True(app.WaitFor(() => !All(view.tlView.Nodes).Any(n => (string)n[view.tlView.BranerexFieldID] == "C15")));
         }
+
+        [Fact]
+        public void ACategoryChosenForMovingInTheDocumentTreeIsStoredUnderTheGroupItIsPastedOn()
+        {
+            ViewTreeListDocument view = Open<ViewTreeListDocument>(Documents);
+            Click(view.tlView, "Juice");
+            Menu(view.tlView, "toolStripMenuItem1");
+            app.Ui(() => Node(view.tlView, "Household").Expanded = true);
+            Click(view.tlView, "Household");
+            Menu(view.tlView, "toolStripMenuItem3");
+            Assert.True(app.WaitFor(() => Stored("categoryid = 'C08' and parinte = 'C11'").Length == 1));
+            Assert.Single(Server("name = 'Juice'"));
+            Assert.Equal("C11", app.Ui(() => Node(view.tlView, "Juice").Parent[view.tlView.BranerexFieldID]));
+            Assert.Equal(NodeType.ChildNode, app.Ui(() => Node(view.tlView, "Juice").ImageId));
+        }
     }
 }

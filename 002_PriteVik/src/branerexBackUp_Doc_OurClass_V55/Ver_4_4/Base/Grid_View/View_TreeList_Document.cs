@@ -97,7 +97,7 @@ namespace PriteVik
                     Base.value = Base.GetParameters(parentid, ConstantsBase.StringType);
 
                     Base.branerexCommands.Clear();
-                    string[] update = { "SQL_WHERE(", view.BranerexServerTableName, ",\"", view.BranerexFieldKey, ".UPDATE, ", Base.KeyClause, ",", Base.value };
+                    string[] update = { "SQL_WHERE(", view.BranerexServerTableName, ",\"", view.BranerexFieldKey, ".UPDATE, ", Base.KeyClause, ",", Base.value, "\")" };
                     Base.branerexCommands.Add(string.Concat(update));
                     string[] cutpaste = { "SQL_WHERE(\"CREA_INTO\",", archiveRow[ConstantsBase.BranerexFieldKey].ToString(), ",\"", OperationFile.CutPaste, "\",false)" };
                     Base.branerexCommands.Add(string.Concat(cutpaste));
@@ -202,13 +202,14 @@ namespace PriteVik
                     Base.value = Base.GetParameters(parentid, ConstantsBase.StringType);
 
                     Base.branerexCommands.Clear();
-                    string[] update = { "SQL_WHERE(", view.BranerexServerTableName, ",\"", view.BranerexFieldKey, ".UPDATE, ", Base.KeyClause, ",", Base.value };
+                    string[] update = { "SQL_WHERE(", view.BranerexServerTableName, ",\"", view.BranerexFieldKey, ".UPDATE, ", Base.KeyClause, ",", Base.value, "\")" };
                     Base.branerexCommands.Add(string.Concat(update));
                     string[] cutpaste = { "SQL_WHERE(\"CREA_INTO\",", archiveRow[ConstantsBase.BranerexFieldKey].ToString(), ",\"", OperationFile.CutPaste, "\",false)" };
                     Base.branerexCommands.Add(string.Concat(cutpaste));
 
                     branerexMultiCommand(ref Base.branerexCommands);
 
+                    selectedNode.Remove();
                     tlView.Nodes.Add(selectedNode);
                     SelectNode(selectedNode);
 
@@ -255,7 +256,8 @@ namespace PriteVik
                     selectedNode = tlView.NodesSelection[0];
                     archiveRow = view.BranerexTableList.Select(string.Format(ConstantsBase.KeyFilterDataValue, view.BranerexFieldKey, selectedNode[tlView.BranerexFieldKey].ToString()))[0];
 
-                    isFeatureEnabled = true;
+                    uploadCount = selectedNode.ImageId;
+                    isFeatureEnabled = false;
                     }
                 }
             }
