@@ -271,7 +271,8 @@ namespace PriteVik
       DataTable copy = dt.Copy();
       DataRow dr = null;
       /// The following loop peels off all the rows under a parent node.
-      ((ViewTreeFiles)view).tvView.Nodes.Clear();
+      if (string.IsNullOrEmpty(_parent))
+        ((ViewTreeFiles)view).tvView.Nodes.Clear();
 
       if (string.IsNullOrEmpty(_parent))
       {
@@ -308,8 +309,8 @@ namespace PriteVik
             continue;
           }
           /// We end up here if ParentID == NULL or ParentID <> NULL
-          if (dr[((ViewTreeFiles)view).tvView.BranerexParentID] != null &&
-            dr[((ViewTreeFiles)view).tvView.BranerexParentID] != DBNull.Value &&
+          if (dr[((ViewTreeFiles)view).tvView.BranerexParentID] == null ||
+            dr[((ViewTreeFiles)view).tvView.BranerexParentID] == DBNull.Value ||
             dr[((ViewTreeFiles)view).tvView.BranerexParentID].ToString().ToLower() != _parent.ToLower())
             continue;
           /// Fill out the data for the treeview
