@@ -11,7 +11,8 @@ namespace PriteVik.Tests
 {
     /// <summary>
     /// Uploads of the file trees of the example modules (ViewTreeFiles, ViewTreeListFiles, ViewTreeListDocument) against the server stand-in:
-    /// the file is kept under its new key, the tree's row is stored and its node shows; the cancel stops the transfer.
+    /// the file is kept under its new key, the tree's row is stored and its node shows; the cancel stops the transfer; a locked file is
+    /// refused and leaves the tree free. The files of the tree are moved and deleted from its menus.
     /// </summary>
     [Collection("App")]
     public class TreeUploadTests
@@ -49,6 +50,44 @@ namespace PriteVik.Tests
             using (FileStream stream = File.OpenWrite(file))
                 stream.SetLength(Math.Max(bytes, stream.Length));
             return file;
+        }
+
+        /// <summary>Watches the label from now on: the function returned tells whether its text was changed off the UI thread.</summary>
+        Func<bool> ChangedOffUi(Control label)
+        {
+            int ui = app.Ui(() => System.Threading.Thread.CurrentThread.ManagedThreadId);
+            bool off = false;
+            label.TextChanged += (sender, e) => off |= System.Threading.Thread.CurrentThread.ManagedThreadId != ui;
+            return () => off;
+        }
+
+        /// <summary>Uploads a new file into the folder Contracts of the file tree and waits for its node; returns its key.</summary>
+        string Uploaded(ViewTreeFiles view, string name)
+        {
+            string file = Sample(name, 10);
+            string id = Guid.NewGuid().ToString().ToLower();
+            Assert.True(app.WaitFor(() => view.tvView.Nodes.Find("R02", true).Length == 1), "the tree did not load");
+            app.Ui(() =>
+            {
+                view.tvView.SelectedNode = view.tvView.Nodes.Find("R02", true).Single();
+                view.branerexUpload(file, id);
+            });
+            Assert.True(app.WaitFor(() => view.tvView.Nodes.Find(id, true).Length == 1), "the node does not show");
+            return id;
+        }
+
+        /// <summary>Opens the context menu of the file tree and clicks its item (ItemClicked, which Mono's PerformClick does not raise).</summary>
+        void Menu(ViewTreeFiles view, string item)
+        {
+            app.Ui(() =>
+            {
+                ContextMenuStrip menu = view.tvView.ContextMenuStrip;
+                menu.Show(view.tvView, new System.Drawing.Point(5, 5));
+                Assert.True(menu.Items[item].Enabled, item);
+                typeof(ToolStrip).GetMethod("OnItemClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(menu, new object[] { new ToolStripItemClickedEventArgs(menu.Items[item]) });
+                menu.Close();
+            });
         }
 
         /// <summary>Drops a file on a folder of the tree list, as the Explorer's drag and drop does.</summary>
@@ -125,6 +164,7 @@ namespace PriteVik.Tests
             string file = Sample("offer.txt", 10);
             string id = Guid.NewGuid().ToString().ToLower();
             Assert.True(app.WaitFor(() => view.tvView.Nodes.Find("R02", true).Length == 1), "the tree did not load");
+            Func<bool> offUi = ChangedOffUi(view.lblUploadingView);
             app.Ui(() =>
             {
                 view.tvView.SelectedNode = view.tvView.Nodes.Find("R02", true).Single();
@@ -136,6 +176,47 @@ namespace PriteVik.Tests
             Assert.Equal("offer.txt", row["name"]);
             Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Stored(id)));
             Assert.True(app.WaitFor(() => view.tvView.Nodes.Find(id, true).Length == 1 && view.tvView.Nodes.Find(id, true)[0].Text == "offer.txt"), "the node does not show");
+            Assert.False(offUi(), "the upload changed its label off the UI thread");
+        }
+
+        [Fact]
+        public void ALockedFileIsNotUploadedIntoTheTreeAndTheUserIsTold()
+        {
+            ViewTreeFiles view = (ViewTreeFiles)app.Document(TreeFiles);
+            string file = Sample("open offer.txt", 10);
+            string id = Guid.NewGuid().ToString().ToLower();
+            using (File.Open(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                app.Ui(() => view.branerexUpload(file, id));
+                Assert.Contains(file, app.Answer(DialogResult.OK));
+            }
+            Assert.True(app.WaitFor(() => !Base.bUploading), "the upload stays set");
+            Assert.Empty(Server("fileid = '" + id + "'"));
+        }
+
+        [Fact]
+        public void AFileDeletedFromTheTreeIsGoneFromTheServerAndTheTree()
+        {
+            ViewTreeFiles view = (ViewTreeFiles)app.Document(TreeFiles);
+            string id = Uploaded(view, "old offer.txt");
+            app.Ui(() => view.tvView.SelectedNode = view.tvView.Nodes.Find(id, true).Single());
+            app.Later(() => App.Find<ToolStrip>(view, "tsMenu").Items["btnDelete"].PerformClick());
+            app.Answer(DialogResult.Yes);
+            Assert.True(app.WaitFor(() => Server("fileid = '" + id + "'").Length == 0), "the row was not deleted");
+            Assert.True(app.WaitFor(() => view.tvView.Nodes.Find(id, true).Length == 0), "the node still shows");
+        }
+
+        [Fact]
+        public void AFileCutAndPastedOnAnotherFolderOfTheTreeMovesThere()
+        {
+            ViewTreeFiles view = (ViewTreeFiles)app.Document(TreeFiles);
+            string id = Uploaded(view, "moved offer.txt");
+            app.Ui(() => view.tvView.SelectedNode = view.tvView.Nodes.Find(id, true).Single());
+            Menu(view, "tsmCut");
+            app.Ui(() => view.tvView.SelectedNode = view.tvView.Nodes.Find("R01", true).Single());
+            Menu(view, "tsmPaste");
+            Assert.True(app.WaitFor(() => Server("fileid = '" + id + "' and parinte = 'R01'").Length == 1), "the move was not stored");
+            Assert.Equal("R01", app.Ui(() => view.tvView.Nodes.Find(id, true).Single().Parent.Name));
         }
 
         [Fact]

@@ -185,7 +185,7 @@ namespace PriteVik
                 if (Intf.deleteIDs.Count == 0)
                     return;
                 TreeNode[] treenodes = tvView.Nodes.Find(Intf.deleteIDs[0], true);
-                tvView.Nodes.Remove(treenodes[0]);
+                treenodes[0].Remove();
             }
             Intf.deleteIDs.Clear();
         }
@@ -281,18 +281,18 @@ namespace PriteVik
         }
         public override void DeleteViewRow(List<string> othersRows)
         {
-            if (tvView.SelectedNode == null || tvView.SelectedNode.Nodes.Count > 1)
+            if (tvView.SelectedNode == null || tvView.SelectedNode.Nodes.Count > 0)
                 return;
             DataRow[] rows = null;
-            rows = view.BranerexTableList.Select(string.Format("{0} = '{1}' AND {2} = '{3}'"
+            rows = view.BranerexTableList.Select(string.Format("{0} = '{1}' AND {2} IS NOT NULL"
                 , tvView.BranerexParentID
                 , tvView.BranerexValueKey
                 , tvView.BranerexFieldDisplay
                 ));
-            if ((rows == null) || (rows.Length <= 0))
+            if ((rows == null) || (rows.Length > 0))
                 return;
 
-            rows = view.BranerexTableList.Select(string.Format("{0} = '{1}' AND {2} = '{3}'"
+            rows = view.BranerexTableList.Select(string.Format("{0} = '{1}' AND {2} IS NOT NULL"
                 , tvView.BranerexFieldID
                 , tvView.BranerexValueKey
                 , tvView.BranerexFieldDisplay
@@ -604,7 +604,7 @@ namespace PriteVik
             if (e.ClickedItem.Equals(tsmCut) == true)
             {
                 nodeCut = tvView.SelectedNode;
-                tvView.Nodes.Remove(nodeCut);
+                nodeCut.Remove();
                 rowClipBoard = view.BranerexTableList.Select(string.Format("{0} = '{1}'", view.BranerexFieldKey, nodeCut.Name))[0];
                 bCopyNode = false;
             }
@@ -809,16 +809,23 @@ namespace PriteVik
             string PutFileDocCode = args[0];
             string PutFilePath = args[1];
             Base.coUpload = this;
-            Directory.CreateDirectory(Intf.ApplicationStartupPath + "\\BranerexFiles");
-            File.Copy(PutFilePath, Intf.ApplicationStartupPath + "\\BranerexFiles\\" + PutFileDocCode + ".pdf", true);
-
-            while (ValidFile(Intf.ApplicationStartupPath + "\\BranerexFiles\\" + PutFileDocCode + ".pdf") == false)
+            try
             {
+                Directory.CreateDirectory(Intf.ApplicationStartupPath + "\\BranerexFiles");
+                File.Copy(PutFilePath, Intf.ApplicationStartupPath + "\\BranerexFiles\\" + PutFileDocCode + ".pdf", true);
+
+                while (ValidFile(Intf.ApplicationStartupPath + "\\BranerexFiles\\" + PutFileDocCode + ".pdf") == false)
+                {
+                }
+                BeginInvoke(new MethodInvoker(() => lblUploadingView.Text = "Upload to server..."));
+                Intf.PutFileDocCode = PutFileDocCode;
+                Intf.PutFilePath = PutFilePath;
+                Intf.SendFile("BranerexFiles\\" + PutFileDocCode + ".pdf");
             }
-            lblUploadingView.Text = "Upload to server...";
-            Intf.PutFileDocCode = PutFileDocCode;
-            Intf.PutFilePath = PutFilePath;
-            Intf.SendFile("BranerexFiles\\" + PutFileDocCode + ".pdf");
+            catch (Exception ex) when (!(ex is ThreadAbortException))
+            {
+                BeginInvoke(new MethodInvoker(() => { MessageBox.Show(ex.Message, GetIntl(ConstantsBase.Attention_)); BranerexAfterUpload(true, null); }));
+            }
         }
 
         public override void BranerexAfterUpload(bool abort, List<string> cmds)
