@@ -124,6 +124,7 @@ namespace PriteVik.Tests
         {
             ViewTreeListFiles view = (ViewTreeListFiles)app.Document(TreeListFiles);
             string file = Sample("contract one.txt", 1572864);
+            Func<bool> offUi = ChangedOffUi(view.lblUploadingView);
             Drop(view.tlView, "Contracts", file);
             DataRow row = null;
             Assert.True(app.WaitFor(() => (row = Server("name = 'contract one.txt'").SingleOrDefault()) != null), "the row was not stored");
@@ -136,6 +137,21 @@ namespace PriteVik.Tests
             Assert.True(app.WaitFor(() => Rows("branerexFilesIntl", "branerexKey = '" + id + "'").Length == 1), "the file's text row was not stored");
             Assert.True(app.WaitFor(() => view.BranerexTableList.Select("fileid = '" + id + "'").Length == 1 && Find(view.tlView, view.tlView.Nodes, "contract one.txt") != null), "the node does not show");
             Assert.True(app.WaitFor(() => app.Ui(() => !view.pUploadOnTree.Visible && view.tlView.Enabled)), "the tree stays blocked");
+            Assert.False(offUi(), "the upload changed its label off the UI thread");
+        }
+
+        [Fact]
+        public void ALockedFileDroppedOnTheTreeListIsNotUploadedAndLeavesTheTreeFree()
+        {
+            ViewTreeListFiles view = (ViewTreeListFiles)app.Document(TreeListFiles);
+            string file = Sample("open contract.txt", 10);
+            using (File.Open(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                Drop(view.tlView, "Contracts", file);
+                Assert.Contains(file, app.Answer(DialogResult.OK));
+            }
+            Assert.True(app.WaitFor(() => app.Ui(() => !view.pUploadOnTree.Visible && view.tlView.Enabled && !Base.bUploading)), "the tree stays blocked");
+            Assert.Empty(Server("name = 'open contract.txt'"));
         }
 
         [Fact]

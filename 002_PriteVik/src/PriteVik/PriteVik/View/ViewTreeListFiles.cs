@@ -1257,14 +1257,21 @@ namespace PriteVik
             string nameDestFile = args[Resources.IntResolver.Resolve(48068)];
             string path = args[Resources.IntResolver.Resolve(48072)];
             Base.coUpload = this;
-            File.Copy(path, PriteVik.Intf.ApplicationStartupPath + Resources.StringResolver.Resolve(1385) + nameDestFile + Resources.StringResolver.Resolve(4295), Resources.IntResolver.Resolve(48076) != 0);
-            while (!ValidFile(PriteVik.Intf.ApplicationStartupPath + Resources.StringResolver.Resolve(1385) + nameDestFile + Resources.StringResolver.Resolve(4295)))
+            try
             {
+                File.Copy(path, PriteVik.Intf.ApplicationStartupPath + Resources.StringResolver.Resolve(1385) + nameDestFile + Resources.StringResolver.Resolve(4295), Resources.IntResolver.Resolve(48076) != 0);
+                while (!ValidFile(PriteVik.Intf.ApplicationStartupPath + Resources.StringResolver.Resolve(1385) + nameDestFile + Resources.StringResolver.Resolve(4295)))
+                {
+                }
+                BeginInvoke(new MethodInvoker(() => lblUploadingView.Text = Resources.StringResolver.Resolve(13368)));
+                ActiveInterface.PutFileDocCode = nameDestFile;
+                ActiveInterface.PutFilePath = path;
+                this.Intf.SendFile(nameDestFile + Resources.StringResolver.Resolve(4295));
             }
-            lblUploadingView.Text = Resources.StringResolver.Resolve(13368);
-            ActiveInterface.PutFileDocCode = nameDestFile;
-            ActiveInterface.PutFilePath = path;
-            this.Intf.SendFile(nameDestFile + Resources.StringResolver.Resolve(4295));
+            catch (Exception ex) when (!(ex is ThreadAbortException))
+            {
+                BeginInvoke(new MethodInvoker(() => { System.Windows.Forms.MessageBox.Show(ex.Message, Base.GetIntl(ConstantsBase.Attention_)); BranerexAfterUpload(true, null); }));
+            }
         }
 
         public virtual void BranerexAfterDownload(bool abort)
