@@ -241,6 +241,7 @@ namespace PriteVik.Tests
             ViewTreeListDocument view = (ViewTreeListDocument)app.Document(DocumentTree);
             Assert.True(app.WaitFor(() => app.Ui(() => Find(view.tlView, view.tlView.Nodes, "Fruit") != null)), "the tree did not load");
             string file = Sample("price list.txt", 10);
+            Func<bool> offUi = ChangedOffUi(view.lblUploadingView);
             Drop(view.tlView, "Fruit", file);
             DataRow row = null;
             Assert.True(app.WaitFor(() => (row = Rows("categories", "name = 'price list.txt'").SingleOrDefault()) != null), "the row was not stored");
@@ -248,8 +249,27 @@ namespace PriteVik.Tests
             Assert.Equal("C02", row["parinte"]);
             Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Stored(id)));
             Assert.True(app.WaitFor(() => Rows("ADMI_ADJUNTOS", "FIELID = '" + id + "'").Length == 1), "the attachment row was not stored");
+            DataRow attachment = Rows("ADMI_ADJUNTOS", "FIELID = '" + id + "'").Single();
+            Assert.Equal(file, attachment["FIELNAME"]);
+            Assert.Equal(file, attachment["FIELFILE"]);
             Assert.True(app.WaitFor(() => app.Ui(() => Find(view.tlView, view.tlView.Nodes, "price list.txt") != null)), "the node does not show");
             Assert.True(app.WaitFor(() => app.Ui(() => !view.pUploadOnTree.Visible && view.tlView.Enabled)), "the tree stays blocked");
+            Assert.False(offUi(), "the upload changed its label off the UI thread");
+        }
+
+        [Fact]
+        public void ALockedFileDroppedOnTheDocumentTreeIsNotUploadedAndLeavesTheTreeFree()
+        {
+            ViewTreeListDocument view = (ViewTreeListDocument)app.Document(DocumentTree);
+            Assert.True(app.WaitFor(() => app.Ui(() => Find(view.tlView, view.tlView.Nodes, "Fruit") != null)), "the tree did not load");
+            string file = Sample("open price list.txt", 10);
+            using (File.Open(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                Drop(view.tlView, "Fruit", file);
+                Assert.Contains(file, app.Answer(DialogResult.OK));
+            }
+            Assert.True(app.WaitFor(() => app.Ui(() => !view.pUploadOnTree.Visible && view.tlView.Enabled && !Base.bUploading)), "the tree stays blocked");
+            Assert.Empty(Rows("categories", "name = 'open price list.txt'"));
         }
     }
 }

@@ -181,12 +181,12 @@ Base.coUpload = this;
 Directory.CreateDirectory(PriteVik.Intf.ApplicationStartupPath + @"\data\files");
 File.Copy(path, PriteVik.Intf.ApplicationStartupPath + @"\data\files\" + nameDestFile + ".upl", true);
 while (!ValidFile(PriteVik.Intf.ApplicationStartupPath + @"\data\files\" + nameDestFile + ".upl")) { }
-lblUploadingView.Text = "Enviando archivo";
+BeginInvoke(new MethodInvoker(() => lblUploadingView.Text = "Enviando archivo"));
 Intf.PutFileDocCode = nameDestFile;
 Intf.PutFilePath = path;
 Intf.SendFile(@"data\files\" + nameDestFile + ".upl"); // only file name
-} catch {
-DialogResult dlgRes = MessageBox.Show("El archivo solo puede abrirse en LECTURA.", "Documento en uso");
+} catch (Exception ex) when (!(ex is ThreadAbortException)) {
+BeginInvoke(new MethodInvoker(() => { MessageBox.Show(ex.Message, Base.GetIntl(ConstantsBase.Attention_)); BranerexAfterUpload(true, null); }));
 }
 }
 public override void BranerexAfterUpload(bool abort, List<string> cmds)
@@ -220,13 +220,13 @@ cmds.Add(view.branerexInsert(newRow, view.BranerexServerTableName, false, 0));
 insert_fields = "";
 AddField("FIELID", pendingKey, Intf.StringField);
 AddField("FIELKEY", pendingKey, Intf.StringField);
-AddField("FIELNAME", BranerexFieldFullName, Intf.CharField);
-AddField("FIELFILE", BranerexFieldFullName, Intf.CharField);
+AddField("FIELNAME", newRow[this.BranerexFieldFullName].ToString(), Intf.CharField);
+AddField("FIELFILE", newRow[this.BranerexFieldFullName].ToString(), Intf.CharField);
 AddField("FIELUPLO", DateTime.Now.ToString("yyyyMMdd"), Intf.CharField);
 AddField("FIELUSER", Intf.userid, Intf.StringField);
 AddField("FIELDESC", newRow[tlView.BranerexFieldDisplay].ToString(), Intf.StringField);
 cmds.Add(branerexInsertFields(insert_fields, "ADMI_ADJUNTOS", false));
-cmds.Add("declare aux integer; call CREATE_CHUNK(" + pendingKey + ",'" + OperationFile.Add + "'," + BranerexFieldFullName + ",aux);");
+cmds.Add("declare aux integer; call CREATE_CHUNK('" + pendingKey + "','" + OperationFile.Add + "','" + newRow[this.BranerexFieldFullName].ToString().Replace("'", "''") + "',aux);");
 base.BranerexAfterUploadCommands(cmds);
 StartCheckInsertThread(newRow, 0);
 }
