@@ -216,6 +216,7 @@ namespace PriteVik.Tests
             lock (app.Server.Data)
             {
                 Assert.Empty(app.Server.Data.Tables["BranerexFiles"].Select("branerexKey = '" + code + "'"));
+                Assert.Empty(app.Server.Data.Tables["PriteVikFiles"].Select("priteVikFilesLink = '" + code + "'"));
                 Assert.Empty(app.Server.Data.Tables["PriteVikFilesLinks"].Select("branerexKey = '" + folder + "'"));
             }
             app.Ui(() => files.Close());

@@ -411,7 +411,7 @@ namespace PriteVik
                 if (dtPriteVikFiles.Rows[i].RowState == DataRowState.Deleted) continue;
                 if (Utils.StringEquals(dtPriteVikFiles.Rows[i]["priteVikFilesLink"], branerexDataGridView1.BranerexValueKey))
                 {
-                    Base.branerexCommands.Add(branerexDelete("PriteVikFiles", branerexDataGridView1.BranerexValueKey, "branerexKey"));
+                    Base.branerexCommands.Add(branerexDelete("PriteVikFiles", dtPriteVikFiles.Rows[i]["branerexKey"].ToString(), "branerexKey"));
                     dtPriteVikFiles.Rows.Remove(dtPriteVikFiles.Rows[i]);
                  }
             }
