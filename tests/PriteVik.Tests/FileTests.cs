@@ -82,6 +82,32 @@ namespace PriteVik.Tests
             return file;
         }
 
+        /// <summary>
+        /// A download while the server has lost the file (moved away meanwhile): returns the message that tells it, answered.
+        /// An exception that escapes meanwhile (it would end the program) fails the test.
+        /// </summary>
+        string DownloadLost(string code, Action download, BaseFiles form)
+        {
+            Exception escaped = null;
+            UnhandledExceptionEventHandler record = (sender, e) => escaped = (Exception)e.ExceptionObject;
+            AppDomain.CurrentDomain.UnhandledException += record;
+            File.Move(Stored(code), Stored(code) + ".away");
+            try
+            {
+                download();
+                string message = app.Answer(DialogResult.OK);
+                Assert.True(app.WaitFor(() => !form.pUD.Visible));
+                app.WaitFor(() => escaped != null, 2000);
+                Assert.Null(escaped);
+                return message;
+            }
+            finally
+            {
+                File.Move(Stored(code) + ".away", Stored(code));
+                AppDomain.CurrentDomain.UnhandledException -= record;
+            }
+        }
+
         [Fact]
         public void AFileUploadedFromTheGridIsKeptUnderTheRowsKeyAndNamedInItsRow()
         {
@@ -149,6 +175,7 @@ namespace PriteVik.Tests
             string downloaded = null;
             Assert.True(app.WaitFor(() => (downloaded = Downloaded("P004 offer.txt")) != before && !editor.pUD.Visible), "nothing was downloaded");
             Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(downloaded));
+            Assert.Equal(Base.GetIntl(ConstantsBase.Download_failed__File_not_exist_) + "|" + Base.GetIntl(ConstantsBase.Attention_), DownloadLost("P004", () => Click(editor, "cmdDownload"), editor));
 
             Click(editor, "cmdRemoveDoc");
             app.Answer(DialogResult.Yes);

@@ -690,6 +690,7 @@ namespace PriteVik
         public override void BranerexAfterDownload(bool abort, List<string> cmds)
         {
             base.BranerexAfterDownload(abort, cmds);
+            if (abort) return;
             System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo();
             startInfo.FileName = ExtraText1;
 
