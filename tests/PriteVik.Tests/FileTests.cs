@@ -224,7 +224,7 @@ namespace PriteVik.Tests
 
             string downloaded = Path.Combine(Directory.GetCurrentDirectory(), "contract.txt");
             File.Delete(downloaded);
-            app.Ui(() =>
+            Action openLink = () => app.Ui(() =>
             {
                 DataGridView list = List(files);
                 files.Activate();
@@ -233,8 +233,10 @@ namespace PriteVik.Tests
                 typeof(DataGridView).GetMethod("OnCellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .Invoke(list, new object[] { new DataGridViewCellEventArgs(list.Columns["LinkFile"].Index, 0) });
             });
+            openLink();
             Assert.True(app.WaitFor(() => File.Exists(downloaded) && !files.pUD.Visible), "the file was not downloaded");
             Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(downloaded));
+            Assert.Equal(Base.GetIntl(ConstantsBase.Download_failed__File_not_exist_) + "|" + Base.GetIntl(ConstantsBase.Attention_), DownloadLost(code, openLink, files));
 
             Click(files, "tsbtnRemove");
             app.Answer(DialogResult.Yes);

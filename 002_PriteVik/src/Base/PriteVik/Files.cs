@@ -457,6 +457,7 @@ namespace PriteVik
         public override void BranerexAfterDownload(bool abort, List<string> cmds)
         {
             base.BranerexAfterDownload(abort, cmds);
+            if (abort) return;
             ProcessStartInfo startInfo = new ProcessStartInfo();
             startInfo.FileName = pPriteVikFileName;
             Process process = Process.Start(startInfo);
