@@ -253,6 +253,27 @@ namespace PriteVik.Tests
         }
 
         [Fact]
+        public void TheFilesFormOfAViewAttachesAndRemovesAFileOfItsRow()
+        {
+            Files files = app.Ui(() => { Files f = new Files(grid, "P002", "Bread", string.Empty); f.Show(); f.BranerexStart(); return f; });
+            Assert.True(app.WaitFor(() => List(files).DataSource != null && app.Intf.aliases.Count == 0), "the Files form did not load");
+            Click(files, "tsbtnAttachFile");
+            Pick(Sample("delivery.txt", "the delivery of bread"));
+            Assert.True(app.WaitFor(() => List(files).Rows.Count == 1), "the file was not listed");
+            string code = app.Ui(() => List(files).Rows[0].Cells["branerexKey"].Value.ToString());
+            string folder = null;
+            Assert.True(app.WaitFor(() => (folder = Product("P002")["branerex_ID_Files"].ToString()) != ""), "the row does not name its folder");
+
+            app.Ui(() => List(files).CurrentCell = List(files).Rows[0].Cells["Format"]);
+            Click(files, "tsbtnRemove");
+            app.Answer(DialogResult.Yes);
+            Assert.True(app.WaitFor(() => !File.Exists(Stored(code)) && Product("P002")["branerex_ID_Files"].ToString() == ""), "the file is still kept");
+            lock (app.Server.Data)
+                Assert.Empty(app.Server.Data.Tables["PriteVikFilesLinks"].Select("branerexKey = '" + folder + "'"));
+            app.Ui(() => files.Close());
+        }
+
+        [Fact]
         public void FUploadSendsThePickedFileUnderTheKeyOfItsRow()
         {
             DataRow row = app.Ui(() => grid.BranerexTableList.Select("productid = 'P001'").Single());
