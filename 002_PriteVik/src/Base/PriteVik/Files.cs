@@ -362,6 +362,7 @@ namespace PriteVik
         {
             Thread.Sleep(100);
             base.BranerexAfterUpload(abort, cmds);
+            if (abort) return;
             FileInfo fi = new FileInfo(pPriteVikFileName);
             Base.branerexCommands.Clear();
             if (dtPriteVikFilesLink.Rows.Count == 0)
