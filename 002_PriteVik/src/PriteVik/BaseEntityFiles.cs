@@ -659,6 +659,7 @@ namespace PriteVik
         {
             System.Threading.Thread.Sleep(1000);
             base.BranerexAfterUpload(abort, cmds);
+            if (abort) return;
             System.IO.FileInfo info = new System.IO.FileInfo(ExtraText1);
             System.Drawing.ImageConverter converter = new System.Drawing.ImageConverter();
 
