@@ -82,6 +82,17 @@ namespace PriteVik.Tests
             return file;
         }
 
+        /// <summary>An upload command given a file that another program holds open: its copy fails; returns the message that tells it, answered.</summary>
+        string UploadHeldOpen(Control form, string item, string file)
+        {
+            using (new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.None))
+            {
+                Click(form, item);
+                Pick(file);
+                return app.Answer(DialogResult.OK);
+            }
+        }
+
         /// <summary>
         /// A download while the server has lost the file (moved away meanwhile): returns the message that tells it, answered.
         /// An exception that escapes meanwhile (it would end the program) fails the test.
@@ -111,6 +122,12 @@ namespace PriteVik.Tests
         [Fact]
         public void AFileUploadedFromTheGridIsKeptUnderTheRowsKeyAndNamedInItsRow()
         {
+            object named = app.Ui(() => grid.BranerexTableList.Select("productid = 'P001'").Single()["branerex_Attachement"]);
+            Select("P001");
+            Assert.Contains("P001 note.txt", UploadHeldOpen(grid, "btnUploadFile", Sample("P001 note.txt", "first attachment")));
+            Assert.True(app.WaitFor(() => !grid.pUD.Visible && !Base.bUploading), "the failed upload stayed under way");
+            Assert.Equal(named, app.Ui(() => grid.BranerexTableList.Select("productid = 'P001'").Single()["branerex_Attachement"]));
+
             string file = UploadOnGrid("P001", "first attachment");
             Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Stored("P001")));
             Assert.Equal(file, Product("P001")["branerex_AttachementLong"]);
@@ -164,6 +181,9 @@ namespace PriteVik.Tests
         {
             BaseEntityFiles editor = Editor("P004");
             string file = Sample("P004 offer.txt", "offer for dates");
+            Assert.Contains("P004 offer.txt", UploadHeldOpen(editor, "cmdUpload", file));
+            Assert.True(app.WaitFor(() => !editor.pUD.Visible && !Base.bUploading), "the failed upload stayed under way");
+            Assert.False(app.WaitFor(() => Product("P004")["branerex_Attachement"].ToString() != "", 2000), "the row names a file that was not sent");
             Click(editor, "cmdUpload");
             Pick(file);
             Assert.True(app.WaitFor(() => File.Exists(Stored("P004")) && Product("P004")["branerex_AttachementLong"].ToString() == file), "the upload did not reach the server");
@@ -203,6 +223,9 @@ namespace PriteVik.Tests
             Files files = OpenFiles(editor);
             Assert.Equal(0, app.Ui(() => List(files).Rows.Count));
             string file = Sample("contract.txt", "the contract of eggs");
+            Assert.Contains("contract.txt", UploadHeldOpen(files, "tsbtnAttachFile", file));
+            Assert.True(app.WaitFor(() => !files.pUD.Visible && !Base.bUploading), "the failed upload stayed under way");
+            Assert.Equal(0, app.Ui(() => List(files).Rows.Count));
             Click(files, "tsbtnAttachFile");
             Pick(file);
             Assert.True(app.WaitFor(() => List(files).Rows.Count == 1), "the file was not listed");

@@ -935,6 +935,8 @@ namespace PriteVik
         {
             Thread.Sleep(1000);
             base.BranerexAfterUpload(abort, cmds);
+            if (abort)
+                return;
             FileInfo fileInfo = new FileInfo(ExtraText1);
             ImageConverter btConv = new ImageConverter();
             if (!bBranerexFilePath)

@@ -215,9 +215,13 @@ namespace PriteVik
                 this.pUD.Tag = "BaseFiles";
                 this.Intf.SendFile(string.Concat(DocCode, "_Upload"));
             }
-			catch
+			catch (Exception ex)
 			{
-				MessageBox.Show("Te rog selecteaza un fisier ...", "Atentie");
+				this.Intf.BeginInvoke(new MethodInvoker(() =>
+				{
+					MessageBox.Show(ex.Message, "Atentie");
+					this.BranerexAfterUpload(true, null);
+				}));
 			}
 		}
 
