@@ -236,6 +236,10 @@ namespace PriteVik
 			this.Intf.timerUploadDownload.Stop();
 			Cursor.Current = Cursors.Default;
 			Base.bUploading = false;
+			if (this.UploadControl != null)
+			{
+				this.UploadControl.Enabled = true;
+			}
 			this.pUD.Visible = false;
 			Thread.Sleep(500);
 		}
