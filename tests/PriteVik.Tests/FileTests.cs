@@ -259,6 +259,13 @@ namespace PriteVik.Tests
             openLink();
             Assert.True(app.WaitFor(() => File.Exists(downloaded) && !files.pUD.Visible), "the file was not downloaded");
             Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(downloaded));
+            // The copy kept open by another program: the new one cannot be written there, and the user is told.
+            using (new FileStream(downloaded, FileMode.Open, FileAccess.Read, FileShare.None))
+            {
+                openLink();
+                Assert.Contains("contract.txt", app.Answer(DialogResult.OK));
+            }
+            Assert.True(app.WaitFor(() => !files.pUD.Visible));
             Assert.Equal(Base.GetIntl(ConstantsBase.Download_failed__File_not_exist_) + "|" + Base.GetIntl(ConstantsBase.Attention_), DownloadLost(code, openLink, files));
 
             Click(files, "tsbtnRemove");

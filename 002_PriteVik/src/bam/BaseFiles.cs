@@ -435,6 +435,7 @@ namespace PriteVik
             else if (command == "get")
             {
                 Utils.WriteLog("... download completed");
+                bool abort = false;
                 try
                 {
                     if (!string.IsNullOrEmpty(this.pathDownload))
@@ -443,7 +444,11 @@ namespace PriteVik
                         File.Copy(PriteVik.Intf.ApplicationStartupPath + "/" + this.docDownload, this.pathDownload, true);
                     }
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    abort = true;
+                    MessageBox.Show(ex.Message, Base.GetIntl(ConstantsBase.Attention_), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                }
                 Utils.WriteLog("File ready to open");
                 PriteVik.Intf.cmdResult = "ok";
                 this.Refresh();
@@ -452,7 +457,7 @@ namespace PriteVik
                 Cursor.Current = Cursors.Default;
                 Base.bDownloading = false;
                 this.pUD.Visible = false;
-                this.BranerexAfterDownload(false, new List<string>());
+                this.BranerexAfterDownload(abort, new List<string>());
             }
             else if (command.StartsWith("putfile") && Base.bUploading)
             {
