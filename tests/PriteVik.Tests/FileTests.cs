@@ -304,6 +304,14 @@ namespace PriteVik.Tests
         }
 
         [Fact]
+        public void TheFolderThatTheFilesFormGivesARowIsStoredAndKeptInTheRow()
+        {
+            app.Ui(() => grid.CallBackFiles("P002", "F002"));
+            Assert.Equal("F002", Product("P002")["branerexFolderID"]);
+            Assert.Equal("F002", app.Ui(() => grid.BranerexTableList.Select("productid = 'P002'").Single()["branerexFolderID"]));
+        }
+
+        [Fact]
         public void FUploadSendsThePickedFileUnderTheKeyOfItsRow()
         {
             DataRow row = app.Ui(() => grid.BranerexTableList.Select("productid = 'P001'").Single());

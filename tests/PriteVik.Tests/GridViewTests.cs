@@ -80,6 +80,23 @@ namespace PriteVik.Tests
             return Column("name");
         }
 
+        /// <summary>
+        /// Loads the view's rows again from the server, as the main window does when it opens the view; the columns declared
+        /// after the module's own (which its BranerexView declares anew) apply to the rows that come.
+        /// </summary>
+        void Reload(Action columns)
+        {
+            MethodInfo load = typeof(View).GetMethod("SetLoadFlag", BindingFlags.NonPublic | BindingFlags.Instance);
+            app.Ui(() =>
+            {
+                load.Invoke(view, new object[] { true });
+                view.BranerexStart();
+                load.Invoke(view, new object[] { false });
+                columns();
+            });
+            Assert.True(app.WaitFor(() => app.Intf.aliases.Count == 0 && !app.Intf.pLoading.Visible), "the rows did not load");
+        }
+
         /// <summary>Selects the rows of these keys, the first one current.</summary>
         void Select(params string[] ids)
         {
@@ -244,6 +261,26 @@ namespace PriteVik.Tests
             Save(editor);
             Assert.Equal("Eggs pcs 180 False", string.Join(" ", new[] { "name", "unit", "quantity", "active" }.Select(c => Convert.ToString(Stored("P005", c)))));
             Assert.Equal("180", Shown("P005", "quantity"));
+        }
+
+        [Fact]
+        public void AColumnOfUniqueIdentifiersShowsTheKeysItHolds()
+        {
+            string folder = "3f2504e0-4f89-11d3-9a0c-0305e82c3301";
+            lock (app.Server.Data)
+                app.Server.Data.Tables["products"].Rows.Find("P004")["branerexFolderID"] = folder;
+            try
+            {
+                Reload(() => view.ColumnsView("branerexFolderID", "Folder", 100, System.Drawing.ContentAlignment.MiddleLeft, "uniqueidentifier"));
+                Assert.Equal(folder, Shown("P004", "branerexFolderID"));
+            }
+            finally
+            {
+                lock (app.Server.Data)
+                    app.Server.Data.Tables["products"].Rows.Find("P004")["branerexFolderID"] = DBNull.Value;
+                app.Close("MessageBoxForm");
+                Reload(() => { });
+            }
         }
 
         [Fact]

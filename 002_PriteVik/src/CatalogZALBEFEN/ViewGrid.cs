@@ -117,7 +117,7 @@ namespace PriteVik
                 this.Intf.aliases.Add(kvp.Value.Split('_')[0]);
                 if (!string.IsNullOrEmpty(FromClause))
                 {
-                    if (FromClause.Substring(FromClause.Length - 3, 3) != " ,"
+                    if (!FromClause.EndsWith(" ,")
                         )
                         FromClause += ",";
                     else
@@ -222,7 +222,7 @@ namespace PriteVik
                         {
                             case "uniqueidentifier":
                                 dtClone.Columns[drColumn["COLUMN_NAME"].ToString()].MaxLength = 36;
-                                dtClone.Columns[drColumn["COLUMN_NAME"].ToString()].DataType = typeof(System.Boolean);
+                                dtClone.Columns[drColumn["COLUMN_NAME"].ToString()].DataType = typeof(System.String);
                                 break;
                             default:
                                 break;
@@ -803,7 +803,7 @@ namespace PriteVik
             base.CallBackFiles(id, branerexFolderID);
             ImageConverter btConv = new ImageConverter();
             string psgcommand = branerexUpdate(view.BranerexServerTableName, id, view.BranerexFieldKey, branerexFolderID, "branerexFolderID", "branerexID", false);
-            if (VerifyCommand())
+            if (!VerifyCommand())
             {
                 foreach (DataRow dr in view.BranerexTableList.Rows)
                     if (Utils.StringEquals(dr[view.BranerexFieldKey], id))
@@ -893,13 +893,13 @@ namespace PriteVik
                 DataRow dr = dtFolderFile.Rows[i];
                 if (DataRowState.Deleted == dtFolderFile.Rows[i].RowState)
                 {
-                    i -= 1;
                     continue;
                 }
                 if (!Utils.StringEquals(dr["branerexFileId"], gridFile.BranerexValueKey))
                     continue;
                 branerexCommands.Add(branerexDelete("VWPSGFOLDERFILE", gridFile.BranerexValueKey, "branerexID", false));
                 dtFolderFile.Rows.Remove(dr);
+                i -= 1;
             }
             DataRow[] drArr = dtFile.Select("branerexID = '" + gridFile.BranerexValueKey + "'");
             if(drArr != null && drArr.Length > 0)
