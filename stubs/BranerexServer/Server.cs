@@ -184,7 +184,7 @@ namespace BranerexServer
                 return Update(m.Groups[1].Value, m.Groups[2].Value, m.Groups[3].Value, m.Groups[4].Value, m.Groups[5].Value);
             if ((m = Regex.Match(cmd, @"^updatememo\s+'(.*?)','(.*?)',(.*?),'(.*?)'\[(.*)\]$", Options)).Success)
                 return Update(m.Groups[1].Value, m.Groups[2].Value, m.Groups[3].Value, m.Groups[4].Value, Encoding.ASCII.GetString(Convert.FromBase64String(m.Groups[5].Value)));
-            if ((m = Regex.Match(cmd, @"^SELECT\s+fast_upsert_ext\('.*?',\s*'(.*?)',\s*'(.*?)',\s*(.*?),\s*'(.*?)',\s*(.*?)\)?$", Options)).Success)
+            if ((m = Regex.Match(cmd, @"^SELECT\s+fast_upsert_ext\('.*?',\s*'(.*?)',\s*'(.*?)',\s*(.*?),\s*'(.*?)',\s*(.*?)\)$", Options)).Success)
                 return Upsert(m.Groups[1].Value, m.Groups[2].Value, m.Groups[3].Value, m.Groups[4].Value, m.Groups[5].Value);
             if ((m = Regex.Match(cmd, @"^update\s+'(.*?)','(.*?)',(.*?),'(.*?)',(.*)$", Options)).Success)
                 return Update(m.Groups[1].Value, m.Groups[2].Value, m.Groups[3].Value, m.Groups[4].Value, m.Groups[5].Value);

@@ -193,7 +193,7 @@ namespace PriteVik
                   _BranerexFieldType);                
 
                 Base.branerexIntf.send_command(
-                   String.Format("SELECT fast_upsert_ext('doki', '{0}', '{1}', {2}, '{3}', {4}",
+                   String.Format("SELECT fast_upsert_ext('doki', '{0}', '{1}', {2}, '{3}', {4})",
                    _BranerexServerTableName, BranerexFieldKey, Base.kv, BranerexFieldName, Base.value));
 
                 return true;
