@@ -183,7 +183,7 @@ namespace BranerexServer
             if ((m = Regex.Match(cmd, @"/N/DB_YON\s+(\S+)\s+(\S+)\s+(\S*)\s+(\S+)(?:\s+(.*?))?(?:\s+/L#)?$", Options)).Success)
                 return Update(m.Groups[1].Value, m.Groups[2].Value, m.Groups[3].Value, m.Groups[4].Value, m.Groups[5].Value);
             if ((m = Regex.Match(cmd, @"^updatememo\s+'(.*?)','(.*?)',(.*?),'(.*?)'\[(.*)\]$", Options)).Success)
-                return Update(m.Groups[1].Value, m.Groups[2].Value, m.Groups[3].Value, m.Groups[4].Value, Encoding.ASCII.GetString(Convert.FromBase64String(m.Groups[5].Value)));
+                return Update(m.Groups[1].Value, m.Groups[2].Value, m.Groups[3].Value, m.Groups[4].Value, Encoding.UTF8.GetString(Convert.FromBase64String(m.Groups[5].Value)));
             if ((m = Regex.Match(cmd, @"^SELECT\s+fast_upsert_ext\('.*?',\s*'(.*?)',\s*'(.*?)',\s*(.*?),\s*'(.*?)',\s*(.*?)\)$", Options)).Success)
                 return Upsert(m.Groups[1].Value, m.Groups[2].Value, m.Groups[3].Value, m.Groups[4].Value, m.Groups[5].Value);
             if ((m = Regex.Match(cmd, @"^update\s+'(.*?)','(.*?)',(.*?),'(.*?)',(.*)$", Options)).Success)

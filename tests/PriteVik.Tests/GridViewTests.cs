@@ -264,6 +264,20 @@ namespace PriteVik.Tests
         }
 
         [Fact]
+        public void ALongNameIsStoredWithItsOwnLetters()
+        {
+            string id = Add(out Form editor);
+            string name = string.Join(", ", Enumerable.Repeat("brânză proaspătă de vaci", 12));
+            Type(editor, "name", name);
+            Assert.True(app.WaitFor(() => Stored(id, "name") != DBNull.Value), "the name was not stored");
+            Assert.Equal(name, Stored(id, "name"));
+            Select(id);
+            Click(view, "btnDelete");
+            app.Answer(DialogResult.Yes);
+            Assert.True(app.WaitFor(() => Stored(id, "productid") == null));
+        }
+
+        [Fact]
         public void AColumnOfUniqueIdentifiersShowsTheKeysItHolds()
         {
             string folder = "3f2504e0-4f89-11d3-9a0c-0305e82c3301";

@@ -96,7 +96,7 @@ namespace PriteVik
                 }
                 else
                 {
-                    string value2 = (char)Resources.IntResolver.Get(21380) + Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes(Text.Trim())) + (char)Resources.IntResolver.Get(21384);
+                    string value2 = (char)Resources.IntResolver.Get(21380) + Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(Text.Trim())) + (char)Resources.IntResolver.Get(21384);
                     Base.branerexIntf.send_command(Resources.StringResolver.Get(12234) +
                         BranerexServerTableName + Resources.StringResolver.Get(1473) + BranerexFieldKey + Resources.StringResolver.Get(1480) +
                         Base.KeyClause + Resources.StringResolver.Get(1485) + BranerexFieldName + Resources.StringResolver.Get(328) + value2);
