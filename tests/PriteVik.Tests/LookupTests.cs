@@ -152,6 +152,14 @@ namespace PriteVik.Tests
             ComboBox users = App.Find<ComboBox>(add, "comboUserName");
             app.Ui(() =>
             {
+                users.SelectedIndex = -1;
+                users.Text = "Nobody";
+                App.Find<Button>(add, "btnAdauga").PerformClick();
+            });
+            Assert.Empty(Stored("orderusers", "O002"));
+            Assert.False(add.IsDisposed, "Add closed the form with no user chosen");
+            app.Ui(() =>
+            {
                 users.SelectedValue = "USR002";
                 App.Find<Button>(add, "btnAdauga").PerformClick();
             });

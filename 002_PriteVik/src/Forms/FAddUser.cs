@@ -60,6 +60,8 @@ namespace PriteVik
 		#region "functii butoane"
 		void cmdAdaugaCorespondent(object sender, EventArgs e)
 		{
+			if (comboUserName.SelectedValue == null)
+				return;
 			newRow["recno"] = BranerexGuid.ToLower();
 			newRow["idusr"] = comboUserName.SelectedValue.ToString();
 			newRow["utilizator"] = comboUserName.Text;
