@@ -127,6 +127,21 @@ namespace PriteVik.Tests
         }
 
         [Fact]
+        public void TheLookupGivenSomeKeysShowsOnlyTheirProducts()
+        {
+            Form editor = Edit("O001");
+            LookupGrid lookup = app.Ui(() =>
+            {
+                LookupGrid grid = new LookupGrid((Base)editor, products => { });
+                grid.RunLookup(view.fileName, new System.Collections.Generic.List<string> { "P003", "P005" });
+                return grid;
+            });
+            Assert.True(app.WaitFor(() => app.Intf.aliases.Count == 0 && lookup.Visible), "the lookup did not load");
+            DataGridView rows = App.Find<DataGridView>(lookup, "grid");
+            Assert.Equal(new[] { "Cheese", "Eggs" }, app.Ui(() => rows.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["name"].Value.ToString()).OrderBy(n => n).ToArray()));
+        }
+
+        [Fact]
         public void TheCategoryPickedInTheTreeLookupIsTheOrdersCategory()
         {
             Form editor = Edit("O003");

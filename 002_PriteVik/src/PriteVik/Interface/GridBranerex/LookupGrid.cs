@@ -312,8 +312,8 @@ namespace PriteVik
             string filtru = string.Empty;
             if (listID != null && listID.Count > 0)
             {
-                filtru = string.Join(",", listID);
-                filtru = filtru.Substring(1, filtru.Length - 3);
+                filtru = string.Join("','", listID.ConvertAll(id => id.Replace("'", "''")));
+                filtru = "'" + filtru + "'";
                 tableGrid.DefaultView.RowFilter = string.Format(this.BranerexFieldKey + " in({0})", filtru);
             }
             DataColumn dcm = new DataColumn("Selectie");
