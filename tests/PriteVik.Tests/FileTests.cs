@@ -362,10 +362,20 @@ namespace PriteVik.Tests
         [Fact]
         public void TheExcelButtonWritesTheRowsOfTheViewToAWorkbook()
         {
-            string file = Export("tsbExpExcel", ".xlsx");
+            string command = grid.BranerexCommand;
+            app.Ui(() => grid.BranerexCommand = "products_in_stock_by_warehouse_and_unit");
+            string file;
+            try
+            {
+                file = Export("tsbExpExcel", ".xlsx");
+            }
+            finally
+            {
+                app.Ui(() => grid.BranerexCommand = command);
+            }
             string unpacked = file + ".parts";
             new XZip.ZipClass().UnPack(file, unpacked, null);
-            Assert.True(File.Exists(Path.Combine(unpacked, "xl", "workbook.xml")));
+            Assert.Contains("<sheet name=\"products_in_stock_by_warehouse_\"", File.ReadAllText(Path.Combine(unpacked, "xl", "workbook.xml")));
             string sheet = File.ReadAllText(Path.Combine(unpacked, "xl", "worksheets", "sheet1.xml"));
             string[] names = Names();
             Assert.Contains("<c r=\"A1\" t=\"inlineStr\"><is><t>Name</t></is></c>", sheet);
