@@ -342,6 +342,28 @@ namespace PriteVik.Tests
             Assert.Equal("pcs", Stored("P004", "unit"));
         }
 
+        [Fact]
+        public void TheEditableGridSavedWithACallBackNoLongerWaitsForTheServer()
+        {
+            ViewGridEditEntity grid = (ViewGridEditEntity)app.Document("Products (editable grid)");
+            string saved = null;
+            app.Ui(() =>
+            {
+                grid.bSaveWin = true;
+                grid.SaveTable(((DataTable)grid.gridView.DataSource).Copy(), "products", table => saved = table);
+            });
+            try
+            {
+                Assert.True(app.WaitFor(() => saved != null), "the save did not call back");
+                Timer wait = (Timer)typeof(ViewGridEditEntity).GetField("dt", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid);
+                Assert.False(app.Ui(() => wait.Enabled), "the save still waits to report a failure");
+            }
+            finally
+            {
+                app.Ui(() => grid.bSaveWin = false);
+            }
+        }
+
         /// <summary>Types a value in a cell of the editable grid.</summary>
         void Cell(DataGridView rows, string id, string column, string value)
         {

@@ -638,7 +638,11 @@ namespace PriteVik
                                 btnModify.Checked = false;
                             }
                         }
-                        else if (_branerexSaveTableCallBack != null) _branerexSaveTableCallBack(nameEntity);
+                        else
+                        {
+                            dt.Stop();
+                            if (_branerexSaveTableCallBack != null) _branerexSaveTableCallBack(nameEntity);
+                        }
                     }
                     break;
             }
