@@ -357,7 +357,7 @@ namespace PriteVik
                     string str2 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator;
                     string str3 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NegativeSign;
                     string s = e.KeyChar.ToString();
-                    if (!char.IsDigit(e.KeyChar))
+                    if (!char.IsDigit(e.KeyChar) && !s.Equals(str) && !s.Equals(str3) && (e.KeyChar != '\b'))
                     {
                         e.Handled = true;
                     }
@@ -368,7 +368,7 @@ namespace PriteVik
                     string str6 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator;
                     string str7 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NegativeSign;
                     string s = e.KeyChar.ToString();
-                    if (!char.IsDigit(e.KeyChar))
+                    if (!char.IsDigit(e.KeyChar) && !s.Equals(str5) && !s.Equals(str7) && (e.KeyChar != '\b'))
                     {
                         e.Handled = true;
                     }
