@@ -84,7 +84,7 @@ namespace PriteVik
         protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
         {
             if (string.IsNullOrEmpty(Convert.ToString(value))) return null;
-            if (this.OwningColumn.Index != 0) return value;
+            if (this.OwningColumn.Index < 0) return value;
             if (!string.IsNullOrEmpty(value.ToString()))
             {
                 return base.GetFormattedValue(Convert.ToDateTime(value.ToString().Replace('T', ' '), Base.branerexIntf.branerexCultureInfo), rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
