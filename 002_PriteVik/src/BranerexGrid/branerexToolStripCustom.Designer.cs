@@ -93,11 +93,11 @@ namespace PriteVik
             DataTable dataSource = (DataTable)this.gridControl.DataSource;
             if (Intf.cmdResult != Constants._OK)
             {
-                MessageBox.Show(Utils.bMsg, Utils.bTitle, MessageBoxButtons.OK);
+                this.gridControl.Invoke(new Action(() => MessageBox.Show(Utils.bMsg, Utils.bTitle, MessageBoxButtons.OK)));
             }
             else
             {
-                this.gridControl.Refresh();
+                this.gridControl.Invoke(new Action(() => this.gridControl.Refresh()));
             }
         }
 
@@ -131,11 +131,11 @@ namespace PriteVik
             DataTable dataSource = (DataTable)this.gridControl.DataSource;
             if (Intf.cmdResult != Constants._OK)
             {
-                MessageBox.Show(Utils.bMsg, Utils.bTitle, MessageBoxButtons.OK);
+                this.gridControl.Invoke(new Action(() => MessageBox.Show(Utils.bMsg, Utils.bTitle, MessageBoxButtons.OK)));
             }
             else
             {
-                this.gridControl.Refresh();
+                this.gridControl.Invoke(new Action(() => this.gridControl.Refresh()));
             }
         }
 
