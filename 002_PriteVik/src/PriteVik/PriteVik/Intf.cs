@@ -191,14 +191,14 @@ namespace PriteVik
 
         public void RunDocumentLookup(Lookup _lookup)
         {
-            if (!(this.Intf.pLoading.Visible || (this.Intf.aliases.Count > 0)))
+            if (this.Intf.pLoading.Visible || (this.Intf.aliases.Count > 0))
             {
                 return;
             }
             Base.bPopulateView = true;
             Base.bClosed = true;
             Base.bUpdateLastControl = true;
-            LoadDLLDocumentLookup(_lookup.fileName, null, _lookup);
+            LoadDLLDocumentLookup(_lookup.fileName, BranerexMethods.BranerexStart, _lookup);
         }
 
         /// <summary>
