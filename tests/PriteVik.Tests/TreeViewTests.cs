@@ -267,6 +267,12 @@ namespace PriteVik.Tests
                 App.Find<ToolStrip>(view, "branerexGridToolStrip1").Items["btnSetFilter"].PerformClick();
             });
             Assert.Equal("C05", app.Ui(() => view.tlView.FocusedNode[view.tlView.BranerexFieldID]));
+            app.Ui(() =>
+            {
+                view.gridFilters.Rows[0].Cells[Utils.FilterColumnValue].Value = "Drinks";
+                App.Find<ToolStrip>(view, "branerexGridToolStrip1").Items["btnSetFilter"].PerformClick();
+            });
+            Assert.Equal("C07", app.Ui(() => view.tlView.FocusedNode[view.tlView.BranerexFieldID]));
         }
 
         [Theory]
@@ -310,6 +316,11 @@ namespace PriteVik.Tests
             ViewTreeList view = Open<ViewTreeList>(TreeList);
             Click(view.tlView, "Pears");
             Menu(view.tlView, "copyChild");
+            app.Ui(() =>
+            {
+                view.gridFilters.Rows[0].Cells[Utils.FilterColumnValue].Value = "Bakery";
+                App.Find<ToolStrip>(view, "branerexGridToolStrip1").Items["btnSetFilter"].PerformClick();
+            });
             Click(view.tlView, "Household");
             Menu(view.tlView, "pasteChild");
             Assert.True(app.WaitFor(() => Stored("categoryid = 'C04' and parinte = 'C11'").Length == 1));

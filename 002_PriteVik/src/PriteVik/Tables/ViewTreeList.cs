@@ -668,15 +668,17 @@ namespace PriteVik
             {
                 tlView.Focus();
                 Node currentNodeFound = null;
-                for ( i = 0; i < view.BranerexTableList.Rows.Count; i++)
+                DataTable searched = view.BranerexTableList.Copy();
+                searched.AcceptChanges();
+                for ( i = 0; i < searched.Rows.Count; i++)
                 {
-                    currentNodeFound = FindNode(view.BranerexTableList.Rows[i][tlView.BranerexFieldID]);
+                    currentNodeFound = FindNode(searched.Rows[i][tlView.BranerexFieldID]);
                     if (currentNodeFound == null)
-                        view.BranerexTableList.Rows[i].Delete();
+                        searched.Rows[i].Delete();
                 }
 
 
-                DataRow[] dra = view.BranerexTableList.Select(strFilters);
+                DataRow[] dra = searched.Select(strFilters);
                 if (dra == null || dra.Length == 0) return;
                 if (tlView.FocusedNode == null)
                 {
@@ -689,7 +691,7 @@ namespace PriteVik
                 }
                 else
                 {
-                    filterLeftIsZero = true;
+                    filterLeftIsZero = false;
                     for (Int32 index = 0; (index < dra.Length); index = (index + 1))
                     {
                         //1.
