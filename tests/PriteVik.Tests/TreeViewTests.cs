@@ -358,6 +358,7 @@ namespace PriteVik.Tests
         {
             ViewTreeListDocument view = Open<ViewTreeListDocument>(Documents);
             Click(view.tlView, "Household");
+            Assert.True(app.Ui(() => App.Find<ToolStrip>(view, "tsMenu").Items["btnAddfile"].Enabled));
             Press(App.Find<ToolStrip>(view, "tsMenu"), "btnAddfile");
             Edit("Brooms", false);
             Assert.True(app.WaitFor(() => Stored("name = 'Brooms' and parinte = 'C11' and nodetype = " + NodeType.ChildNode).Length == 1));

@@ -146,7 +146,7 @@ namespace PriteVik
             if (!view.BranerexTableList.Columns.Contains(Field.Access))
                 return;
 
-            btnAddfolder.Enabled = btnAddfile.Enabled = Utils.StringEquals(foundRows[0][Field.Access], Access.Read);
+            btnAddfolder.Enabled = btnAddfile.Enabled = !Utils.StringEquals(foundRows[0][Field.Access], Access.Read);
             btnDelete.Enabled = Utils.StringEquals(foundRows[0][Field.Access], Access.FullAccess);
         }
 
