@@ -303,6 +303,7 @@ namespace PriteVik
 			foreach(Node branerexNode in Nodes)
 			{
 				ColapseAllNodes(branerexNode);
+				branerexNode.Collapse();
 			}
 		}
 		
@@ -316,7 +317,6 @@ namespace PriteVik
 				if(branerexNode.Nodes.Count > 0)
 				{	
 					ColapseAllNodes(branerexNode);
-					continue;
 				}
 				branerexNode.Collapse();
 			}
@@ -337,7 +337,7 @@ namespace PriteVik
 				{
 					foreach (Node childnode in selectednode.Nodes)
 					{
-						childnode.Collapse();
+						childnode.MakeVisible();
 					}
 				}
 				NodesSelection.Clear();
@@ -347,7 +347,7 @@ namespace PriteVik
 			{
 				foreach (Node childnode in FocusedNode.Nodes)
 				{
-					childnode.Collapse();
+					childnode.MakeVisible();
 				}
 			}
 			
@@ -391,7 +391,7 @@ namespace PriteVik
 				Node branerexNext = NodeCollection.GetNextNode(branerexFocused, 0);
 				if(branerexNext == null)
 					branerexNext = NodeCollection.GetNextNode(branerexFocused, 1);
-				branerexFocused.Owner.Remove(branerexFocused);
+				ColapseAllNodes(branerexFocused);
 				FocusedNode = branerexNext;
 			}
 			EndUpdate();
@@ -403,6 +403,8 @@ namespace PriteVik
 		{
 			if(GetHitNode() == null)
 				ContextMenu = null;
+			else if(ContextMenuStrip == null)
+				ContextMenu = popupMenu;
 		}
 
 		/// <summary>
@@ -445,7 +447,7 @@ namespace PriteVik
 		/// <returns></returns>
 		private string GetCaptionLangOfColumn(TreeListColumn column)
 		{
-			if(!this.DesignMode)
+			if(this.DesignMode)
 				return column.Caption;
 			else
 			{
@@ -702,7 +704,7 @@ namespace PriteVik
 		{
 			get 
 			{
-				if(!this.DesignMode)
+				if(this.DesignMode)
 					return branerexIntlCaption;
 				else
 				{
