@@ -13,13 +13,14 @@ namespace App.TreeNodes
             Visitor = new TreeNodeWalker.NodeVisitor(MatchTag);
         }
 
-        private TreeNode MatchTag(TreeNode node, ref bool stop)
+        private TreeNode MatchTag(TreeNode node, ref bool doContinue)
         {
             if (node.Tag != null && searchTag != null)
             {
-                if (node.Tag.Equals(searchTag) == false) { stop = true; return node; }
+                if (node.Tag.Equals(searchTag)) return node;
             }
 
+            doContinue = true;
             return null;
         }
     }
