@@ -91,7 +91,7 @@ namespace App.TreeNodes
             float angle = 90.0f;
             if (orientation == System.Windows.Forms.Orientation.Horizontal)
             {
-                angle = 90.0f;
+                angle = 270.0f;
                 firstHalf.Height = firstHalf.Height / 2;
                 secondHalf.Height = bounds.Height - firstHalf.Height;
                 secondHalf.Y = secondHalf.Y + firstHalf.Height;
