@@ -35,9 +35,10 @@ namespace PriteVik.Tests
             Assert.Equal(tabs, app.Ui(() => app.Intf.tcIntf.TabCount));
             Assert.Equal("Users and rights", app.Ui(() => app.Intf.tcIntf.SelectedTab.Text));
 
+            // The close mark is drawn at the right end of the tab.
             System.Drawing.Rectangle mark = app.Ui(() => app.Intf.tcIntf.GetTabRect(app.Intf.tcIntf.SelectedIndex));
             app.Later(() => typeof(Intf).GetMethod("tcIntf_MouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(app.Intf, new object[] { app.Intf.tcIntf, new MouseEventArgs(MouseButtons.Left, 1, mark.Left + 5, mark.Top + 5, 0) }));
+                .Invoke(app.Intf, new object[] { app.Intf.tcIntf, new MouseEventArgs(MouseButtons.Left, 1, mark.Right - 10, mark.Top + 5, 0) }));
             app.Answer(DialogResult.Yes);
             Assert.True(app.WaitFor(() => app.Intf.tcIntf.TabCount == tabs - 1 && admin.IsDisposed));
         }

@@ -35,7 +35,7 @@ namespace PriteVik.Tests
                 app.Ui(() => app.Intf.tcIntf.SelectedTab = (TabPage)open.Parent);
                 Rectangle mark = app.Ui(() => app.Intf.tcIntf.GetTabRect(app.Intf.tcIntf.SelectedIndex));
                 app.Later(() => typeof(Intf).GetMethod("tcIntf_MouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(app.Intf, new object[] { app.Intf.tcIntf, new MouseEventArgs(MouseButtons.Left, 1, mark.Left + 5, mark.Top + 5, 0) }));
+                    .Invoke(app.Intf, new object[] { app.Intf.tcIntf, new MouseEventArgs(MouseButtons.Left, 1, mark.Right - 10, mark.Top + 5, 0) }));
                 app.Answer(DialogResult.Yes);
                 Assert.True(app.WaitFor(() => open.IsDisposed));
             }

@@ -209,7 +209,7 @@ namespace PriteVik
             for (int i = 0; i < this.Intf.tcIntf.TabPages.Count; ++i)
             {
                 Rectangle r = this.Intf.tcIntf.GetTabRect(i);
-                Rectangle closeButton = new Rectangle(r.Left + 2, r.Top + 3, 12, 14);
+                Rectangle closeButton = new Rectangle(r.Right - 15, r.Top + 3, 12, 14);
                 if (closeButton.Contains(e.Location))
                 {
                     if (Utils.Confirm(GetIntl(418)))

@@ -395,6 +395,7 @@ namespace PriteVik
             // 
             this.tcIntf.Controls.Add(this.tpMain);
             this.tcIntf.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tcIntf.DrawMode = System.Windows.Forms.TabDrawMode.OwnerDrawFixed;
             this.tcIntf.HotTrack = true;
             this.tcIntf.ImageList = this.imageListSecondary;
             this.tcIntf.ImeMode = System.Windows.Forms.ImeMode.NoControl;
