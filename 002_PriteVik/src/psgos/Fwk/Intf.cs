@@ -117,7 +117,7 @@ namespace PriteVik
 
         void CloseK()
         {
-            if (!(this.Intf.listCommands.Count == 1))
+            if (!(this.Intf.listCommands.Count > 1))
                 return;
             listCommands.RemoveAt(0);
             this.Intf.send_command(this.Intf.listCommands[0]);
@@ -181,8 +181,11 @@ namespace PriteVik
         private void CloseIntf()
         {
             Thread.Sleep(2000);
-            this.Intf.FormClosing -= new FormClosingEventHandler(this.Intf_FormClosing);
-            Close();
+            Invoke(new MethodInvoker(() =>
+            {
+                this.Intf.FormClosing -= new FormClosingEventHandler(this.Intf_FormClosing);
+                Close();
+            }));
         }
  
        
