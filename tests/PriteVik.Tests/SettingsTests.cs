@@ -92,6 +92,23 @@ namespace PriteVik.Tests
         }
 
         [Fact]
+        public void AFontSizeWithAFractionInTheSettingsIsApplied()
+        {
+            File.WriteAllText(Path.Combine(Intf.ApplicationStartupPath, "Appearance.conf"), "////VA01-007;DejaVu Serif;10.5;" + System.Environment.NewLine);
+            Intf again = app.Start("admin", "admin");
+            try
+            {
+                Assert.True(app.WaitFor(() => again.mnHorizonatl.Items.Cast<ToolStripItem>().Any(i => i.Text == "Administration")));
+                Assert.Equal("DejaVu Serif 10.5", app.Ui(() => again.mnHorizonatl.Font.Name + " " + again.mnHorizonatl.Font.Size));
+            }
+            finally
+            {
+                File.Delete(Path.Combine(Intf.ApplicationStartupPath, "Appearance.conf"));
+                app.Restore();
+            }
+        }
+
+        [Fact]
         public void AChangedPasswordIsTheOneTheNextSignInNeeds()
         {
             Intf ion = app.Start("ion", "ion");

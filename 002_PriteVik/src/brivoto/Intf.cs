@@ -236,7 +236,7 @@ namespace PriteVik
                             string fnt_nm = _text.Substring(n, m - n);
                             n = m + 1; m = _text.IndexOf(";", n);
                             string fnt_ts = _text.Substring(n, m - n);
-                            if (System.Convert.ToInt32(fnt_ts) > 11) fnt_ts = "9.5";
+                            if (System.Convert.ToDouble(fnt_ts) > 11) fnt_ts = "9.5";
                             if (n < m)
                                 Utils.basefont = new Font(fnt_nm.Trim(), (float)System.Convert.ToDouble(fnt_ts.Trim()));
                         }
