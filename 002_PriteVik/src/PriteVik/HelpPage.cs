@@ -39,6 +39,7 @@ namespace PriteVik
             catch (UriFormatException ex)
             {
                 page.Text = ex.Message;
+                client.Dispose();
             }
         }
     }
