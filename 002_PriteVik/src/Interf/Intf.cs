@@ -174,6 +174,7 @@ namespace PriteVik
           else
           {
             procReport = Process.Start( _processPath, sParams );
+            procReport.WaitForInputIdle();
             
             procReport.EnableRaisingEvents = true;
             procReport.Exited += new EventHandler( OnCloseTabClicked );

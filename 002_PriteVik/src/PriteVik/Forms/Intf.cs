@@ -61,6 +61,7 @@ namespace PriteVik
                     if (!this.Intf.bTabPage)
                     {
                         p = Process.Start(Application.StartupPath + fReports, fParams);
+                        p.WaitForInputIdle();
                         p.EnableRaisingEvents = true;
                         p.Exited += new EventHandler(OnCloseTabClicked);
                         Thread.Sleep(100);
