@@ -44,6 +44,45 @@ namespace PriteVik.Tests
         }
 
         [Fact]
+        public void ADocumentWhoseNameHasAnApostropheOpensFromTheMenu()
+        {
+            System.Data.DataRow module, text;
+            lock (app.Server.Data)
+            {
+                module = app.Server.Data.Tables["tableIntl_en"].Rows.Cast<System.Data.DataRow>().First(r => r["Text"].ToString() == "Examples");
+                text = app.Server.Data.Tables["tableIntl_en"].Rows.Cast<System.Data.DataRow>().First(r => r["Text"].ToString() == "Products");
+            }
+            try
+            {
+                lock (app.Server.Data)
+                {
+                    module["Text"] = "Pat's examples";
+                    text["Text"] = "Pat's products";
+                }
+                app.Restore();
+                app.Later(() => app.Menu("Pat's products").PerformClick());
+                Assert.True(app.WaitFor(() => app.Intf.listTabPages.ContainsKey("Pat's products") && app.Intf.aliases.Count == 0 && !app.Intf.pLoading.Visible),
+                    app.Ui(() => string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.Text))));
+                app.Ui(() =>
+                {
+                    TabPage tab = app.Intf.listTabPages["Pat's products"];
+                    tab.Controls.OfType<Form>().Single().Close();
+                    app.Intf.listTabPages.Remove("Pat's products");
+                    app.Intf.tcIntf.TabPages.Remove(tab);
+                });
+            }
+            finally
+            {
+                lock (app.Server.Data)
+                {
+                    module["Text"] = "Examples";
+                    text["Text"] = "Products";
+                }
+                app.Restore();
+            }
+        }
+
+        [Fact]
         public void AWrongPasswordIsRefused()
         {
             Assert.Equal("Unauthorized|Atentionare!", app.Refusal);
