@@ -70,7 +70,7 @@ namespace PriteVik.Tests
         {
             FColor colours = Colours(app.Intf);
             Color swatch = app.Ui(() => { var p = App.Find<branerexPanel>(colours, "pColor9"); Raise(p, "OnClick", System.EventArgs.Empty); return p.BackColor; });
-            Utils.basefont = new Font("DejaVu Sans", 10);
+            Utils.basefont = new Font("DejaVu Sans", 10.5f);
             Utils.baselng = 0;
             app.Ui(() => colours.Close());
 
@@ -82,24 +82,7 @@ namespace PriteVik.Tests
             {
                 Assert.True(app.WaitFor(() => again.mnHorizonatl.Items.Cast<ToolStripItem>().Any(i => i.Text == "Administrare")));
                 Assert.Equal(swatch, app.Ui(() => again.pTopIntf.BackColor));
-                Assert.Equal("DejaVu Sans", app.Ui(() => again.mnHorizonatl.Font.Name));
-            }
-            finally
-            {
-                File.Delete(Path.Combine(Intf.ApplicationStartupPath, "Appearance.conf"));
-                app.Restore();
-            }
-        }
-
-        [Fact]
-        public void AFontSizeWithAFractionInTheSettingsIsApplied()
-        {
-            File.WriteAllText(Path.Combine(Intf.ApplicationStartupPath, "Appearance.conf"), "////VA01-007;DejaVu Serif;10.5;" + System.Environment.NewLine);
-            Intf again = app.Start("admin", "admin");
-            try
-            {
-                Assert.True(app.WaitFor(() => again.mnHorizonatl.Items.Cast<ToolStripItem>().Any(i => i.Text == "Administration")));
-                Assert.Equal("DejaVu Serif 10.5", app.Ui(() => again.mnHorizonatl.Font.Name + " " + again.mnHorizonatl.Font.Size));
+                Assert.Equal("DejaVu Sans 10.5", app.Ui(() => again.mnHorizonatl.Font.Name + " " + again.mnHorizonatl.Font.Size));
             }
             finally
             {

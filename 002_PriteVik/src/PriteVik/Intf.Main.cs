@@ -289,7 +289,7 @@ namespace PriteVik
         {
             File.WriteAllText(ApplicationStartupPath + @"\Appearance.conf",
                 ";VA01-007;RGB" + Utils.basecolor.R + ";" + Utils.basecolor.G + ";" + Utils.basecolor.B + Environment.NewLine +
-                "////VA01-007;" + Utils.basefont.Name + ";" + (int)Utils.basefont.Size + ";" + Environment.NewLine +
+                "////VA01-007;" + Utils.basefont.Name + ";" + Utils.basefont.Size + ";" + Environment.NewLine +
                 "::::VA01-007;" + Utils.baselng + Environment.NewLine +
                 "^^^^VA01-007;" + Utils.basehelp + Environment.NewLine);
         }
