@@ -376,8 +376,9 @@ namespace PriteVik
                 rowFiles["Note"] = "";
                 rowFiles["DateCreate"] = DateTime.Now.Date;
                 Base.branerexCommands.Add(branerexInsert(rowFiles, "PriteVikFilesLinks"));
-                Base.branerexCommands.Add(branerexUpdate((parentView ?? parentBaseEntityFiles.view).BranerexServerTableName, pBranerexIDEntity, pBranerexFieldKeyEntity, rowFiles["branerexKey"].ToString(), "branerex_ID_Files", "str", false));
-                (parentView ?? parentBaseEntityFiles.view).ExtraText6 = pBranerexBranerexFolderID;
+                View owner = parentView ?? parentBaseEntityFiles.view;
+                Base.branerexCommands.Add(branerexUpdate(owner.BranerexServerTableName, pBranerexIDEntity, pBranerexFieldKeyEntity, rowFiles["branerexKey"].ToString(), "branerex_ID_Files", "str", false));
+                owner.ExtraText6 = pBranerexBranerexFolderID;
                 dtPriteVikFilesLink.Rows.Add(rowFiles);
             }
             DataRow r = dtPriteVikFiles.NewRow();
@@ -428,11 +429,12 @@ namespace PriteVik
 
             if (branerexDataGridView1.Rows.Count == 0)
             {
-                Base.branerexCommands.Add(branerexUpdate((parentView ?? parentBaseEntityFiles.view).BranerexServerTableName, pBranerexIDEntity, (parentView ?? parentBaseEntityFiles.view).BranerexFieldKey, "", "branerex_ID_Files", "str"));
-                DataRow[] rowD = dtPriteVikFilesLink.Select("branerexKey='" + (parentView ?? parentBaseEntityFiles.view).ExtraText6 + "'");
+                View owner = parentView ?? parentBaseEntityFiles.view;
+                Base.branerexCommands.Add(branerexUpdate(owner.BranerexServerTableName, pBranerexIDEntity, owner.BranerexFieldKey, "", "branerex_ID_Files", "str"));
+                DataRow[] rowD = dtPriteVikFilesLink.Select("branerexKey='" + owner.ExtraText6 + "'");
                 if (rowD != null && rowD.Length > 0)
                 {
-                    Base.branerexCommands.Add(branerexDelete("PriteVikFilesLinks", (parentView ?? parentBaseEntityFiles.view).ExtraText6, "branerexKey"));
+                    Base.branerexCommands.Add(branerexDelete("PriteVikFilesLinks", owner.ExtraText6, "branerexKey"));
                     dtPriteVikFilesLink.Rows.Remove(rowD[0]);
                 }
             }

@@ -312,7 +312,7 @@ namespace PriteVik
             string filtru = string.Empty;
             if (listID != null && listID.Count > 0)
             {
-                filtru = string.Join("','", listID.ConvertAll(id => id.Replace("'", "''")));
+                filtru = string.Join("','", listID.ConvertAll(Utils.StrConv));
                 filtru = "'" + filtru + "'";
                 tableGrid.DefaultView.RowFilter = string.Format(this.BranerexFieldKey + " in({0})", filtru);
             }

@@ -226,7 +226,7 @@ AddField("FIELUPLO", DateTime.Now.ToString("yyyyMMdd"), Intf.CharField);
 AddField("FIELUSER", Intf.userid, Intf.StringField);
 AddField("FIELDESC", newRow[tlView.BranerexFieldDisplay].ToString(), Intf.StringField);
 cmds.Add(branerexInsertFields(insert_fields, "ADMI_ADJUNTOS", false));
-cmds.Add("declare aux integer; call CREATE_CHUNK('" + pendingKey + "','" + OperationFile.Add + "','" + newRow[this.BranerexFieldFullName].ToString().Replace("'", "''") + "',aux);");
+cmds.Add("declare aux integer; call CREATE_CHUNK('" + pendingKey + "','" + OperationFile.Add + "','" + Utils.StrConv(newRow[this.BranerexFieldFullName].ToString()) + "',aux);");
 base.BranerexAfterUploadCommands(cmds);
 StartCheckInsertThread(newRow, 0);
 }
