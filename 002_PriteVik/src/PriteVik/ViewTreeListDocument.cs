@@ -1,45 +1,393 @@
-using System;
-using System.Data;
-using System.Windows.Forms;
-
 namespace PriteVik
 {
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Data;
+    using System.Drawing;
+    using System.Windows.Forms;
+    using CommonTools;
+
 	public partial class ViewTreeListDocument : View
 	{
+		private Node selectedNode;
+        private bool isFeatureEnabled;
+        private DataRow archiveRow;
+        private DataTable serverTable;
+        public DataRow dtRowFlow;
+        public branerexDataGridView gridFlow;
+        private StatusCallback treeState;
+        public int currentUpload;
+        public List<string> listFiles;
+        public List<string> listParinteID;
+        public List<string> listID;
+        public List<short> listIsDirectory;
+        public DataRow currentRow;
+        private string currentPath;
+        private Control parentControl;
+        private branerexPanel treeHostPanel;
+        private string pendingCaption;
+        private string pendingKey;
+        private string pendingDisplay;
+        private short defaultDirectoryFlag;
+        private int uploadCount;
+        private IContainer components;
+        private ContextMenuStrip treeContextMenu;
+        private ToolStripMenuItem menuUpload;
+        private ToolStripMenuItem menuDownload;
+        private ToolStripMenuItem menuDelete;
+        private ToolStripMenuItem menuRename;
+        private ToolStripMenuItem menuRefresh;
+        private ToolStripMenuItem menuProperties;
+        public branerexPanel pUploadOnTree;
+        private branerexPanel treePanel;
+        public branerexLabel lblUploadFileBroswer;
+        public branerexLabel lblUploadingView;
+        public TextBox edResults;
+        private DataGridViewTextBoxColumn colName;
+        public DataGridViewLinkColumn colLink;
+        public ProgressBar pbUploadingView;
+        public branerexLabel lblUploadingProcentView;
+        private Label captionLabel;
+        private ToolStripMenuItem menuOpenFolder;
+        public branerexTreeList tlView;
+        protected internal TabControl tcFlow;
+        protected internal TabPage tpArchive;
+        protected internal TabPage tpFlow;
+        private ToolStripMenuItem menuCopy;
+        private ToolStripMenuItem menuPaste;
+        private ToolStripMenuItem menuMove;
 
-		private delegate void StatusCallback(string s);
-
-		/// <summary>
-		/// A new row of this node type, a root or under the selected node (under its parent when that is a child node),
-		/// handed to the module's editor (InsertView), as ViewTreeList adds its rows.
-		/// </summary>
-		void InsertNode(bool root, int type)
+        public ViewTreeListDocument()
+            : base()
 		{
-			newRow = view.BranerexTableList.NewRow();
-			this.Intf.newID = BranerexGuid.ToLower().Trim();
-			newRow[view.BranerexFieldKey] = this.Intf.newID;
-			DataRow[] selected = root ? new DataRow[0] : view.BranerexTableList.Select(string.Format("{0}='{1}'", view.BranerexFieldKey, tlView.BranerexValueKey));
-			if (selected.Length > 0)
-				newRow[BranerexParentID] = Convert.ToInt32(selected[0][tlView.TypeFieldName]) == NodeType.ChildNode ? selected[0][BranerexParentID] : selected[0][view.BranerexFieldKey];
-			if (!flagAllowAdd)
-				newRow[tlView.TypeFieldName] = type;
-			InsertView(view.fileName, newRow, BranerexServerTableName);
+			selectedNode = null;
+            isFeatureEnabled = Resources.IntResolver.Get(25920) != 0;
+            archiveRow = null;
+            serverTable = null;
+            dtRowFlow = null;
+            gridFlow = null;
+            listFiles = new List<string>();
+            listParinteID = new List<string>();
+            listID = new List<string>();
+            listIsDirectory = new List<short>();
+            currentRow = null;
+            currentPath = "";
+            parentControl = null;
+            treeHostPanel = null;
+            components = null;
+            InitializeLayout();
 		}
 
-		/// <summary>Called when the server has taken an insert of the view (an uploaded file): shows its node.</summary>
-		public override void insertlocal(DataRow rowInsert)
+        public ViewTreeListDocument(bool bView)
+            : base(bView)
 		{
-			RefreshViewTreeListDocument(rowInsert, this);
+			selectedNode = null;
+            isFeatureEnabled = Resources.IntResolver.Get(25924) != 0;
+            archiveRow = null;
+            serverTable = null;
+            dtRowFlow = null;
+            gridFlow = null;
+            listFiles = new List<string>();
+            listParinteID = new List<string>();
+            listID = new List<string>();
+            listIsDirectory = new List<short>();
+            currentRow = null;
+            currentPath = "";
+            parentControl = null;
+            treeHostPanel = null;
+            components = null;
+            InitializeLayout();
+			view = this;
+			TypeList = Resources.StringResolver.Get(182);
+            tlView.IsList = Resources.IntResolver.Get(25928) != 0;
+		}
+		
+		public ViewTreeListDocument(Lookup _lookup)
+            : base(_lookup)
+		{
+			selectedNode = null;
+            isFeatureEnabled = Resources.IntResolver.Get(25932) != 0;
+            archiveRow = null;
+            serverTable = null;
+            dtRowFlow = null;
+            gridFlow = null;
+            listFiles = new List<string>();
+            listParinteID = new List<string>();
+            listID = new List<string>();
+            listIsDirectory = new List<short>();
+            currentRow = null;
+            currentPath = "";
+            parentControl = null;
+            treeHostPanel = null;
+            components = null;
+            InitializeLayout();
 		}
 
-		/// <summary>Removes a row the server has deleted, and its node.</summary>
-		void RemoveNode(string id)
-		{
-			CommonTools.Node node = FindNode(id);
-			if (node != null)
-				node.Remove();
-			foreach (DataRow row in view.BranerexTableList.Select(string.Format("{0}='{1}'", view.BranerexFieldKey, id)))
-				view.BranerexTableList.Rows.Remove(row);
-		}
-	}
+        private void ValidateContext()
+        {
+            if ((string.IsNullOrEmpty(view.BranerexFieldKey) ? 1 : 0) != Resources.IntResolver.Get(23236))
+                throw new Exception(string.Concat(Base.GetIntl(ConstantsBase.You_have_not_completed_context), Resources.StringResolver.Get(8377)));
+            if ((string.IsNullOrEmpty(view.BranerexFieldDisplay) ? 1 : 0) != Resources.IntResolver.Get(23240))
+                throw new Exception(string.Concat(Base.GetIntl(ConstantsBase.You_have_not_completed_context), Resources.StringResolver.Get(8404)));
+            if ((string.IsNullOrEmpty(view.BranerexCommand) ? 1 : 0) != Resources.IntResolver.Get(23244))
+                throw new Exception(string.Concat(Base.GetIntl(ConstantsBase.You_have_not_completed_context), Resources.StringResolver.Get(8439)));
+            if ((string.IsNullOrEmpty(view.BranerexServerTableName) ? 1 : 0) != Resources.IntResolver.Get(23248))
+                throw new Exception(string.Concat(Base.GetIntl(ConstantsBase.You_have_not_completed_context), Resources.StringResolver.Get(8464)));
+            if ((string.IsNullOrEmpty(view.BranerexParentID) ? 1 : 0) != Resources.IntResolver.Get(23252))
+                throw new Exception(string.Concat(Base.GetIntl(ConstantsBase.You_have_not_completed_context), Resources.StringResolver.Get(12281)));
+            if ((string.IsNullOrEmpty(view.BranerexAddParentCaption) ? 1 : 0) != Resources.IntResolver.Get(23256))
+                throw new Exception(string.Concat(Base.GetIntl(ConstantsBase.You_have_not_completed_context), Resources.StringResolver.Get(12308)));
+            if (!string.IsNullOrEmpty(view.BranerexAddChildCaption))
+            {
+                view.BranerexSingleEntity = Resources.IntResolver.Get(23260) != 0;
+                if ((string.IsNullOrEmpty(view.BranerexTypeFieldName) ? 1 : 0) != Resources.IntResolver.Get(23264))
+                    throw new Exception(string.Concat(Base.GetIntl(ConstantsBase.You_have_not_completed_context), Resources.StringResolver.Get(12351)));
+            }
+            else
+                view.BranerexSingleEntity = Resources.IntResolver.Get(23268) != 0;
+        }
+
+        public override void BranerexStart()
+        {
+            base.BranerexStart();
+            this.BringToFront();
+            if ((view.GetLoadFlag() ? 1 : 0) != Resources.IntResolver.Get(23272))
+            {
+                AddTableView(BranerexCommand, Utils.Null);
+                GetTables(this, Resources.IntResolver.Get(23276) != 0);
+            }
+        }
+
+        public override void BranerexData(DataTable dt)
+        {
+            ValidateContext();
+            selectedNode = null;
+            if (!Utils.StringEquals(alias_name, BranerexCommand))
+                return;
+            base.BranerexData(null);
+            string _v1 = alias_name.ToUpper();
+            if (_v1 == Resources.StringResolver.Get(12386))
+            {
+                serverTable = Intf.BranerexTableServer;
+            }
+            tlView.BranerexParentID = BranerexParentID;
+            tlView.BranerexFieldID = BranerexFieldKey;
+            tlView.BranerexFieldKey = BranerexFieldKey;
+            tlView.BranerexFieldDisplay = BranerexFieldDisplay;
+            tlView.BranerexServerTableName = BranerexServerTableName;
+            tlView.TypeFieldName = view.BranerexTypeFieldName;
+            if ((tlView.Images == null ? 1 : 0) != Resources.IntResolver.Get(23280))
+                tlView.Images = BranerexImageList;
+            fileName = Intf.fileName;
+            document = Intf.document;
+            modul = Intf.modul;
+            categorie = Intf.categorie;
+            BranerexTableList = Intf.BranerexTableServer;
+            TreeListColumn treeListColumn = null;
+            DataTable getCol = new DataTable(Resources.StringResolver.Get(3505));
+            getCol = dtColumnsView.Copy();
+            DataTable tableViewInfo = view.BranerexTableList.Clone();
+
+            IEnumerator enumerator1 = ((IEnumerable)getCol.Rows).GetEnumerator();
+            while (enumerator1.MoveNext())
+            {
+                DataRow getRow = (DataRow)enumerator1.Current;
+                if (!Utils.StringEquals(getRow[Resources.StringResolver.Get(734)], Resources.StringResolver.Get(8505)))
+                {
+                    if (getRow[Resources.StringResolver.Get(734)].ToString() == Resources.StringResolver.Get(954))
+                    {
+                        tableViewInfo.Columns[getRow[Resources.StringResolver.Get(615)].ToString()].MaxLength = Resources.IntResolver.Get(23284);
+                        tableViewInfo.Columns[getRow[Resources.StringResolver.Get(615)].ToString()].DataType = typeof(bool);
+                    }
+                }
+            }
+            IEnumerator enumerator2 = ((IEnumerable)view.BranerexTableList.Rows).GetEnumerator();
+
+            while (enumerator2.MoveNext())
+            {
+                DataRow getRow = (DataRow)enumerator2.Current;
+                tableViewInfo.Rows.Add(CopyDataRow(tableViewInfo, getRow));
+            }
+
+            view.BranerexTableList = tableViewInfo;
+            if ((tlView.Columns.Count == Resources.IntResolver.Get(23288) ? 1 : 0) != Resources.IntResolver.Get(23292))
+            {
+                IEnumerator viewFields = ((IEnumerable) getCol.Rows).GetEnumerator();
+                while (viewFields.MoveNext())
+                {
+                    DataRow getRow = (DataRow)viewFields.Current;
+                    treeListColumn = new TreeListColumn(getRow[Resources.StringResolver.Get(655)].ToString());
+                    treeListColumn.Width = Convert.ToInt32(getRow[Resources.StringResolver.Get(676)]);
+                    treeListColumn.Caption = string.Concat(Resources.StringResolver.Get(7820), getRow[Resources.StringResolver.Get(655)].ToString());
+                    treeListColumn.BranerexFieldName = Convert.ToString(getRow[Resources.StringResolver.Get(615)]);
+                    
+                    string alignment = getRow[Resources.StringResolver.Get(723)].ToString().ToLower();
+                    if (alignment == Resources.StringResolver.Get(12397))
+                        treeListColumn.CellFormat.TextAlignment = (ContentAlignment)Resources.IntResolver.Get(23296);
+                    else if (alignment == Resources.StringResolver.Get(12420))
+                        treeListColumn.CellFormat.TextAlignment = (ContentAlignment)Resources.IntResolver.Get(23300);
+                    tlView.Columns.Add(treeListColumn);
+                }
+                treeListColumn = new TreeListColumn(BranerexFieldKey);
+                treeListColumn.Width = Resources.IntResolver.Get(23304);
+                treeListColumn.VisibleIndex = Resources.IntResolver.Get(23308);
+                treeListColumn.internalVisibleIndex = Resources.IntResolver.Get(23312);
+                treeListColumn.BranerexFieldName = BranerexFieldKey;
+                tlView.Columns.Add(treeListColumn);
+            }
+
+            TreeListDataSource(tlView, view.BranerexTableList, flagAllowAdd);
+
+            IEnumerator tlFields = ((IEnumerable)tlView.Columns).GetEnumerator();
+            while (tlFields.MoveNext())
+            {
+                treeListColumn = (TreeListColumn)tlFields.Current;
+                if ((Utils.StringEquals(treeListColumn.BranerexFieldName, view.BranerexFieldDisplay) ? 1 : 0) != Resources.IntResolver.Get(23316))
+                    tlView.BranerexFieldDisplayIntl = treeListColumn.Caption.Trim();
+            }
+
+            if (dtFiltersLeft.Rows.Count == 0)
+            {
+                dtFiltersLeft.Clear();
+                gridFilters.DataSource = dtFiltersLeft;
+                getCol = dtFiltersView.Copy();
+                IEnumerator enumerator3 = ((IEnumerable)getCol.Rows).GetEnumerator();
+                while (enumerator3.MoveNext())
+                {
+                    DataRow getRow = (DataRow)enumerator3.Current;
+                    DataColumn getReadColumn = BranerexTableList.Columns[getRow[Resources.StringResolver.Get(615)].ToString()];
+                    object[] filterRow;
+                    if (getReadColumn != null)
+                    {
+                        if ((Utils.StringEquals(getRow[Resources.StringResolver.Get(734)], Resources.StringResolver.Get(8505)) ? 1 : 0) != Resources.IntResolver.Get(23320))
+                        {
+                            filterRow = new object[Resources.IntResolver.Get(23324)];
+                            filterRow[Resources.IntResolver.Get(23328)] = getRow[Resources.StringResolver.Get(655)].ToString();
+                            filterRow[Resources.IntResolver.Get(23332)] = "";
+                            filterRow[Resources.IntResolver.Get(23336)] = getReadColumn.DataType.Name;
+                            filterRow[Resources.IntResolver.Get(23340)] = getRow[Resources.StringResolver.Get(764)].ToString();
+                            filterRow[Resources.IntResolver.Get(23344)] = Convert.ToInt16(getRow[Resources.StringResolver.Get(2773)]);
+                            dtFiltersLeft.Rows.Add(filterRow);
+                        }
+                        else
+                        {
+                            filterRow = new object[Resources.IntResolver.Get(23348)];
+                            filterRow[Resources.IntResolver.Get(23352)] = getRow[Resources.StringResolver.Get(655)].ToString();
+                            filterRow[Resources.IntResolver.Get(23356)] = "";
+                            filterRow[Resources.IntResolver.Get(23360)] = getRow[Resources.StringResolver.Get(734)].ToString();
+                            filterRow[Resources.IntResolver.Get(23364)] = getRow[Resources.StringResolver.Get(764)].ToString();
+                            filterRow[Resources.IntResolver.Get(23368)] = Convert.ToInt16(getRow[Resources.StringResolver.Get(2773)]);
+                            dtFiltersLeft.Rows.Add(filterRow);
+                        }
+                    }
+                    else
+                    {
+                        if ((Utils.StringEquals(getRow[Resources.StringResolver.Get(734)], Resources.StringResolver.Get(8505)) ? 1 : 0) != Resources.IntResolver.Get(23372))
+                        {
+                            filterRow = new object[Resources.IntResolver.Get(23376)];
+                            filterRow[Resources.IntResolver.Get(23380)] = getRow[Resources.StringResolver.Get(655)].ToString();
+                            filterRow[Resources.IntResolver.Get(23384)] = "";
+                            filterRow[Resources.IntResolver.Get(23388)] = Resources.StringResolver.Get(941);
+                            filterRow[Resources.IntResolver.Get(23392)] = getRow[Resources.StringResolver.Get(764)].ToString();
+                            filterRow[Resources.IntResolver.Get(23396)] = Convert.ToInt16(getRow[Resources.StringResolver.Get(2773)]);
+                            dtFiltersLeft.Rows.Add(filterRow);
+                        }
+                        else
+                        {
+                            filterRow = new object[Resources.IntResolver.Get(23400)];
+                            filterRow[Resources.IntResolver.Get(23404)] = getRow[Resources.StringResolver.Get(655)].ToString();
+                            filterRow[Resources.IntResolver.Get(23408)] = "";
+                            filterRow[Resources.IntResolver.Get(23412)] = getRow[Resources.StringResolver.Get(734)].ToString();
+                            filterRow[Resources.IntResolver.Get(23416)] = getRow[Resources.StringResolver.Get(764)].ToString();
+                            filterRow[Resources.IntResolver.Get(23420)] = Convert.ToInt16(getRow[Resources.StringResolver.Get(2773)]);
+                            dtFiltersLeft.Rows.Add(filterRow);
+                        }
+                    }
+                }
+                SetFilters(view.BranerexFiltersDock, view.BranerexFiltersType);
+            }
+            lblStatus.Text = string.Empty;
+            this.Refresh();
+        }
+
+        public override void deletelocal()
+        {
+            foreach (string id in this.Intf.deleteIDs)
+                RemoveNode(id);
+            this.Intf.deleteIDs.Clear();
+        }
+
+        public override void AddRoot()
+        {
+            Base.bPopulateView = Resources.IntResolver.Get(23448) != 0;
+            Base.bCancelEntity = Resources.IntResolver.Get(23452) != 0;
+            this.Intf.pLoading.Visible = Resources.IntResolver.Get(23456) != 0;
+            view.NewDocument = Resources.IntResolver.Get(23460) != 0;
+            InsertNode(true, NodeType.ParentNode);
+        }
+
+        public override void AddParent()
+        {
+            Base.bPopulateView = Resources.IntResolver.Get(23464) != 0;
+            Base.bCancelEntity = Resources.IntResolver.Get(23468) != 0;
+            this.Intf.pLoading.Visible = Resources.IntResolver.Get(23472) != 0;
+            view.NewDocument = Resources.IntResolver.Get(23476) != 0;
+            InsertNode(false, NodeType.ParentNode);
+        }
+
+        public override void AddChild()
+        {
+            Base.bPopulateView = Resources.IntResolver.Get(23480) != 0;
+            Base.bCancelEntity = Resources.IntResolver.Get(23484) != 0;
+            this.Intf.pLoading.Visible = Resources.IntResolver.Get(23488) != 0;
+            view.NewDocument = Resources.IntResolver.Get(23492) != 0;
+            InsertNode(false, NodeType.ChildNode);
+        }
+
+        public override void Modify()
+        {
+            base.Modify();
+            view.NewDocument = Resources.IntResolver.Get(23496) != 0;
+        }
+
+        public override void DeleteViewRow(List<string> othersRows)
+        {
+            if (tlView.FocusedNode == null || tlView.FocusedNode.Nodes.Count > 0 || !Utils.ConfirmDelete())
+                return;
+            this.Intf.deleteIDs.Clear();
+            Base.branerexCommands.Clear();
+            Base.BranerexAddMultiCommand(branerexDelete(view.BranerexServerTableName, tlView.BranerexValueKey, view.BranerexFieldKey, true));
+            branerexMultiCommand(ref Base.branerexCommands);
+            StartCheckDelete();
+        }
+
+        public Node FindNode(object valueKey)
+        {
+            Node getNode = null;
+            valueKey = valueKey.ToString();
+            IEnumerator tlNodes = ((IEnumerable)tlView.Nodes).GetEnumerator();
+            while (tlNodes.MoveNext())
+            {
+                Node tlNode = (Node)tlNodes.Current;
+                if ((Utils.StringEquals(tlNode[tlView.BranerexFieldID], valueKey) ? 1 : 0) != Resources.IntResolver.Get(23500))
+                {
+                    return tlNode;
+                }
+                else
+                {
+                    if ((tlNode.Nodes.Count > Resources.IntResolver.Get(23504) ? 1 : 0) != Resources.IntResolver.Get(23508))
+                    {
+                        getNode = FindNode(tlNode, valueKey);
+                        if (!object.ReferenceEquals(getNode, null))
+                        {
+                            return getNode;
+                        }
+                    }
+                }
+            }
+            return null;
+        }
+    }
 }
