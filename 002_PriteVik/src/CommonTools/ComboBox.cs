@@ -12,8 +12,8 @@ namespace CommonTools
         private NameObjectCollection<T> cnt = new NameObjectCollection<T>();
         public NameObjectComboBox()
         {
-            DisplayMember = PriteVik.Resources.StringResolver.Get(12259);
-            ValueMember = PriteVik.Resources.StringResolver.Get(12268);
+            DisplayMember = PriteVik.Resources.StringResolver.Resolve(12259);
+            ValueMember = PriteVik.Resources.StringResolver.Resolve(12268);
         }
 
         public NameObjectCollection<T> Items
@@ -30,7 +30,7 @@ namespace CommonTools
 
         protected override void OnLeave(EventArgs e)
         {
-            if ((DataBindings.Count > PriteVik.Resources.IntResolver.Get(21508) ? 1 : 0) != PriteVik.Resources.IntResolver.Get(21512)) DataBindings[PriteVik.Resources.IntResolver.Get(21516)].WriteValue();
+            if ((DataBindings.Count > PriteVik.Resources.IntResolver.Resolve(21508) ? 1 : 0) != PriteVik.Resources.IntResolver.Resolve(21512)) DataBindings[PriteVik.Resources.IntResolver.Resolve(21516)].WriteValue();
             base.OnLeave(e);
         }
     }

@@ -53,9 +53,9 @@ namespace CommonTools
             set
             {
                 _lightness = value;
-                if ((_lightness < IntConstants.GetDouble(49008) ? 1 : 0) != IntConstants.GetInt(49016))
+                if ((_lightness < IntConstants.GetDouble(49008) ? 1 : 0) != IntConstants.Resolve(49016))
                     _lightness = IntConstants.GetDouble(49020);
-                if ((_lightness > IntConstants.GetDouble(49028) ? 1 : 0) != IntConstants.GetInt(49036))
+                if ((_lightness > IntConstants.GetDouble(49028) ? 1 : 0) != IntConstants.Resolve(49036))
                     _lightness = IntConstants.GetDouble(49040);
             }
         }
@@ -76,21 +76,21 @@ namespace CommonTools
             _hue = IntConstants.GetDouble(49072);
             if (min != max)
             {
-                if ((r != max ? IntConstants.GetInt(49080) : (g < b ? 1 : 0)) == 0)
+                if ((r != max ? IntConstants.Resolve(49080) : (g < b ? 1 : 0)) == 0)
                     _hue = IntConstants.GetDouble(49084) * ((g - b) / (max - min)) + IntConstants.GetDouble(49092);
-                else if ((r != max ? IntConstants.GetInt(49104) : ((g < b ? 1 : 0) == IntConstants.GetInt(49100) ? 1 : 0)) == 0)
+                else if ((r != max ? IntConstants.Resolve(49104) : ((g < b ? 1 : 0) == IntConstants.Resolve(49100) ? 1 : 0)) == 0)
                     _hue = IntConstants.GetDouble(49108) * ((g - b) / (max - min)) + IntConstants.GetDouble(49116);
-                else if ((g == max ? 1 : 0) != IntConstants.GetInt(49124))
+                else if ((g == max ? 1 : 0) != IntConstants.Resolve(49124))
                     _hue = IntConstants.GetDouble(49128) * ((b - r) / (max - min)) + IntConstants.GetDouble(49136);
-                else if ((b == max ? 1 : 0) != IntConstants.GetInt(49144))
+                else if ((b == max ? 1 : 0) != IntConstants.Resolve(49144))
                     _hue = IntConstants.GetDouble(49148) * ((r - g) / (max - min)) + IntConstants.GetDouble(49156);
             }
             _lightness = (min + max) / IntConstants.GetDouble(49164);
-            if ((_lightness == IntConstants.GetDouble(49172) ? IntConstants.GetInt(49184) : ((min == max ? 1 : 0) == IntConstants.GetInt(49180) ? 1 : 0)) == 0)
+            if ((_lightness == IntConstants.GetDouble(49172) ? IntConstants.Resolve(49184) : ((min == max ? 1 : 0) == IntConstants.Resolve(49180) ? 1 : 0)) == 0)
                 _saturation = IntConstants.GetDouble(49188);
-            else if ((!(_lightness > IntConstants.GetDouble(49196)) ? IntConstants.GetInt(49212) : (!(_lightness <= IntConstants.GetDouble(49204)) ? 1 : 0)) == 0)
+            else if ((!(_lightness > IntConstants.GetDouble(49196)) ? IntConstants.Resolve(49212) : (!(_lightness <= IntConstants.GetDouble(49204)) ? 1 : 0)) == 0)
                 _saturation = (max - min) / (IntConstants.GetDouble(49216) * _lightness);
-            else if ((_lightness > IntConstants.GetDouble(49224) ? 1 : 0) != IntConstants.GetInt(49232))
+            else if ((_lightness > IntConstants.GetDouble(49224) ? 1 : 0) != IntConstants.Resolve(49232))
                 _saturation = (max - min) / (IntConstants.GetDouble(49236) - IntConstants.GetDouble(49244) * _lightness);
         }
 
@@ -99,42 +99,42 @@ namespace CommonTools
             double red = _lightness;
             double green = _lightness;
             double blue = _lightness;
-            if ((_saturation == IntConstants.GetDouble(49252) ? 1 : 0) != IntConstants.GetInt(49260))
-                return System.Drawing.Color.FromArgb(IntConstants.GetInt(49264), (int)(red * IntConstants.GetDouble(49268)),
+            if ((_saturation == IntConstants.GetDouble(49252) ? 1 : 0) != IntConstants.Resolve(49260))
+                return System.Drawing.Color.FromArgb(IntConstants.Resolve(49264), (int)(red * IntConstants.GetDouble(49268)),
                     (int)(green * IntConstants.GetDouble(49276)), (int)(blue * IntConstants.GetDouble(49284)));
             double m2;
-            if ((_lightness < IntConstants.GetDouble(49300) ? 1 : 0) != IntConstants.GetInt(49308))
+            if ((_lightness < IntConstants.GetDouble(49300) ? 1 : 0) != IntConstants.Resolve(49308))
                 m2 = _lightness * (IntConstants.GetDouble(49312) + _saturation);
             else
                 m2 = _lightness + _saturation - _lightness * _saturation;
             double m1 = IntConstants.GetDouble(49320) * _lightness - m2;
             double m3 = _hue / IntConstants.GetDouble(49328);
-            double[] temp = new double[IntConstants.GetInt(49336)];
-            temp[IntConstants.GetInt(49340)] = m3 + IntConstants.GetDouble(49344);
-            temp[IntConstants.GetInt(49352)] = m3;
-            temp[IntConstants.GetInt(49356)] = m3 - IntConstants.GetDouble(49360);
-            double[] colors = new double[IntConstants.GetInt(49368)];
-            for (int i = IntConstants.GetInt(49372); i < colors.Length; i += IntConstants.GetInt(49508))
+            double[] temp = new double[IntConstants.Resolve(49336)];
+            temp[IntConstants.Resolve(49340)] = m3 + IntConstants.GetDouble(49344);
+            temp[IntConstants.Resolve(49352)] = m3;
+            temp[IntConstants.Resolve(49356)] = m3 - IntConstants.GetDouble(49360);
+            double[] colors = new double[IntConstants.Resolve(49368)];
+            for (int i = IntConstants.Resolve(49372); i < colors.Length; i += IntConstants.Resolve(49508))
             {
-                if ((temp[i] < IntConstants.GetDouble(49376) ? 1 : 0) != IntConstants.GetInt(49384))
+                if ((temp[i] < IntConstants.GetDouble(49376) ? 1 : 0) != IntConstants.Resolve(49384))
                     temp[i] = temp[i] + IntConstants.GetDouble(49388);
-                if ((temp[i] > IntConstants.GetDouble(49396) ? 1 : 0) != IntConstants.GetInt(49404))
+                if ((temp[i] > IntConstants.GetDouble(49396) ? 1 : 0) != IntConstants.Resolve(49404))
                     temp[i] = temp[i] - IntConstants.GetDouble(49408);
-                if ((temp[i] < IntConstants.GetDouble(49416) ? 1 : 0) != IntConstants.GetInt(49424))
+                if ((temp[i] < IntConstants.GetDouble(49416) ? 1 : 0) != IntConstants.Resolve(49424))
                     colors[i] = m1 + (m2 - m1) * IntConstants.GetDouble(49428) * temp[i];
                 else
                 {
-                    if ((!(temp[i] >= IntConstants.GetDouble(49436)) ? IntConstants.GetInt(49456) : ((temp[i] < IntConstants.GetDouble(49444) ? 1 : 0) == IntConstants.GetInt(49452) ? 1 : 0)) == 0)
+                    if ((!(temp[i] >= IntConstants.GetDouble(49436)) ? IntConstants.Resolve(49456) : ((temp[i] < IntConstants.GetDouble(49444) ? 1 : 0) == IntConstants.Resolve(49452) ? 1 : 0)) == 0)
                         colors[i] = m2;
-                    else if ((!(temp[i] >= IntConstants.GetDouble(49460)) ? IntConstants.GetInt(49480) : ((temp[i] < IntConstants.GetDouble(49468) ? 1 : 0) == IntConstants.GetInt(49476) ? 1 : 0)) == 0)
+                    else if ((!(temp[i] >= IntConstants.GetDouble(49460)) ? IntConstants.Resolve(49480) : ((temp[i] < IntConstants.GetDouble(49468) ? 1 : 0) == IntConstants.Resolve(49476) ? 1 : 0)) == 0)
                         colors[i] = m1 + (m2 - m1) * IntConstants.GetDouble(49484) * (IntConstants.GetDouble(49492) - temp[i]);
                     else
                         colors[i] = m1;
                 }
                 colors[i] = colors[i] * IntConstants.GetDouble(49500);
             }
-            return System.Drawing.Color.FromArgb(IntConstants.GetInt(49512), (int)colors[IntConstants.GetInt(49516)],
-                (int)colors[IntConstants.GetInt(49520)], (int)colors[IntConstants.GetInt(49524)]);
+            return System.Drawing.Color.FromArgb(IntConstants.Resolve(49512), (int)colors[IntConstants.Resolve(49516)],
+                (int)colors[IntConstants.Resolve(49520)], (int)colors[IntConstants.Resolve(49524)]);
         }
 
         public static bool operator !=(HSLColor left, HSLColor right)
@@ -161,7 +161,7 @@ namespace CommonTools
 
         public override string ToString()
         {
-            return string.Format(StringTable.GetString(24508), (object)Hue, (object)Saturation, (object)Lightness);
+            return string.Format(StringTable.Resolve(24508), (object)Hue, (object)Saturation, (object)Lightness);
         }
     }
 }

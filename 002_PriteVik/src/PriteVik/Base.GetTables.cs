@@ -41,26 +41,26 @@ namespace PriteVik
                 case "T":
                 case "TC":
                     if (!value.ToString().Contains(" "))
-                        d = DateTime.Parse(value.ToString().Replace('/', (char)Resources.IntResolver.Get(1888)),
+                        d = DateTime.Parse(value.ToString().Replace('/', (char)Resources.IntResolver.Resolve(1888)),
                             branerexIntf.branerexCultureInfo);
                     else
                     {
                         ds = value.ToString().Substring(0, value.ToString().IndexOf(" ")).Trim();
                         dt = value.ToString().Replace(ds, "").Trim();
-                        d = DateTime.Parse(ds.Replace('/', (char)Resources.IntResolver.Get(1872)) + " " + dt.Replace('.', (char)Resources.IntResolver.Get(1880)),
+                        d = DateTime.Parse(ds.Replace('/', (char)Resources.IntResolver.Resolve(1872)) + " " + dt.Replace('.', (char)Resources.IntResolver.Resolve(1880)),
                             branerexIntf.branerexCultureInfo);
                     }
 
 
                     result = "CToD" + "('" + d.Year.ToString().Trim()
-                                   + Resources.StringResolver.Get(916)
+                                   + Resources.StringResolver.Resolve(916)
                                    + d.Month.ToString().Trim()
-                                   + Resources.StringResolver.Get(916)
+                                   + Resources.StringResolver.Resolve(916)
                                    + d.Day.ToString().Trim() + " "
                                    + d.Hour.ToString().Trim()
-                                   + Resources.StringResolver.Get(919)
+                                   + Resources.StringResolver.Resolve(919)
                                    + d.Minute.ToString().Trim()
-                                   + Resources.StringResolver.Get(919)
+                                   + Resources.StringResolver.Resolve(919)
                                    + d.Second.ToString().Trim()
                                    + "')";
 
@@ -94,10 +94,10 @@ namespace PriteVik
             else
                 throw new Exception("PriteVik.Base.GetTablesDev- BranerexServerDev é nulo ");
 
-            string guid = BranerexServerDev.GetType().GetField(Resources.StringResolver.Get(1153),
+            string guid = BranerexServerDev.GetType().GetField(Resources.StringResolver.Resolve(1153),
                 BindingFlags.Public | BindingFlags.Static).GetValue(BranerexServerDev).ToString();
 
-            string pathServer = BranerexServerDev.GetType().GetField(Resources.StringResolver.Get(1168),
+            string pathServer = BranerexServerDev.GetType().GetField(Resources.StringResolver.Resolve(1168),
                 BindingFlags.Public | BindingFlags.Static).GetValue(BranerexServerDev).ToString();
 
             GetTablesBaseDev(guid, cmd, pathServer);
@@ -158,7 +158,7 @@ namespace PriteVik
             if (DevMode)
             {
                 coGetData = (Base)obj;
-                baseBranerexEntity.GetTablesDev(FromClause.Replace((char)Resources.IntResolver.Get(2016), (char)Resources.IntResolver.Get(2020)));
+                baseBranerexEntity.GetTablesDev(FromClause.Replace((char)Resources.IntResolver.Resolve(2016), (char)Resources.IntResolver.Resolve(2020)));
             }
             else
             {
@@ -178,7 +178,7 @@ namespace PriteVik
 
                     Cursor.Current = Cursors.WaitCursor;
 
-                    this.Intf.send_command("GetData" + "'" + FromClause + (char)Resources.IntResolver.Get(2040), obj);
+                    this.Intf.send_command("GetData" + "'" + FromClause + (char)Resources.IntResolver.Resolve(2040), obj);
 
                     FromClause = string.Empty;
 
@@ -212,7 +212,7 @@ namespace PriteVik
             if (DevMode)
             {
                 coGetData = (Base)obj;
-                baseBranerexEntity.GetTablesDev(FromClause.Replace((char)Resources.IntResolver.Get(2052), (char)Resources.IntResolver.Get(2056)));
+                baseBranerexEntity.GetTablesDev(FromClause.Replace((char)Resources.IntResolver.Resolve(2052), (char)Resources.IntResolver.Resolve(2056)));
             }
             else
             {
@@ -232,7 +232,7 @@ namespace PriteVik
 
                     Cursor.Current = Cursors.WaitCursor;
 
-                    this.Intf.send_command("GetData" + "'" + FromClause + (char)Resources.IntResolver.Get(2076), obj);
+                    this.Intf.send_command("GetData" + "'" + FromClause + (char)Resources.IntResolver.Resolve(2076), obj);
 
                     FromClause = string.Empty;
 
@@ -262,7 +262,7 @@ namespace PriteVik
 
                 coGetData = coIsFile = (Base)(coCommand = obj);
 
-                this.Intf.send_command(Resources.StringResolver.Get(1254) + fileZipName + "WODJ_Gera.zip" + "', " + "True" + ", 'lalog.txt', '" + FromClause + (char)Keys.Escape, obj);
+                this.Intf.send_command(Resources.StringResolver.Resolve(1254) + fileZipName + "WODJ_Gera.zip" + "', " + "True" + ", 'lalog.txt', '" + FromClause + (char)Keys.Escape, obj);
 
                 FromClause = string.Empty;
 

@@ -200,7 +200,7 @@ namespace PriteVik
             // 
             // cmdUpload
             // 
-            this.cmdUpload.Image = ((System.Drawing.Image)(Resourcees.upload));
+            this.cmdUpload.Image = ((System.Drawing.Image)(Properties.Resources.upload));
             this.cmdUpload.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.cmdUpload.Name = "cmdUpload";
             this.cmdUpload.Size = new System.Drawing.Size(91, 31);
@@ -210,7 +210,7 @@ namespace PriteVik
             // 
             // cmdDownload
             // 
-            this.cmdDownload.Image = ((System.Drawing.Image)(Resourcees.download));
+            this.cmdDownload.Image = ((System.Drawing.Image)(Properties.Resources.download));
             this.cmdDownload.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.cmdDownload.Name = "cmdDownload";
             this.cmdDownload.Size = new System.Drawing.Size(102, 31);
@@ -220,7 +220,7 @@ namespace PriteVik
             // 
             // cmdAddDoc
             // 
-            this.cmdAddDoc.Image = ((System.Drawing.Image)(Resourcees.files));
+            this.cmdAddDoc.Image = ((System.Drawing.Image)(Properties.Resources.files));
             this.cmdAddDoc.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.cmdAddDoc.Name = "cmdAddDoc";
             this.cmdAddDoc.Size = new System.Drawing.Size(64, 31);
@@ -376,9 +376,9 @@ namespace PriteVik
                         item["branerex_Attachement"] = view.ExtraText4;
                         item["branerex_AttachementLong"] = view.ExtraText5;
                         if (!string.IsNullOrEmpty(view.ExtraText4))
-                            item["branerex_AttachementImage"] = (byte[])converter.ConvertTo(Resourcees.Attach, typeof(byte[]));
+                            item["branerex_AttachementImage"] = (byte[])converter.ConvertTo(Properties.Resources.Attach, typeof(byte[]));
                         else
-                            item["branerex_AttachementImage"] = (byte[])converter.ConvertTo(Resourcees.Attach0, typeof(byte[]));
+                            item["branerex_AttachementImage"] = (byte[])converter.ConvertTo(Properties.Resources.Attach0, typeof(byte[]));
                     }
                 }
             }
@@ -391,9 +391,9 @@ namespace PriteVik
                     {
                         item["branerex_ID_Files"] = view.ExtraText6;
                         if (!string.IsNullOrEmpty(view.ExtraText6))
-                            item["branerex_AttachementImage"] = (byte[])converter.ConvertTo(Resourcees.Attach, typeof(byte[]));
+                            item["branerex_AttachementImage"] = (byte[])converter.ConvertTo(Properties.Resources.Attach, typeof(byte[]));
                         else
-                            item["branerex_AttachementImage"] = (byte[])converter.ConvertTo(Resourcees.Attach0, typeof(byte[]));
+                            item["branerex_AttachementImage"] = (byte[])converter.ConvertTo(Properties.Resources.Attach0, typeof(byte[]));
                     }
                 }
             }
@@ -453,9 +453,9 @@ namespace PriteVik
                         item["branerex_Attachement"] = view.ExtraText4;
                         item["branerex_AttachementLong"] = view.ExtraText5;
                         if (!string.IsNullOrEmpty(view.ExtraText4))
-                            item["branerex_AttachementImage"] = (byte[])converter.ConvertTo(Resourcees.Attach, typeof(byte[]));
+                            item["branerex_AttachementImage"] = (byte[])converter.ConvertTo(Properties.Resources.Attach, typeof(byte[]));
                         else
-                            item["branerex_AttachementImage"] =  (byte[])converter.ConvertTo(Resourcees.Attach0, typeof(byte[]));
+                            item["branerex_AttachementImage"] =  (byte[])converter.ConvertTo(Properties.Resources.Attach0, typeof(byte[]));
                     }
                 }
             }
@@ -468,9 +468,9 @@ namespace PriteVik
                     {
                         item["branerex_ID_Files"] = view.ExtraText6;
                         if (!string.IsNullOrEmpty(view.ExtraText6))
-                            item["branerex_AttachementImage"] = (byte[])converter.ConvertTo(Resourcees.Attach, typeof(byte[]));
+                            item["branerex_AttachementImage"] = (byte[])converter.ConvertTo(Properties.Resources.Attach, typeof(byte[]));
                         else
-                            item["branerex_AttachementImage"] = (byte[])converter.ConvertTo(Resourcees.Attach0, typeof(byte[]));
+                            item["branerex_AttachementImage"] = (byte[])converter.ConvertTo(Properties.Resources.Attach0, typeof(byte[]));
                     }
                 }
             }

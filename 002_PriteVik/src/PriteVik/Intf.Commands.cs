@@ -267,11 +267,11 @@ namespace PriteVik
             }
             string urlHelp = String.Concat(new object[]
             {
-                Resources.StringResolver.Get(2140),
+                Resources.StringResolver.Resolve(2140),
                 _screen.server_ip,
-                Resources.StringResolver.Get(919),
-                _screen.server_port - Resources.IntResolver.Get(38364),
-                Resources.StringResolver.Get(2155)
+                Resources.StringResolver.Resolve(919),
+                _screen.server_port - Resources.IntResolver.Resolve(38364),
+                Resources.StringResolver.Resolve(2155)
             });
             if ((string.IsNullOrEmpty(Utils.basehelp)))
             {
@@ -457,49 +457,49 @@ namespace PriteVik
             {
                 if (!isfile)
                 {
-                    char[] separator = new char[] { (char)Resources.IntResolver.Get(38544) };
+                    char[] separator = new char[] { (char)Resources.IntResolver.Resolve(38544) };
                     string body = http.Response.Body;
                     string command = body.Split(separator)[0];
-                    if (command == Resources.StringResolver.Get(19761))
+                    if (command == Resources.StringResolver.Resolve(19761))
                     {
                         cmdResult = body.Split(separator)[1];
                     }
-                    else if (command == Resources.StringResolver.Get(1509))
+                    else if (command == Resources.StringResolver.Resolve(1509))
                     {
                         cmdResult = body.Split(separator)[1];
                     }
-                    else if (command == Resources.StringResolver.Get(19774))
+                    else if (command == Resources.StringResolver.Resolve(19774))
                     {
                         cmdResult = body.Split(separator)[1];
-                        if (cmdResult == Resources.StringResolver.Get(1351))
+                        if (cmdResult == Resources.StringResolver.Resolve(1351))
                         {
                             this.Intf.deleteIDs.Clear();
                         }
                     }
-                    else if (command == Resources.StringResolver.Get(19787))
+                    else if (command == Resources.StringResolver.Resolve(19787))
                     {
-                        if (body.Split(separator)[1].Contains(Resources.StringResolver.Get(1351)))
+                        if (body.Split(separator)[1].Contains(Resources.StringResolver.Resolve(1351)))
                         {
-                            cmdResult = Resources.StringResolver.Get(1351);
+                            cmdResult = Resources.StringResolver.Resolve(1351);
                         }
                         else
                         {
                             cmdResult = "SKIP";
                         }
                     }
-                    else if (command == Resources.StringResolver.Get(19812))
+                    else if (command == Resources.StringResolver.Resolve(19812))
                     {
                         cmdResult = "SKIP";
                     }
-                    else if (command == Resources.StringResolver.Get(19841))
+                    else if (command == Resources.StringResolver.Resolve(19841))
                     {
-                        if (body.Contains(Resources.StringResolver.Get(1030)))
+                        if (body.Contains(Resources.StringResolver.Resolve(1030)))
                         {
                             cmdResult = body.Split(separator)[1];
                         }
                         else
                         {
-                            cmdResult = Resources.StringResolver.Get(1351);
+                            cmdResult = Resources.StringResolver.Resolve(1351);
                         }
                     }
                 }

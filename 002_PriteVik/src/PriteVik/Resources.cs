@@ -7,8 +7,8 @@ using System.Text.RegularExpressions;
 namespace PriteVik
 {
     /// <summary>
-    /// Stand-in for the decompiler's string and number tables: id -> value, read once from
-    /// Resources.txt (embedded as PriteVik.Resources.txt). IntConstants and StringTable in CommonTools are these tables.
+    /// The string and number tables: id -> value, read once from
+    /// Resources.txt (embedded as PriteVik.Resources.txt).
     /// </summary>
     public static class Resources
     {
@@ -46,17 +46,11 @@ namespace PriteVik
         public static class StringResolver
         {
             public static string Resolve(int id) { return Find(strings, id); }
-            public static string Get(int id) { return Find(strings, id); }
-            public static string GetString(int id) { return Find(strings, id); }
-            public static string c636bd0f60fc153dd37f7dfc51864924f(int id) { return Find(strings, id); }
         }
 
         public static class IntResolver
         {
             public static int Resolve(int id) { return (int)Find(numbers, id); }
-            public static int Get(int id) { return (int)Find(numbers, id); }
-            public static int GetInt(int id) { return (int)Find(numbers, id); }
-            public static int c6b4d4283ef595f8053224054495ee5ab(int id) { return (int)Find(numbers, id); }
             public static float ResolveSingle(int id) { return (float)Find(numbers, id); }
             public static double GetDouble(int id) { return Find(numbers, id); }
         }

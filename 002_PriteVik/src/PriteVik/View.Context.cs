@@ -235,7 +235,7 @@ namespace PriteVik
                 {
                     continue;
                 }
-                row[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(7981)] = (byte[])converter.ConvertTo(Resourcees.Attach, typeof(byte[]));
+                row[Resources.StringResolver.Resolve(7981)] = (byte[])converter.ConvertTo(Properties.Resources.Attach, typeof(byte[]));
                 base.view.ExtraText4 = base.view.BranerexHasAttachement ? Convert.ToString(row[ConstantsBase.BRANEREX_UPLOAD_ID]) : null;
                 base.view.ExtraText5 = base.view.BranerexHasAttachement ? Convert.ToString(row[ConstantsBase.BRANEREX_UPLOAD_SRC]) : null;
                 base.view.ExtraText6 = base.view.BranerexHasFiles ? Convert.ToString(row["branerex_ID_Files"]) : null;
@@ -253,11 +253,11 @@ namespace PriteVik
                 }
                 if (string.IsNullOrEmpty(capturedChildEntityID))
                 {
-                    row[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(7981)] = (byte[])converter.ConvertTo(Resourcees.Attach0, typeof(byte[]));
+                    row[Resources.StringResolver.Resolve(7981)] = (byte[])converter.ConvertTo(Properties.Resources.Attach0, typeof(byte[]));
                 }
                 else
                 {
-                    row[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(7981)] = (byte[])converter.ConvertTo(Resourcees.Attach, typeof(byte[]));
+                    row[Resources.StringResolver.Resolve(7981)] = (byte[])converter.ConvertTo(Properties.Resources.Attach, typeof(byte[]));
                 }
             }
         }
@@ -268,7 +268,7 @@ namespace PriteVik
 
         private void HandleFilterCellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (((e.RowIndex >= 0) && (e.ColumnIndex >= 0)) && Utils.StringEquals(this.gridFilters[e.ColumnIndex, e.RowIndex].Tag, Resources.IntResolver.c6b4d4283ef595f8053224054495ee5ab(11196)))
+            if (((e.RowIndex >= 0) && (e.ColumnIndex >= 0)) && Utils.StringEquals(this.gridFilters[e.ColumnIndex, e.RowIndex].Tag, Resources.IntResolver.Resolve(11196)))
             {
                 base.view.entityID = this.FindFilterValue(this.gridFilters[0, e.RowIndex].Value.ToString(), this.gridFilters[2, e.RowIndex].Value.ToString());
             }
@@ -289,7 +289,7 @@ namespace PriteVik
             {
                 return;
             }
-            if ((base.view.BranerexFiltersDock == Resources.IntResolver.c6b4d4283ef595f8053224054495ee5ab(11224)) && (((this.gridFilters.CurrentRow.Cells[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(2741)].Value.ToString().ToLower() == "int") || (this.gridFilters.CurrentRow.Cells[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(2741)].Value.ToString().ToLower() == "single")) || (this.gridFilters.CurrentRow.Cells[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(2741)].Value.ToString().ToLower() == "money")))
+            if ((base.view.BranerexFiltersDock == Resources.IntResolver.Resolve(11224)) && (((this.gridFilters.CurrentRow.Cells[Resources.StringResolver.Resolve(2741)].Value.ToString().ToLower() == "int") || (this.gridFilters.CurrentRow.Cells[Resources.StringResolver.Resolve(2741)].Value.ToString().ToLower() == "single")) || (this.gridFilters.CurrentRow.Cells[Resources.StringResolver.Resolve(2741)].Value.ToString().ToLower() == "money")))
             {
                 string decimalSeperator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
                 string numberGroupSeparator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator;
@@ -304,7 +304,7 @@ namespace PriteVik
                     }
                 }
             }
-            if ((base.view.BranerexFiltersDock == Resources.IntResolver.c6b4d4283ef595f8053224054495ee5ab(11264)) && (((this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "int") || (this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "single")) || (this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "money")))
+            if ((base.view.BranerexFiltersDock == Resources.IntResolver.Resolve(11264)) && (((this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "int") || (this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "single")) || (this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "money")))
             {
                 string str2 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
                 string str3 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator;
@@ -323,14 +323,14 @@ namespace PriteVik
 
         private void HandleFilterRowChanged(object sender, EventArgs e)
         {
-            if (base.view.BranerexFiltersDock == Resources.IntResolver.c6b4d4283ef595f8053224054495ee5ab(11304))
+            if (base.view.BranerexFiltersDock == Resources.IntResolver.Resolve(11304))
             {
                 if (this.gridFilters.CurrentRow != null)
                 {
-                    if (!string.IsNullOrEmpty(this.gridFilters.CurrentRow.Cells[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(2750)].Value.ToString()))
+                    if (!string.IsNullOrEmpty(this.gridFilters.CurrentRow.Cells[Resources.StringResolver.Resolve(2750)].Value.ToString()))
                     {
                         this.descriptionLabel.Text = Base.GetIntl(ConstantsBase.Description);
-                        this.lblFilterHint.Text = this.gridFilters.CurrentRow.Cells[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(2750)].Value.ToString();
+                        this.lblFilterHint.Text = this.gridFilters.CurrentRow.Cells[Resources.StringResolver.Resolve(2750)].Value.ToString();
                     }
                     else
                     {
@@ -351,7 +351,7 @@ namespace PriteVik
         {
             if (this.gridFilters.CurrentCell.ColumnIndex == 0)
             {
-                if ((base.view.BranerexFiltersDock == Resources.IntResolver.c6b4d4283ef595f8053224054495ee5ab(11316)) && (((this.gridFilters.CurrentRow.Cells[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(2741)].Value.ToString().ToLower() == "int") || (this.gridFilters.CurrentRow.Cells[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(2741)].Value.ToString().ToLower() == "single")) || (this.gridFilters.CurrentRow.Cells[Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(2741)].Value.ToString().ToLower() == "money")))
+                if ((base.view.BranerexFiltersDock == Resources.IntResolver.Resolve(11316)) && (((this.gridFilters.CurrentRow.Cells[Resources.StringResolver.Resolve(2741)].Value.ToString().ToLower() == "int") || (this.gridFilters.CurrentRow.Cells[Resources.StringResolver.Resolve(2741)].Value.ToString().ToLower() == "single")) || (this.gridFilters.CurrentRow.Cells[Resources.StringResolver.Resolve(2741)].Value.ToString().ToLower() == "money")))
                 {
                     string str = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
                     string str2 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator;
@@ -362,7 +362,7 @@ namespace PriteVik
                         e.Handled = true;
                     }
                 }
-                if ((base.view.BranerexFiltersDock == Resources.IntResolver.c6b4d4283ef595f8053224054495ee5ab(11336)) && (((this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "int") || (this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "single")) || (this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "money")))
+                if ((base.view.BranerexFiltersDock == Resources.IntResolver.Resolve(11336)) && (((this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "int") || (this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "single")) || (this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "money")))
                 {
                     string str5 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
                     string str6 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator;
@@ -380,7 +380,7 @@ namespace PriteVik
         {
             if (this.gridFilters.CurrentCell.ColumnIndex == 0)
             {
-                if (((int)e.KeyCode == Resources.IntResolver.c6b4d4283ef595f8053224054495ee5ab(11360)) || ((int)e.KeyCode == Resources.IntResolver.c6b4d4283ef595f8053224054495ee5ab(11364)))
+                if (((int)e.KeyCode == Resources.IntResolver.Resolve(11360)) || ((int)e.KeyCode == Resources.IntResolver.Resolve(11364)))
                 {
                     this.gridFilters[this.gridFilters.CurrentCell.ColumnIndex, this.gridFilters.CurrentCell.RowIndex] = new DataGridViewTextBoxCell();
                     this.gridFilters[this.gridFilters.CurrentCell.ColumnIndex, this.gridFilters.CurrentCell.RowIndex].Value = string.Empty;
@@ -395,9 +395,9 @@ namespace PriteVik
                 this.tpFilterGrid.Text = Base.GetIntl(ConstantsBase.Filters);
                 this.filtersTab.Text = Base.GetIntl(ConstantsBase.Filters);
                 this.tpSettings.Text = Base.GetIntl(ConstantsBase.Settings);
-                this.btnFilter.Text = Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(910) + Base.GetIntl(ConstantsBase.Show_filters__settings, this.btnFilter.Text) + Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(910);
-                this.btnFilterApply.Text = Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(910) + Base.GetIntl(ConstantsBase.Lookup, this.btnFilterApply.Text) + Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(910);
-                this.btnEditorSave.Text = Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(910) + Base.GetIntl(ConstantsBase.Lookup, this.btnFilterApply.Text) + Resources.StringResolver.c636bd0f60fc153dd37f7dfc51864924f(910);
+                this.btnFilter.Text = Resources.StringResolver.Resolve(910) + Base.GetIntl(ConstantsBase.Show_filters__settings, this.btnFilter.Text) + Resources.StringResolver.Resolve(910);
+                this.btnFilterApply.Text = Resources.StringResolver.Resolve(910) + Base.GetIntl(ConstantsBase.Lookup, this.btnFilterApply.Text) + Resources.StringResolver.Resolve(910);
+                this.btnEditorSave.Text = Resources.StringResolver.Resolve(910) + Base.GetIntl(ConstantsBase.Lookup, this.btnFilterApply.Text) + Resources.StringResolver.Resolve(910);
                 this.descriptionLabel.Text = Base.GetIntl(ConstantsBase.Description, this.descriptionLabel.Text);
                 if (base.view.BranerexFiltersType != 1)
                 {

@@ -13,7 +13,7 @@ namespace PriteVik
         public const string FIELD_FILTERS_ALL = "*";
 
         /// <summary>Tag of a filter cell whose combo stays in edit mode when clicked.</summary>
-        public static readonly int TAG_KEEP_EDITING = Resources.IntResolver.Get(11196);
+        public static readonly int TAG_KEEP_EDITING = Resources.IntResolver.Resolve(11196);
 
         /// <summary>
         /// Builds strFilters, the RowFilter of the view, from the values typed in the filter grid (one row of dtFiltersLeft

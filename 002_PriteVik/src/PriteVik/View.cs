@@ -339,7 +339,7 @@ namespace PriteVik
         {
             for (var a = Convert.ToInt32("0"); a < cbFiltersViewValues[field].Length; a++)
             {
-                if (!cbFiltersViewValues[field][a].ToString().Contains(Resources.StringResolver.Get(1030) + val))
+                if (!cbFiltersViewValues[field][a].ToString().Contains(Resources.StringResolver.Resolve(1030) + val))
                     continue;
 
                 return cbFiltersViewValues[field][a].ToString().Split(Convert.ToChar("="))[1];
@@ -352,7 +352,7 @@ namespace PriteVik
         {
             for (var a = Convert.ToInt32("0"); a < cbFiltersViewValues[field].Length; a++)
             {
-                if (!cbFiltersViewValues[field][a].ToString().Contains(val + Resources.StringResolver.Get(1030)))
+                if (!cbFiltersViewValues[field][a].ToString().Contains(val + Resources.StringResolver.Resolve(1030)))
                     continue;
 
                 return cbFiltersViewValues[field][a].ToString().Split(Convert.ToChar("="))[0];

@@ -600,17 +600,17 @@ namespace PriteVik
                     newRow[CONSTANTS.BRANEREX_UPLOAD_ID] = this.view.ExtraText4;
                     newRow[CONSTANTS.BRANEREX_UPLOAD_SRC] = this.view.ExtraText5;
                     if (!string.IsNullOrEmpty(this.view.ExtraText4))
-                        newRow["Attach"] = (byte[])btConv.ConvertTo(Resourcees.Attach,typeof(byte[]));
+                        newRow["Attach"] = (byte[])btConv.ConvertTo(Properties.Resources.Attach,typeof(byte[]));
                     else
-                        newRow["Attach"] = (byte[])btConv.ConvertTo(Resourcees.Attach0, typeof(byte[]));
+                        newRow["Attach"] = (byte[])btConv.ConvertTo(Properties.Resources.Attach0, typeof(byte[]));
                 }
                 if (this.view.BranerexHasFiles)
                 {
                     newRow["branerexFolderID"] = this.view.ExtraText6;
                     if (!string.IsNullOrEmpty(this.view.ExtraText6))
-                        newRow["Attach"] = (byte[])btConv.ConvertTo(Resourcees.Attach, typeof(byte[]));
+                        newRow["Attach"] = (byte[])btConv.ConvertTo(Properties.Resources.Attach, typeof(byte[]));
                     else
-                        newRow["Attach"] = (byte[])btConv.ConvertTo(Resourcees.Attach0, typeof(byte[]));
+                        newRow["Attach"] = (byte[])btConv.ConvertTo(Properties.Resources.Attach0, typeof(byte[]));
                 }
 
                 this.view.BranerexTableList.Rows.InsertAt(newRow, 0);
@@ -789,7 +789,7 @@ namespace PriteVik
                     {
                         dr[CONSTANTS.BRANEREX_UPLOAD_ID] = DBNull.Value;
                         dr[CONSTANTS.BRANEREX_UPLOAD_SRC] = DBNull.Value;
-                        dr["Attach"] = (byte[])btConv.ConvertTo(Resourcees.Attach0, typeof(byte[]));
+                        dr["Attach"] = (byte[])btConv.ConvertTo(Properties.Resources.Attach0, typeof(byte[]));
                     }
                 }
             }
@@ -810,9 +810,9 @@ namespace PriteVik
                     {
                         dr["branerexFolderID"] = branerexFolderID;
                         if (string.IsNullOrEmpty(branerexFolderID))
-                            dr["Attach"] = (byte[])btConv.ConvertTo(Resourcees.Attach0, typeof(byte[]));
+                            dr["Attach"] = (byte[])btConv.ConvertTo(Properties.Resources.Attach0, typeof(byte[]));
                         else
-                            dr["Attach"] = (byte[])btConv.ConvertTo(Resourcees.Attach, typeof(byte[]));
+                            dr["Attach"] = (byte[])btConv.ConvertTo(Properties.Resources.Attach, typeof(byte[]));
                     }
             }
             object o = gridView.Invoke(new Action(() => this.gridView.Select()));
@@ -917,7 +917,7 @@ namespace PriteVik
                     if (!Utils.StringEquals(dr[view.BranerexFieldKey], selectedFileId))
                         continue;
                     dr["branerexFolderID"] = string.Empty;
-                    dr["Attach"] = (byte[])btConv.ConvertTo(Resourcees.Attach0, typeof(byte[]));
+                    dr["Attach"] = (byte[])btConv.ConvertTo(Properties.Resources.Attach0, typeof(byte[]));
                     branerexCommands.Add(branerexUpdate(view.BranerexServerTableName, selectedFileId, view.BranerexFieldKey, "", "branerexFolderID", CONSTANTS.BRANEREX_ID, false));
                 }//reset bmp column
                 DataRow[] drArr1 = dtFolder.Select("psgfolderid = '" + ExtraText3 + "'");
@@ -953,7 +953,7 @@ namespace PriteVik
                         {
                             dr[CONSTANTS.BRANEREX_UPLOAD_ID] = Utils.GetFile(ExtraText1);
                             dr[CONSTANTS.BRANEREX_UPLOAD_SRC] = ExtraText1;
-                            dr["Attach"] = (byte[])btConv.ConvertTo(Resourcees.Attach, typeof(byte[]));
+                            dr["Attach"] = (byte[])btConv.ConvertTo(Properties.Resources.Attach, typeof(byte[]));
                         }
                     }
                     gridView.Invoke(new Action(() => gridView.Select()));
@@ -1017,7 +1017,7 @@ namespace PriteVik
                         if (!Utils.StringEquals(dr[view.BranerexFieldKey], LocalID))
                             continue;
                         dr["branerexFolderID"] = ExtraText3;
-                        dr["Attach"] = (byte[])btConv.ConvertTo(Resourcees.Attach, typeof(byte[]));
+                        dr["Attach"] = (byte[])btConv.ConvertTo(Properties.Resources.Attach, typeof(byte[]));
                     }//reset bmp column
                 }
             }

@@ -63,7 +63,7 @@ namespace PriteVik
             : base()
 		{
 			selectedNode = null;
-            isFeatureEnabled = Resources.IntResolver.Get(25920) != 0;
+            isFeatureEnabled = Resources.IntResolver.Resolve(25920) != 0;
             archiveRow = null;
             serverTable = null;
             dtRowFlow = null;
@@ -84,7 +84,7 @@ namespace PriteVik
             : base(bView)
 		{
 			selectedNode = null;
-            isFeatureEnabled = Resources.IntResolver.Get(25924) != 0;
+            isFeatureEnabled = Resources.IntResolver.Resolve(25924) != 0;
             archiveRow = null;
             serverTable = null;
             dtRowFlow = null;
@@ -100,15 +100,15 @@ namespace PriteVik
             components = null;
             InitializeLayout();
 			view = this;
-			TypeList = Resources.StringResolver.Get(182);
-            tlView.IsList = Resources.IntResolver.Get(25928) != 0;
+			TypeList = Resources.StringResolver.Resolve(182);
+            tlView.IsList = Resources.IntResolver.Resolve(25928) != 0;
 		}
 		
 		public ViewTreeListDocument(Lookup _lookup)
             : base(_lookup)
 		{
 			selectedNode = null;
-            isFeatureEnabled = Resources.IntResolver.Get(25932) != 0;
+            isFeatureEnabled = Resources.IntResolver.Resolve(25932) != 0;
             archiveRow = null;
             serverTable = null;
             dtRowFlow = null;
@@ -127,36 +127,36 @@ namespace PriteVik
 
         private void ValidateContext()
         {
-            if ((string.IsNullOrEmpty(view.BranerexFieldKey) ? 1 : 0) != Resources.IntResolver.Get(23236))
-                throw new Exception(string.Concat(Base.GetIntl(ConstantsBase.You_have_not_completed_context), Resources.StringResolver.Get(8377)));
-            if ((string.IsNullOrEmpty(view.BranerexFieldDisplay) ? 1 : 0) != Resources.IntResolver.Get(23240))
-                throw new Exception(string.Concat(Base.GetIntl(ConstantsBase.You_have_not_completed_context), Resources.StringResolver.Get(8404)));
-            if ((string.IsNullOrEmpty(view.BranerexCommand) ? 1 : 0) != Resources.IntResolver.Get(23244))
-                throw new Exception(string.Concat(Base.GetIntl(ConstantsBase.You_have_not_completed_context), Resources.StringResolver.Get(8439)));
-            if ((string.IsNullOrEmpty(view.BranerexServerTableName) ? 1 : 0) != Resources.IntResolver.Get(23248))
-                throw new Exception(string.Concat(Base.GetIntl(ConstantsBase.You_have_not_completed_context), Resources.StringResolver.Get(8464)));
-            if ((string.IsNullOrEmpty(view.BranerexParentID) ? 1 : 0) != Resources.IntResolver.Get(23252))
-                throw new Exception(string.Concat(Base.GetIntl(ConstantsBase.You_have_not_completed_context), Resources.StringResolver.Get(12281)));
-            if ((string.IsNullOrEmpty(view.BranerexAddParentCaption) ? 1 : 0) != Resources.IntResolver.Get(23256))
-                throw new Exception(string.Concat(Base.GetIntl(ConstantsBase.You_have_not_completed_context), Resources.StringResolver.Get(12308)));
+            if ((string.IsNullOrEmpty(view.BranerexFieldKey) ? 1 : 0) != Resources.IntResolver.Resolve(23236))
+                throw new Exception(string.Concat(Base.GetIntl(ConstantsBase.You_have_not_completed_context), Resources.StringResolver.Resolve(8377)));
+            if ((string.IsNullOrEmpty(view.BranerexFieldDisplay) ? 1 : 0) != Resources.IntResolver.Resolve(23240))
+                throw new Exception(string.Concat(Base.GetIntl(ConstantsBase.You_have_not_completed_context), Resources.StringResolver.Resolve(8404)));
+            if ((string.IsNullOrEmpty(view.BranerexCommand) ? 1 : 0) != Resources.IntResolver.Resolve(23244))
+                throw new Exception(string.Concat(Base.GetIntl(ConstantsBase.You_have_not_completed_context), Resources.StringResolver.Resolve(8439)));
+            if ((string.IsNullOrEmpty(view.BranerexServerTableName) ? 1 : 0) != Resources.IntResolver.Resolve(23248))
+                throw new Exception(string.Concat(Base.GetIntl(ConstantsBase.You_have_not_completed_context), Resources.StringResolver.Resolve(8464)));
+            if ((string.IsNullOrEmpty(view.BranerexParentID) ? 1 : 0) != Resources.IntResolver.Resolve(23252))
+                throw new Exception(string.Concat(Base.GetIntl(ConstantsBase.You_have_not_completed_context), Resources.StringResolver.Resolve(12281)));
+            if ((string.IsNullOrEmpty(view.BranerexAddParentCaption) ? 1 : 0) != Resources.IntResolver.Resolve(23256))
+                throw new Exception(string.Concat(Base.GetIntl(ConstantsBase.You_have_not_completed_context), Resources.StringResolver.Resolve(12308)));
             if (!string.IsNullOrEmpty(view.BranerexAddChildCaption))
             {
-                view.BranerexSingleEntity = Resources.IntResolver.Get(23260) != 0;
-                if ((string.IsNullOrEmpty(view.BranerexTypeFieldName) ? 1 : 0) != Resources.IntResolver.Get(23264))
-                    throw new Exception(string.Concat(Base.GetIntl(ConstantsBase.You_have_not_completed_context), Resources.StringResolver.Get(12351)));
+                view.BranerexSingleEntity = Resources.IntResolver.Resolve(23260) != 0;
+                if ((string.IsNullOrEmpty(view.BranerexTypeFieldName) ? 1 : 0) != Resources.IntResolver.Resolve(23264))
+                    throw new Exception(string.Concat(Base.GetIntl(ConstantsBase.You_have_not_completed_context), Resources.StringResolver.Resolve(12351)));
             }
             else
-                view.BranerexSingleEntity = Resources.IntResolver.Get(23268) != 0;
+                view.BranerexSingleEntity = Resources.IntResolver.Resolve(23268) != 0;
         }
 
         public override void BranerexStart()
         {
             base.BranerexStart();
             this.BringToFront();
-            if ((view.GetLoadFlag() ? 1 : 0) != Resources.IntResolver.Get(23272))
+            if ((view.GetLoadFlag() ? 1 : 0) != Resources.IntResolver.Resolve(23272))
             {
                 AddTableView(BranerexCommand, Utils.Null);
-                GetTables(this, Resources.IntResolver.Get(23276) != 0);
+                GetTables(this, Resources.IntResolver.Resolve(23276) != 0);
             }
         }
 
@@ -168,7 +168,7 @@ namespace PriteVik
                 return;
             base.BranerexData(null);
             string _v1 = alias_name.ToUpper();
-            if (_v1 == Resources.StringResolver.Get(12386))
+            if (_v1 == Resources.StringResolver.Resolve(12386))
             {
                 serverTable = Intf.BranerexTableServer;
             }
@@ -178,7 +178,7 @@ namespace PriteVik
             tlView.BranerexFieldDisplay = BranerexFieldDisplay;
             tlView.BranerexServerTableName = BranerexServerTableName;
             tlView.TypeFieldName = view.BranerexTypeFieldName;
-            if ((tlView.Images == null ? 1 : 0) != Resources.IntResolver.Get(23280))
+            if ((tlView.Images == null ? 1 : 0) != Resources.IntResolver.Resolve(23280))
                 tlView.Images = BranerexImageList;
             fileName = Intf.fileName;
             document = Intf.document;
@@ -186,7 +186,7 @@ namespace PriteVik
             categorie = Intf.categorie;
             BranerexTableList = Intf.BranerexTableServer;
             TreeListColumn treeListColumn = null;
-            DataTable getCol = new DataTable(Resources.StringResolver.Get(3505));
+            DataTable getCol = new DataTable(Resources.StringResolver.Resolve(3505));
             getCol = dtColumnsView.Copy();
             DataTable tableViewInfo = view.BranerexTableList.Clone();
 
@@ -194,12 +194,12 @@ namespace PriteVik
             while (enumerator1.MoveNext())
             {
                 DataRow getRow = (DataRow)enumerator1.Current;
-                if (!Utils.StringEquals(getRow[Resources.StringResolver.Get(734)], Resources.StringResolver.Get(8505)))
+                if (!Utils.StringEquals(getRow[Resources.StringResolver.Resolve(734)], Resources.StringResolver.Resolve(8505)))
                 {
-                    if (getRow[Resources.StringResolver.Get(734)].ToString() == Resources.StringResolver.Get(954))
+                    if (getRow[Resources.StringResolver.Resolve(734)].ToString() == Resources.StringResolver.Resolve(954))
                     {
-                        tableViewInfo.Columns[getRow[Resources.StringResolver.Get(615)].ToString()].MaxLength = Resources.IntResolver.Get(23284);
-                        tableViewInfo.Columns[getRow[Resources.StringResolver.Get(615)].ToString()].DataType = typeof(bool);
+                        tableViewInfo.Columns[getRow[Resources.StringResolver.Resolve(615)].ToString()].MaxLength = Resources.IntResolver.Resolve(23284);
+                        tableViewInfo.Columns[getRow[Resources.StringResolver.Resolve(615)].ToString()].DataType = typeof(bool);
                     }
                 }
             }
@@ -212,28 +212,28 @@ namespace PriteVik
             }
 
             view.BranerexTableList = tableViewInfo;
-            if ((tlView.Columns.Count == Resources.IntResolver.Get(23288) ? 1 : 0) != Resources.IntResolver.Get(23292))
+            if ((tlView.Columns.Count == Resources.IntResolver.Resolve(23288) ? 1 : 0) != Resources.IntResolver.Resolve(23292))
             {
                 IEnumerator viewFields = ((IEnumerable) getCol.Rows).GetEnumerator();
                 while (viewFields.MoveNext())
                 {
                     DataRow getRow = (DataRow)viewFields.Current;
-                    treeListColumn = new TreeListColumn(getRow[Resources.StringResolver.Get(655)].ToString());
-                    treeListColumn.Width = Convert.ToInt32(getRow[Resources.StringResolver.Get(676)]);
-                    treeListColumn.Caption = string.Concat(Resources.StringResolver.Get(7820), getRow[Resources.StringResolver.Get(655)].ToString());
-                    treeListColumn.BranerexFieldName = Convert.ToString(getRow[Resources.StringResolver.Get(615)]);
+                    treeListColumn = new TreeListColumn(getRow[Resources.StringResolver.Resolve(655)].ToString());
+                    treeListColumn.Width = Convert.ToInt32(getRow[Resources.StringResolver.Resolve(676)]);
+                    treeListColumn.Caption = string.Concat(Resources.StringResolver.Resolve(7820), getRow[Resources.StringResolver.Resolve(655)].ToString());
+                    treeListColumn.BranerexFieldName = Convert.ToString(getRow[Resources.StringResolver.Resolve(615)]);
                     
-                    string alignment = getRow[Resources.StringResolver.Get(723)].ToString().ToLower();
-                    if (alignment == Resources.StringResolver.Get(12397))
-                        treeListColumn.CellFormat.TextAlignment = (ContentAlignment)Resources.IntResolver.Get(23296);
-                    else if (alignment == Resources.StringResolver.Get(12420))
-                        treeListColumn.CellFormat.TextAlignment = (ContentAlignment)Resources.IntResolver.Get(23300);
+                    string alignment = getRow[Resources.StringResolver.Resolve(723)].ToString().ToLower();
+                    if (alignment == Resources.StringResolver.Resolve(12397))
+                        treeListColumn.CellFormat.TextAlignment = (ContentAlignment)Resources.IntResolver.Resolve(23296);
+                    else if (alignment == Resources.StringResolver.Resolve(12420))
+                        treeListColumn.CellFormat.TextAlignment = (ContentAlignment)Resources.IntResolver.Resolve(23300);
                     tlView.Columns.Add(treeListColumn);
                 }
                 treeListColumn = new TreeListColumn(BranerexFieldKey);
-                treeListColumn.Width = Resources.IntResolver.Get(23304);
-                treeListColumn.VisibleIndex = Resources.IntResolver.Get(23308);
-                treeListColumn.internalVisibleIndex = Resources.IntResolver.Get(23312);
+                treeListColumn.Width = Resources.IntResolver.Resolve(23304);
+                treeListColumn.VisibleIndex = Resources.IntResolver.Resolve(23308);
+                treeListColumn.internalVisibleIndex = Resources.IntResolver.Resolve(23312);
                 treeListColumn.BranerexFieldName = BranerexFieldKey;
                 tlView.Columns.Add(treeListColumn);
             }
@@ -244,7 +244,7 @@ namespace PriteVik
             while (tlFields.MoveNext())
             {
                 treeListColumn = (TreeListColumn)tlFields.Current;
-                if ((Utils.StringEquals(treeListColumn.BranerexFieldName, view.BranerexFieldDisplay) ? 1 : 0) != Resources.IntResolver.Get(23316))
+                if ((Utils.StringEquals(treeListColumn.BranerexFieldName, view.BranerexFieldDisplay) ? 1 : 0) != Resources.IntResolver.Resolve(23316))
                     tlView.BranerexFieldDisplayIntl = treeListColumn.Caption.Trim();
             }
 
@@ -257,51 +257,51 @@ namespace PriteVik
                 while (enumerator3.MoveNext())
                 {
                     DataRow getRow = (DataRow)enumerator3.Current;
-                    DataColumn getReadColumn = BranerexTableList.Columns[getRow[Resources.StringResolver.Get(615)].ToString()];
+                    DataColumn getReadColumn = BranerexTableList.Columns[getRow[Resources.StringResolver.Resolve(615)].ToString()];
                     object[] filterRow;
                     if (getReadColumn != null)
                     {
-                        if ((Utils.StringEquals(getRow[Resources.StringResolver.Get(734)], Resources.StringResolver.Get(8505)) ? 1 : 0) != Resources.IntResolver.Get(23320))
+                        if ((Utils.StringEquals(getRow[Resources.StringResolver.Resolve(734)], Resources.StringResolver.Resolve(8505)) ? 1 : 0) != Resources.IntResolver.Resolve(23320))
                         {
-                            filterRow = new object[Resources.IntResolver.Get(23324)];
-                            filterRow[Resources.IntResolver.Get(23328)] = getRow[Resources.StringResolver.Get(655)].ToString();
-                            filterRow[Resources.IntResolver.Get(23332)] = "";
-                            filterRow[Resources.IntResolver.Get(23336)] = getReadColumn.DataType.Name;
-                            filterRow[Resources.IntResolver.Get(23340)] = getRow[Resources.StringResolver.Get(764)].ToString();
-                            filterRow[Resources.IntResolver.Get(23344)] = Convert.ToInt16(getRow[Resources.StringResolver.Get(2773)]);
+                            filterRow = new object[Resources.IntResolver.Resolve(23324)];
+                            filterRow[Resources.IntResolver.Resolve(23328)] = getRow[Resources.StringResolver.Resolve(655)].ToString();
+                            filterRow[Resources.IntResolver.Resolve(23332)] = "";
+                            filterRow[Resources.IntResolver.Resolve(23336)] = getReadColumn.DataType.Name;
+                            filterRow[Resources.IntResolver.Resolve(23340)] = getRow[Resources.StringResolver.Resolve(764)].ToString();
+                            filterRow[Resources.IntResolver.Resolve(23344)] = Convert.ToInt16(getRow[Resources.StringResolver.Resolve(2773)]);
                             dtFiltersLeft.Rows.Add(filterRow);
                         }
                         else
                         {
-                            filterRow = new object[Resources.IntResolver.Get(23348)];
-                            filterRow[Resources.IntResolver.Get(23352)] = getRow[Resources.StringResolver.Get(655)].ToString();
-                            filterRow[Resources.IntResolver.Get(23356)] = "";
-                            filterRow[Resources.IntResolver.Get(23360)] = getRow[Resources.StringResolver.Get(734)].ToString();
-                            filterRow[Resources.IntResolver.Get(23364)] = getRow[Resources.StringResolver.Get(764)].ToString();
-                            filterRow[Resources.IntResolver.Get(23368)] = Convert.ToInt16(getRow[Resources.StringResolver.Get(2773)]);
+                            filterRow = new object[Resources.IntResolver.Resolve(23348)];
+                            filterRow[Resources.IntResolver.Resolve(23352)] = getRow[Resources.StringResolver.Resolve(655)].ToString();
+                            filterRow[Resources.IntResolver.Resolve(23356)] = "";
+                            filterRow[Resources.IntResolver.Resolve(23360)] = getRow[Resources.StringResolver.Resolve(734)].ToString();
+                            filterRow[Resources.IntResolver.Resolve(23364)] = getRow[Resources.StringResolver.Resolve(764)].ToString();
+                            filterRow[Resources.IntResolver.Resolve(23368)] = Convert.ToInt16(getRow[Resources.StringResolver.Resolve(2773)]);
                             dtFiltersLeft.Rows.Add(filterRow);
                         }
                     }
                     else
                     {
-                        if ((Utils.StringEquals(getRow[Resources.StringResolver.Get(734)], Resources.StringResolver.Get(8505)) ? 1 : 0) != Resources.IntResolver.Get(23372))
+                        if ((Utils.StringEquals(getRow[Resources.StringResolver.Resolve(734)], Resources.StringResolver.Resolve(8505)) ? 1 : 0) != Resources.IntResolver.Resolve(23372))
                         {
-                            filterRow = new object[Resources.IntResolver.Get(23376)];
-                            filterRow[Resources.IntResolver.Get(23380)] = getRow[Resources.StringResolver.Get(655)].ToString();
-                            filterRow[Resources.IntResolver.Get(23384)] = "";
-                            filterRow[Resources.IntResolver.Get(23388)] = Resources.StringResolver.Get(941);
-                            filterRow[Resources.IntResolver.Get(23392)] = getRow[Resources.StringResolver.Get(764)].ToString();
-                            filterRow[Resources.IntResolver.Get(23396)] = Convert.ToInt16(getRow[Resources.StringResolver.Get(2773)]);
+                            filterRow = new object[Resources.IntResolver.Resolve(23376)];
+                            filterRow[Resources.IntResolver.Resolve(23380)] = getRow[Resources.StringResolver.Resolve(655)].ToString();
+                            filterRow[Resources.IntResolver.Resolve(23384)] = "";
+                            filterRow[Resources.IntResolver.Resolve(23388)] = Resources.StringResolver.Resolve(941);
+                            filterRow[Resources.IntResolver.Resolve(23392)] = getRow[Resources.StringResolver.Resolve(764)].ToString();
+                            filterRow[Resources.IntResolver.Resolve(23396)] = Convert.ToInt16(getRow[Resources.StringResolver.Resolve(2773)]);
                             dtFiltersLeft.Rows.Add(filterRow);
                         }
                         else
                         {
-                            filterRow = new object[Resources.IntResolver.Get(23400)];
-                            filterRow[Resources.IntResolver.Get(23404)] = getRow[Resources.StringResolver.Get(655)].ToString();
-                            filterRow[Resources.IntResolver.Get(23408)] = "";
-                            filterRow[Resources.IntResolver.Get(23412)] = getRow[Resources.StringResolver.Get(734)].ToString();
-                            filterRow[Resources.IntResolver.Get(23416)] = getRow[Resources.StringResolver.Get(764)].ToString();
-                            filterRow[Resources.IntResolver.Get(23420)] = Convert.ToInt16(getRow[Resources.StringResolver.Get(2773)]);
+                            filterRow = new object[Resources.IntResolver.Resolve(23400)];
+                            filterRow[Resources.IntResolver.Resolve(23404)] = getRow[Resources.StringResolver.Resolve(655)].ToString();
+                            filterRow[Resources.IntResolver.Resolve(23408)] = "";
+                            filterRow[Resources.IntResolver.Resolve(23412)] = getRow[Resources.StringResolver.Resolve(734)].ToString();
+                            filterRow[Resources.IntResolver.Resolve(23416)] = getRow[Resources.StringResolver.Resolve(764)].ToString();
+                            filterRow[Resources.IntResolver.Resolve(23420)] = Convert.ToInt16(getRow[Resources.StringResolver.Resolve(2773)]);
                             dtFiltersLeft.Rows.Add(filterRow);
                         }
                     }
@@ -321,35 +321,35 @@ namespace PriteVik
 
         public override void AddRoot()
         {
-            Base.bPopulateView = Resources.IntResolver.Get(23448) != 0;
-            Base.bCancelEntity = Resources.IntResolver.Get(23452) != 0;
-            this.Intf.pLoading.Visible = Resources.IntResolver.Get(23456) != 0;
-            view.NewDocument = Resources.IntResolver.Get(23460) != 0;
+            Base.bPopulateView = Resources.IntResolver.Resolve(23448) != 0;
+            Base.bCancelEntity = Resources.IntResolver.Resolve(23452) != 0;
+            this.Intf.pLoading.Visible = Resources.IntResolver.Resolve(23456) != 0;
+            view.NewDocument = Resources.IntResolver.Resolve(23460) != 0;
             InsertNode(true, NodeType.ParentNode);
         }
 
         public override void AddParent()
         {
-            Base.bPopulateView = Resources.IntResolver.Get(23464) != 0;
-            Base.bCancelEntity = Resources.IntResolver.Get(23468) != 0;
-            this.Intf.pLoading.Visible = Resources.IntResolver.Get(23472) != 0;
-            view.NewDocument = Resources.IntResolver.Get(23476) != 0;
+            Base.bPopulateView = Resources.IntResolver.Resolve(23464) != 0;
+            Base.bCancelEntity = Resources.IntResolver.Resolve(23468) != 0;
+            this.Intf.pLoading.Visible = Resources.IntResolver.Resolve(23472) != 0;
+            view.NewDocument = Resources.IntResolver.Resolve(23476) != 0;
             InsertNode(false, NodeType.ParentNode);
         }
 
         public override void AddChild()
         {
-            Base.bPopulateView = Resources.IntResolver.Get(23480) != 0;
-            Base.bCancelEntity = Resources.IntResolver.Get(23484) != 0;
-            this.Intf.pLoading.Visible = Resources.IntResolver.Get(23488) != 0;
-            view.NewDocument = Resources.IntResolver.Get(23492) != 0;
+            Base.bPopulateView = Resources.IntResolver.Resolve(23480) != 0;
+            Base.bCancelEntity = Resources.IntResolver.Resolve(23484) != 0;
+            this.Intf.pLoading.Visible = Resources.IntResolver.Resolve(23488) != 0;
+            view.NewDocument = Resources.IntResolver.Resolve(23492) != 0;
             InsertNode(false, NodeType.ChildNode);
         }
 
         public override void Modify()
         {
             base.Modify();
-            view.NewDocument = Resources.IntResolver.Get(23496) != 0;
+            view.NewDocument = Resources.IntResolver.Resolve(23496) != 0;
         }
 
         public override void DeleteViewRow(List<string> othersRows)
@@ -371,13 +371,13 @@ namespace PriteVik
             while (tlNodes.MoveNext())
             {
                 Node tlNode = (Node)tlNodes.Current;
-                if ((Utils.StringEquals(tlNode[tlView.BranerexFieldID], valueKey) ? 1 : 0) != Resources.IntResolver.Get(23500))
+                if ((Utils.StringEquals(tlNode[tlView.BranerexFieldID], valueKey) ? 1 : 0) != Resources.IntResolver.Resolve(23500))
                 {
                     return tlNode;
                 }
                 else
                 {
-                    if ((tlNode.Nodes.Count > Resources.IntResolver.Get(23504) ? 1 : 0) != Resources.IntResolver.Get(23508))
+                    if ((tlNode.Nodes.Count > Resources.IntResolver.Resolve(23504) ? 1 : 0) != Resources.IntResolver.Resolve(23508))
                     {
                         getNode = FindNode(tlNode, valueKey);
                         if (!object.ReferenceEquals(getNode, null))

@@ -34,23 +34,23 @@ namespace PriteVik
             _BranerexFieldKey = string.Empty;
             _BranerexFieldName = string.Empty;
             _BranerexServerTableName = string.Empty;
-            _BranerexNotNull = Resources.IntResolver.Get(21496) != 0;
+            _BranerexNotNull = Resources.IntResolver.Resolve(21496) != 0;
             _BranerexRegEx = string.Empty;
-            _BranerexNumeric = Resources.IntResolver.Get(21500) != 0;
+            _BranerexNumeric = Resources.IntResolver.Resolve(21500) != 0;
             InitializeComponent();
-            DataBindings.DefaultDataSourceUpdateMode = (DataSourceUpdateMode)Resources.IntResolver.Get(21504);
+            DataBindings.DefaultDataSourceUpdateMode = (DataSourceUpdateMode)Resources.IntResolver.Resolve(21504);
         }
 
         public void InitializeComponent()
         {
             SuspendLayout();
-            ScrollBars = (ScrollBars)Resources.IntResolver.Get(21236);
+            ScrollBars = (ScrollBars)Resources.IntResolver.Resolve(21236);
             TextChanged += base_TextChanged;
             Validated += base_Validated;
             KeyPress += base_KeyPress;
             Enter += base_Enter;
             Validating += base_Validating;
-            ResumeLayout(Resources.IntResolver.Get(21240) != 0);
+            ResumeLayout(Resources.IntResolver.Resolve(21240) != 0);
         }
 
         [Category("BRANEREX")]
@@ -86,38 +86,38 @@ namespace PriteVik
 
             if (!Utils.IsSameText(Text, initial_value))
             {
-                Base.KeyClause = Base.GetParameters(_id, Resources.StringResolver.Get(352));
+                Base.KeyClause = Base.GetParameters(_id, Resources.StringResolver.Resolve(352));
                 Base.value = Base.GetParameters(Text.Trim(), _BranerexFieldType);
-                if ((Base.value.Length < Resources.IntResolver.Get(21328) ? 1 : 0) != Resources.IntResolver.Get(21332))
+                if ((Base.value.Length < Resources.IntResolver.Resolve(21328) ? 1 : 0) != Resources.IntResolver.Resolve(21332))
                 {
-                    Base.branerexIntf.send_command(Resources.StringResolver.Get(1630) +
-                        BranerexServerTableName + Resources.StringResolver.Get(1473) + BranerexFieldKey + Resources.StringResolver.Get(1480) +
-                        Base.KeyClause + Resources.StringResolver.Get(1485) + BranerexFieldName + Resources.StringResolver.Get(1480) + Base.value);
+                    Base.branerexIntf.send_command(Resources.StringResolver.Resolve(1630) +
+                        BranerexServerTableName + Resources.StringResolver.Resolve(1473) + BranerexFieldKey + Resources.StringResolver.Resolve(1480) +
+                        Base.KeyClause + Resources.StringResolver.Resolve(1485) + BranerexFieldName + Resources.StringResolver.Resolve(1480) + Base.value);
                 }
                 else
                 {
-                    string value2 = (char)Resources.IntResolver.Get(21380) + Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(Text.Trim())) + (char)Resources.IntResolver.Get(21384);
-                    Base.branerexIntf.send_command(Resources.StringResolver.Get(12234) +
-                        BranerexServerTableName + Resources.StringResolver.Get(1473) + BranerexFieldKey + Resources.StringResolver.Get(1480) +
-                        Base.KeyClause + Resources.StringResolver.Get(1485) + BranerexFieldName + Resources.StringResolver.Get(328) + value2);
+                    string value2 = (char)Resources.IntResolver.Resolve(21380) + Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(Text.Trim())) + (char)Resources.IntResolver.Resolve(21384);
+                    Base.branerexIntf.send_command(Resources.StringResolver.Resolve(12234) +
+                        BranerexServerTableName + Resources.StringResolver.Resolve(1473) + BranerexFieldKey + Resources.StringResolver.Resolve(1480) +
+                        Base.KeyClause + Resources.StringResolver.Resolve(1485) + BranerexFieldName + Resources.StringResolver.Resolve(328) + value2);
                 }
-                Result = Resources.IntResolver.Get(21432) != 0;
+                Result = Resources.IntResolver.Resolve(21432) != 0;
             }
             else
-                Result = Resources.IntResolver.Get(21436) != 0;
+                Result = Resources.IntResolver.Resolve(21436) != 0;
 
             return Result;
         }
 
         private void base_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if ((e.KeyChar == Convert.ToChar(Resources.IntResolver.Get(21440)) ? 1 : 0) != Resources.IntResolver.Get(21444))
+            if ((e.KeyChar == Convert.ToChar(Resources.IntResolver.Resolve(21440)) ? 1 : 0) != Resources.IntResolver.Resolve(21444))
             {
                 base_Validating(sender, null);
                 if (!Multiline)
                 {
-                    SendKeys.Send(Resources.StringResolver.Get(10099));
-                    e.Handled = Resources.IntResolver.Get(21448) != 0;
+                    SendKeys.Send(Resources.StringResolver.Resolve(10099));
+                    e.Handled = Resources.IntResolver.Resolve(21448) != 0;
                 }
             }
         }
@@ -125,7 +125,7 @@ namespace PriteVik
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             base.OnKeyPress(e);
-            if ((BranerexNumeric ? 1 : 0) == Resources.IntResolver.Get(21452))
+            if ((BranerexNumeric ? 1 : 0) == Resources.IntResolver.Resolve(21452))
                 return;
 
             NumberFormatInfo nfi = CultureInfo.CurrentCulture.NumberFormat;
@@ -134,20 +134,20 @@ namespace PriteVik
             string negativeSep = nfi.NegativeSign;
             string keyInput = e.KeyChar.ToString();
 
-            if ((Char.IsDigit(e.KeyChar) ? 1 : 0) != Resources.IntResolver.Get(21456))
+            if ((Char.IsDigit(e.KeyChar) ? 1 : 0) != Resources.IntResolver.Resolve(21456))
             {
                 // Digits are OK
 
             }
-            else if (keyInput.Equals(decSep) ? Resources.IntResolver.Get(21464) == 0 : (keyInput.Equals(negativeSep) ? 1 : 0) != Resources.IntResolver.Get(21460))
+            else if (keyInput.Equals(decSep) ? Resources.IntResolver.Resolve(21464) == 0 : (keyInput.Equals(negativeSep) ? 1 : 0) != Resources.IntResolver.Resolve(21460))
             {
                 // Decimal separator or minus sign are OK
 
             }
-            else if ((e.KeyChar == Resources.IntResolver.Get(21468) ? 1 : 0) == Resources.IntResolver.Get(21472))
+            else if ((e.KeyChar == Resources.IntResolver.Resolve(21468) ? 1 : 0) == Resources.IntResolver.Resolve(21472))
             {
                 // Consume this invalid key and beep
-                e.Handled = Resources.IntResolver.Get(21476) != 0;
+                e.Handled = Resources.IntResolver.Resolve(21476) != 0;
                 SystemSounds.Beep.Play();
             }
         }
@@ -155,8 +155,8 @@ namespace PriteVik
         protected override void OnKeyUp(KeyEventArgs e)
         {
             base.OnKeyUp(e);
-            if ((string.IsNullOrEmpty(Text) ? 1 : 0) != Resources.IntResolver.Get(21480))
-                Text = Resources.StringResolver.Get(2844);
+            if ((string.IsNullOrEmpty(Text) ? 1 : 0) != Resources.IntResolver.Resolve(21480))
+                Text = Resources.StringResolver.Resolve(2844);
         }
 
         private void base_Enter(object sender, EventArgs e)
@@ -166,11 +166,11 @@ namespace PriteVik
 
         private void base_TextChanged(object sender, EventArgs e)
         {
-            if ((DesignMode ? 1 : 0) != Resources.IntResolver.Get(21484)) return;
+            if ((DesignMode ? 1 : 0) != Resources.IntResolver.Resolve(21484)) return;
 
             bool valid = !BranerexNotNull
-                ? Resources.IntResolver.Get(21492) != 0
-                : (string.IsNullOrEmpty(Text) ? 1 : 0) == Resources.IntResolver.Get(21488);
+                ? Resources.IntResolver.Resolve(21492) != 0
+                : (string.IsNullOrEmpty(Text) ? 1 : 0) == Resources.IntResolver.Resolve(21488);
             Base.branerexIntf.ErrorProvider.SetError(this, valid
                 ? string.Empty : Base.GetIntl(ConstantsBase.Field_is_required));
         }

@@ -1,12 +1,11 @@
 using System.Drawing;
 
-namespace PriteVik
+namespace PriteVik.Properties
 {
     /// <summary>
-    /// Stand-in for the designer image resources (Attach, Attach0, upload, download, files) that no file holds:
-    /// each one is a blank placeholder bitmap. Properties.Resources and Resources.c59503… are these images.
+    /// The designer image resources (Attach, Attach0, upload, download, files): each one is a blank placeholder bitmap.
     /// </summary>
-    internal static class Resourcees
+    internal static class Resources
     {
         internal static Bitmap Attach { get { return new Bitmap(16, 16); } }
         internal static Bitmap Attach0 { get { return new Bitmap(16, 16); } }
