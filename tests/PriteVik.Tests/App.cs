@@ -126,7 +126,7 @@ namespace PriteVik.Tests
 
         public ToolStripMenuItem Menu(string text)
         {
-            return Intf.mnHorizonatl.Items.OfType<ToolStripMenuItem>()
+            return Intf.mnHorizontal.Items.OfType<ToolStripMenuItem>()
                 .SelectMany(i => new[] { i }.Concat(i.DropDownItems.OfType<ToolStripMenuItem>()))
                 .FirstOrDefault(i => i.Text == text);
         }

@@ -86,7 +86,7 @@ namespace PriteVik.Tests
         public void AWrongPasswordIsRefused()
         {
             Assert.Equal("Unauthorized|Atentionare!", app.Refusal);
-            Assert.False(app.Ui(() => app.Refused.mnHorizonatl.Items.Cast<ToolStripItem>().Any(i => i.Text == "Administration")));
+            Assert.False(app.Ui(() => app.Refused.mnHorizontal.Items.Cast<ToolStripItem>().Any(i => i.Text == "Administration")));
         }
 
         [Fact]
@@ -121,7 +121,7 @@ namespace PriteVik.Tests
 
         static ToolStripItem Item(Intf intf, string name)
         {
-            return intf.mnHorizonatl.Items.OfType<ToolStripMenuItem>().SelectMany(i => new[] { i }.Concat(i.DropDownItems.OfType<ToolStripMenuItem>())).Single(i => i.Name == name);
+            return intf.mnHorizontal.Items.OfType<ToolStripMenuItem>().SelectMany(i => new[] { i }.Concat(i.DropDownItems.OfType<ToolStripMenuItem>())).Single(i => i.Name == name);
         }
 
         [Fact]
@@ -176,7 +176,7 @@ namespace PriteVik.Tests
             try
             {
                 // The folder is set once maria has signed in: her sign-in reads the settings where the program is.
-                Assert.True(app.WaitFor(() => maria.mnHorizonatl.Items.Cast<ToolStripItem>().Any(i => i.Text == "Administration") && maria.aliases.Count == 0));
+                Assert.True(app.WaitFor(() => maria.mnHorizontal.Items.Cast<ToolStripItem>().Any(i => i.Text == "Administration") && maria.aliases.Count == 0));
                 Intf.ApplicationStartupPath = folder;
                 Assert.True(app.Server.Sessions.ContainsKey("Lmaria"));
                 app.Later(() => Item(maria, "mnExit").PerformClick());

@@ -20,7 +20,7 @@ namespace PriteVik.Tests
 
         FColor Colours(Intf intf)
         {
-            app.Ui(() => intf.mnHorizonatl.Items.Cast<ToolStripItem>().First(i => i.Name == "ReportMenuItem01").PerformClick());
+            app.Ui(() => intf.mnHorizontal.Items.Cast<ToolStripItem>().First(i => i.Name == "ReportMenuItem01").PerformClick());
             return app.Open<FColor>();
         }
 
@@ -80,9 +80,9 @@ namespace PriteVik.Tests
             Intf again = app.Start("admin", "admin");
             try
             {
-                Assert.True(app.WaitFor(() => again.mnHorizonatl.Items.Cast<ToolStripItem>().Any(i => i.Text == "Administrare")));
+                Assert.True(app.WaitFor(() => again.mnHorizontal.Items.Cast<ToolStripItem>().Any(i => i.Text == "Administrare")));
                 Assert.Equal(swatch, app.Ui(() => again.pTopIntf.BackColor));
-                Assert.Equal("DejaVu Sans 10.5", app.Ui(() => again.mnHorizonatl.Font.Name + " " + again.mnHorizonatl.Font.Size));
+                Assert.Equal("DejaVu Sans 10.5", app.Ui(() => again.mnHorizontal.Font.Name + " " + again.mnHorizontal.Font.Size));
             }
             finally
             {
@@ -97,7 +97,7 @@ namespace PriteVik.Tests
             Intf ion = app.Start("ion", "ion");
             try
             {
-                Assert.True(app.WaitFor(() => ion.mnHorizonatl.Items.Cast<ToolStripItem>().Any(i => i.Text == "Administration")));
+                Assert.True(app.WaitFor(() => ion.mnHorizontal.Items.Cast<ToolStripItem>().Any(i => i.Text == "Administration")));
                 FColor colours = Colours(ion);
                 app.Ui(() => App.Find<Button>(colours, "btnChangePassword").PerformClick());
                 FChangePassword form = app.Open<FChangePassword>();
@@ -116,7 +116,7 @@ namespace PriteVik.Tests
                 app.Intf = app.Start("ion", "ion", "Lion2");
                 Assert.StartsWith("Unauthorized", app.Answer(DialogResult.OK));
                 Intf signedIn = app.Start("ion", "ion2", "Lion3");
-                Assert.True(app.WaitFor(() => signedIn.mnHorizonatl.Items.Cast<ToolStripItem>().Any(i => i.Text == "Administration")));
+                Assert.True(app.WaitFor(() => signedIn.mnHorizontal.Items.Cast<ToolStripItem>().Any(i => i.Text == "Administration")));
             }
             finally
             {

@@ -34,9 +34,9 @@ namespace PriteVik {
         internal string CommandHistory = string.Empty;
         internal string serverUrl = string.Empty;
         internal bool isDebugMode = Resources.IntResolver.Resolve(5688) != 0;
-        internal string reportPath;
+        internal string comboKeyValue;
         internal string PrimaryKeyColumn;
-        internal string importPath;
+        internal string comboDisplayField;
         internal DataTable tableLocal;
         internal DataTable MainTable;
         internal DataTable CurrentTable;

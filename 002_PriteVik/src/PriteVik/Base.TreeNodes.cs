@@ -110,7 +110,7 @@ namespace PriteVik
 
         public void ForceReleaseOfControls()
         {
-            this.Intf.mnHorizonatl.Enabled = true;
+            this.Intf.mnHorizontal.Enabled = true;
             if (Intf == null || Intf.bTabPage == false)
             {
                 for (int i = 0; i < ActiveInterface.tcIntf.SelectedTab.Controls.Count; i++)

@@ -34,12 +34,12 @@ namespace PriteVik
             set { m_FileName = value; }
         }
 
-        private Intf m_services = null;
+        private Intf m_Intf = null;
 
         public Intf Intf
         {
-            get { return m_services; }
-            set { m_services = value; }
+            get { return m_Intf; }
+            set { m_Intf = value; }
         }
     }
 }

@@ -19,7 +19,7 @@ namespace PriteVik
         public FChangePassword(Intf intf)
         {
             components = null;
-            showmsg = DesignMode ? false : true;
+            showmsg = !DesignMode;
             InitializeComponent();
             this.Intf = intf;
         }
@@ -233,7 +233,6 @@ namespace PriteVik
                 if (!string.IsNullOrEmpty(rch.Text))
                 {
                     txtnouparol.Enabled = true;
-                    txtconfirmparol.Enabled = true;
                     txtconfirmparol.Enabled = true;
                     SendKeys.Send("\t");
                     return;

@@ -33,7 +33,7 @@ namespace PriteVik
         /// <param name="sender"></param>
         /// <param name="e"></param>
 
-        private void OnCloseTabClicked(object sender, EventArgs e)
+        private void OnReportExited(object sender, EventArgs e)
         {
             if (Base.bReports)
             {
@@ -103,7 +103,7 @@ namespace PriteVik
 
                         if (!File.Exists(String.Concat(ApplicationStartupPath, @"\", this.Intf.fileName)))
                         {
-                            this.DownloadDetailes(this.Intf.fileName, this.Intf.fileDocID);
+                            this.DownloadDetails(this.Intf.fileName, this.Intf.fileDocID);
                             this.send_command("StartDownloader_" + this.Intf.fileName + "_");
                             Base.bDownloadDoc = true;
                             this.Intf.pDownloading.Visible = true;
@@ -113,7 +113,7 @@ namespace PriteVik
 
                         else if (String.IsNullOrEmpty(this.Intf.fileName) || Utils.MD5File(ApplicationStartupPath + @"\" + this.Intf.fileName) != this.Intf.fileMD5)
                         {
-                            this.DownloadDetailes(this.Intf.fileName, this.Intf.fileDocID);
+                            this.DownloadDetails(this.Intf.fileName, this.Intf.fileDocID);
                             this.send_command("StartDownloader_" + this.Intf.fileName + "_");
                             Base.bDownloadDoc = true;
                             this.Intf.pDownloading.Visible = true;

@@ -12,12 +12,12 @@ namespace PriteVik
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Intf));
             this.pollTimer = new System.Timers.Timer();
             this.imageListMain = new System.Windows.Forms.ImageList(this.components);
-            this.mnHorizonatl = new System.Windows.Forms.MenuStrip();
-            this.ReportMenuItem01 = new System.Windows.Forms.ToolStripMenuItem();
-            this.ReportMenuItem06 = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnHorizontal = new System.Windows.Forms.MenuStrip();
+            this.ColorsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.WindowMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.CascadeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ReportMenuItem08 = new System.Windows.Forms.ToolStripMenuItem();
-            this.ReportMenuItem09 = new System.Windows.Forms.ToolStripMenuItem();
+            this.TileHorizontalMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.TileVerticalMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.separatorHorizTwo = new System.Windows.Forms.ToolStripSeparator();
             this.MinimizeAllMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.MaximizeAllMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -28,7 +28,7 @@ namespace PriteVik
             this.HelpContentsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.AboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.separatorHorizThree = new System.Windows.Forms.ToolStripSeparator();
-            this.ReportMenuItem15 = new System.Windows.Forms.ToolStripMenuItem();
+            this.ReportsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.MenuHorizontalItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ExitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tsMeniu = new System.Windows.Forms.Panel();
@@ -48,25 +48,25 @@ namespace PriteVik
             this.labelLoadingText = new branerexLabel();
             this.tcIntf = new System.Windows.Forms.TabControl();
             this.tpMain = new System.Windows.Forms.TabPage();
-            this.imageListSecondary = new System.Windows.Forms.ImageList(this.components);
+            this.imageListIntf = new System.Windows.Forms.ImageList(this.components);
             this.SubtitleLabel = new System.Windows.Forms.Label();
             this.pFill = new branerexPanel(this.components);
             this.pTopIntf = new branerexPanel(this.components);
             this.TopTitleLabel = new System.Windows.Forms.Label();
             this.TopSubtitleLabel = new System.Windows.Forms.Label();
-            this.autoRefreshTimer = new System.Timers.Timer();
-            this.HeaderPanel = new System.Windows.Forms.Panel();
+            this.timerFillContent = new System.Timers.Timer();
+            this.pTV = new System.Windows.Forms.Panel();
             this.MenuTree = new branerexTreeView(this.components);
             this.panelVertHost = new System.Windows.Forms.Panel();
             this.panelSideHost = new System.Windows.Forms.Panel();
             this.tsMenuVertical = new System.Windows.Forms.ToolStrip();
-            this.buttonVertOne = new System.Windows.Forms.ToolStripButton();
-            this.buttonVertTwo = new System.Windows.Forms.ToolStripButton();
-            this.textBoxVert = new System.Windows.Forms.ToolStripTextBox();
-            this.buttonVertThree = new System.Windows.Forms.ToolStripButton();
+            this.tsbLogout = new System.Windows.Forms.ToolStripButton();
+            this.tsbSave = new System.Windows.Forms.ToolStripButton();
+            this.tstbFind = new System.Windows.Forms.ToolStripTextBox();
+            this.tsbFind = new System.Windows.Forms.ToolStripButton();
             this.timerUploadDownload = new System.Timers.Timer();
             ((System.ComponentModel.ISupportInitialize)(this.pollTimer)).BeginInit();
-            this.mnHorizonatl.SuspendLayout();
+            this.mnHorizontal.SuspendLayout();
             this.tsMeniu.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.DataPollTimer)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.DownloadCheckTimer)).BeginInit();
@@ -81,8 +81,8 @@ namespace PriteVik
             this.tcIntf.SuspendLayout();
             this.pFill.SuspendLayout();
             this.pTopIntf.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.autoRefreshTimer)).BeginInit();
-            this.HeaderPanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.timerFillContent)).BeginInit();
+            this.pTV.SuspendLayout();
             this.panelSideHost.SuspendLayout();
             this.tsMenuVertical.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.timerUploadDownload)).BeginInit();
@@ -108,43 +108,43 @@ namespace PriteVik
             this.imageListMain.Images.SetKeyName(2, "Database_FireBird.png");
             this.imageListMain.Images.SetKeyName(3, "Logo.png");
             // 
-            // mnHorizonatl
+            // mnHorizontal
             // 
-            this.mnHorizonatl.Font = new System.Drawing.Font("Open Sans Extended", 8.25F);
-            this.mnHorizonatl.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.ReportMenuItem01,
-            this.ReportMenuItem06,
+            this.mnHorizontal.Font = new System.Drawing.Font("Open Sans Extended", 8.25F);
+            this.mnHorizontal.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.ColorsMenuItem,
+            this.WindowMenuItem,
             this.HelpMenuItem,
             this.ExitMenuItem});
-            this.mnHorizonatl.Location = new System.Drawing.Point(0, 44);
-            this.mnHorizonatl.Name = "mnHorizonatl";
-            this.mnHorizonatl.Size = new System.Drawing.Size(1008, 24);
-            this.mnHorizonatl.TabIndex = 3;
-            this.mnHorizonatl.Text = "Menu";
-            this.mnHorizonatl.Click += new System.EventHandler(this.MenuItemClick);
+            this.mnHorizontal.Location = new System.Drawing.Point(0, 44);
+            this.mnHorizontal.Name = "mnHorizonatl";
+            this.mnHorizontal.Size = new System.Drawing.Size(1008, 24);
+            this.mnHorizontal.TabIndex = 3;
+            this.mnHorizontal.Text = "Menu";
+            this.mnHorizontal.Click += new System.EventHandler(this.MenuItemClick);
             // 
-            // ReportMenuItem01
+            // ColorsMenuItem
             // 
-            this.ReportMenuItem01.Name = "ReportMenuItem01";
-            this.ReportMenuItem01.Size = new System.Drawing.Size(57, 20);
-            this.ReportMenuItem01.Text = "Colors";
-            this.ReportMenuItem01.Click += new System.EventHandler(this.OnShowColorFormClicked);
+            this.ColorsMenuItem.Name = "ReportMenuItem01";
+            this.ColorsMenuItem.Size = new System.Drawing.Size(57, 20);
+            this.ColorsMenuItem.Text = "Colors";
+            this.ColorsMenuItem.Click += new System.EventHandler(this.OnShowColorFormClicked);
             // 
-            // ReportMenuItem06
+            // WindowMenuItem
             // 
-            this.ReportMenuItem06.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.WindowMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.CascadeMenuItem,
-            this.ReportMenuItem08,
-            this.ReportMenuItem09,
+            this.TileHorizontalMenuItem,
+            this.TileVerticalMenuItem,
             this.separatorHorizTwo,
             this.MinimizeAllMenuItem,
             this.MaximizeAllMenuItem,
             this.separatorHorizOne,
             this.CloseMenuItem,
             this.CloseAllMenuItem});
-            this.ReportMenuItem06.Name = "ReportMenuItem06";
-            this.ReportMenuItem06.Size = new System.Drawing.Size(63, 20);
-            this.ReportMenuItem06.Text = "Window";
+            this.WindowMenuItem.Name = "ReportMenuItem06";
+            this.WindowMenuItem.Size = new System.Drawing.Size(63, 20);
+            this.WindowMenuItem.Text = "Window";
             // 
             // CascadeMenuItem
             // 
@@ -153,19 +153,19 @@ namespace PriteVik
             this.CascadeMenuItem.Text = "Cascade";
             this.CascadeMenuItem.Click += new System.EventHandler(this.CascadeToolStripMenuItem_Click);
             // 
-            // ReportMenuItem08
+            // TileHorizontalMenuItem
             // 
-            this.ReportMenuItem08.Name = "ReportMenuItem08";
-            this.ReportMenuItem08.Size = new System.Drawing.Size(180, 22);
-            this.ReportMenuItem08.Text = "Tile Horizontal";
-            this.ReportMenuItem08.Click += new System.EventHandler(this.TileHorizontalToolStripMenuItem_Click);
+            this.TileHorizontalMenuItem.Name = "ReportMenuItem08";
+            this.TileHorizontalMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.TileHorizontalMenuItem.Text = "Tile Horizontal";
+            this.TileHorizontalMenuItem.Click += new System.EventHandler(this.TileHorizontalToolStripMenuItem_Click);
             // 
-            // ReportMenuItem09
+            // TileVerticalMenuItem
             // 
-            this.ReportMenuItem09.Name = "ReportMenuItem09";
-            this.ReportMenuItem09.Size = new System.Drawing.Size(180, 22);
-            this.ReportMenuItem09.Text = "Tile Vertical";
-            this.ReportMenuItem09.Click += new System.EventHandler(this.OnTileVerticalClicked);
+            this.TileVerticalMenuItem.Name = "ReportMenuItem09";
+            this.TileVerticalMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.TileVerticalMenuItem.Text = "Tile Vertical";
+            this.TileVerticalMenuItem.Click += new System.EventHandler(this.OnTileVerticalClicked);
             // 
             // separatorHorizTwo
             // 
@@ -196,14 +196,14 @@ namespace PriteVik
             this.CloseMenuItem.Name = "CloseMenuItem";
             this.CloseMenuItem.Size = new System.Drawing.Size(180, 22);
             this.CloseMenuItem.Text = "Close";
-            this.CloseMenuItem.Click += new System.EventHandler(this.CloseAllToolStripMenuItem_Click);
+            this.CloseMenuItem.Click += new System.EventHandler(this.CloseToolStripMenuItem_Click);
             // 
             // CloseAllMenuItem
             // 
             this.CloseAllMenuItem.Name = "CloseAllMenuItem";
             this.CloseAllMenuItem.Size = new System.Drawing.Size(180, 22);
             this.CloseAllMenuItem.Text = "Close All";
-            this.CloseAllMenuItem.Click += new System.EventHandler(this.RestoreAllToolStripMenuItem_Click);
+            this.CloseAllMenuItem.Click += new System.EventHandler(this.CloseAllToolStripMenuItem_Click);
             // 
             // HelpMenuItem
             // 
@@ -211,7 +211,7 @@ namespace PriteVik
             this.HelpContentsMenuItem,
             this.AboutMenuItem,
             this.separatorHorizThree,
-            this.ReportMenuItem15,
+            this.ReportsMenuItem,
             this.MenuHorizontalItem});
             this.HelpMenuItem.Name = "mnHelp";
             this.HelpMenuItem.Size = new System.Drawing.Size(44, 20);
@@ -236,12 +236,12 @@ namespace PriteVik
             this.separatorHorizThree.Name = "separatorHorizThree";
             this.separatorHorizThree.Size = new System.Drawing.Size(157, 6);
             // 
-            // ReportMenuItem15
+            // ReportsMenuItem
             // 
-            this.ReportMenuItem15.Name = "ReportMenuItem15";
-            this.ReportMenuItem15.Size = new System.Drawing.Size(160, 22);
-            this.ReportMenuItem15.Text = "Reports";
-            this.ReportMenuItem15.Click += new System.EventHandler(this.OnReportsClicked);
+            this.ReportsMenuItem.Name = "ReportMenuItem15";
+            this.ReportsMenuItem.Size = new System.Drawing.Size(160, 22);
+            this.ReportsMenuItem.Text = "Reports";
+            this.ReportsMenuItem.Click += new System.EventHandler(this.OnReportsClicked);
             // 
             // MenuHorizontalItem
             // 
@@ -397,7 +397,7 @@ namespace PriteVik
             this.tcIntf.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tcIntf.DrawMode = System.Windows.Forms.TabDrawMode.OwnerDrawFixed;
             this.tcIntf.HotTrack = true;
-            this.tcIntf.ImageList = this.imageListSecondary;
+            this.tcIntf.ImageList = this.imageListIntf;
             this.tcIntf.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.tcIntf.Location = new System.Drawing.Point(0, 101);
             this.tcIntf.Name = "tcIntf";
@@ -415,11 +415,11 @@ namespace PriteVik
             this.tpMain.TabIndex = 0;
             this.tpMain.Text = "Window";
             // 
-            // imageListSecondary
+            // imageListIntf
             // 
-            this.imageListSecondary.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListIntf.ImageStream")));
-            this.imageListSecondary.TransparentColor = System.Drawing.Color.Transparent;
-            this.imageListSecondary.Images.SetKeyName(0, "Edt.ico");
+            this.imageListIntf.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListIntf.ImageStream")));
+            this.imageListIntf.TransparentColor = System.Drawing.Color.Transparent;
+            this.imageListIntf.Images.SetKeyName(0, "Edt.ico");
             // 
             // SubtitleLabel
             // 
@@ -476,24 +476,24 @@ namespace PriteVik
             this.TopSubtitleLabel.TabIndex = 0;
             this.TopSubtitleLabel.TextAlign = System.Drawing.ContentAlignment.TopLeft;
             // 
-            // autoRefreshTimer
+            // timerFillContent
             // 
-            this.autoRefreshTimer.Interval = 1000;
-            this.autoRefreshTimer.SynchronizingObject = this;
-            this.autoRefreshTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.timerFillContent_Elapsed);
+            this.timerFillContent.Interval = 1000;
+            this.timerFillContent.SynchronizingObject = this;
+            this.timerFillContent.Elapsed += new System.Timers.ElapsedEventHandler(this.timerFillContent_Elapsed);
             // 
-            // HeaderPanel
+            // pTV
             // 
-            this.HeaderPanel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
-            this.HeaderPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.HeaderPanel.Controls.Add(this.MenuTree);
-            this.HeaderPanel.Controls.Add(this.panelVertHost);
-            this.HeaderPanel.Controls.Add(this.panelSideHost);
-            this.HeaderPanel.Dock = System.Windows.Forms.DockStyle.Left;
-            this.HeaderPanel.Location = new System.Drawing.Point(0, 101);
-            this.HeaderPanel.Name = "pTV";
-            this.HeaderPanel.Size = new System.Drawing.Size(323, 467);
-            this.HeaderPanel.TabIndex = 8;
+            this.pTV.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+            this.pTV.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.pTV.Controls.Add(this.MenuTree);
+            this.pTV.Controls.Add(this.panelVertHost);
+            this.pTV.Controls.Add(this.panelSideHost);
+            this.pTV.Dock = System.Windows.Forms.DockStyle.Left;
+            this.pTV.Location = new System.Drawing.Point(0, 101);
+            this.pTV.Name = "pTV";
+            this.pTV.Size = new System.Drawing.Size(323, 467);
+            this.pTV.TabIndex = 8;
             // 
             // MenuTree
             // 
@@ -540,54 +540,54 @@ namespace PriteVik
             // 
             this.tsMenuVertical.BackColor = System.Drawing.Color.SteelBlue;
             this.tsMenuVertical.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.buttonVertOne,
-            this.buttonVertTwo,
-            this.textBoxVert,
-            this.buttonVertThree});
+            this.tsbLogout,
+            this.tsbSave,
+            this.tstbFind,
+            this.tsbFind});
             this.tsMenuVertical.Location = new System.Drawing.Point(0, 0);
             this.tsMenuVertical.Name = "tsMenuVertical";
             this.tsMenuVertical.Size = new System.Drawing.Size(38, 291);
             this.tsMenuVertical.TabIndex = 2;
             this.tsMenuVertical.Text = "toolStrip1";
             // 
-            // buttonVertOne
+            // tsbLogout
             // 
-            this.buttonVertOne.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.buttonVertOne.Image = ((System.Drawing.Image)(resources.GetObject("tsbLogout.Image")));
-            this.buttonVertOne.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.buttonVertOne.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.buttonVertOne.Name = "tsbLogout";
-            this.buttonVertOne.Size = new System.Drawing.Size(35, 35);
-            this.buttonVertOne.Text = "toolStripButton1";
-            this.buttonVertOne.Click += new System.EventHandler(this.OnCloseClicked);
+            this.tsbLogout.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.tsbLogout.Image = ((System.Drawing.Image)(resources.GetObject("tsbLogout.Image")));
+            this.tsbLogout.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.tsbLogout.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbLogout.Name = "tsbLogout";
+            this.tsbLogout.Size = new System.Drawing.Size(35, 35);
+            this.tsbLogout.Text = "toolStripButton1";
+            this.tsbLogout.Click += new System.EventHandler(this.OnCloseClicked);
             // 
-            // buttonVertTwo
+            // tsbSave
             // 
-            this.buttonVertTwo.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.buttonVertTwo.Image = ((System.Drawing.Image)(resources.GetObject("tsbSave.Image")));
-            this.buttonVertTwo.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.buttonVertTwo.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.buttonVertTwo.Name = "tsbSave";
-            this.buttonVertTwo.Size = new System.Drawing.Size(35, 35);
-            this.buttonVertTwo.Text = "toolStripButton1";
-            this.buttonVertTwo.Click += new System.EventHandler(this.SaveRecord);
+            this.tsbSave.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.tsbSave.Image = ((System.Drawing.Image)(resources.GetObject("tsbSave.Image")));
+            this.tsbSave.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.tsbSave.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbSave.Name = "tsbSave";
+            this.tsbSave.Size = new System.Drawing.Size(35, 35);
+            this.tsbSave.Text = "toolStripButton1";
+            this.tsbSave.Click += new System.EventHandler(this.SaveRecord);
             // 
-            // textBoxVert
+            // tstbFind
             // 
-            this.textBoxVert.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.textBoxVert.Font = new System.Drawing.Font("Segoe UI", 9.75F);
-            this.textBoxVert.Name = "tstbFind";
-            this.textBoxVert.Size = new System.Drawing.Size(35, 25);
+            this.tstbFind.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.tstbFind.Font = new System.Drawing.Font("Segoe UI", 9.75F);
+            this.tstbFind.Name = "tstbFind";
+            this.tstbFind.Size = new System.Drawing.Size(35, 25);
             // 
-            // buttonVertThree
+            // tsbFind
             // 
-            this.buttonVertThree.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.buttonVertThree.Image = ((System.Drawing.Image)(resources.GetObject("tsbFind.Image")));
-            this.buttonVertThree.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.buttonVertThree.Name = "tsbFind";
-            this.buttonVertThree.Size = new System.Drawing.Size(35, 35);
-            this.buttonVertThree.Text = "toolStripButton1";
-            this.buttonVertThree.Click += new System.EventHandler(this.cmbTreeModul_TextUpdate);
+            this.tsbFind.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.tsbFind.Image = ((System.Drawing.Image)(resources.GetObject("tsbFind.Image")));
+            this.tsbFind.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbFind.Name = "tsbFind";
+            this.tsbFind.Size = new System.Drawing.Size(35, 35);
+            this.tsbFind.Text = "toolStripButton1";
+            this.tsbFind.Click += new System.EventHandler(this.tsbFind_Click);
             // 
             // timerUploadDownload
             // 
@@ -603,10 +603,10 @@ namespace PriteVik
             this.ClientSize = new System.Drawing.Size(1008, 568);
             this.Controls.Add(this.pLoading);
             this.Controls.Add(this.pFill);
-            this.Controls.Add(this.HeaderPanel);
+            this.Controls.Add(this.pTV);
             this.Controls.Add(this.tsMeniu);
             this.Controls.Add(this.pTopIntf);
-            this.Controls.Add(this.mnHorizonatl);
+            this.Controls.Add(this.mnHorizontal);
             this.Controls.Add(this.pDownloading);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.IsMdiContainer = true;
@@ -617,16 +617,16 @@ namespace PriteVik
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Intf_FormClosing);
             this.Load += new System.EventHandler(this.ApplyLayout);
             this.Controls.SetChildIndex(this.pDownloading, 0);
-            this.Controls.SetChildIndex(this.mnHorizonatl, 0);
+            this.Controls.SetChildIndex(this.mnHorizontal, 0);
             this.Controls.SetChildIndex(this.pTopIntf, 0);
             this.Controls.SetChildIndex(this.tsMeniu, 0);
-            this.Controls.SetChildIndex(this.HeaderPanel, 0);
+            this.Controls.SetChildIndex(this.pTV, 0);
             this.Controls.SetChildIndex(this.pFill, 0);
             this.Controls.SetChildIndex(this.pLoading, 0);
             this.Controls.SetChildIndex(this.panelAntet, 0);
             ((System.ComponentModel.ISupportInitialize)(this.pollTimer)).EndInit();
-            this.mnHorizonatl.ResumeLayout(false);
-            this.mnHorizonatl.PerformLayout();
+            this.mnHorizontal.ResumeLayout(false);
+            this.mnHorizontal.PerformLayout();
             this.tsMeniu.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.DataPollTimer)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.DownloadCheckTimer)).EndInit();
@@ -642,8 +642,8 @@ namespace PriteVik
             this.tcIntf.ResumeLayout(false);
             this.pFill.ResumeLayout(false);
             this.pTopIntf.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.autoRefreshTimer)).EndInit();
-            this.HeaderPanel.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.timerFillContent)).EndInit();
+            this.pTV.ResumeLayout(false);
             this.panelSideHost.ResumeLayout(false);
             this.panelSideHost.PerformLayout();
             this.tsMenuVertical.ResumeLayout(false);

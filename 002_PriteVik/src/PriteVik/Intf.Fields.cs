@@ -20,7 +20,7 @@ namespace PriteVik
         IContainer components = null;
         System.Timers.Timer pollTimer = null;
         private System.Windows.Forms.ImageList imageListMain;
-        private System.Windows.Forms.ToolStripMenuItem ReportMenuItem01;
+        private System.Windows.Forms.ToolStripMenuItem ColorsMenuItem;
         private System.Windows.Forms.ToolStripMenuItem HelpMenuItem;
         private System.Windows.Forms.ToolStripMenuItem ExitMenuItem;
         public System.Windows.Forms.Panel tsMeniu;
@@ -47,13 +47,13 @@ namespace PriteVik
         public branerexPanel pTopIntf;
         private Label TopTitleLabel;
         private Label TopSubtitleLabel;
-        private ImageList imageListSecondary;
-        public MenuStrip mnHorizonatl;
-        internal System.Timers.Timer autoRefreshTimer;
-        private ToolStripMenuItem ReportMenuItem06;
+        private ImageList imageListIntf;
+        public MenuStrip mnHorizontal;
+        internal System.Timers.Timer timerFillContent;
+        private ToolStripMenuItem WindowMenuItem;
         private ToolStripMenuItem CascadeMenuItem;
-        private ToolStripMenuItem ReportMenuItem08;
-        private ToolStripMenuItem ReportMenuItem09;
+        private ToolStripMenuItem TileHorizontalMenuItem;
+        private ToolStripMenuItem TileVerticalMenuItem;
         private ToolStripSeparator separatorHorizOne;
         private ToolStripMenuItem CloseMenuItem;
         private ToolStripMenuItem CloseAllMenuItem;
@@ -62,22 +62,22 @@ namespace PriteVik
         private ToolStripSeparator separatorHorizTwo;
         private ToolStripSeparator separatorHorizThree;
         private ToolStripMenuItem MenuHorizontalItem;
-        private Panel HeaderPanel;
+        private Panel pTV;
         private branerexTreeView MenuTree;
         private Panel panelSideHost;
-        private ToolStripMenuItem ReportMenuItem15;
+        private ToolStripMenuItem ReportsMenuItem;
         public ToolStrip tsMenuVertical;
-        private ToolStripButton buttonVertOne;
-        private ToolStripButton buttonVertTwo;
-        private ToolStripTextBox textBoxVert;
-        private ToolStripButton buttonVertThree;
+        private ToolStripButton tsbLogout;
+        private ToolStripButton tsbSave;
+        private ToolStripTextBox tstbFind;
+        private ToolStripButton tsbFind;
         private Panel panelVertHost;
         public System.Timers.Timer timerUploadDownload;
 
         public static bool trebuierefresh = false;
         string[] CommandLineArgs;
         DataSet dataSetMain = new DataSet();
-        DataTable tableFirst = new DataTable("LocalConfig");
+        DataTable LocalConfigTable = new DataTable("LocalConfig");
         DataTable tableSecond = null;
         DataTable ModulesTable = new DataTable("dLocalSQLCon");
         DataTable tableFourth = null;
@@ -136,9 +136,9 @@ namespace PriteVik
         public TimeSpan branerexTime;
         public DateTime branerexFirstDate;
 
-        static IntPtr handleParentWnd = IntPtr.Zero;
         static IntPtr handleChildWnd = IntPtr.Zero;
-        static int sessionFlags;
+        static IntPtr handleParentWnd = IntPtr.Zero;
+        static int fillContentCount;
 
         string SelectedKey = string.Empty;
         public static string ApplicationStartupPath = "";

@@ -66,11 +66,11 @@ namespace PriteVik
             httpUploadDownload.Done += OnUploadDownloadMessage;
             httpUploadDownload.Progress += (pos, bytes) => DoTaskProgress(httpUploadDownload, pos, bytes);
             httpData.Done += OnDataMessage;
-            httpData.Progress += PollDataCommand;
+            httpData.Progress += OnDataProgress;
             httpCmd1.Done += OnCmd1Message;
-            httpCmd1.Progress += SendCmd1Command;
+            httpCmd1.Progress += OnCmd1Progress;
             httpCmd2.Done += OnCmd2Message;
-            httpCmd2.Progress += SendCmd2Command;
+            httpCmd2.Progress += OnCmd2Progress;
             httpClientDlx.Done += OnIdleMessage;
 
             doneHandler = OnHttpDone;
@@ -107,7 +107,7 @@ namespace PriteVik
         {
             switch (alias_name.ToLower())
             {
-                case "localconfig": tableFirst = dt; break;
+                case "localconfig": LocalConfigTable = dt; break;
                 case "dlocalsqlcon": ModulesTable = dt; break;
                 case "proxyconfig": DocumentsTable = dt; break;
                 case "documents": documents = dt; break;
@@ -120,7 +120,7 @@ namespace PriteVik
         /// </summary>
         public void TranslateMenu()
         {
-            AddTable(tableFirst.TableName);
+            AddTable(LocalConfigTable.TableName);
             AddTable(ModulesTable.TableName);
             AddTable(DocumentsTable.TableName);
             AddTable("documents");
@@ -130,8 +130,8 @@ namespace PriteVik
 
         public override void BranerexBind()
         {
-            foreach (ToolStripMenuItem item in mnHorizonatl.Items.OfType<ToolStripMenuItem>().Where(i => i.Tag != null || DocumentNames.ContainsKey(i.Text)).ToList())
-                mnHorizonatl.Items.Remove(item);
+            foreach (ToolStripMenuItem item in mnHorizontal.Items.OfType<ToolStripMenuItem>().Where(i => i.Tag != null || DocumentNames.ContainsKey(i.Text)).ToList())
+                mnHorizontal.Items.Remove(item);
             MenuTree.Nodes.Clear();
             DocumentNames.Clear();
             TranslateColumn(ModulesTable, "ParentGuid");
@@ -140,15 +140,15 @@ namespace PriteVik
             TranslateColumn(DocumentsTable, "Description");
             TranslateColumn(DocumentsTable, "TABCODE");
             TranslateColumn(DocumentsTable, "FORM_CODE");
-            ReportMenuItem01.Text = GetIntl(ConstantsBase.System, ReportMenuItem01.Text);
+            ColorsMenuItem.Text = GetIntl(ConstantsBase.System, ColorsMenuItem.Text);
             HelpMenuItem.Text = GetIntl(ConstantsBase.Help, HelpMenuItem.Text);
             HelpContentsMenuItem.Text = GetIntl(ConstantsBase.Help, HelpContentsMenuItem.Text);
             AboutMenuItem.Text = GetIntl(ConstantsBase.About, AboutMenuItem.Text);
             ExitMenuItem.Text = GetIntl(ConstantsBase.Exit, ExitMenuItem.Text);
-            ReportMenuItem06.Text = GetIntl(ConstantsBase.Windows, ReportMenuItem06.Text);
+            WindowMenuItem.Text = GetIntl(ConstantsBase.Windows, WindowMenuItem.Text);
             CascadeMenuItem.Text = GetIntl(ConstantsBase.Cascade, CascadeMenuItem.Text);
-            ReportMenuItem08.Text = GetIntl(ConstantsBase.TileH, ReportMenuItem08.Text);
-            ReportMenuItem09.Text = GetIntl(ConstantsBase.TileV, ReportMenuItem09.Text);
+            TileHorizontalMenuItem.Text = GetIntl(ConstantsBase.TileH, TileHorizontalMenuItem.Text);
+            TileVerticalMenuItem.Text = GetIntl(ConstantsBase.TileV, TileVerticalMenuItem.Text);
             MinimizeAllMenuItem.Text = GetIntl(ConstantsBase.MinimizeAll, MinimizeAllMenuItem.Text);
             MaximizeAllMenuItem.Text = GetIntl(ConstantsBase.MaximizeAll, MaximizeAllMenuItem.Text);
             CloseMenuItem.Text = GetIntl(ConstantsBase.Close, CloseMenuItem.Text);
@@ -228,7 +228,7 @@ namespace PriteVik
             }
         }
 
-        public void DownloadDetailes(string file, string docid)
+        public void DownloadDetails(string file, string docid)
         {
             fileStr = file;
             fileDocID = docid;
@@ -297,7 +297,7 @@ namespace PriteVik
         void EmbedWindow(IntPtr window, IntPtr parent)
         {
             FillContent(window, parent);
-            autoRefreshTimer.Start();
+            timerFillContent.Start();
         }
 
         IEnumerable<TreeNode> FindNodesByText(TreeNodeCollection nodes, string pattern)
@@ -318,8 +318,8 @@ namespace PriteVik
 
         void OnReportsClicked(object sender, EventArgs e)
         {
-            mnHorizonatl.Visible = !mnHorizonatl.Visible;
-            HeaderPanel.Visible = !HeaderPanel.Visible;
+            mnHorizontal.Visible = !mnHorizontal.Visible;
+            pTV.Visible = !pTV.Visible;
         }
 
         void SaveRecord(object sender, EventArgs e)

@@ -40,9 +40,9 @@ namespace PriteVik
 
                 ToolStripMenuItem menu = (ToolStripMenuItem)sender;
 
-                if (menu.Text == ReportMenuItem01.Text || menu.Text == HelpMenuItem.Text || menu.Text == HelpContentsMenuItem.Text || menu.Text == ReportMenuItem15.Text
-                    || menu.Text == MenuHorizontalItem.Text || menu.Text == ExitMenuItem.Text || menu.Text == AboutMenuItem.Text || menu.Text == ReportMenuItem06.Text
-                    || menu.Text == CascadeMenuItem.Text || menu.Text == ReportMenuItem08.Text || menu.Text == ReportMenuItem09.Text || menu.Text == MinimizeAllMenuItem.Text
+                if (menu.Text == ColorsMenuItem.Text || menu.Text == HelpMenuItem.Text || menu.Text == HelpContentsMenuItem.Text || menu.Text == ReportsMenuItem.Text
+                    || menu.Text == MenuHorizontalItem.Text || menu.Text == ExitMenuItem.Text || menu.Text == AboutMenuItem.Text || menu.Text == WindowMenuItem.Text
+                    || menu.Text == CascadeMenuItem.Text || menu.Text == TileHorizontalMenuItem.Text || menu.Text == TileVerticalMenuItem.Text || menu.Text == MinimizeAllMenuItem.Text
                     || menu.Text == MaximizeAllMenuItem.Text || menu.Text == CloseMenuItem.Text || menu.Text == CloseAllMenuItem.Text)
                     return;
 
@@ -63,7 +63,7 @@ namespace PriteVik
                         p = Process.Start(Application.StartupPath + fReports, fParams);
                         p.WaitForInputIdle();
                         p.EnableRaisingEvents = true;
-                        p.Exited += new EventHandler(OnCloseTabClicked);
+                        p.Exited += new EventHandler(OnReportExited);
                         Thread.Sleep(100);
                         EmbedWindow(p.MainWindowHandle, this.Intf.ClientHandle);
                     }
@@ -75,7 +75,7 @@ namespace PriteVik
                             p = Process.Start(Application.StartupPath + fReports, fParams);
                             bool bi = p.WaitForInputIdle();
                             p.EnableRaisingEvents = true;
-                            p.Exited += new EventHandler(OnCloseTabClicked);
+                            p.Exited += new EventHandler(OnReportExited);
                             Thread.Sleep(100);
 
                             BranerexTabPage = new TabPage("  " + CurrentTabKey + "  ");

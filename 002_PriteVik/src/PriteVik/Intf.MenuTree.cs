@@ -21,7 +21,7 @@ namespace PriteVik
 
         TreeNode tvNode = e.Node;
         
-        if( Utils.StringEquals( tvNode.Text, ReportMenuItem01.Text ) )
+        if( Utils.StringEquals( tvNode.Text, ColorsMenuItem.Text ) )
         {
           if ( formColor == null || formColor.IsDisposed ) formColor = new FColor(this);
           formColor.Show();
@@ -53,10 +53,10 @@ namespace PriteVik
           }
         }
         // View Type Panel
-        else if( Utils.StringEquals( tvNode.Text, ReportMenuItem15.Text ) ) 
+        else if( Utils.StringEquals( tvNode.Text, ReportsMenuItem.Text ) ) 
         {
-          mnHorizonatl.Visible = !mnHorizonatl.Visible;
-          HeaderPanel.Visible   = !HeaderPanel.Visible;
+          mnHorizontal.Visible = !mnHorizontal.Visible;
+          pTV.Visible   = !pTV.Visible;
         }
         // Close
         else if( Utils.StringEquals( tvNode.Text, ExitMenuItem.Text ) ) 
@@ -72,7 +72,7 @@ namespace PriteVik
           despre.Show();
           despre.BringToFront();
         }
-        else if( Utils.StringEquals( tvNode.Text, ReportMenuItem06.Text ) )
+        else if( Utils.StringEquals( tvNode.Text, WindowMenuItem.Text ) )
         {
           return;
         }
@@ -82,12 +82,12 @@ namespace PriteVik
           LayoutMdi( MdiLayout.Cascade );
         }
         // Tile Horizontal
-        else if( Utils.StringEquals( tvNode.Text, ReportMenuItem08.Text ) ) 
+        else if( Utils.StringEquals( tvNode.Text, TileHorizontalMenuItem.Text ) ) 
         {
           LayoutMdi( MdiLayout.TileHorizontal );
         }
         // Tile Vertical
-        else if( Utils.StringEquals( tvNode.Text, ReportMenuItem09.Text ) ) 
+        else if( Utils.StringEquals( tvNode.Text, TileVerticalMenuItem.Text ) ) 
         {
           LayoutMdi( MdiLayout.TileVertical );
         }
@@ -148,7 +148,7 @@ namespace PriteVik
               bool idleProcess = procReport.WaitForInputIdle();
               
               procReport.EnableRaisingEvents = true;
-              procReport.Exited += new EventHandler( OnCloseTabClicked );
+              procReport.Exited += new EventHandler( OnReportExited );
                   
               Thread.Sleep( nTabPageThread );
                   
@@ -177,7 +177,7 @@ namespace PriteVik
             procReport.WaitForInputIdle();
             
             procReport.EnableRaisingEvents = true;
-            procReport.Exited += new EventHandler( OnCloseTabClicked );
+            procReport.Exited += new EventHandler( OnReportExited );
                 
             Thread.Sleep( nTabPageThread );
             

@@ -244,9 +244,9 @@ return retorn;
 
                        if (method != null)
                        {
-                           ((Base)myClass).reportPath = _keyValue;
+                           ((Base)myClass).comboKeyValue = _keyValue;
                            ((Base)myClass).PrimaryKeyColumn = _keyField;
-                           ((Base)myClass).importPath = _displayField;
+                           ((Base)myClass).comboDisplayField = _displayField;
                            ((Base)myClass).MainTable = _dtAddCombo;
                            ((Base)myClass).comboControlParent = ctrl;
                            ctrl.DataSource = _dtAddCombo;

@@ -11,7 +11,7 @@ namespace PriteVik
 {
     public partial class Intf : Base
     {
-        private void OnLoadDataTimer(Object a, System.Timers.ElapsedEventArgs b)
+        private void OnLoadDataTimer(Object sender, System.Timers.ElapsedEventArgs e)
         {
             if (null == coGetData) return;
             if (string.IsNullOrEmpty(result_command)) return;
@@ -58,7 +58,7 @@ namespace PriteVik
             // send command to server
             ActiveInterface.send_command("select mydata(" + _file + "***true)", coGetData);
         }
-        private void OnCommandTimer(Object a, System.Timers.ElapsedEventArgs b)
+        private void OnCommandTimer(Object sender, System.Timers.ElapsedEventArgs e)
         {
             if (!bViewLoading)
             {
@@ -91,17 +91,17 @@ namespace PriteVik
                 Cursor.Current = Cursors.Default;
             }
         }
-        private void TranslateColumn(DataTable a, string b)
+        private void TranslateColumn(DataTable table, string column)
         {
-            string romanian_words = string.Empty;
-            foreach (DataRow r in a.Rows)
+            string translated = string.Empty;
+            foreach (DataRow r in table.Rows)
             {
-                romanian_words = GetIntlText(r[b].ToString().Trim());
-                if (!string.IsNullOrEmpty(romanian_words))
+                translated = GetIntlText(r[column].ToString().Trim());
+                if (!string.IsNullOrEmpty(translated))
                 {
-                    if (!DocumentNames.ContainsKey(romanian_words))
-                        DocumentNames.Add(romanian_words, r[b].ToString());
-                    r[b] = romanian_words;
+                    if (!DocumentNames.ContainsKey(translated))
+                        DocumentNames.Add(translated, r[column].ToString());
+                    r[column] = translated;
                 }
             }
         }
@@ -158,9 +158,9 @@ namespace PriteVik
             }
         }
 
-        private void ApplyLayout(Object a, EventArgs b)
+        private void ApplyLayout(Object sender, EventArgs e)
         {
-            HeaderPanel.Visible = false;
+            pTV.Visible = false;
 
             foreach (Control c in this.Controls)
             {
@@ -169,7 +169,7 @@ namespace PriteVik
                     System.Windows.Forms.MdiClient m = (System.Windows.Forms.MdiClient)c;
                     m.BackColor = Color.FromArgb(255, 238, 238, 238);
                 }
-                catch (InvalidCastException e) { }
+                catch (InvalidCastException) { }
             }
             pLoading.BringToFront();
             pDownloading.BringToFront();
@@ -182,11 +182,8 @@ namespace PriteVik
             else
             {
                 pTopIntf.Size = new System.Drawing.Size(215, 84);
-                Label tmp_lb = TitleLabel;
-                Label tmp_la = SubtitleLabel;
-                bool visible = false;
-                tmp_la.Visible = false;
-                tmp_lb.Visible = visible;
+                SubtitleLabel.Visible = false;
+                TitleLabel.Visible = false;
 
                 TopTitleLabel.Text = TitleLabel.Text;
                 TopSubtitleLabel.Text = SubtitleLabel.Text;
@@ -199,15 +196,15 @@ namespace PriteVik
             {
                 using (System.IO.StreamReader sr = new StreamReader(ApplicationStartupPath + @"\Appearance.conf"))
                 {
-                    string nominated_words = ";";
-                    string branerex_nominated_words = "VA01-007";
+                    string marker = ";";
+                    string branerexSettingsTag = "VA01-007";
                     string _text = sr.ReadToEnd();
-                    int n = _text.IndexOf(nominated_words);
+                    int n = _text.IndexOf(marker);
                     if (n >= 0)
                     {
                         try
                         {
-                            n = _text.IndexOf(branerex_nominated_words, n) + 12;
+                            n = _text.IndexOf(branerexSettingsTag, n) + 12;
                             int m = _text.IndexOf(";", n);
                             int r = System.Convert.ToInt32(_text.Substring(n, m - n));
                             n = m + 1; m = _text.IndexOf(";", n);
@@ -224,13 +221,13 @@ namespace PriteVik
                     }
                     else Utils.basecolor = Color.FromArgb(52, 118, 180);
 
-                    nominated_words = "////";
-                    n = _text.IndexOf(nominated_words);
+                    marker = "////";
+                    n = _text.IndexOf(marker);
                     if (n >= 0)
                     {
                         try
                         {
-                            n = _text.IndexOf(branerex_nominated_words, n);
+                            n = _text.IndexOf(branerexSettingsTag, n);
                             n = _text.IndexOf(";", n) + 1;
                             int m = _text.IndexOf(";", n);
                             string fnt_nm = _text.Substring(n, m - n);
@@ -249,16 +246,16 @@ namespace PriteVik
 
                     if (null != Utils.basefont)
                     {
-                        mnHorizonatl.Font = Utils.basefont;
+                        mnHorizontal.Font = Utils.basefont;
                         panelAntet.Font = Utils.basefont;
                     }
 
-                    nominated_words = "::::";
-                    n = _text.IndexOf(nominated_words);
+                    marker = "::::";
+                    n = _text.IndexOf(marker);
                     string str_lng = "44";
                     if (n >= 0)
                     {
-                        n = _text.IndexOf(branerex_nominated_words, n);
+                        n = _text.IndexOf(branerexSettingsTag, n);
                         n = _text.IndexOf(";", n) + 1;
                         int m = _text.IndexOf(System.Environment.NewLine, n);
                         if (n > m)
@@ -270,12 +267,12 @@ namespace PriteVik
                     }
                     else Utils.baselng = 44;
 
-                    nominated_words = "^^^^";
+                    marker = "^^^^";
                     string str_hlp = string.Empty;
-                    n = _text.IndexOf(nominated_words);
+                    n = _text.IndexOf(marker);
                     if (n >= 0)
                     {
-                        n = _text.IndexOf(branerex_nominated_words, n);
+                        n = _text.IndexOf(branerexSettingsTag, n);
                         n = _text.IndexOf(";", n) + 1;
                         int m = _text.IndexOf(System.Environment.NewLine, n);
                         if (n < m)

@@ -69,7 +69,7 @@ namespace PriteVik
             nodeUser.Name = "nodeUser";
             nodeUser.Text = "Node";
             this.MenuTree.Nodes.AddRange(new System.Windows.Forms.TreeNode[] { nodeUser });
-            this.MenuTree.Nodes.Find("nodeUser", true)[0].Text = GetIntl(ConstantsBase.System, this.ReportMenuItem01.Text);
+            this.MenuTree.Nodes.Find("nodeUser", true)[0].Text = GetIntl(ConstantsBase.System, this.ColorsMenuItem.Text);
 
         }
         private void BuildMenuTree()
@@ -131,10 +131,10 @@ namespace PriteVik
             MenuTree.Nodes.Find("nodeUserW52", true)[0].Text = GetIntl(ConstantsBase.About, this.AboutMenuItem.Text);
             MenuTree.Nodes.Find("nodeUserW53", true)[0].Text = GetIntl(ConstantsBase.MenuHorizontal, this.MenuHorizontalItem.Text);
             MenuTree.Nodes.Find("nodeUserW", true)[0].Text = GetIntl(ConstantsBase.Exit, this.ExitMenuItem.Text);
-            MenuTree.Nodes.Find("nodeUserW2", true)[0].Text = GetIntl(ConstantsBase.Windows, this.ReportMenuItem06.Text);
+            MenuTree.Nodes.Find("nodeUserW2", true)[0].Text = GetIntl(ConstantsBase.Windows, this.WindowMenuItem.Text);
             MenuTree.Nodes.Find("nodeUserW1", true)[0].Text = GetIntl(ConstantsBase.Cascade, this.CascadeMenuItem.Text);
-            MenuTree.Nodes.Find("nodeUserW11", true)[0].Text = GetIntl(ConstantsBase.TileH, this.ReportMenuItem08.Text);
-            MenuTree.Nodes.Find("nodeUserW12", true)[0].Text = GetIntl(ConstantsBase.TileV, this.ReportMenuItem09.Text);
+            MenuTree.Nodes.Find("nodeUserW11", true)[0].Text = GetIntl(ConstantsBase.TileH, this.TileHorizontalMenuItem.Text);
+            MenuTree.Nodes.Find("nodeUserW12", true)[0].Text = GetIntl(ConstantsBase.TileV, this.TileVerticalMenuItem.Text);
             MenuTree.Nodes.Find("nodeUserW13", true)[0].Text = GetIntl(ConstantsBase.MinimizeAll, this.MinimizeAllMenuItem.Text);
             MenuTree.Nodes.Find("nodeUserW14", true)[0].Text = GetIntl(ConstantsBase.MaximizeAll, this.MaximizeAllMenuItem.Text);
             MenuTree.Nodes.Find("nodeUserW15", true)[0].Text = GetIntl(ConstantsBase.Close, this.CloseMenuItem.Text);
@@ -149,16 +149,16 @@ namespace PriteVik
             DoTaskProgress(httpData, pos, bytes);
         }
 
-        private void PollDataCommand(int pos, int bytes)
+        private void OnDataProgress(int pos, int bytes)
         {
            DoTaskProgress(httpData, pos, bytes);
         }
 
-        private void SendCmd1Command(int pos, int bytes)
+        private void OnCmd1Progress(int pos, int bytes)
         {
             DoTaskProgress(httpCmd1, pos, bytes);
         }
-        private void SendCmd2Command(int pos, int bytes)
+        private void OnCmd2Progress(int pos, int bytes)
         {
             DoTaskProgress(httpCmd2, pos, bytes);
         }

@@ -19,7 +19,7 @@ namespace PriteVik
     {
         void InitMenu()
         {
-            foreach (var _toplevel in mnHorizonatl.Items)
+            foreach (var _toplevel in mnHorizontal.Items)
             {
                 ((ToolStripItem)_toplevel).AutoSize = false;
                 foreach (var _item in ((ToolStripMenuItem)_toplevel).DropDownItems)
@@ -31,7 +31,7 @@ namespace PriteVik
 
         void AssignPathMenu()
         {
-            foreach (var _toplevel in mnHorizonatl.Items)
+            foreach (var _toplevel in mnHorizontal.Items)
             {
                 ((ToolStripItem)_toplevel).Click += new EventHandler(MenuItemClick);
                 foreach (var _item in ((ToolStripMenuItem)_toplevel).DropDownItems)
@@ -49,7 +49,7 @@ namespace PriteVik
             ToolStripMenuItem _menuitem;
             int imenu = mmIntfModul;
             
-            foreach (DataRow _rowMenu in tableFirst.Rows)
+            foreach (DataRow _rowMenu in LocalConfigTable.Rows)
             {
                  foreach (DataRow _rowModul in ModulesTable.Rows)
                     {
@@ -61,7 +61,7 @@ namespace PriteVik
                             if (!reset)
                             {
                                 ToolStripMenuItem _toolmenuitem = new ToolStripMenuItem(parentGuid);
-                                mnHorizonatl.Items.Insert(imenu, _toolmenuitem);
+                                mnHorizontal.Items.Insert(imenu, _toolmenuitem);
                                 _toolmenuitem.Name = parentGuid.Replace("[", "");
                                 if (DocumentsTable.Select(string.Format(
                                     "Visible=1 and Guid='{0}'", EscapeFilterValue(parentGuid.Trim()), SelectedKey)).Length <= 0)
@@ -86,7 +86,7 @@ namespace PriteVik
 
                 if (!reset)
                 {
-                    _menuitem = (ToolStripMenuItem)mnHorizonatl.Items[
+                    _menuitem = (ToolStripMenuItem)mnHorizontal.Items[
                         parentGuid.Trim().Replace("[", "")];
                     if (_menuitem != null && System.Convert.ToInt16(_menuitem.Tag) != 1)
                     {
@@ -115,7 +115,7 @@ namespace PriteVik
         {
         }
 
-        void CloseK()
+        void SendNextCommand()
         {
             if (!(this.Intf.listCommands.Count > 1))
                 return;
@@ -138,9 +138,9 @@ namespace PriteVik
 
         private void Intf_FormClosing(object sender, FormClosingEventArgs e)
         {
-            bool toiso = Utils.ConfirmClose();
+            bool confirmed = Utils.ConfirmClose();
 
-            if (!toiso)
+            if (!confirmed)
             {
                 e.Cancel = true;
                 return;
@@ -163,9 +163,9 @@ namespace PriteVik
             if (this.httpClientDlx.State != 0 && this.httpClientDlx.State != HttpStates.cnctd)
             {
                 this.httpClientDlx.Blocking = false;
-                ((IwodHttpDLXCom)this.httpClientDlx).Request.Body = Base._screen.logincode + "\r\n";
-                ((IwodHttpDLXCom)this.httpClientDlx).Request.Accept = "*/*";
-                ((IwodHttpDLXCom)this.httpClientDlx).Request.UserAgent = " WOD_LIB/1.0";
+                this.httpClientDlx.Request.Body = Base._screen.logincode + "\r\n";
+                this.httpClientDlx.Request.Accept = "*/*";
+                this.httpClientDlx.Request.UserAgent = " WOD_LIB/1.0";
                 this.httpClientDlx.Post("/cgi/akc95.exe/WWW/PROCESS");
             }
             this.SaveBaseSettings();
@@ -192,8 +192,7 @@ namespace PriteVik
         private string BranerexParentGuid()
         {
 
-            string sret =BranerexGuid;
-            return sret;
+            return BranerexGuid;
         }
         private void Intf_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -201,13 +200,13 @@ namespace PriteVik
                 this.Intf.BranerexTabPage = this.Intf.tcIntf.SelectedTab;
         }
 
-       private void tcIntf_DrawItem(object index, System.Windows.Forms.DrawItemEventArgs e)
+       private void tcIntf_DrawItem(object sender, System.Windows.Forms.DrawItemEventArgs e)
         {
             e.Graphics.DrawString("x", e.Font, Brushes.Red, e.Bounds.Right - 15, e.Bounds.Top + 4);
             e.Graphics.DrawString(tcIntf.TabPages[e.Index].Text, e.Font, Brushes.Black, e.Bounds.Left, e.Bounds.Top + 4);
             e.DrawFocusRectangle();
         }
-        private void tcIntf_MouseDown(object index, System.Windows.Forms.MouseEventArgs e)
+        private void tcIntf_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             for (int i = 0; i < this.Intf.tcIntf.TabPages.Count; ++i)
             {
@@ -252,86 +251,86 @@ namespace PriteVik
                 _proc.Kill();
         }
 
-        internal void FillContent(IntPtr fromParent, IntPtr toParent)
+        internal void FillContent(IntPtr window, IntPtr parent)
         {
-            handleParentWnd = fromParent;
-            handleChildWnd = toParent;
-            IntPtr h = SetParent(handleParentWnd, handleChildWnd);
-            IntPtr r = SendMessage(handleParentWnd, 0x0018, 1, 0);
+            handleChildWnd = window;
+            handleParentWnd = parent;
+            IntPtr h = SetParent(handleChildWnd, handleParentWnd);
+            IntPtr r = SendMessage(handleChildWnd, 0x0018, 1, 0);
         }
 
-       void timerFillContent_Elapsed(object index, ElapsedEventArgs e)
+       void timerFillContent_Elapsed(object sender, ElapsedEventArgs e)
         {
-            if (sessionFlags < 5)
+            if (fillContentCount < 5)
             {
-                sessionFlags += 1;
-                IntPtr h = SetParent(handleParentWnd, handleChildWnd);
+                fillContentCount += 1;
+                IntPtr h = SetParent(handleChildWnd, handleParentWnd);
             }
             else
             {
-                autoRefreshTimer.Stop();
-                sessionFlags = 0;
+                timerFillContent.Stop();
+                fillContentCount = 0;
             }
         }
 
         #region ActionDemoMdi
-        private void ArrangeIconsToolStripMenuItem_Click(object index, EventArgs e)
+        private void ArrangeIconsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             LayoutMdi(MdiLayout.ArrangeIcons);
         }
-        private void CascadeToolStripMenuItem_Click(object index, EventArgs e)
+        private void CascadeToolStripMenuItem_Click(object sender, EventArgs e)
         {
             LayoutMdi(MdiLayout.Cascade);
         }
-        private void TileHorizontalToolStripMenuItem_Click(object index, EventArgs e)
+        private void TileHorizontalToolStripMenuItem_Click(object sender, EventArgs e)
         {
             LayoutMdi(MdiLayout.TileHorizontal);
         }
-        private void CloseAllToolStripMenuItem_Click(object index, EventArgs e)
+        private void CloseToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (this.ActiveMdiChild != null)
                 this.ActiveMdiChild.Close();
         }
-        private void RestoreAllToolStripMenuItem_Click(object index, EventArgs e)
+        private void CloseAllToolStripMenuItem_Click(object sender, EventArgs e)
         {
             foreach (Form form in this.MdiChildren)
                 form.Close();
         }
-        private void MinimizeAllToolStripMenuItem_Click(object index, EventArgs e)
+        private void MinimizeAllToolStripMenuItem_Click(object sender, EventArgs e)
         {
             foreach (Form form in this.MdiChildren)
                 form.WindowState = FormWindowState.Minimized;
         }
-        private void MaximizeAllToolStripMenuItem_Click(object index, EventArgs e)
+        private void MaximizeAllToolStripMenuItem_Click(object sender, EventArgs e)
         {
             foreach (Form form in this.MdiChildren)
                 form.WindowState = FormWindowState.Maximized;
         }
         #endregion
 
-        private void ServiceModulToolStripMenuItem_Click(object index, EventArgs e)
+        private void ServiceModulToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            HeaderPanel.Visible = true;
+            pTV.Visible = true;
             TranslateMenu();
         }
-        private void ServiceMenuToolStripMenuItem_Click(object index, EventArgs e)
+        private void ServiceMenuToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            HeaderPanel.Visible = false;
+            pTV.Visible = false;
             TranslateMenu();
         }
 
-        private void ExpandAllToolStripMenuItem_Click(object index, EventArgs e)
+        private void ExpandAllToolStripMenuItem_Click(object sender, EventArgs e)
         {
             MenuTree.ExpandAll();
         }
-        private void CollapseAllToolStripMenuItem_Click(object index, EventArgs e)
+        private void CollapseAllToolStripMenuItem_Click(object sender, EventArgs e)
         {
             MenuTree.CollapseAll();
         }
 
-        private void cmbTreeModul_TextUpdate(object index, EventArgs e)
+        private void tsbFind_Click(object sender, EventArgs e)
         {
-            var pattern = textBoxVert.Text.Trim();
+            var pattern = tstbFind.Text.Trim();
             bool b = MenuTree.Focus();
             var nodes = SearchTreeNode(pattern);
             if (nodes.Count > 0)

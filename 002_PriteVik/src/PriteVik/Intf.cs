@@ -30,7 +30,7 @@ public partial class Intf : Base
         return;
       case "STARTVERIFYFILE":
         if (coGetData != null)
-          Invoke(Intf.timerVerifyFileEnabled, new object[] { ((Base)coGetData).fileNameVerify });
+          Invoke(Intf.timerVerifyFileEnabled, new object[] { coGetData.fileNameVerify });
         return;
       case "CHECKIN":
         lastCommandText = command[2];
@@ -40,7 +40,7 @@ public partial class Intf : Base
       case "PUTDOCUMENT":
         next_command = "put:" + command[2];
         lastCommandText = command[2];
-        mes = command[3].Split(ConstantsBase.SPL2[2])[1].Split((char)1);
+        mes = command[3].Split(ConstantsBase.SPL2[2])[1].Split(ConstantsBase.SPL2[3]);
         isTemp = false;
         System.Threading.Thread.Sleep(100);
         GetFile(mes[1], mes[2]);

@@ -343,7 +343,7 @@ namespace PriteVik
                         {
                             if (String.IsNullOrEmpty(fileName2) || Utils.MD5File(fileName2) != row["md5"].ToString())// бывает в таблице нет md5 нет фиктического файла
                             {
-                                Base.branerexIntf.DownloadDetailes(fileName2, row["DocumentServerId"].ToString());
+                                Base.branerexIntf.DownloadDetails(fileName2, row["DocumentServerId"].ToString());
                                 contextMenuStrip1.Enabled = false;
                                 Base.branerexContextMenu = contextMenuStrip1;
                                 Base.branerexContextMenuFileName = BranerexComboFileName;
@@ -354,7 +354,7 @@ namespace PriteVik
                         }
                         else
                         {
-                            Base.branerexIntf.DownloadDetailes(fileName2, row["DocumentServerId"].ToString());
+                            Base.branerexIntf.DownloadDetails(fileName2, row["DocumentServerId"].ToString());
                             contextMenuStrip1.Enabled = false;
                             Base.branerexContextMenu = contextMenuStrip1;
                             Base.branerexContextMenuFileName = BranerexComboFileName;
