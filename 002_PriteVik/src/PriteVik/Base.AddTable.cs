@@ -11,8 +11,8 @@ namespace PriteVik
         public string AddParameter(object value, string type="C")
         {
             string parameter = string.Empty;
-            DateTime dateBable;
-            string address_Segment, query, join_Char;
+            DateTime vdt;
+            string vdate, vtime, join_Char;
 
             switch (type)
             {
@@ -59,22 +59,22 @@ namespace PriteVik
                     parameter = Convert.ToDouble(value).ToString().Replace(",", ".");
                     break;
                 case "DateTime":
-                    if (!(value.ToString().Contains(" ") == false))
+                    if (value.ToString().Contains(" "))
                     {
-                        address_Segment = value.ToString().Substring(0, value.ToString().IndexOf(" ")).Trim();
-                        query = value.ToString().Replace(address_Segment, "").Trim();
-                        dateBable = DateTime.Parse(address_Segment.Replace("/", "-") + " " + query.Replace(",", "."), Base.branerexIntf.branerexCultureInfo);
+                        vdate = value.ToString().Substring(0, value.ToString().IndexOf(" ")).Trim();
+                        vtime = value.ToString().Replace(vdate, "").Trim();
+                        vdt = DateTime.Parse(vdate.Replace("/", "-") + " " + vtime.Replace(",", "."), Base.branerexIntf.branerexCultureInfo);
                     }
                     else
                     {
-                        dateBable = DateTime.Parse(value.ToString().Replace(",", "."), Base.branerexIntf.branerexCultureInfo);
+                        vdt = DateTime.Parse(value.ToString().Replace(",", "."), Base.branerexIntf.branerexCultureInfo);
                     }
-                    parameter = "'" + dateBable.Year.ToString().Trim() + "-"
-                        + dateBable.Month.ToString().Trim() + "-"
-                        + dateBable.Day.ToString().Trim() + " "
-                        + dateBable.Hour.ToString().Trim() + ":"
-                        + dateBable.Minute.ToString().Trim() + ":"
-                        + dateBable.Second.ToString().Trim() + "'";
+                    parameter = "'" + vdt.Year.ToString().Trim() + "-"
+                        + vdt.Month.ToString().Trim() + "-"
+                        + vdt.Day.ToString().Trim() + " "
+                        + vdt.Hour.ToString().Trim() + ":"
+                        + vdt.Minute.ToString().Trim() + ":"
+                        + vdt.Second.ToString().Trim() + "'";
                     break;
                 case "Image":
                     break;
@@ -112,10 +112,10 @@ namespace PriteVik
 
         public void AddTableView(string tableName)
         {
-            if (!(view.BranerexLookupDatabase == false))
+            if (view.BranerexLookupDatabase)
             {
                 AddTable(tableName);
-                var parameter_First = AddParameter(view.GetFiltersDatabase());
+                AddParameter(view.GetFiltersDatabase());
                 view.cbFiltersViewValues.Clear();
             }
             else {
@@ -125,37 +125,37 @@ namespace PriteVik
 
         public void AddTableView(string tableName, string parameter)
         {
-            if (!(view.BranerexLookupDatabase == false))
+            if (view.BranerexLookupDatabase)
             {
                 AddTable(tableName);
-                var parameter_First = AddParameter(parameter);
-                var parameter_Second = AddParameter(view.GetFiltersDatabase());
+                AddParameter(parameter);
+                AddParameter(view.GetFiltersDatabase());
                 view.cbFiltersViewValues.Clear();
             }
             else
             {
                 AddTable(tableName);
-                var parameter_First = AddParameter(parameter);
+                AddParameter(parameter);
             }
         }
 
         public void AddTableEditor(string tableName, string parameter)
         {
             AddTable(tableName);
-            var parameter_First = AddParameter(parameter);
-            var parameter_Second = AddParameter("");
+            AddParameter(parameter);
+            AddParameter("");
         }
         /// <param name="tableName">Table name.</param>
         public void AddTable(string tableName, string parameter, string type)
         {
             SetCurrentPK(tableName, parameter);
                 AddTable(tableName);
-                var parameter_First=AddParameter(parameter, type);
+                AddParameter(parameter, type);
         }
         public void AddTable(string tableName)
         {
             Intf.aliases.Add(tableName);
-            if (!(string.IsNullOrEmpty(FromClause) == false))
+            if (string.IsNullOrEmpty(FromClause))
                 FromClause = (tableName + ",");
             else
             {
@@ -183,10 +183,10 @@ namespace PriteVik
 
         public void AddServiceView(string tableName)
         {
-            if (!(view.BranerexLookupDatabase == false))
+            if (view.BranerexLookupDatabase)
             {
                 AddService(tableName);
-                var parameter_First = AddParameter(view.GetFiltersDatabase());
+                AddParameter(view.GetFiltersDatabase());
                 view.cbFiltersViewValues.Clear();
             }
             else
@@ -197,17 +197,17 @@ namespace PriteVik
 
         public void AddServiceView(string tableName, string parameter)
         {
-            if (!(view.BranerexLookupDatabase == false))
+            if (view.BranerexLookupDatabase)
             {
                 AddService(tableName);
-                var parameter_First = AddParameter(parameter);
-                var parameter_Second = AddParameter(view.GetFiltersDatabase());
+                AddParameter(parameter);
+                AddParameter(view.GetFiltersDatabase());
                 view.cbFiltersViewValues.Clear();
             }
             else
             {
                 AddService(tableName);
-                var parameter_First = AddParameter(parameter);
+                AddParameter(parameter);
             }
         }
 
@@ -215,26 +215,26 @@ namespace PriteVik
         {
             BranerexIDDev = parameter;
             AddService(tableName);
-            var parameter_First = AddParameter(parameter);
+            AddParameter(parameter);
         }
         public void AddServiceEditor(string tableName, string parameter)
         {
             BranerexIDDev = parameter;
             AddService(tableName);
-            var parameter_First = AddParameter(parameter);
-            var parameter_Second = AddParameter("");
+            AddParameter(parameter);
+            AddParameter("");
         }
         /// <param name="tableName">Table name.</param>
         public void AddService(string tableName, string parameter, string type)
         {
             SetCurrentPK(tableName, parameter);
             AddService(tableName);
-            var parameter_First = AddParameter(parameter, type);
+            AddParameter(parameter, type);
         }
         public void AddService(string tableName)
         {
             Intf.aliases.Add(tableName);
-            if (!(string.IsNullOrEmpty(FromClause) == false))
+            if (string.IsNullOrEmpty(FromClause))
                 FromClause = (tableName + " ");
             else
             {
@@ -249,7 +249,7 @@ namespace PriteVik
         /// </summary>
         public void SetCommand(string commandName)
         {
-            CommandHistory = commandName + ":";
+            CurrentCommand = commandName + ":";
         }
         public string SetParameter(object value, Type type)
         {

@@ -245,22 +245,22 @@ namespace PriteVik
 
         public void Bind<T>(Control control, string property, T obj, string propertyName)
         {
-            Binding b = control.DataBindings.Add(property, obj, propertyName, true);
+            control.DataBindings.Add(property, obj, propertyName, true);
         }
 
         public void Bind(Control control, string property, DataRow dr, string columnName)
         {
-            Binding b = control.DataBindings.Add(property, dr, columnName, true);
+            control.DataBindings.Add(property, dr, columnName, true);
         }
 
         public void Bind(Control control, string property, DataView ds, string columnName)
         {
-            Binding b = control.DataBindings.Add(property, ds, columnName, true);
+            control.DataBindings.Add(property, ds, columnName, true);
         }
 
         public void Bind(Control control, string property, DataTable dt, string columnName)
         {
-            Binding b = control.DataBindings.Add(property, dt, columnName, true);
+            control.DataBindings.Add(property, dt, columnName, true);
         }
 
         public void Bind(Control control, string property, BindingSource bs, string columnName)
@@ -270,7 +270,7 @@ namespace PriteVik
 
         public void Bind(Control control, string property, DataColumn column)
         {
-            Binding b = control.DataBindings.Add(property, column.Table, column.ColumnName, true);
+            control.DataBindings.Add(property, column.Table, column.ColumnName, true);
         }
 
         public int IsNull(object values, int vdefault)

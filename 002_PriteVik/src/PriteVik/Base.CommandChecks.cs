@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Threading;
 using System.Data.OleDb;
-using Constantes = PriteVik.ConstantsBase;
 
 namespace PriteVik
 {
@@ -32,7 +31,7 @@ namespace PriteVik
                 cmd = dbMode + " " + "/N/DELETELIST/LIST" + " " + remote_table + " " + fieldKey + " " + valueKey + " " + "/L#";
                 return Intf.send_command_dev(cmd, this);
             }           
-			else if (dbMode != "2753")
+			else if (dbMode != ConstantsBase.nrAPI)
 			{
 				newValueKey = Utils.StrConv(valueKey.Trim());
 				cmd = dbMode + " " + "/N/DELETELIST/LIST" + " " + remote_table + " " + fieldKey + " " + "[" + newValueKey + "]" + " " + "/L#";
@@ -59,12 +58,12 @@ namespace PriteVik
 			string cmd;
 			if (DevMode)
 			{
-				cmd = Constantes.nrAPI + " " + "/N/DB_YON" + " " + remote_table + " " + fieldKey + " " + valueKey + " " + field + " " + value + " /L#";
+				cmd = ConstantsBase.nrAPI + " " + "/N/DB_YON" + " " + remote_table + " " + fieldKey + " " + valueKey + " " + field + " " + value + " /L#";
 				return Intf.send_command_dev(cmd, this);
 			}
 			else
 			{
-                cmd = Constantes.nrAPI + " " + "/N/DB_YON" + " " + remote_table + " " + fieldKey + " " + KeyClause + " " + field + " " + Base.value;
+                cmd = ConstantsBase.nrAPI + " " + "/N/DB_YON" + " " + remote_table + " " + fieldKey + " " + KeyClause + " " + field + " " + Base.value;
 			}
             if (!returnSql)
 			{      
@@ -92,7 +91,7 @@ namespace PriteVik
 			DataRow _row = (DataRow)((object[])args)[0];
             int maxCommandTime = (int)((object[])args)[1];
 
-			if (!VerifyCommand(Constantes.InsertLocal_, maxCommandTime))
+			if (!VerifyCommand(ConstantsBase.InsertLocal_, maxCommandTime))
 			{
 				try
 				{
@@ -109,7 +108,7 @@ namespace PriteVik
 
         public void CheckDelete()
 		{
-            if (!VerifyCommand(Constantes.Delete_))
+            if (!VerifyCommand(ConstantsBase.Delete_))
             {
                 ActiveInterface.Invoke(ActiveInterface.deleteLocalDelegate, this);
             }
@@ -123,7 +122,7 @@ namespace PriteVik
 
 		public void CheckUpdate()
 		{
-            if (!VerifyCommand(Constantes.Update_))
+            if (!VerifyCommand(ConstantsBase.Update_))
 			{
                 ActiveInterface.Invoke(ActiveInterface.updateLocalDelegate, this);
 			}
@@ -141,7 +140,7 @@ namespace PriteVik
 			int maxCommandTime = Convert.ToInt32(_maxCommandTime);
 			if (maxCommandTime!=0)
 			{
-				VerifyCommand(Constantes.Command_, maxCommandTime);
+				VerifyCommand(ConstantsBase.Command_, maxCommandTime);
 			}
 		}
 
@@ -152,7 +151,7 @@ namespace PriteVik
 
 		public void CheckPutFile()
 		{
-			if (!VerifyCommand(Constantes.Upload_))
+			if (!VerifyCommand(ConstantsBase.Upload_))
 			{
                 ActiveInterface.Invoke(ActiveInterface.updateLocalDelegate, this);
 			}
@@ -218,17 +217,17 @@ namespace PriteVik
 
 			hmn_loop = 0;
 			while (
-				((Intf.cmdResult.Equals(Constantes.WaitResult_))) &&
-				((hmn_loop)<=(maxCommandTime*1000)/Constantes.loopDelay)
+				((Intf.cmdResult.Equals(ConstantsBase.WaitResult_))) &&
+				((hmn_loop)<=(maxCommandTime*1000)/ConstantsBase.loopDelay)
 				)
 			{
-				System.Threading.Thread.Sleep(Constantes.loopDelay);
-				hmn_loop += Constantes.loopIncrement;
+				System.Threading.Thread.Sleep(ConstantsBase.loopDelay);
+				hmn_loop += ConstantsBase.loopIncrement;
 			}
-			if (!Intf.cmdResult.Equals(Constantes.WaitResult_)) return false;
+			if (!Intf.cmdResult.Equals(ConstantsBase.WaitResult_)) return false;
 			if (bShowError)
 			{
-				MessageBox.Show(Constantes.cmdContent + strCmd, GetIntl(ConstantsBase.Attention_));
+				MessageBox.Show(ConstantsBase.cmdContent + strCmd, GetIntl(ConstantsBase.Attention_));
 			}
 			return true;
 		}
@@ -236,10 +235,10 @@ namespace PriteVik
 		public void VerifyCommandUpload()
 		{
             hmn_loop = 0;
-            while ((Intf.cmdResult != Constantes.cmdUploadCompleto && Intf.cmdResult != Constantes.cmdErrorAbrirAquivo) && (hmn_loop <= 2000000))
+            while ((Intf.cmdResult != ConstantsBase.cmdUploadCompleto && Intf.cmdResult != ConstantsBase.cmdErrorAbrirAquivo) && (hmn_loop <= 2000000))
             {
-                System.Threading.Thread.Sleep(Constantes.loopDelay);
-                hmn_loop += Constantes.loopIncrement;
+                System.Threading.Thread.Sleep(ConstantsBase.loopDelay);
+                hmn_loop += ConstantsBase.loopIncrement;
             }
 			
 		}
@@ -250,14 +249,14 @@ namespace PriteVik
 		{
 			DataTable dt = null;
 			OleDbConnection DBSIA = new OleDbConnection
-				(Constantes.DBSIA_1 + path + Constantes.DBSIA_2);
+				(ConstantsBase.DBSIA_1 + path + ConstantsBase.DBSIA_2);
 			try
 			{
 				OleDbDataAdapter da = null;
-				dt = new DataTable(Constantes.DB_);
+				dt = new DataTable(ConstantsBase.DB_);
 				DBSIA.Open();
 				da = new OleDbDataAdapter(
-					Constantes.Select__ + file, DBSIA);
+					ConstantsBase.Select__ + file, DBSIA);
 				int rows = da.Fill(dt);
 				DBSIA.Close();
 				DBSIA.Dispose();
@@ -265,7 +264,7 @@ namespace PriteVik
 			finally
 			{
 				if (DBSIA != null)
-					((IDisposable)DBSIA).Dispose();
+					DBSIA.Dispose();
 			}
 			return dt;
 		}
@@ -275,11 +274,11 @@ namespace PriteVik
 			if (tableIntl == null) return string.Empty;
 
 			rowsIntl = tableIntl.Select(
-				string.Format(Constantes.Text_Eq, _text.Trim()));
+				string.Format(ConstantsBase.Text_Eq, _text.Trim()));
 
 			if (rowsIntl.Length == 0) return _text;
 
-			return rowsIntl[0][Constantes.Text_].ToString().Trim();
+			return rowsIntl[0][ConstantsBase.Text_].ToString().Trim();
 		}
 	}
 }

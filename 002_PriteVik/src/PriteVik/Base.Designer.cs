@@ -83,22 +83,22 @@ namespace PriteVik
         {
             get
             {
-                return this.retryCount;
+                return this.intlId;
             }
             set
             {
-                this.retryCount = value;
+                this.intlId = value;
             }
         }
         public string HelpPage
         {
             get
             {
-                return activeFilter;
+                return helpPage;
             }
             set
             {
-                activeFilter = value;
+                helpPage = value;
             }
         }
         public int BranerexSaveType
@@ -203,7 +203,7 @@ namespace PriteVik
             this.Text = "Base";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Base_FormClosing);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Base_FormClosed);
-            this.Load += new System.EventHandler(this.HandleFormActivated);
+            this.Load += new System.EventHandler(this.Base_Load);
             this.MdiChildActivate += new System.EventHandler(this.IgnoreEvent);
             this.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.HandleHelpRequested);
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).EndInit();

@@ -11,12 +11,12 @@ using System.Windows.Forms;
 
 namespace PriteVik {
     public partial class Base : Form {
-        private const int FlagValueTwo = 2;
-        private const int FlagValueFour = 4;
-        private const int FlagValueEight = 8;
-        private const int FlagValueSixteen = 16;
-        private const int ModeThree = 3;
-        private const int CodeOneThirtyOne = 131;
+        private const int MOUSEEVENTF_LEFTDOWN = 2;
+        private const int MOUSEEVENTF_LEFTUP = 4;
+        private const int MOUSEEVENTF_RIGHTDOWN = 8;
+        private const int MOUSEEVENTF_RIGHTUP = 16;
+        private const int SB_BOTH = 3;
+        private const int WM_NCCALCSIZE = 131;
         IContainer components = null;
         private ErrorProvider errorProvider;
         public Panel panelAntet;
@@ -31,7 +31,7 @@ namespace PriteVik {
         public List<string> aliases = new List<string>();
         public Dictionary<string, string> tableKeyValue = new Dictionary<string, string>();
         internal string FromClause = string.Empty;
-        internal string CommandHistory = string.Empty;
+        internal string CurrentCommand = string.Empty;
         internal string serverUrl = string.Empty;
         internal bool isDebugMode = Resources.IntResolver.Resolve(5688) != 0;
         internal string comboKeyValue;
@@ -53,7 +53,7 @@ namespace PriteVik {
         public static string KeyClause;
         public static string value;
         public static string fieldType;
-        string defaultFontName = Resources.StringResolver.Resolve(1509);
+        string insertMode = Resources.StringResolver.Resolve(1509);
         string dbMode = Resources.StringResolver.Resolve(1541);
         Random randomSource = new Random();
         public static Dictionary<string, Base> views = new Dictionary<string, Base>();
@@ -67,8 +67,8 @@ namespace PriteVik {
         public static bool bDownloadDocs;
         public static bool bDownloading;
         public static bool bUploading;
-        private int retryCount = 0;
-        private string activeFilter;
+        private int intlId = 0;
+        private string helpPage;
         public static bool bUpdateGridDetails;
         public static object coCommand;
         public static object coUpload;

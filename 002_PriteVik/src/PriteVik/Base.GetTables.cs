@@ -70,15 +70,15 @@ namespace PriteVik
                     break;
             }
 
-            sep = CommandHistory.Substring(CommandHistory.Length - 3, 3) == ", '" ? "" : ",";
-            CommandHistory += sep + result;
+            sep = CurrentCommand.Substring(CurrentCommand.Length - 3, 3) == ", '" ? "" : ",";
+            CurrentCommand += sep + result;
 
             return result;
         }
 
         public void RunCommand(object obj)
         {
-            Intf.send_command(CommandHistory, obj);
+            Intf.send_command(CurrentCommand, obj);
         }
 
         public virtual void GetTablesDev(string cmd)
@@ -127,7 +127,7 @@ namespace PriteVik
                 if (File.Exists(serializedSchemaFile))
                     dsTemp.ReadXmlSchema(serializedSchemaFile);
 
-                XmlReadMode result = dsTemp.ReadXml(serializedDataFile);
+                dsTemp.ReadXml(serializedDataFile);
 
                 if (dsTemp.Tables.Count > 0)
                 {
@@ -306,10 +306,10 @@ namespace PriteVik
                             if (coGetData == null)
                                 return 0;
 
-                            if (string.IsNullOrEmpty(((Base)coGetData).fileNameVerify))
+                            if (string.IsNullOrEmpty(coGetData.fileNameVerify))
                                 return 1;
 
-                            ActiveInterface.send_command("FileExists '" + ((Base)coGetData).fileNameVerify + "')", coGetData);
+                            ActiveInterface.send_command("FileExists '" + coGetData.fileNameVerify + "')", coGetData);
 
                         }
                         else
@@ -319,13 +319,13 @@ namespace PriteVik
                             if (coGetData == null)
                                 return 0;
 
-                            if (string.IsNullOrEmpty(((Base)coGetData).fileNameVerify))
+                            if (string.IsNullOrEmpty(coGetData.fileNameVerify))
                                 return 1;
 
                             ActiveInterface.Invoke(ActiveInterface.timerWGetDataEnabled, new object[] { null, null });
 
                             this.Intf.GetFile("000",
-                                ((Base)coGetData).fileNameVerify.Replace(@"\\", ""));
+                                coGetData.fileNameVerify.Replace(@"\\", ""));
                         }
                         break;
                     }

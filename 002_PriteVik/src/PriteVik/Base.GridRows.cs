@@ -169,7 +169,7 @@ namespace PriteVik
     /// <summary>
     /// Activate the base form
     /// </summary>
-    void HandleFormActivated(object sender, EventArgs e)
+    void Base_Load(object sender, EventArgs e)
     {
       if (this.Intf == null)
         return;
@@ -291,7 +291,7 @@ namespace PriteVik
             dr[((ViewTreeFiles)view).tvView.BranerexParentID].ToString()) == false)
             continue;
           /// Fill out the data for the treeview
-          TreeNode _tn = ((ViewTreeFiles)view).tvView.Nodes.Add(Convert.ToString(dr[((ViewTreeFiles)view).tvView.BranerexFieldID]),
+          ((ViewTreeFiles)view).tvView.Nodes.Add(Convert.ToString(dr[((ViewTreeFiles)view).tvView.BranerexFieldID]),
             Convert.ToString(dr[((ViewTreeFiles)view).tvView.BranerexFieldDisplay]));
           TreeViewDataSource(((ViewTreeFiles)view).tvView, dt);
           dr.Delete();
@@ -314,7 +314,7 @@ namespace PriteVik
             dr[((ViewTreeFiles)view).tvView.BranerexParentID].ToString().ToLower() != _parent.ToLower())
             continue;
           /// Fill out the data for the treeview
-          TreeNode _tn = ((ViewTreeFiles)view).tvView.Nodes[_parent].Nodes.Add(Convert.ToString(dr[((ViewTreeFiles)view).tvView.BranerexFieldID]),
+          ((ViewTreeFiles)view).tvView.Nodes[_parent].Nodes.Add(Convert.ToString(dr[((ViewTreeFiles)view).tvView.BranerexFieldID]),
             Convert.ToString(dr[((ViewTreeFiles)view).tvView.BranerexFieldDisplay]));
           TreeViewDataSource(((ViewTreeFiles)view).tvView, dt);
           dr.Delete();

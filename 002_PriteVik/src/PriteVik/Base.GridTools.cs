@@ -21,12 +21,12 @@ namespace PriteVik
         {
             if (view != null)
             {
-                if (_row.Table.Columns.Contains("Access") == true)
+                if (_row.Table.Columns.Contains(Utils.FeatureLevel) == true)
                 {
                     if (Convert.ToInt32(_row[treeList.TypeFieldName]) != NodeType.ParentNode)
                     {
-                        if (Utils.StringEquals(_row["Access"], Access.FullAccess) == false)
-                            imageindex = 19;
+                        if (Utils.StringEquals(_row[Utils.FeatureLevel], Access.FullAccess) == false)
+                            imageindex = MenuBarTools.BITMAP_INACTIVE;
                     }
                 }
 
@@ -34,7 +34,7 @@ namespace PriteVik
                 if (_row.Table.Columns.Contains("Actif") == true)
                 {
                     if (IsNull(_row["Actif"], false) == false)
-                        imageindex = 21;
+                        imageindex = TreeData.NODE_INACTIVE;
 
                     if (IsNull(_row["Actif"], true) == false)
                         imageindex = 23;
@@ -47,7 +47,7 @@ namespace PriteVik
                     if (Convert.ToInt32(_row[treeList.TypeFieldName]) != NodeType.ParentNode)
                     {
                         if (Utils.StringEquals(_row[lookup.AccessFieldName], Access.FullAccess) == false)
-                            imageindex = 19;
+                            imageindex = MenuBarTools.BITMAP_INACTIVE;
                     }
                 }
             }
@@ -321,7 +321,7 @@ namespace PriteVik
         public void ColumnsView(System.Data.DataColumn column, string columnNameIntl, int width = 100, ContentAlignment align = ContentAlignment.MiddleLeft, string typeColumn = "default")
         {
             var rowColumnView = view.dtColumnsView.Rows;
-            var row = rowColumnView.Add(new object[]
+            rowColumnView.Add(new object[]
             {
                 column.ColumnName,
                 columnNameIntl,
@@ -350,7 +350,7 @@ namespace PriteVik
             if (filterType == FilterType.Max)
                 valMinMax = " [MAX]" + TypeFilterMax;
             var rowFilterView = view.dtFiltersView.Rows;
-            var row = rowFilterView.Add(new object[]
+            rowFilterView.Add(new object[]
             {
                 column.ColumnName,
                 columnIntl + valMinMax,
@@ -375,19 +375,19 @@ namespace PriteVik
 
         public string[] ConvertFileToArrayString(FileInfo[] fi)
         {
-            string[] _server = new string[fi.Length];
+            string[] paths = new string[fi.Length];
             for (int i = 0; i < fi.Length; i++)
-                _server[i] = fi[i].FullName;
-            return _server;
+                paths[i] = fi[i].FullName;
+            return paths;
         }
         public string[] ConvertDirectoryToArrayString(DirectoryInfo dir)
         {
-            string[] _server = new string[dir.GetDirectories().Length + dir.GetFiles().Length];
+            string[] paths = new string[dir.GetDirectories().Length + dir.GetFiles().Length];
             for (int i = 0; i < dir.GetDirectories().Length; i++)
-                _server[i] = dir.GetDirectories()[i].FullName;
+                paths[i] = dir.GetDirectories()[i].FullName;
             for (int i = 0; i < dir.GetFiles().Length; i++)
-                _server[dir.GetDirectories().Length + i] = dir.GetFiles()[i].FullName;
-            return _server;
+                paths[dir.GetDirectories().Length + i] = dir.GetFiles()[i].FullName;
+            return paths;
         }
 
         #endregion

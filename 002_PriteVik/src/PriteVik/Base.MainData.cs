@@ -66,7 +66,7 @@ namespace PriteVik
             AddField("title_product", title, SqlDbType.NVarChar.ToString());
             AddField("type_product", type, SqlDbType.NVarChar.ToString());
 
-            String sql_no_produsts = branerexInsertOnline(insert_fields, "oProduct", title, false);
+            branerexInsertOnline(insert_fields, "oProduct", title, false);
         }
 
         public String branerexInsertOnline(String _fieldsValues, String remote_table, String documentid, Boolean returnSql)
@@ -130,7 +130,7 @@ namespace PriteVik
 
         private void DeleteOnlineRecord(String title, String type)
         {
-            String sql_3 = branerexDelete("oProduct", title, "title_product", false);
+            branerexDelete("oProduct", title, "title_product", false);
         }
 
         public virtual void AfterSetMainData<T>(DataTable dt, T t)
@@ -158,7 +158,7 @@ namespace PriteVik
             {
                 SetupDocumentKeys(table);
             }
-            DataTable v = VerificareDBNull(table);
+            VerificareDBNull(table);
         }
 
         private void SetupDocumentKeys(DataTable table)
@@ -312,7 +312,7 @@ namespace PriteVik
             }
             catch (Exception e)
             {
-                DialogResult dr = MessageBox.Show(e.Message);
+                MessageBox.Show(e.Message);
             }
             currentTable = null;
             return currentTable;

@@ -33,7 +33,7 @@ namespace PriteVik
                     if (Utils.StringEquals(row[keyField], _currentid)) // SI NO es un registro hijo
                     {
                         if (showAll)                        // si se muestran todos los nodos
-                            imageindex = Convert.ToInt32(row[imagenField]) == (int)NodeType.ParentNode ? 0 : 1;              // indice de la imagen 0 Grupo o 1 Empleado
+                            imageindex = Convert.ToInt32(row[imagenField]) == NodeType.ParentNode ? NodeType.ParentNode : NodeType.ChildNode;              // indice de la imagen 0 Grupo o 1 Empleado
                         else
                             NodeInactiv(_treeList, row, ref imageindex);                                // Se determina el indice de la imagen usando el campo 'IsActive'
 
@@ -56,7 +56,7 @@ namespace PriteVik
                 if (Utils.StringEquals(row[parentField], _currentid))                  // SI es registro hijo
                 {
                     if (showAll)                        // si se muestran todos los nodos
-                        imageindex = Convert.ToInt32(row[imagenField]) == (int)NodeType.ParentNode ? 0 : 1;              // indice de la imagen 0 Grupo o 1 Empleado
+                        imageindex = Convert.ToInt32(row[imagenField]) == NodeType.ParentNode ? NodeType.ParentNode : NodeType.ChildNode;              // indice de la imagen 0 Grupo o 1 Empleado
                     else
                         NodeInactiv(_treeList, row, ref imageindex);                                // Se determina el indice de la imagen usando el campo 'IsActive'
 
@@ -71,7 +71,7 @@ namespace PriteVik
                     {
                         _node = BuildNodeTree(_parentid, _treeList, keyField, parentField, row[keyField].ToString(), table, showAll, imagenField);
 
-                        Node nodeParent1 = nodeToFind.Nodes.Add(_node);                                 // LLAMADA RECURSIVA
+                        nodeToFind.Nodes.Add(_node);                                 // LLAMADA RECURSIVA
                         nodesArray[index] = _node;
                         index++;
                     }
@@ -110,7 +110,7 @@ namespace PriteVik
             Node _childNode = new Node(_values);
             _childNode.ImageId = imageindex;
 
-            Node nodeParent1 = node.Nodes.Add(_childNode);
+            node.Nodes.Add(_childNode);
         }
 
         private bool HasChildRows(branerexTreeList treeList, string myid, DataTable _table)      // Existe  o NO hijos
@@ -219,7 +219,7 @@ namespace PriteVik
 
         #region ## Funciones de TREEVIEW
         // TREEVIEW
-        public TreeNode FindNode(branerexTreeView _treeList, TreeNode parent, object valueKey)                                 // Encontrar un nodo
+        public TreeNode FindNode(branerexTreeView _treeView, TreeNode parent, object valueKey)                                 // Encontrar un nodo
         {
             TreeNode ret = null;
             valueKey = valueKey.ToString().ToLower();
@@ -230,7 +230,7 @@ namespace PriteVik
 
                 if (item.Nodes.Count > 0)
                 {
-                    ret = FindNode(_treeList, item, valueKey);
+                    ret = FindNode(_treeView, item, valueKey);
                     if (ret != null) return ret;
                 }
             }
@@ -238,18 +238,18 @@ namespace PriteVik
             return null;
         }
         // TREEVIEW
-        public TreeNode FindNode(branerexTreeView _treeList, object valueKey)                                 // Encontrar un nodo
+        public TreeNode FindNode(branerexTreeView _treeView, object valueKey)                                 // Encontrar un nodo
         {
             TreeNode ret = null;
             valueKey = valueKey.ToString().ToLower();
-            foreach (TreeNode item in _treeList.Nodes)
+            foreach (TreeNode item in _treeView.Nodes)
             {
                 if (Utils.StringEquals(item.Name, valueKey))
                     return item;
 
                 if (item.Nodes.Count > 0)
                 {
-                    ret = FindNode(_treeList, item, valueKey);
+                    ret = FindNode(_treeView, item, valueKey);
                     if (ret != null) return ret;
                 }
             }

@@ -93,15 +93,12 @@ namespace PriteVik
 
         public static String GetParametersDateTimeNull()
         {
-            String res = String.Empty;
-            res = BranerexConsts.NULL_DATE;
-            return res;
+            return BranerexConsts.NULL_DATE;
         }
 
         public static String GetParametersDateTime(DateTime vdt)
         {
-            String res = String.Empty;
-            res = BranerexConsts.DATE_OPEN +
+            return BranerexConsts.DATE_OPEN +
                          vdt.Year.ToString().Trim() +
                          BranerexConsts.CHAR_MINUS +
                          vdt.Month.ToString().Trim() +
@@ -114,12 +111,11 @@ namespace PriteVik
                          BranerexConsts.CHAR_COLON +
                          vdt.Second.ToString().Trim() +
                          BranerexConsts.DATE_CLOSE;
-            return res;
         }
 
         public static DataRow ResultOfForm(DataTable t)
         {
-            if (t != null && (t.Rows.Count == 1) == true)
+            if (t != null && t.Rows.Count == 1)
                 return t.Rows[0];
             else
                 return null;

@@ -64,7 +64,7 @@ namespace PriteVik
             string data = string.Empty;
             if (typeFilter == FilterType.Min) { data = " - " + TypeFilterMin; }
             if (typeFilter == FilterType.Max) { data = " - " + TypeFilterMax; }
-            DataRow drFiltersLookup = lookup.dtFiltersLookup.Rows.Add(new object[] { column.ColumnName, columnIntl + data, description, typeFilter, typeColumn });
+            lookup.dtFiltersLookup.Rows.Add(new object[] { column.ColumnName, columnIntl + data, description, typeFilter, typeColumn });
         }
 
         /// <summary>
@@ -184,7 +184,7 @@ namespace PriteVik
                         bFirstBranerexData = false;
                         Cursor.Current = Cursors.Default;
                         Intf.pLoading.Visible = false;
-                        if (coGetData != null) ((Base)coGetData).Refresh();
+                        if (coGetData != null) coGetData.Refresh();
                         coGetData = null;
                     }
 
@@ -300,7 +300,7 @@ namespace PriteVik
         #region private bool HasVisibleChildren(branerexTreeView treeView, string parentId, DataTable dt)
         private bool HasVisibleChildren(branerexTreeView treeView, string parentId, DataTable dt)
         {
-            bool i = false;
+            bool found = false;
             DataRow row = null;
             for (int s = 0; s < dt.Rows.Count; s++)
             {
@@ -308,9 +308,9 @@ namespace PriteVik
                 if (row.RowState == DataRowState.Deleted) continue;
                 if (string.IsNullOrEmpty(Convert.ToString(row[treeView.BranerexFieldDisplay]))) continue;
                 if (row[treeView.BranerexParentID].ToString().ToLower() == parentId.ToLower())
-                    i = true;
+                    found = true;
             }
-            return i;
+            return found;
         }
         #endregion
 
@@ -349,19 +349,19 @@ namespace PriteVik
                 if (view is ViewTreeListDocument)
                 {
                     x = ((ViewTreeListDocument)view).GenerateNodeTreeList(treeList, row, imageIndex);
-                    CommonTools.Node n = ((ViewTreeListDocument)view).tlView.Nodes.Add(x);
+                    ((ViewTreeListDocument)view).tlView.Nodes.Add(x);
                 }
                 if (view is ViewTreeList)
                 {
                     x = ((ViewTreeList)view).GenerateNodeTreeList(treeList, row, imageIndex);
-                    CommonTools.Node n = ((ViewTreeList)view).tlView.Nodes.Add(x);
+                    ((ViewTreeList)view).tlView.Nodes.Add(x);
                 }
             }
 
             if (lookup != null)
             {
                 x = ((LookupTreeList)lookup).GenerateNodeTreeList(treeList, row, imageIndex);
-                CommonTools.Node n = ((LookupTreeList)lookup).tlLookup.Nodes.Add(x);
+                ((LookupTreeList)lookup).tlLookup.Nodes.Add(x);
             }
         }
         #endregion

@@ -177,7 +177,7 @@ namespace PriteVik
         public virtual void BranerexStartInsert(DataRow rowInsert, string serverTableName)
         {
             Intf = branerexIntf;
-            string strInsert = branerexInsert(rowInsert, serverTableName, true, 1);
+            branerexInsert(rowInsert, serverTableName, true, 1);
         }
         public virtual void BranerexLookupInsert(DataRow rowInsert, string serverTableName)
         {

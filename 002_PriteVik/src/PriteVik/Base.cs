@@ -118,16 +118,16 @@ namespace PriteVik
     /// <param name="主key的值"></param>
     public void branerexAdminInsert(string remote_table, string prim_key)
     {
-      defaultFontName = "Admin";
+      insertMode = "Admin";
       branerexInsert(null, remote_table, string.Empty, prim_key, false);
-      defaultFontName = string.Empty;
+      insertMode = string.Empty;
     }
 
     public void branerexAdminInsert(DataRow row, string remote_table, bool returnSql)
     {
-      defaultFontName = "Admin";
+      insertMode = "Admin";
       branerexInsert(row, remote_table, string.Empty, string.Empty, returnSql);
-      defaultFontName = string.Empty;
+      insertMode = string.Empty;
     }
 
     /// <summary>
@@ -147,9 +147,9 @@ namespace PriteVik
     {
       string tmpComm;
       if (_fieldsValues.Length > 1)
-          tmpComm = defaultFontName + "<intfInsert table='" + remote_table + "' fields='" + _fieldsValues + "'></intfInsert>";
+          tmpComm = insertMode + "<intfInsert table='" + remote_table + "' fields='" + _fieldsValues + "'></intfInsert>";
       else
-          tmpComm = defaultFontName + "<intfInsert table='" + remote_table + "'></intfInsert>";
+          tmpComm = insertMode + "<intfInsert table='" + remote_table + "'></intfInsert>";
 
       if (returnSql)
           return tmpComm;
@@ -228,19 +228,19 @@ namespace PriteVik
         kv = GetParameters(Intf.newID.Trim(), "str");
 
         if (DevMode)
-          return Intf.send_command_dev(defaultFontName + "<intfAdmInsert table='" + remote_table + "' fields='" + fieldKey + "' values='" + Intf.newID.Trim() + "'>" + insert_fields + "</intfAdmInsert>", this);
+          return Intf.send_command_dev(insertMode + "<intfAdmInsert table='" + remote_table + "' fields='" + fieldKey + "' values='" + Intf.newID.Trim() + "'>" + insert_fields + "</intfAdmInsert>", this);
         else
-          tmpComm = defaultFontName + "<intfAdmInsert table='" + remote_table + "' fields='" + fieldKey + "' values='" + kv + "'>" + insert_fields + "</intfAdmInsert>";
+          tmpComm = insertMode + "<intfAdmInsert table='" + remote_table + "' fields='" + fieldKey + "' values='" + kv + "'>" + insert_fields + "</intfAdmInsert>";
       }
       else
       {
         if (DevMode)
-          return Intf.send_command_dev(defaultFontName + "<intfInsert table='" + remote_table + "' fields='" + insert_fields + "'></intfInsert>", this);
+          return Intf.send_command_dev(insertMode + "<intfInsert table='" + remote_table + "' fields='" + insert_fields + "'></intfInsert>", this);
 
         if (insert_fields.Length > 1)
-            tmpComm = defaultFontName + "<intfInsert table='" + remote_table + "' fields='" + insert_fields + "'></intfInsert>";
+            tmpComm = insertMode + "<intfInsert table='" + remote_table + "' fields='" + insert_fields + "'></intfInsert>";
         else
-            tmpComm = defaultFontName + "<intfInsert table='" + remote_table + "'></intfInsert>";
+            tmpComm = insertMode + "<intfInsert table='" + remote_table + "'></intfInsert>";
       }
 
       if (returnSql)

@@ -88,7 +88,7 @@ namespace PriteVik
 			rowD[gridDetails.BranerexFieldKey] = BranerexGuid.ToLower();
 			rowD[view.BranerexFieldKey] = Intf.GetCurrentPK(view.BranerexTableClient.TableName);
 			gridAvoidTriggerEvents = true;
-			string result = branerexInsert( rowD, gridDetails.BranerexServerTableName, gridDetails.BranerexFieldKey, rowD[gridDetails.BranerexFieldKey].ToString(), false, (int)Utils.Crypt.E);
+			branerexInsert( rowD, gridDetails.BranerexServerTableName, gridDetails.BranerexFieldKey, rowD[gridDetails.BranerexFieldKey].ToString(), false, (int)Utils.Crypt.E);
 			if( !VerifyCommand( "", false ) )
 				tableDServer.Rows.Add(rowD);
 			gridDetails.DataSource = tableDServer;
@@ -110,7 +110,7 @@ namespace PriteVik
 				if( currento.Length > 0 )
 				{
 					gridAvoidTriggerEvents = true;
-					string result = branerexDelete(   gridDetails.BranerexServerTableName   , gridDetails.BranerexValueKey   , gridDetails.BranerexFieldKey, false   ) ;
+					branerexDelete(   gridDetails.BranerexServerTableName   , gridDetails.BranerexValueKey   , gridDetails.BranerexFieldKey, false   ) ;
 					if( !VerifyCommand( "", false ) )
 						tableDServer.Rows.Remove( currento[0] );
 				}

@@ -621,7 +621,7 @@ namespace PriteVik
 
                 if (MainTable == null)
                 {
-                    string ret = branerexDelete(view.BranerexServerTableName, Intf.newID, view.BranerexFieldKey);
+                    branerexDelete(view.BranerexServerTableName, Intf.newID, view.BranerexFieldKey);
                     if (view is ViewGrid)
                         view.BranerexTableList.Rows.Remove(view.newRow);
                 }
@@ -632,7 +632,7 @@ namespace PriteVik
         {
             timerUpload.Stop();
             this.pSave.Visible = false;
-            DialogResult ret = MessageBox.Show("LT_OPERATIA_NU_SE_POATE_EFECTUA_VEZ_ESTE_DONLOAD_N", "LT_ATENTIE");
+            MessageBox.Show("LT_OPERATIA_NU_SE_POATE_EFECTUA_VEZ_ESTE_DONLOAD_N", "LT_ATENTIE");
         }
 
         #region method uploaded
@@ -695,7 +695,7 @@ namespace PriteVik
             System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo();
             startInfo.FileName = ExtraText1;
 
-            System.Diagnostics.Process proc = System.Diagnostics.Process.Start(startInfo);
+            System.Diagnostics.Process.Start(startInfo);
         }
 
         private void cmdRemoveDoc_Click(object sender, EventArgs e)
