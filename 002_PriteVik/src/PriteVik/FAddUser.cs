@@ -66,7 +66,7 @@ namespace PriteVik
 			newRow["idusr"] = comboUserName.SelectedValue.ToString();
 			newRow["utilizator"] = comboUserName.Text;
 			newRow["documentid"] = documentid;
-			string nu = parinte.branerexInsert(newRow, table_name, false);
+			parinte.branerexInsert(newRow, table_name, false);
 			this.Close();
 		}
 		void cmdInchide(object sender, EventArgs e)

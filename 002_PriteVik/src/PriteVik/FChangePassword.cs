@@ -185,7 +185,7 @@ namespace PriteVik
                 return;
             }
 
-            DialogResult dr = MessageBox.Show("Parola incorecta!", "Atentie");
+            MessageBox.Show("Parola incorecta!", "Atentie");
             e.Cancel = true;
         }
         // *****************************************************************************************
@@ -227,7 +227,7 @@ namespace PriteVik
                 TextBox rch = (TextBox)sender;
                 if (!showmsg || string.IsNullOrEmpty(rch.Text) || rch.Text != _screen.loginpass)
                 {
-                    DialogResult dr = MessageBox.Show("Parola incorecta!", "Atentie");
+                    MessageBox.Show("Parola incorecta!", "Atentie");
                     return;
                 }
                 if (!string.IsNullOrEmpty(rch.Text))

@@ -395,7 +395,7 @@ namespace PriteVik
             rowi["DateCreate"] = DateTime.Now.Date;
             rowi["LinkFile"] = "BIN";
             Base.branerexCommands.Add(branerexInsert(rowi, "BranerexFiles"));
-            bool v = branerexDataGridView1.EndEdit();
+            branerexDataGridView1.EndEdit();
             dtBranerexFiles.Rows.Add(rowi);
             branerexDataGridView1.DataSource = dtBranerexFiles;
             branerexMultiCommand(ref Base.branerexCommands, this);
@@ -424,7 +424,7 @@ namespace PriteVik
                 Base.branerexCommands.Add(branerexDelete("BranerexFiles", branerexDataGridView1.BranerexValueKey, "branerexKey"));
                 dtBranerexFiles.Rows.Remove(rp[0]);
              }
-            bool v = branerexDataGridView1.EndEdit();
+            branerexDataGridView1.EndEdit();
             branerexDataGridView1.DataSource = dtBranerexFiles;
 
             if (branerexDataGridView1.Rows.Count == 0)
@@ -463,12 +463,12 @@ namespace PriteVik
             if (abort) return;
             ProcessStartInfo startInfo = new ProcessStartInfo();
             startInfo.FileName = pPriteVikFileName;
-            Process process = Process.Start(startInfo);
+            Process.Start(startInfo);
         }
 
         private void Files_FormClosed(object sender, FormClosedEventArgs e)
         {
-            bool v = branerexDataGridView1.EndEdit();
+            branerexDataGridView1.EndEdit();
             if (parentView != null)
             {
                 if (branerexDataGridView1.Rows.Count > 0)

@@ -281,7 +281,7 @@ namespace PriteVik
             }
             else
             {
-                Process p = Process.Start(Utils.basehelp, urlHelp);
+                Process.Start(Utils.basehelp, urlHelp);
             }
         }
 

@@ -90,7 +90,7 @@ namespace PriteVik
            }
            catch (Exception ex)
            {
-               DialogResult dr = MessageBox.Show((ex.InnerException ?? ex).Message);
+               MessageBox.Show((ex.InnerException ?? ex).Message);
                
 
            }
@@ -135,7 +135,7 @@ return retorn;
 
                        if (method != null)
                        {
-                           object result = method.Invoke(myClass, null);
+                           method.Invoke(myClass, null);
                            return;
                        }
                        else
@@ -173,7 +173,7 @@ return retorn;
 
                    if (method != null)
                    {
-                       object result = method.Invoke(myClass, null);
+                       method.Invoke(myClass, null);
                        return;
                    }
 
@@ -185,7 +185,7 @@ return retorn;
 
                        if (method != null)
                        {
-                           object result = method.Invoke(myClass, null);
+                           method.Invoke(myClass, null);
                            return;
                        }
                        else
@@ -202,7 +202,7 @@ return retorn;
 
                        if (method != null)
                        {
-                           object result = method.Invoke(myClass, null);
+                           method.Invoke(myClass, null);
                            return;
                        }
                        else
@@ -250,7 +250,7 @@ return retorn;
                            ((Base)myClass).MainTable = _dtAddCombo;
                            ((Base)myClass).comboControlParent = ctrl;
                            ctrl.DataSource = _dtAddCombo;
-                           object result = method.Invoke(myClass, null);
+                           method.Invoke(myClass, null);
                        }
                        else
                            throw new Exception(string.Format("The method {0} cada in the controler!", _methodname));
@@ -296,13 +296,13 @@ return retorn;
                    {
                        if (!string.IsNullOrEmpty(path))
                        {
-                           object result = method.Invoke(myClass, new object[] { Intf, path, bStareFisier });
+                           method.Invoke(myClass, new object[] { Intf, path, bStareFisier });
                            return;
 
 
                        }
 
-                       object result2 = method.Invoke(myClass, null);
+                       method.Invoke(myClass, null);
 
 
                    }
@@ -351,7 +351,7 @@ return retorn;
                    MethodInfo method = type.GetMethod(_methodname);
                    if (method != null)
                    {
-                       object result = method.Invoke(myClass, null);
+                       method.Invoke(myClass, null);
                    }
                    else
                        throw new Exception(string.Format("The method {0} cada in the controler!", _methodname));

@@ -36,7 +36,7 @@ namespace PriteVik
                 }
                 catch (Exception err)
                 {
-                    DialogResult r = System.Windows.Forms.MessageBox.Show(err.Message);
+                    System.Windows.Forms.MessageBox.Show(err.Message);
                 }
                 finally
                 {
@@ -72,7 +72,7 @@ namespace PriteVik
                 ActiveInterface.DataPollTimer.Stop();
                 if (null != coGetData)
                 {
-                    object resp = ActiveInterface.Invoke(timerWGetDataEnabled, null);
+                    ActiveInterface.Invoke(timerWGetDataEnabled, null);
                 }
             }
             else

@@ -242,7 +242,7 @@ namespace PriteVik
                 }
                 catch (System.Exception ex)
                 {
-                    DialogResult x = MessageBox.Show(ex.Message);
+                    MessageBox.Show(ex.Message);
                 }
                 finally
                 {

@@ -255,8 +255,8 @@ namespace PriteVik
         {
             handleChildWnd = window;
             handleParentWnd = parent;
-            IntPtr h = SetParent(handleChildWnd, handleParentWnd);
-            IntPtr r = SendMessage(handleChildWnd, 0x0018, 1, 0);
+            SetParent(handleChildWnd, handleParentWnd);
+            SendMessage(handleChildWnd, 0x0018, 1, 0);
         }
 
        void timerFillContent_Elapsed(object sender, ElapsedEventArgs e)
@@ -264,7 +264,7 @@ namespace PriteVik
             if (fillContentCount < 5)
             {
                 fillContentCount += 1;
-                IntPtr h = SetParent(handleChildWnd, handleParentWnd);
+                SetParent(handleChildWnd, handleParentWnd);
             }
             else
             {
@@ -331,7 +331,7 @@ namespace PriteVik
         private void tsbFind_Click(object sender, EventArgs e)
         {
             var pattern = tstbFind.Text.Trim();
-            bool b = MenuTree.Focus();
+            MenuTree.Focus();
             var nodes = SearchTreeNode(pattern);
             if (nodes.Count > 0)
             {

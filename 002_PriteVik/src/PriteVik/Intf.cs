@@ -120,7 +120,7 @@ public partial class Intf : Base
   {
     if (!File.Exists(_path))
     {
-      DialogResult resultsendfile = System.Windows.Forms.MessageBox.Show(Base.GetIntl(ConstantsBase.Upload_failed__File_not_exist_), Base.GetIntl(ConstantsBase.Attention_),
+      System.Windows.Forms.MessageBox.Show(Base.GetIntl(ConstantsBase.Upload_failed__File_not_exist_), Base.GetIntl(ConstantsBase.Attention_),
         MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
       return;
     }

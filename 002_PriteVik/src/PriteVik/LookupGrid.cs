@@ -287,7 +287,7 @@ namespace PriteVik
             }
             catch (Exception ex)
             {
-                DialogResult dlgResult = System.Windows.Forms.MessageBox.Show("(Lookup)(branerexStart)" + ex.Message);
+                System.Windows.Forms.MessageBox.Show("(Lookup)(branerexStart)" + ex.Message);
                 Intf.aliases.Clear();
                 Intf.pLoading.Visible = false;
             }
@@ -401,7 +401,7 @@ namespace PriteVik
             DeleteRowGrid(BranerexTableList, grid, BranerexFieldKey, ID);
             DeleteRowGrid(BranerexTableListFilter, grid, BranerexFieldKey, ID);
 
-            String ret = branerexDelete(lookup.BranerexServerTableName, ID, BranerexFieldKey);
+            branerexDelete(lookup.BranerexServerTableName, ID, BranerexFieldKey);
             this.ID = string.Empty;
             grid.DataSource = BranerexTableList;
         }
@@ -418,7 +418,7 @@ namespace PriteVik
 
             this.SetCurrentPK(lookup.BranerexServerTableName, ActiveInterface.newID);
 
-            String ret = branerexInsert(newRow, BranerexServerTableName, false, 0);
+            branerexInsert(newRow, BranerexServerTableName, false, 0);
 
         }
         public override void insertlocal(DataRow rowInsert)
@@ -489,7 +489,7 @@ namespace PriteVik
 
             BaseActivate();
             this.BringToFront();
-            bool ckt = grid.Focus();
+            grid.Focus();
             grid.Refresh();
             grid.Select();
             Cursor.Current = Cursors.Default;

@@ -28,7 +28,7 @@ namespace PriteVik
             }
             catch (Exception ex)
             {
-                DialogResult dlgResult = System.Windows.Forms.MessageBox.Show("(Lookup)(branerexStart)" + ex.Message);
+                System.Windows.Forms.MessageBox.Show("(Lookup)(branerexStart)" + ex.Message);
                 Intf.aliases.Clear();
                 Intf.pLoading.Visible = false;
             }

@@ -484,7 +484,7 @@ namespace PriteVik
             }
             else
             {
-                string iaux = view.GetFiltersView("yyyyMMdd");
+                view.GetFiltersView("yyyyMMdd");
                 strFilters = view.strFilters;
             }
             return !string.IsNullOrEmpty(strFilters) ? " ( " + System.Text.RegularExpressions.Regex.Replace(strFilters, @"(\s+and)+(?=\s+and\s|\s*$)", string.Empty) + " ) " : string.Empty;

@@ -292,7 +292,6 @@ namespace PriteVik
             if ((base.view.BranerexFiltersDock == Resources.IntResolver.Resolve(11224)) && (((this.gridFilters.CurrentRow.Cells[Resources.StringResolver.Resolve(2741)].Value.ToString().ToLower() == "int") || (this.gridFilters.CurrentRow.Cells[Resources.StringResolver.Resolve(2741)].Value.ToString().ToLower() == "single")) || (this.gridFilters.CurrentRow.Cells[Resources.StringResolver.Resolve(2741)].Value.ToString().ToLower() == "money")))
             {
                 string decimalSeperator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
-                string numberGroupSeparator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator;
                 string negativeSign = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NegativeSign;
                 string text = e.KeyChar.ToString();
                 if (!char.IsDigit(e.KeyChar))
@@ -307,7 +306,6 @@ namespace PriteVik
             if ((base.view.BranerexFiltersDock == Resources.IntResolver.Resolve(11264)) && (((this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "int") || (this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "single")) || (this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "money")))
             {
                 string str2 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
-                string str3 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator;
                 string str4 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NegativeSign;
                 string s = e.KeyChar.ToString();
                 if (!char.IsDigit(e.KeyChar))
@@ -354,7 +352,6 @@ namespace PriteVik
                 if ((base.view.BranerexFiltersDock == Resources.IntResolver.Resolve(11316)) && (((this.gridFilters.CurrentRow.Cells[Resources.StringResolver.Resolve(2741)].Value.ToString().ToLower() == "int") || (this.gridFilters.CurrentRow.Cells[Resources.StringResolver.Resolve(2741)].Value.ToString().ToLower() == "single")) || (this.gridFilters.CurrentRow.Cells[Resources.StringResolver.Resolve(2741)].Value.ToString().ToLower() == "money")))
                 {
                     string str = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
-                    string str2 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator;
                     string str3 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NegativeSign;
                     string s = e.KeyChar.ToString();
                     if (!char.IsDigit(e.KeyChar) && !s.Equals(str) && !s.Equals(str3) && (e.KeyChar != '\b'))
@@ -365,7 +362,6 @@ namespace PriteVik
                 if ((base.view.BranerexFiltersDock == Resources.IntResolver.Resolve(11336)) && (((this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "int") || (this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "single")) || (this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "money")))
                 {
                     string str5 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
-                    string str6 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator;
                     string str7 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NegativeSign;
                     string s = e.KeyChar.ToString();
                     if (!char.IsDigit(e.KeyChar) && !s.Equals(str5) && !s.Equals(str7) && (e.KeyChar != '\b'))

@@ -316,7 +316,7 @@ namespace PriteVik
             if (!ValidNotNullControls(scEditor.Panel2))
                 return;
 
-            var focusOnGrid = gridFilters.EndEdit();
+            gridFilters.EndEdit();
             ClearGridFiltre(gridFilters, ref strFilters);
         }
 

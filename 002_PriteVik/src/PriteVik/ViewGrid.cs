@@ -207,8 +207,7 @@ namespace PriteVik
                 throw new Exception(Base.GetIntl(ConstantsBase.Column_not_found) + ": " + view.BranerexFieldKey);
             if (!BranerexTableList.Columns.Contains(view.BranerexFieldDisplay))
                 throw new Exception(Base.GetIntl(ConstantsBase.Column_not_found) + ": " + view.BranerexFieldDisplay);
-            DataTable dtColumnsServer = new DataTable("dtColumnsServer");
-            dtColumnsServer = dtColumnsView.Copy();
+            DataTable dtColumnsServer = dtColumnsView.Copy();
 
             DataTable dtClone = view.BranerexTableList.Clone();
             foreach (DataRow drColumn in dtColumnsServer.Rows)
@@ -405,7 +404,7 @@ namespace PriteVik
             }
             catch (Exception e)
             {
-                DialogResult dr = MessageBox.Show(e.Message);
+                MessageBox.Show(e.Message);
             }
             finally
             {
@@ -460,7 +459,7 @@ namespace PriteVik
             base.LookupInView();
 
 
-            string branerexValueField = GetFiltersView("BranerexValueField");
+            GetFiltersView("BranerexValueField");
 
             if (strFilters == " AND")
                 return;
@@ -692,9 +691,9 @@ namespace PriteVik
                     gridView.Sort(gridView.SortedColumn, System.ComponentModel.ListSortDirection.Descending);
             }
             ViewRow(gridView, rowDoc[_keyField].ToString());
-            bool b = gridView.EndEdit();
+            gridView.EndEdit();
             gridView.Select();
-            bool ok = gridView.Focus();
+            gridView.Focus();
             Cursor.Current = Cursors.Default;
         }
         
@@ -908,7 +907,7 @@ namespace PriteVik
                 dtFile.Rows.Remove(drArr[0]);
             }
 
-            bool bok = gridFile.EndEdit();
+            gridFile.EndEdit();
             gridFile.DataSource = dtFile;
             if(gridFile.Rows.Count == 0)
             {
@@ -1029,7 +1028,7 @@ namespace PriteVik
             {
                 System.Diagnostics.ProcessStartInfo procInfo = new System.Diagnostics.ProcessStartInfo();
                 procInfo.FileName = ExtraText1;
-                System.Diagnostics.Process proc = System.Diagnostics.Process.Start(procInfo);
+                System.Diagnostics.Process.Start(procInfo);
             }
         }
 

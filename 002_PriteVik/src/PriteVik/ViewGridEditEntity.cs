@@ -667,7 +667,7 @@ namespace PriteVik
             }
             catch (Exception err)
             {
-               DialogResult r = MessageBox.Show(err.Message);
+               MessageBox.Show(err.Message);
             }
             finally
             {
@@ -705,7 +705,7 @@ namespace PriteVik
         public override void LookupInView()
         {
             base.LookupInView(); 
-            string strFir = GetFiltersView("branerex_table_view_id");
+            GetFiltersView("branerex_table_view_id");
             if (strFilters == "1=1")
             {
                 return;
@@ -872,7 +872,7 @@ namespace PriteVik
             }
 
             ViewRow(gridView, rowDoc[_keyField].ToString());
-            bool x = gridView.EndEdit();
+            gridView.EndEdit();
             Cursor.Current = Cursors.Default;
         }
 
@@ -898,7 +898,7 @@ namespace PriteVik
         private void dtTick(Object sender, EventArgs e)
         {
             dt.Stop();
-            DialogResult r = MessageBox.Show("The operation did not execute correctly", "Branerex System");
+            MessageBox.Show("The operation did not execute correctly", "Branerex System");
         }
 
         private void savelocal(object sender, EventArgs e)

@@ -553,8 +553,7 @@ namespace PriteVik
                 dtFiltersLeft.Clear();
                 gridFilters.DataSource = dtFiltersLeft;
 
-                DataTable dtTmp = new DataTable("tmp");
-                dtTmp = dtFiltersView.Copy();
+                DataTable dtTmp = dtFiltersView.Copy();
                 foreach (DataRow r in dtTmp.Rows)
                     dtFiltersLeft.Rows.Add(new object[] { r[Constants.FieldCaption].ToString(), string.Empty, ConstantsBase.Like, r[Constants.ColumnName].ToString(), Convert.ToInt16(r[Constants.FilterType]) });
                 SetFilters(view.BranerexFiltersDock, view.BranerexFiltersType);
@@ -688,7 +687,7 @@ namespace PriteVik
         {
             base.LookupInView();
             gridResult.Rows.Clear();
-            string strInClause = GetFiltersView(Constants.FilterLike);
+            GetFiltersView(Constants.FilterLike);
             if (string.IsNullOrEmpty(strFilters))
             {
             }
@@ -888,7 +887,7 @@ namespace PriteVik
                     }
                     else
                     {
-                        string s = branerexInsert(newRow, view.BranerexServerTableName, false, 0);
+                        branerexInsert(newRow, view.BranerexServerTableName, false, 0);
                     }
                     bCopyNode = true;
                 }
@@ -980,12 +979,12 @@ namespace PriteVik
             DataRow newRowRefresh = null;
             if (string.IsNullOrEmpty(tvView.BranerexFieldID))
             {
-                DialogResult res1 = MessageBox.Show("Nu ati completat numele campului cheie in proprietatile unitatii ViewTree(tvView.BranerexFieldID)");
+                MessageBox.Show("Nu ati completat numele campului cheie in proprietatile unitatii ViewTree(tvView.BranerexFieldID)");
                 return;
             }
             if (string.IsNullOrEmpty(tvView.BranerexFieldDisplay))
             {
-                DialogResult res1 = MessageBox.Show("Nu ati completat numele campului display in proprietatile unitatii ViewTree(tvView.BranerexFieldDisplay)");
+                MessageBox.Show("Nu ati completat numele campului display in proprietatile unitatii ViewTree(tvView.BranerexFieldDisplay)");
                 return;
             }
             if (rowDoc == null) return;
@@ -993,9 +992,8 @@ namespace PriteVik
             string id = rowDoc[tvView.BranerexFieldID].ToString();
             string name = rowDoc[tvView.BranerexFieldDisplay].ToString();
             if (string.IsNullOrEmpty(name)) return;
-            TreeNode[] nodes12 = null;
-            nodes12 = view.tvView.Nodes.Find(id, true);
-            if (nodes12 == null || nodes12.Length == 0)
+            TreeNode[] nodes = view.tvView.Nodes.Find(id, true);
+            if (nodes == null || nodes.Length == 0)
             {
                 newRowRefresh = CopyDataRow(this.view.BranerexTableList, rowDoc);
                 if (this.view.BranerexTableList.Columns.Contains(Constants.SecurityAccessRight))
@@ -1006,7 +1004,7 @@ namespace PriteVik
                 SetCurrentPK(this.view.BranerexServerTableName, id.ToLower());
                 AddNewNodeXView(tvView, newRowRefresh, flagAllowAdd);
 
-                nodes12 = view.tvView.Nodes.Find(id, true);
+                nodes = view.tvView.Nodes.Find(id, true);
             }
             foreach (DataRow r in this.view.BranerexTableList.Rows)
             {
@@ -1034,8 +1032,8 @@ namespace PriteVik
                 }
             }
 
-            nodes12[0].Text = name;
-            view.tvView.SelectedNode = nodes12[0];
+            nodes[0].Text = name;
+            view.tvView.SelectedNode = nodes[0];
             ClearGridFiltre(gridFilters, ref strFilters);
             tvView.Refresh();
             tvView.Focus();

@@ -148,11 +148,10 @@ namespace PriteVik
                 {
                     dtFiltersLeft.Clear();
                     gridFilters.DataSource = dtFiltersLeft;
-                    DataTable dtfil = new DataTable("table");
-                    dtfil = dtFiltersView.Copy();
+                    DataTable dtfil = dtFiltersView.Copy();
                     foreach (DataRow dr in dtfil.Rows)
                     {
-                        DataRow row = dtFiltersLeft.Rows.Add(dr["field_description"].ToString(), "",
+                        dtFiltersLeft.Rows.Add(dr["field_description"].ToString(), "",
                             "=", dr["field_name"].ToString(), System.Convert.ToInt16(dr["is_identity"]));
 
                     }
@@ -324,10 +323,10 @@ namespace PriteVik
         public override void LookupInView()
         {
             base.LookupInView();
-            string strFilter = GetFiltersView("BranerexIntl");
+            GetFiltersView("BranerexIntl");
             if (string.IsNullOrEmpty(strFilters))
                 return;
-            bool focus = tvView.Focus();
+            tvView.Focus();
             DataRow[] rows = view.BranerexTableList.Select(strFilters);
             if ((rows == null) || (rows.Length <= 0))
                 return;
@@ -563,7 +562,7 @@ namespace PriteVik
                     }
                     else
                     {
-                        string res = branerexInsert(newRow, view.BranerexServerTableName, true, 0);
+                        branerexInsert(newRow, view.BranerexServerTableName, true, 0);
                     }
 
                     bCopyNode = true;
@@ -672,17 +671,17 @@ namespace PriteVik
 
             if (string.IsNullOrEmpty(tvView.BranerexFieldID))
             {
-                DialogResult result = MessageBox.Show("You have not completed the context: tvView.BranerexFieldID");
+                MessageBox.Show("You have not completed the context: tvView.BranerexFieldID");
                 return;
             }
             if (string.IsNullOrEmpty(tvView.BranerexFieldDisplay))
             {
-                DialogResult result = MessageBox.Show("You have not completed the context: tvView.BranerexFieldDisplay");
+                MessageBox.Show("You have not completed the context: tvView.BranerexFieldDisplay");
                 return;
             }
             if (rowDoc == null)
                 return;
-            bool focus = tvView.Focus();
+            tvView.Focus();
             string field_id = rowDoc[tvView.BranerexFieldID].ToString();
             string field_display = rowDoc[tvView.BranerexFieldDisplay].ToString();
             if (string.IsNullOrEmpty(field_display))

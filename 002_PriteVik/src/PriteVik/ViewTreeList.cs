@@ -660,7 +660,7 @@ namespace PriteVik
         public override void LookupInView()
         {
             base.LookupInView();
-            string strFiltersTop = GetFiltersView("FiltersTop");
+            GetFiltersView("FiltersTop");
             int i;
             bool filterLeftIsZero;
             /*************after filters with left one only************/
@@ -897,7 +897,7 @@ namespace PriteVik
                 if (tlView.NodesSelection == null ||
                   (tlView.NodesSelection != null && tlView.NodesSelection.Count == 0))
                 {
-                    DialogResult ddr = MessageBox.Show("Please first Cut or Copy a row before paste",
+                    MessageBox.Show("Please first Cut or Copy a row before paste",
                         "Invalid selection", MessageBoxButtons.OK,
                             MessageBoxIcon.Warning);
                     return;
@@ -905,7 +905,7 @@ namespace PriteVik
                 Node selNode = tlView.NodesSelection[0];
                 if (selNode[tlView.BranerexFieldKey] == null)
                 {
-                    DialogResult ddr = MessageBox.Show("Please first Cut or Copy a row before paste",
+                    MessageBox.Show("Please first Cut or Copy a row before paste",
                        "Invalid selection", MessageBoxButtons.OK,
                            MessageBoxIcon.Warning);
                     return;
@@ -919,7 +919,7 @@ namespace PriteVik
                     newRow[view.BranerexFieldKey] = this.Intf.newID;
                     newRow[tlView.BranerexParentID] = paretnid;
                     newRow[tlView.BranerexFieldDisplay] = GetDisplayField(paretnid, aciCopy[tlView.BranerexFieldDisplayIntl].ToString());
-                    string branerexCommand = branerexInsert(newRow, view.BranerexServerTableName, false, 1);
+                    branerexInsert(newRow, view.BranerexServerTableName, false, 1);
                     compatibility = true;
                 }
                 else
@@ -930,11 +930,11 @@ namespace PriteVik
                         "#" + view.BranerexFieldKey + "#" + Base.KeyClause + "#" + "TSV" + "#" + BranerexParentID + "#" + Base.value);
                     if (selNode != null)
                     {
-                        Node aciNodeX = selNode.Nodes.Add(aciCopy);
+                        selNode.Nodes.Add(aciCopy);
                     }
                     else
                     {
-                        Node aciNodeX = tlView.Nodes.Add(aciCopy);
+                        tlView.Nodes.Add(aciCopy);
                     }
 
                     SelectNode(aciCopy);

@@ -22,13 +22,13 @@ namespace PriteVik
                 #region New
                 if (tlView.NodesSelection==null || tlView.NodesSelection.Count==0)
                     {
-                    DialogResult result = MessageBox.Show(Base.GetIntl(ConstantsBase.Select_a_folder_in_the_list), Base.GetIntl(ConstantsBase.Attention_), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(Base.GetIntl(ConstantsBase.Select_a_folder_in_the_list), Base.GetIntl(ConstantsBase.Attention_), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                     }
                 clickedNode = tlView.NodesSelection[0];
                 if (clickedNode[tlView.BranerexFieldKey]==null)
                     {
-                    DialogResult result = MessageBox.Show(Base.GetIntl(ConstantsBase.Select_a_folder_in_the_list), Base.GetIntl(ConstantsBase.Attention_), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(Base.GetIntl(ConstantsBase.Select_a_folder_in_the_list), Base.GetIntl(ConstantsBase.Attention_), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                     }
                 if (clickedNode != null && (clickedNode.Expanded || clickedNode.Nodes.Count == 0) && clickedNode.ImageId == NodeType.ParentNode)

@@ -26,7 +26,7 @@ namespace PriteVik
 			bool bOk = !(tlView.NodesSelection == null || tlView.NodesSelection.Count == 0 || tlView.NodesSelection[0] == null);
 			if (!bOk)
 			{
-				DialogResult dReturn = MessageBox.Show(Base.GetIntl(ConstantsBase.Select_a_folder_in_the_list), Base.GetIntl(ConstantsBase.Attention_), MessageBoxButtons.OK, MessageBoxIcon.Stop);
+				MessageBox.Show(Base.GetIntl(ConstantsBase.Select_a_folder_in_the_list), Base.GetIntl(ConstantsBase.Attention_), MessageBoxButtons.OK, MessageBoxIcon.Stop);
 			}
 			else
 			{
@@ -126,7 +126,7 @@ namespace PriteVik
 			bool bOk = !(tlView.NodesSelection == null || tlView.NodesSelection.Count == 0 || tlView.NodesSelection[0] == null);
 			if (!bOk)
 			{
-				DialogResult dReturn = MessageBox.Show(Base.GetIntl(ConstantsBase.Select_a_folder_in_the_list), Base.GetIntl(ConstantsBase.Attention_), MessageBoxButtons.OK, MessageBoxIcon.Stop);
+				MessageBox.Show(Base.GetIntl(ConstantsBase.Select_a_folder_in_the_list), Base.GetIntl(ConstantsBase.Attention_), MessageBoxButtons.OK, MessageBoxIcon.Stop);
 			}
 			else
 			{
@@ -138,7 +138,7 @@ namespace PriteVik
 				bool bOk1 = !Utils.StringEquals(rowsSelection[0][Command._Access], Access.Read);
 				if (!bOk1)
 				{
-					DialogResult dReturn = MessageBox.Show(Base.GetIntl(ConstantsBase.Select_a_folder_in_the_list), Base.GetIntl(ConstantsBase.Attention_), MessageBoxButtons.OK, MessageBoxIcon.Stop);
+					MessageBox.Show(Base.GetIntl(ConstantsBase.Select_a_folder_in_the_list), Base.GetIntl(ConstantsBase.Attention_), MessageBoxButtons.OK, MessageBoxIcon.Stop);
 					return;
 				}
 

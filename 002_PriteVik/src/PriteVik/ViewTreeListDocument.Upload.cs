@@ -37,12 +37,12 @@ SetCurrentPK(this.view.BranerexTableList.TableName, strID.ToLower());
 SetCurrentPK(this.view.BranerexServerTableName, strID.ToLower());
 if (string.IsNullOrEmpty(Convert.ToString(rowDoc[this.view.BranerexParentID])))
 {
-Node node = tlView.Nodes.Add(GenerateNodeTreeList(tlView, dataRow, Convert.ToInt32(rowDoc[this.view.BranerexTypeFieldName])));
+tlView.Nodes.Add(GenerateNodeTreeList(tlView, dataRow, Convert.ToInt32(rowDoc[this.view.BranerexTypeFieldName])));
 }
 else
 {
 Node nodeRoot = FindNode(Convert.ToString(rowDoc[this.view.BranerexParentID]));
-Node node = nodeRoot.Nodes.Add(GenerateNodeTreeList(tlView, dataRow, Convert.ToInt32(rowDoc[this.view.BranerexTypeFieldName])));
+nodeRoot.Nodes.Add(GenerateNodeTreeList(tlView, dataRow, Convert.ToInt32(rowDoc[this.view.BranerexTypeFieldName])));
 }
 nodePar = FindNode(strID);
 }

@@ -695,14 +695,14 @@ namespace PriteVik
             {
                 if ((tlView.NodesSelection == null) || (tlView.NodesSelection.Count != Resources.IntResolver.Resolve(46968)))
                 {
-                    System.Windows.Forms.DialogResult dr = System.Windows.Forms.MessageBox.Show(Resources.StringResolver.Resolve(12567), Resources.StringResolver.Resolve(12628), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    System.Windows.Forms.MessageBox.Show(Resources.StringResolver.Resolve(12567), Resources.StringResolver.Resolve(12628), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
 
                 CommonTools.Node nodeDest = tlView.NodesSelection[Resources.IntResolver.Resolve(46988)];
                 if (nodeDest[tlView.BranerexFieldKey] == null)
                 {
-                    System.Windows.Forms.DialogResult dr = System.Windows.Forms.MessageBox.Show(Resources.StringResolver.Resolve(12567), Resources.StringResolver.Resolve(12628), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    System.Windows.Forms.MessageBox.Show(Resources.StringResolver.Resolve(12567), Resources.StringResolver.Resolve(12628), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
 
@@ -854,7 +854,7 @@ namespace PriteVik
             string parinteID = string.Empty;
             if (tlView.NodesSelection == null || tlView.NodesSelection.Count == 0 || tlView.NodesSelection[Resources.IntResolver.Resolve(47440)] == null)
             {
-                System.Windows.Forms.DialogResult result = System.Windows.Forms.MessageBox.Show(Base.GetIntl(ConstantsBase.Select_a_folder_in_the_list), Base.GetIntl(ConstantsBase.Attention_), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                System.Windows.Forms.MessageBox.Show(Base.GetIntl(ConstantsBase.Select_a_folder_in_the_list), Base.GetIntl(ConstantsBase.Attention_), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
 
@@ -1020,7 +1020,7 @@ namespace PriteVik
             if (tlView.NodesSelection == null || tlView.NodesSelection.Count == 0 ||
                 tlView.NodesSelection[Resources.IntResolver.Resolve(47684)] == null)
             {
-                System.Windows.Forms.DialogResult result = System.Windows.Forms.MessageBox.Show(Base.GetIntl(ConstantsBase.Select_a_folder_in_the_list), Base.GetIntl(ConstantsBase.Attention_), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                System.Windows.Forms.MessageBox.Show(Base.GetIntl(ConstantsBase.Select_a_folder_in_the_list), Base.GetIntl(ConstantsBase.Attention_), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
 
@@ -1029,7 +1029,7 @@ namespace PriteVik
                 return;
             if (!Utils.StringEquals(dr[Resources.IntResolver.Resolve(47716)][Resources.StringResolver.Resolve(2193)], Access.FullAccess))
             {
-                System.Windows.Forms.DialogResult drr = System.Windows.Forms.MessageBox.Show(Base.GetIntl(ConstantsBase.Select_a_folder_in_the_list), Base.GetIntl(ConstantsBase.Attention_), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                System.Windows.Forms.MessageBox.Show(Base.GetIntl(ConstantsBase.Select_a_folder_in_the_list), Base.GetIntl(ConstantsBase.Attention_), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
             if (this.view.flagAllowAdd || Convert.ToInt32(dr[Resources.IntResolver.Resolve(47728)][tlView.TypeFieldName]) == NodeType.ChildNode)
@@ -1087,14 +1087,14 @@ namespace PriteVik
         {
             if (!Base.bPopulateView)
                 return;
-            bool a = tlView.Focus();
+            tlView.Focus();
 
             DataRow newR = null;
             string valueKey = string.Empty;
             CommonTools.Node nodeRow = null;
             if (!Base.bCancelEntity)
             {
-                bool bA = tlView.Focus();
+                tlView.Focus();
                 valueKey = rowDoc[tlView.BranerexFieldID].ToString();
                 string displayValue = rowDoc[tlView.BranerexFieldDisplay].ToString();
                 if (String.IsNullOrEmpty(displayValue))
@@ -1164,7 +1164,7 @@ namespace PriteVik
                 tlView.Nodes[Resources.IntResolver.Resolve(47900)].ExpandAll();
             }
             tlView.Refresh();
-            bool b = tlView.Focus();
+            tlView.Focus();
             tlView.Select();
         }
 

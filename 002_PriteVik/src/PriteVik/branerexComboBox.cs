@@ -131,7 +131,7 @@ namespace PriteVik
 
                     if (Intf.cmdResult != Constants._OK)
                     {
-                        DialogResult res = MessageBox.Show("Ошибка при сохранении значения", Base.GetIntl(ConstantsBase.Attention_), MessageBoxButtons.OK);
+                        MessageBox.Show("Ошибка при сохранении значения", Base.GetIntl(ConstantsBase.Attention_), MessageBoxButtons.OK);
                         this.Text = initial_value;
                         Intf.cmdResult = Constants._OK;
                         if (e != null) e.Cancel = true;
@@ -161,7 +161,7 @@ namespace PriteVik
 
             else
             {
-                DialogResult err = MessageBox.Show("Ошибка, соедитесь с разработчиком", "Изминение ID");
+                MessageBox.Show("Ошибка, соедитесь с разработчиком", "Изминение ID");
             }
 
         }
@@ -222,7 +222,7 @@ namespace PriteVik
 
                 {
 
-                    Boolean x = branerexUpdate(sender, Base.branerexIntf.GetCurrentPK(_BranerexServerTableName));
+                    branerexUpdate(sender, Base.branerexIntf.GetCurrentPK(_BranerexServerTableName));
 
 
 
@@ -239,7 +239,7 @@ namespace PriteVik
                 else
                 {
 
-                    DialogResult err = MessageBox.Show("Ошибка, соедитесь с разработчиком", "Изминение ID");
+                    MessageBox.Show("Ошибка, соедитесь с разработчиком", "Изминение ID");
 
                 }
 

@@ -367,7 +367,7 @@ namespace PriteVik
             }
             else
             {
-                DialogResult res = MessageBox.Show(Base.GetIntl(ConstantsBase.Data_Not_Saved), Base.GetIntl(ConstantsBase.Attention_));
+                MessageBox.Show(Base.GetIntl(ConstantsBase.Data_Not_Saved), Base.GetIntl(ConstantsBase.Attention_));
             }
         }
 
@@ -377,7 +377,7 @@ namespace PriteVik
             Base.bClosed = false;// это для того что не закрывать форму
             Base.bUpdateLastControl = false;
             Base.branerexIntf.newID = Base.branerexIntf.BranerexGuid.ToLower().Trim();
-            string sqlcommand1 = Base.branerexIntf.branerexInsert(Context.ServerTableName, BranerexComboFieldKey, Base.branerexIntf.newID, false, 0);
+            Base.branerexIntf.branerexInsert(Context.ServerTableName, BranerexComboFieldKey, Base.branerexIntf.newID, false, 0);
             Base.branerexIntf.SetCurrentPK(Context.ServerTableName, Base.branerexIntf.newID);// установить текущим новым идентификатором
             Base.branerexIntf.LoadDocumentComboEdit(Context.FileName, Base.Maintenance, Base.branerexIntf.newID, BranerexComboFieldDisplay, BranerexComboFieldKey, BranerexComboTable, this);
         }
@@ -410,7 +410,7 @@ namespace PriteVik
             if (!((this.FindForm() as BaseEntityFiles) is BaseEntityFiles)) return;// если не моя форма
             if (String.IsNullOrEmpty(this.BranerexServerTableName) || String.IsNullOrEmpty(this.BranerexFieldKey) || String.IsNullOrEmpty(this.BranerexFieldName) || String.IsNullOrEmpty(this.BranerexFieldType))
             {
-                DialogResult res = MessageBox.Show(Base.GetIntl(ConstantsBase.Data_Not_Saved), Base.GetIntl(ConstantsBase.Attention_));
+                MessageBox.Show(Base.GetIntl(ConstantsBase.Data_Not_Saved), Base.GetIntl(ConstantsBase.Attention_));
             }
             else
             {
@@ -440,7 +440,7 @@ namespace PriteVik
             {
                 if (String.IsNullOrEmpty(this.BranerexServerTableName) || String.IsNullOrEmpty(this.BranerexFieldKey) || String.IsNullOrEmpty(this.BranerexFieldName) || String.IsNullOrEmpty(this.BranerexFieldType))
                 {
-                    DialogResult res = MessageBox.Show(Base.GetIntl(ConstantsBase.Data_Not_Saved), Base.GetIntl(ConstantsBase.Attention_));
+                    MessageBox.Show(Base.GetIntl(ConstantsBase.Data_Not_Saved), Base.GetIntl(ConstantsBase.Attention_));
                 }
                 else
                 {
@@ -473,7 +473,7 @@ namespace PriteVik
             }
             if (Intf.cmdResult != Constants._OK)// строка не обновлена
             {
-                DialogResult res = System.Windows.Forms.MessageBox.Show(Base.GetIntl(ConstantsBase.Server_Busy_Error), Base.GetIntl(ConstantsBase.Attention_), MessageBoxButtons.YesNo);
+                System.Windows.Forms.MessageBox.Show(Base.GetIntl(ConstantsBase.Server_Busy_Error), Base.GetIntl(ConstantsBase.Attention_), MessageBoxButtons.YesNo);
                 SelectedValue = initial_value;
             }
             initial_value = SelectedValue;
