@@ -229,7 +229,7 @@ namespace PriteVik
             if ((this.Intf != null) && (this.GetType() == this.Intf.GetType()))
                 this.Text = LabelIntl(this);
 
-            if ((this is View) || (this is Lookup) || (view == null) || (isSearchable == true))
+            if ((this is View) || (this is Lookup) || (view == null) || (editorInView == true))
             {
                 return;
             }

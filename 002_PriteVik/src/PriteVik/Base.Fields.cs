@@ -95,8 +95,8 @@ namespace PriteVik {
         public bool FillWindow = Resources.IntResolver.Resolve(5692) != 0;
         public bool bOnline = Resources.IntResolver.Resolve(5696) != 0;
         public bool bModalWindow = Resources.IntResolver.Resolve(5700) != 0;
-        internal bool isSearchable = Resources.IntResolver.Resolve(5704) != 0;
-        internal bool isFilterEnabled = Resources.IntResolver.Resolve(5708) != 0;
+        internal bool editorInView = Resources.IntResolver.Resolve(5704) != 0;
+        internal bool loadFlag = Resources.IntResolver.Resolve(5708) != 0;
         public Control comboControlParent = null;
         public string fileID = string.Empty;
         public string serializedDataFile;

@@ -644,11 +644,11 @@ namespace PriteVik
         {
             get
             {
-                return this.isSearchable;
+                return this.editorInView;
             }
             set
             {
-                this.isSearchable = value;
+                this.editorInView = value;
             }
         }
 

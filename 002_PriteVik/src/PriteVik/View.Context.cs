@@ -11,26 +11,26 @@ namespace PriteVik
     {
         public bool BranerexLookupDatabase
         {
-            get { return this.flagShowFilters; }
-            set { this.flagShowFilters = value; }
+            get { return this.lookupDatabase; }
+            set { this.lookupDatabase = value; }
         }
 
         public bool BranerexHasAttachement
         {
-            get { return this.flagShowFolders; }
-            set { this.flagShowFolders = value; }
+            get { return this.hasAttachement; }
+            set { this.hasAttachement = value; }
         }
 
         public bool BranerexHasFiles
         {
-            get { return this.flagShowFiles; }
-            set { this.flagShowFiles = value; }
+            get { return this.hasFiles; }
+            set { this.hasFiles = value; }
         }
 
         public bool BranerexHasExport
         {
-            get { return this.flagShowExport; }
-            set { this.flagShowExport = value; }
+            get { return this.hasExport; }
+            set { this.hasExport = value; }
         }
 
         public int BranerexFiltersDock
@@ -101,14 +101,14 @@ namespace PriteVik
 
         public DataTable BranerexTableList
         {
-            get { return this.dtFolderFilesCache; }
-            set { this.dtFolderFilesCache = value; }
+            get { return this.tableList; }
+            set { this.tableList = value; }
         }
 
         public DataTable BranerexTableListFilter
         {
-            get { return this.dtFilesCache; }
-            set { this.dtFilesCache = value; }
+            get { return this.tableListFilter; }
+            set { this.tableListFilter = value; }
         }
 
         public string BranerexChildTableName
@@ -131,8 +131,8 @@ namespace PriteVik
 
         public string BranerexTypeFieldName
         {
-            get { return this.strSearchText; }
-            set { this.strSearchText = value; }
+            get { return this.typeFieldName; }
+            set { this.typeFieldName = value; }
         }
 
         public string BranerexFieldDisplayIntl
@@ -161,30 +161,30 @@ namespace PriteVik
 
         public bool BranerexSingleEntity
         {
-            get { return this.flagAllowAdd; }
-            set { this.flagAllowAdd = value; }
+            get { return this.singleEntity; }
+            set { this.singleEntity = value; }
         }
 
         public bool BranerexEditorInView
         {
-            get { return this.isSearchable; }
-            set { this.isSearchable = value; }
+            get { return this.editorInView; }
+            set { this.editorInView = value; }
         }
 
         internal bool GetLoadFlag()
         {
-            return this.isFilterEnabled;
+            return this.loadFlag;
         }
 
         internal void SetLoadFlag(bool value)
         {
-            this.isFilterEnabled = value;
+            this.loadFlag = value;
         }
 
         public bool LibraryChildEntity
         {
-            get { return this.flagAllowDelete; }
-            set { this.flagAllowDelete = value; }
+            get { return this.libraryChildEntity; }
+            set { this.libraryChildEntity = value; }
         }
 
         public override void BranerexStart()
@@ -220,8 +220,8 @@ namespace PriteVik
             {
                 this.btnModify.Visible = false;
             }
-            this.btnUploadFile.Visible = this.btnDownloadFile.Visible = this.btnFileRefresh.Visible = base.view.BranerexHasAttachement;
-            this.panelFileToolbar.Visible = this.btnUploadStart.Enabled = base.view.BranerexHasExport;
+            this.btnUploadFile.Visible = this.btnDownloadFile.Visible = this.btnDeleteFile.Visible = base.view.BranerexHasAttachement;
+            this.panelExport.Visible = this.tsbExpExcel.Enabled = base.view.BranerexHasExport;
         }
 
         internal void ResetRowAttachments(string capturedEntityID)
@@ -229,7 +229,7 @@ namespace PriteVik
             if (!base.view.BranerexHasAttachement && !base.view.BranerexHasFiles)
                 return;
             ImageConverter converter = new ImageConverter();
-            foreach (DataRow row in base.view.dtFolderFilesCache.Rows)
+            foreach (DataRow row in base.view.tableList.Rows)
             {
                 if (!Utils.StringEquals(row[base.view.fieldKey], capturedEntityID))
                 {
@@ -245,7 +245,7 @@ namespace PriteVik
         internal void UpdateRowAttachment(string capturedEntityID, string capturedChildEntityID)
         {
             ImageConverter converter = new ImageConverter();
-            foreach (DataRow row in base.view.dtFolderFilesCache.Rows)
+            foreach (DataRow row in base.view.tableList.Rows)
             {
                 if (!Utils.StringEquals(row[base.view.fieldKey], capturedEntityID))
                 {
@@ -268,7 +268,7 @@ namespace PriteVik
 
         private void HandleFilterCellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (((e.RowIndex >= 0) && (e.ColumnIndex >= 0)) && Utils.StringEquals(this.gridFilters[e.ColumnIndex, e.RowIndex].Tag, Resources.IntResolver.Resolve(11196)))
+            if (((e.RowIndex >= 0) && (e.ColumnIndex >= 0)) && Utils.StringEquals(this.gridFilters[e.ColumnIndex, e.RowIndex].Tag, TAG_KEEP_EDITING))
             {
                 base.view.entityID = this.FindFilterValue(this.gridFilters[0, e.RowIndex].Value.ToString(), this.gridFilters[2, e.RowIndex].Value.ToString());
             }
@@ -291,12 +291,12 @@ namespace PriteVik
             }
             if ((base.view.BranerexFiltersDock == Resources.IntResolver.Resolve(11224)) && (((this.gridFilters.CurrentRow.Cells[Resources.StringResolver.Resolve(2741)].Value.ToString().ToLower() == "int") || (this.gridFilters.CurrentRow.Cells[Resources.StringResolver.Resolve(2741)].Value.ToString().ToLower() == "single")) || (this.gridFilters.CurrentRow.Cells[Resources.StringResolver.Resolve(2741)].Value.ToString().ToLower() == "money")))
             {
-                string decimalSeperator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+                string decimalSeparator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
                 string negativeSign = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NegativeSign;
                 string text = e.KeyChar.ToString();
                 if (!char.IsDigit(e.KeyChar))
                 {
-                    if ((!text.Equals(decimalSeperator) && !text.Equals(negativeSign)) && (e.KeyChar != '\b'))
+                    if ((!text.Equals(decimalSeparator) && !text.Equals(negativeSign)) && (e.KeyChar != '\b'))
                     {
                         e.Handled = true;
                         System.Media.SystemSounds.Beep.Play();
@@ -305,12 +305,12 @@ namespace PriteVik
             }
             if ((base.view.BranerexFiltersDock == Resources.IntResolver.Resolve(11264)) && (((this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "int") || (this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "single")) || (this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "money")))
             {
-                string str2 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
-                string str4 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NegativeSign;
-                string s = e.KeyChar.ToString();
+                string decimalSeparator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+                string negativeSign = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NegativeSign;
+                string text = e.KeyChar.ToString();
                 if (!char.IsDigit(e.KeyChar))
                 {
-                    if ((!s.Equals(str2) && !s.Equals(str4)) && (e.KeyChar != '\b'))
+                    if ((!text.Equals(decimalSeparator) && !text.Equals(negativeSign)) && (e.KeyChar != '\b'))
                     {
                         e.Handled = true;
                         System.Media.SystemSounds.Beep.Play();
@@ -351,20 +351,20 @@ namespace PriteVik
             {
                 if ((base.view.BranerexFiltersDock == Resources.IntResolver.Resolve(11316)) && (((this.gridFilters.CurrentRow.Cells[Resources.StringResolver.Resolve(2741)].Value.ToString().ToLower() == "int") || (this.gridFilters.CurrentRow.Cells[Resources.StringResolver.Resolve(2741)].Value.ToString().ToLower() == "single")) || (this.gridFilters.CurrentRow.Cells[Resources.StringResolver.Resolve(2741)].Value.ToString().ToLower() == "money")))
                 {
-                    string str = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
-                    string str3 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NegativeSign;
-                    string s = e.KeyChar.ToString();
-                    if (!char.IsDigit(e.KeyChar) && !s.Equals(str) && !s.Equals(str3) && (e.KeyChar != '\b'))
+                    string decimalSeparator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+                    string negativeSign = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NegativeSign;
+                    string text = e.KeyChar.ToString();
+                    if (!char.IsDigit(e.KeyChar) && !text.Equals(decimalSeparator) && !text.Equals(negativeSign) && (e.KeyChar != '\b'))
                     {
                         e.Handled = true;
                     }
                 }
                 if ((base.view.BranerexFiltersDock == Resources.IntResolver.Resolve(11336)) && (((this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "int") || (this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "single")) || (this.currentFilterRow[this.gridFilters.CurrentCell.ColumnIndex].ToString().ToLower() == "money")))
                 {
-                    string str5 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
-                    string str7 = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NegativeSign;
-                    string s = e.KeyChar.ToString();
-                    if (!char.IsDigit(e.KeyChar) && !s.Equals(str5) && !s.Equals(str7) && (e.KeyChar != '\b'))
+                    string decimalSeparator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+                    string negativeSign = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NegativeSign;
+                    string text = e.KeyChar.ToString();
+                    if (!char.IsDigit(e.KeyChar) && !text.Equals(decimalSeparator) && !text.Equals(negativeSign) && (e.KeyChar != '\b'))
                     {
                         e.Handled = true;
                     }
@@ -389,15 +389,15 @@ namespace PriteVik
             if (!base.DesignMode)
             {
                 this.tpFilterGrid.Text = Base.GetIntl(ConstantsBase.Filters);
-                this.filtersTab.Text = Base.GetIntl(ConstantsBase.Filters);
+                this.tpFilterTree.Text = Base.GetIntl(ConstantsBase.Filters);
                 this.tpSettings.Text = Base.GetIntl(ConstantsBase.Settings);
                 this.btnFilter.Text = Resources.StringResolver.Resolve(910) + Base.GetIntl(ConstantsBase.Show_filters__settings, this.btnFilter.Text) + Resources.StringResolver.Resolve(910);
                 this.btnFilterApply.Text = Resources.StringResolver.Resolve(910) + Base.GetIntl(ConstantsBase.Lookup, this.btnFilterApply.Text) + Resources.StringResolver.Resolve(910);
-                this.btnEditorSave.Text = Resources.StringResolver.Resolve(910) + Base.GetIntl(ConstantsBase.Lookup, this.btnFilterApply.Text) + Resources.StringResolver.Resolve(910);
+                this.btnTreeFilterApply.Text = Resources.StringResolver.Resolve(910) + Base.GetIntl(ConstantsBase.Lookup, this.btnFilterApply.Text) + Resources.StringResolver.Resolve(910);
                 this.descriptionLabel.Text = Base.GetIntl(ConstantsBase.Description, this.descriptionLabel.Text);
                 if (base.view.BranerexFiltersType != 1)
                 {
-                    this.tcView.TabPages.Remove(this.filtersTab);
+                    this.tcView.TabPages.Remove(this.tpFilterTree);
                 }
                 if (base.view.BranerexFiltersType != 2)
                 {

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 
-using eLib = PriteVik;
-
 namespace PriteVik
 {
-    public partial class View : BaseFiles , eLib.IContext
+    public partial class View : BaseFiles , IContext
     {
         #region Component Designer generated code
         /// <summary>
@@ -22,12 +20,12 @@ namespace PriteVik
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle5 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle6 = new System.Windows.Forms.DataGridViewCellStyle();
-            this.tsMenu = new eLib.PublicToolStrip();
+            this.tsMenu = new PublicToolStrip();
             this.separatorToolbarOne = new System.Windows.Forms.ToolStripSeparator();
             this.btnFilter = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
             this.btnAdd = new System.Windows.Forms.ToolStripButton();
-            this.btnFilterClear = new System.Windows.Forms.ToolStripButton();
+            this.btnSaveAs = new System.Windows.Forms.ToolStripButton();
             this.btnAddRoot = new System.Windows.Forms.ToolStripButton();
             this.btnAddfolder = new System.Windows.Forms.ToolStripButton();
             this.btnAddfile = new System.Windows.Forms.ToolStripButton();
@@ -36,58 +34,58 @@ namespace PriteVik
             this.separatorUpload = new System.Windows.Forms.ToolStripSeparator();
             this.btnUploadFile = new System.Windows.Forms.ToolStripButton();
             this.btnDownloadFile = new System.Windows.Forms.ToolStripButton();
-            this.btnFileExport = new System.Windows.Forms.ToolStripButton();
-            this.btnFileRefresh = new System.Windows.Forms.ToolStripButton();
+            this.btnFiles = new System.Windows.Forms.ToolStripButton();
+            this.btnDeleteFile = new System.Windows.Forms.ToolStripButton();
             this.separatorToolbarTwo = new System.Windows.Forms.ToolStripSeparator();
             this.paneltoolbar = new System.Windows.Forms.Panel();
-            this.panelFileToolbar = new System.Windows.Forms.Panel();
+            this.panelExport = new System.Windows.Forms.Panel();
             this.tsExport = new System.Windows.Forms.ToolStrip();
-            this.btnUploadCancel = new System.Windows.Forms.ToolStripButton();
-            this.btnFilterSave = new System.Windows.Forms.ToolStripButton();
-            this.btnUploadStart = new System.Windows.Forms.ToolStripButton();
+            this.tsbExpWord = new System.Windows.Forms.ToolStripButton();
+            this.tsbExpPDF = new System.Windows.Forms.ToolStripButton();
+            this.tsbExpExcel = new System.Windows.Forms.ToolStripButton();
             this.scFilter = new System.Windows.Forms.SplitContainer();
             this.tcView = new System.Windows.Forms.TabControl();
             this.tpFilterGrid = new System.Windows.Forms.TabPage();
             this.gridFilters = new System.Windows.Forms.DataGridView();
-            this.filterToolStrip = new eLib.PublicToolStrip();
+            this.filterToolStrip = new PublicToolStrip();
             this.btnFilterApply = new System.Windows.Forms.ToolStripButton();
             this.btnGridReset = new System.Windows.Forms.ToolStripButton();
-            this.btnEditorPrint = new System.Windows.Forms.ToolStripButton();
-            this.btnEditorRefresh = new System.Windows.Forms.ToolStripButton();
-            this.panelFilterHost = new eLib.branerexPanel(this.components);
-            this.lblFilterHint = new eLib.branerexLabel();
-            this.descriptionLabel = new eLib.branerexLabel();
-            this.filterMessageLabel = new eLib.branerexLabel();
-            this.filtersTab = new System.Windows.Forms.TabPage();
-            this.treeFilters = new eLib.branerexTreeList();
-            this.tsEditor = new eLib.PublicToolStrip();
-            this.btnEditorSave = new System.Windows.Forms.ToolStripButton();
-            this.btnEditorCancel = new System.Windows.Forms.ToolStripButton();
+            this.btnAddGridFilter = new System.Windows.Forms.ToolStripButton();
+            this.btnParticular = new System.Windows.Forms.ToolStripButton();
+            this.panelFilterHost = new branerexPanel(this.components);
+            this.lblFilterHint = new branerexLabel();
+            this.descriptionLabel = new branerexLabel();
+            this.filterMessageLabel = new branerexLabel();
+            this.tpFilterTree = new System.Windows.Forms.TabPage();
+            this.treeFilters = new branerexTreeList();
+            this.tsTreeFilters = new PublicToolStrip();
+            this.btnTreeFilterApply = new System.Windows.Forms.ToolStripButton();
+            this.btnTreeFilterReset = new System.Windows.Forms.ToolStripButton();
             this.btnEditorNew = new System.Windows.Forms.ToolStripButton();
             this.btnEditorDelete = new System.Windows.Forms.ToolStripButton();
             this.tpSettings = new System.Windows.Forms.TabPage();
             this.scFiles = new System.Windows.Forms.SplitContainer();
-            this.gridFile = new eLib.branerexDataGridView();
+            this.gridFile = new branerexDataGridView();
+            this.colFileID = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colFileShortName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colFileName = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.colFileSize = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.colFileDate = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colFileType = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.colFilePath = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colFileMimeName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.open = new System.Windows.Forms.DataGridViewLinkColumn();
             this.tsFileActions = new System.Windows.Forms.ToolStrip();
             this.lblFileCaption = new System.Windows.Forms.ToolStripLabel();
-            this.btnFileSelectAll = new System.Windows.Forms.ToolStripButton();
-            this.btnFileClearSelection = new System.Windows.Forms.ToolStripButton();
+            this.btnAddFolderFile = new System.Windows.Forms.ToolStripButton();
+            this.btnDeleteFolderFile = new System.Windows.Forms.ToolStripButton();
             this.scEditor = new System.Windows.Forms.SplitContainer();
-            this.panelEditor = new eLib.branerexPanel(this.components);
+            this.panelEditor = new branerexPanel(this.components);
             this.panelEditorToolbar = new System.Windows.Forms.Panel();
             this.chkModify = new System.Windows.Forms.CheckBox();
             this.tsModify = new System.Windows.Forms.ToolStrip();
             this.lblModifyCaption = new System.Windows.Forms.ToolStripLabel();
             this.tsbModifyEntity = new System.Windows.Forms.ToolStripButton();
-            this.btnModifyConfirm = new System.Windows.Forms.ToolStripButton();
+            this.btnModifyOk = new System.Windows.Forms.ToolStripButton();
             this.lblModifyStatus = new System.Windows.Forms.ToolStripLabel();
-            this.btnModifyApply = new System.Windows.Forms.ToolStripButton();
+            this.btnModifyCancel = new System.Windows.Forms.ToolStripButton();
             this.lblUploadCaption = new System.Windows.Forms.ToolStripLabel();
             this.lblStatus = new System.Windows.Forms.ToolStripStatusLabel();
             this.ssView = new System.Windows.Forms.StatusStrip();
@@ -97,7 +95,7 @@ namespace PriteVik
             this.panelAntet.SuspendLayout();
             this.tsMenu.SuspendLayout();
             this.paneltoolbar.SuspendLayout();
-            this.panelFileToolbar.SuspendLayout();
+            this.panelExport.SuspendLayout();
             this.tsExport.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.scFilter)).BeginInit();
             this.scFilter.Panel1.SuspendLayout();
@@ -108,9 +106,9 @@ namespace PriteVik
             ((System.ComponentModel.ISupportInitialize)(this.gridFilters)).BeginInit();
             this.filterToolStrip.SuspendLayout();
             this.panelFilterHost.SuspendLayout();
-            this.filtersTab.SuspendLayout();
+            this.tpFilterTree.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.treeFilters)).BeginInit();
-            this.tsEditor.SuspendLayout();
+            this.tsTreeFilters.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.scFiles)).BeginInit();
             this.scFiles.Panel2.SuspendLayout();
             this.scFiles.SuspendLayout();
@@ -172,7 +170,7 @@ namespace PriteVik
             this.btnFilter,
             this.toolStripSeparator3,
             this.btnAdd,
-            this.btnFilterClear,
+            this.btnSaveAs,
             this.btnAddRoot,
             this.btnAddfolder,
             this.btnAddfile,
@@ -181,8 +179,8 @@ namespace PriteVik
             this.separatorUpload,
             this.btnUploadFile,
             this.btnDownloadFile,
-            this.btnFileExport,
-            this.btnFileRefresh});
+            this.btnFiles,
+            this.btnDeleteFile});
             this.tsMenu.Location = new System.Drawing.Point(0, 0);
             this.tsMenu.Name = "tsMenu";
             this.tsMenu.Size = new System.Drawing.Size(1277, 25);
@@ -228,17 +226,17 @@ namespace PriteVik
             this.btnAdd.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.btnAdd.Click += new System.EventHandler(this.OnAddViewRowClick);
             // 
-            // btnFilterClear
+            // btnSaveAs
             // 
-            this.btnFilterClear.ForeColor = System.Drawing.Color.Black;
-            this.btnFilterClear.Image = ((System.Drawing.Image)(resources.GetObject("toolStripBtnSaveAs.Image")));
-            this.btnFilterClear.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.btnFilterClear.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.btnFilterClear.Name = "toolStripBtnSaveAs";
-            this.btnFilterClear.Size = new System.Drawing.Size(23, 22);
-            this.btnFilterClear.Text = "toolStripBtnSaveAs";
-            this.btnFilterClear.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.btnFilterClear.Visible = false;
+            this.btnSaveAs.ForeColor = System.Drawing.Color.Black;
+            this.btnSaveAs.Image = ((System.Drawing.Image)(resources.GetObject("toolStripBtnSaveAs.Image")));
+            this.btnSaveAs.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.btnSaveAs.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnSaveAs.Name = "toolStripBtnSaveAs";
+            this.btnSaveAs.Size = new System.Drawing.Size(23, 22);
+            this.btnSaveAs.Text = "toolStripBtnSaveAs";
+            this.btnSaveAs.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.btnSaveAs.Visible = false;
             // 
             // btnAddRoot
             // 
@@ -337,29 +335,29 @@ namespace PriteVik
             this.btnDownloadFile.Visible = false;
             this.btnDownloadFile.Click += new System.EventHandler(this.OnDownloadClick);
             // 
-            // btnFileExport
+            // btnFiles
             // 
-            this.btnFileExport.Image = ((System.Drawing.Image)(resources.GetObject("btnCut.Image")));
-            this.btnFileExport.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.btnFileExport.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.btnFileExport.Name = "btnCut";
-            this.btnFileExport.Size = new System.Drawing.Size(45, 22);
-            this.btnFileExport.Text = "Cut";
-            this.btnFileExport.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.btnFileExport.Visible = false;
-            this.btnFileExport.Click += new System.EventHandler(this.OnFilesClick);
+            this.btnFiles.Image = ((System.Drawing.Image)(resources.GetObject("btnCut.Image")));
+            this.btnFiles.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.btnFiles.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnFiles.Name = "btnCut";
+            this.btnFiles.Size = new System.Drawing.Size(45, 22);
+            this.btnFiles.Text = "Cut";
+            this.btnFiles.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.btnFiles.Visible = false;
+            this.btnFiles.Click += new System.EventHandler(this.OnFilesClick);
             // 
-            // btnFileRefresh
+            // btnDeleteFile
             // 
-            this.btnFileRefresh.Image = ((System.Drawing.Image)(resources.GetObject("btnPaste.Image")));
-            this.btnFileRefresh.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.btnFileRefresh.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.btnFileRefresh.Name = "btnPaste";
-            this.btnFileRefresh.Size = new System.Drawing.Size(57, 22);
-            this.btnFileRefresh.Text = "Șterge";
-            this.btnFileRefresh.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.btnFileRefresh.Visible = false;
-            this.btnFileRefresh.Click += new System.EventHandler(this.OnDeleteClick);
+            this.btnDeleteFile.Image = ((System.Drawing.Image)(resources.GetObject("btnPaste.Image")));
+            this.btnDeleteFile.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.btnDeleteFile.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnDeleteFile.Name = "btnPaste";
+            this.btnDeleteFile.Size = new System.Drawing.Size(57, 22);
+            this.btnDeleteFile.Text = "Șterge";
+            this.btnDeleteFile.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.btnDeleteFile.Visible = false;
+            this.btnDeleteFile.Click += new System.EventHandler(this.OnDeleteClick);
             // 
             // separatorToolbarTwo
             // 
@@ -368,7 +366,7 @@ namespace PriteVik
             // 
             // paneltoolbar
             // 
-            this.paneltoolbar.Controls.Add(this.panelFileToolbar);
+            this.paneltoolbar.Controls.Add(this.panelExport);
             this.paneltoolbar.Controls.Add(this.tsMenu);
             this.paneltoolbar.AutoSize = true;
             this.paneltoolbar.Dock = System.Windows.Forms.DockStyle.Top;
@@ -377,65 +375,65 @@ namespace PriteVik
             this.paneltoolbar.Size = new System.Drawing.Size(1277, 25);
             this.paneltoolbar.TabIndex = 2827;
             // 
-            // panelFileToolbar
+            // panelExport
             // 
-            this.panelFileToolbar.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            this.panelExport.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.panelFileToolbar.BackColor = System.Drawing.Color.Gainsboro;
-            this.panelFileToolbar.Controls.Add(this.tsExport);
-            this.panelFileToolbar.Location = new System.Drawing.Point(641, 0);
-            this.panelFileToolbar.Name = "panel1";
-            this.panelFileToolbar.Size = new System.Drawing.Size(636, 25);
-            this.panelFileToolbar.TabIndex = 1;
-            this.panelFileToolbar.Visible = false;
+            this.panelExport.BackColor = System.Drawing.Color.Gainsboro;
+            this.panelExport.Controls.Add(this.tsExport);
+            this.panelExport.Location = new System.Drawing.Point(641, 0);
+            this.panelExport.Name = "panel1";
+            this.panelExport.Size = new System.Drawing.Size(636, 25);
+            this.panelExport.TabIndex = 1;
+            this.panelExport.Visible = false;
             // 
             // tsExport
             // 
             this.tsExport.BackColor = System.Drawing.Color.Transparent;
             this.tsExport.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.tsExport.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.btnUploadCancel,
-            this.btnFilterSave,
-            this.btnUploadStart});
+            this.tsbExpWord,
+            this.tsbExpPDF,
+            this.tsbExpExcel});
             this.tsExport.Location = new System.Drawing.Point(517, 1);
             this.tsExport.Name = "tsExport";
             this.tsExport.Size = new System.Drawing.Size(119, 25);
             this.tsExport.TabIndex = 2827;
             this.tsExport.Text = "toolStrip3";
             // 
-            // btnUploadCancel
+            // tsbExpWord
             // 
-            this.btnUploadCancel.Image = ((System.Drawing.Image)(resources.GetObject("tsbExpWord.Image")));
-            this.btnUploadCancel.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.btnUploadCancel.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.btnUploadCancel.Name = "tsbExpWord";
-            this.btnUploadCancel.Size = new System.Drawing.Size(39, 22);
-            this.btnUploadCancel.Text = "Word";
-            this.btnUploadCancel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.btnUploadCancel.Click += new System.EventHandler(this.OnExportHtmlClick);
+            this.tsbExpWord.Image = ((System.Drawing.Image)(resources.GetObject("tsbExpWord.Image")));
+            this.tsbExpWord.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.tsbExpWord.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbExpWord.Name = "tsbExpWord";
+            this.tsbExpWord.Size = new System.Drawing.Size(39, 22);
+            this.tsbExpWord.Text = "Word";
+            this.tsbExpWord.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.tsbExpWord.Click += new System.EventHandler(this.OnExportHtmlClick);
             // 
-            // btnFilterSave
+            // tsbExpPDF
             // 
-            this.btnFilterSave.Image = ((System.Drawing.Image)(resources.GetObject("tsbExpPDF.Image")));
-            this.btnFilterSave.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.btnFilterSave.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.btnFilterSave.Name = "tsbExpPDF";
-            this.btnFilterSave.Size = new System.Drawing.Size(36, 22);
-            this.btnFilterSave.Text = "PDF";
-            this.btnFilterSave.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.btnFilterSave.Click += new System.EventHandler(this.OnExportPdfClick);
+            this.tsbExpPDF.Image = ((System.Drawing.Image)(resources.GetObject("tsbExpPDF.Image")));
+            this.tsbExpPDF.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.tsbExpPDF.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbExpPDF.Name = "tsbExpPDF";
+            this.tsbExpPDF.Size = new System.Drawing.Size(36, 22);
+            this.tsbExpPDF.Text = "PDF";
+            this.tsbExpPDF.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.tsbExpPDF.Click += new System.EventHandler(this.OnExportPdfClick);
             // 
-            // btnUploadStart
+            // tsbExpExcel
             // 
-            this.btnUploadStart.Enabled = false;
-            this.btnUploadStart.Image = ((System.Drawing.Image)(resources.GetObject("tsbExpExcel.Image")));
-            this.btnUploadStart.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.btnUploadStart.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.btnUploadStart.Name = "tsbExpExcel";
-            this.btnUploadStart.Size = new System.Drawing.Size(43, 22);
-            this.btnUploadStart.Text = "Excel";
-            this.btnUploadStart.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.btnUploadStart.Click += new System.EventHandler(this.OnExportExcelClick);
+            this.tsbExpExcel.Enabled = false;
+            this.tsbExpExcel.Image = ((System.Drawing.Image)(resources.GetObject("tsbExpExcel.Image")));
+            this.tsbExpExcel.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.tsbExpExcel.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbExpExcel.Name = "tsbExpExcel";
+            this.tsbExpExcel.Size = new System.Drawing.Size(43, 22);
+            this.tsbExpExcel.Text = "Excel";
+            this.tsbExpExcel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.tsbExpExcel.Click += new System.EventHandler(this.OnExportExcelClick);
             // 
             // scFilter
             // 
@@ -470,7 +468,7 @@ namespace PriteVik
             // 
             this.tcView.Alignment = System.Windows.Forms.TabAlignment.Left;
             this.tcView.Controls.Add(this.tpFilterGrid);
-            this.tcView.Controls.Add(this.filtersTab);
+            this.tcView.Controls.Add(this.tpFilterTree);
             this.tcView.Controls.Add(this.tpSettings);
             this.tcView.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tcView.Location = new System.Drawing.Point(0, 0);
@@ -526,8 +524,8 @@ namespace PriteVik
             this.filterToolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.btnFilterApply,
             this.btnGridReset,
-            this.btnEditorPrint,
-            this.btnEditorRefresh});
+            this.btnAddGridFilter,
+            this.btnParticular});
             this.filterToolStrip.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.filterToolStrip.Location = new System.Drawing.Point(3, 3);
             this.filterToolStrip.Name = "branerexGridToolStrip1";
@@ -551,27 +549,27 @@ namespace PriteVik
             this.btnGridReset.Name = "btnGridReset";
             this.btnGridReset.Size = new System.Drawing.Size(31, 22);
             this.btnGridReset.Text = "Reset";
-            this.btnGridReset.Click += new System.EventHandler(this.OnFilterCommit);
+            this.btnGridReset.Click += new System.EventHandler(this.OnGridResetClick);
             // 
-            // btnEditorPrint
+            // btnAddGridFilter
             // 
-            this.btnEditorPrint.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.btnEditorPrint.Image = ((System.Drawing.Image)(resources.GetObject("btnAddGridFilter.Image")));
-            this.btnEditorPrint.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.btnEditorPrint.Name = "btnAddGridFilter";
-            this.btnEditorPrint.Size = new System.Drawing.Size(35, 22);
-            this.btnEditorPrint.Text = "Filtre soft";
-            this.btnEditorPrint.Visible = false;
+            this.btnAddGridFilter.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.btnAddGridFilter.Image = ((System.Drawing.Image)(resources.GetObject("btnAddGridFilter.Image")));
+            this.btnAddGridFilter.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnAddGridFilter.Name = "btnAddGridFilter";
+            this.btnAddGridFilter.Size = new System.Drawing.Size(35, 22);
+            this.btnAddGridFilter.Text = "Filtre soft";
+            this.btnAddGridFilter.Visible = false;
             // 
-            // btnEditorRefresh
+            // btnParticular
             // 
-            this.btnEditorRefresh.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.btnEditorRefresh.Enabled = false;
-            this.btnEditorRefresh.Image = ((System.Drawing.Image)(resources.GetObject("particularToolStripButton.Image")));
-            this.btnEditorRefresh.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.btnEditorRefresh.Name = "particularToolStripButton";
-            this.btnEditorRefresh.Size = new System.Drawing.Size(71, 22);
-            this.btnEditorRefresh.Text = "Particular";
+            this.btnParticular.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.btnParticular.Enabled = false;
+            this.btnParticular.Image = ((System.Drawing.Image)(resources.GetObject("particularToolStripButton.Image")));
+            this.btnParticular.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnParticular.Name = "particularToolStripButton";
+            this.btnParticular.Size = new System.Drawing.Size(71, 22);
+            this.btnParticular.Text = "Particular";
             // 
             // panelFilterHost
             // 
@@ -615,16 +613,16 @@ namespace PriteVik
             this.filterMessageLabel.Size = new System.Drawing.Size(374, 20);
             this.filterMessageLabel.TabIndex = 2828;
             // 
-            // filtersTab
+            // tpFilterTree
             // 
-            this.filtersTab.BackColor = System.Drawing.Color.Gainsboro;
-            this.filtersTab.Controls.Add(this.treeFilters);
-            this.filtersTab.Controls.Add(this.tsEditor);
-            this.filtersTab.Location = new System.Drawing.Point(23, 4);
-            this.filtersTab.Name = "tpFilterTree";
-            this.filtersTab.Size = new System.Drawing.Size(172, 438);
-            this.filtersTab.TabIndex = 1;
-            this.filtersTab.Text = "Filtre strict";
+            this.tpFilterTree.BackColor = System.Drawing.Color.Gainsboro;
+            this.tpFilterTree.Controls.Add(this.treeFilters);
+            this.tpFilterTree.Controls.Add(this.tsTreeFilters);
+            this.tpFilterTree.Location = new System.Drawing.Point(23, 4);
+            this.tpFilterTree.Name = "tpFilterTree";
+            this.tpFilterTree.Size = new System.Drawing.Size(172, 438);
+            this.tpFilterTree.TabIndex = 1;
+            this.tpFilterTree.Text = "Filtre strict";
             // 
             // treeFilters
             // 
@@ -650,35 +648,35 @@ namespace PriteVik
             this.treeFilters.Table = null;
             this.treeFilters.TypeFieldName = null;
             // 
-            // tsEditor
+            // tsTreeFilters
             // 
-            this.tsEditor.BackColor = System.Drawing.Color.WhiteSmoke;
-            this.tsEditor.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.btnEditorSave,
-            this.btnEditorCancel,
+            this.tsTreeFilters.BackColor = System.Drawing.Color.WhiteSmoke;
+            this.tsTreeFilters.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.btnTreeFilterApply,
+            this.btnTreeFilterReset,
             this.btnEditorNew,
             this.btnEditorDelete});
-            this.tsEditor.Location = new System.Drawing.Point(3, 3);
-            this.tsEditor.Name = "branerexTreeToolStrip2";
-            this.tsEditor.Size = new System.Drawing.Size(166, 25);
-            this.tsEditor.TabIndex = 2;
-            this.tsEditor.Text = "toolStrip1";
+            this.tsTreeFilters.Location = new System.Drawing.Point(3, 3);
+            this.tsTreeFilters.Name = "branerexTreeToolStrip2";
+            this.tsTreeFilters.Size = new System.Drawing.Size(166, 25);
+            this.tsTreeFilters.TabIndex = 2;
+            this.tsTreeFilters.Text = "toolStrip1";
             // 
-            // btnEditorSave
+            // btnTreeFilterApply
             // 
-            this.btnEditorSave.Image = ((System.Drawing.Image)(resources.GetObject("btnTreeReset.Image")));
-            this.btnEditorSave.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.btnEditorSave.Name = "btnTreeReset";
-            this.btnEditorSave.Size = new System.Drawing.Size(31, 22);
-            this.btnEditorSave.Text = "...";
+            this.btnTreeFilterApply.Image = ((System.Drawing.Image)(resources.GetObject("btnTreeReset.Image")));
+            this.btnTreeFilterApply.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnTreeFilterApply.Name = "btnTreeReset";
+            this.btnTreeFilterApply.Size = new System.Drawing.Size(31, 22);
+            this.btnTreeFilterApply.Text = "...";
             // 
-            // btnEditorCancel
+            // btnTreeFilterReset
             // 
-            this.btnEditorCancel.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton1.Image")));
-            this.btnEditorCancel.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.btnEditorCancel.Name = "toolStripButton1";
-            this.btnEditorCancel.Size = new System.Drawing.Size(23, 22);
-            this.btnEditorCancel.Text = "Reset";
+            this.btnTreeFilterReset.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton1.Image")));
+            this.btnTreeFilterReset.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnTreeFilterReset.Name = "toolStripButton1";
+            this.btnTreeFilterReset.Size = new System.Drawing.Size(23, 22);
+            this.btnTreeFilterReset.Text = "Reset";
             // 
             // btnEditorNew
             // 
@@ -744,11 +742,11 @@ namespace PriteVik
             dataGridViewCellStyle4.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
             this.gridFile.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle4;
             this.gridFile.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.colFileID,
+            this.colFileShortName,
             this.colFileName,
-            this.colFileSize,
-            this.colFileDate,
             this.colFileType,
-            this.colFilePath,
+            this.colFileMimeName,
             this.open});
             dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle3.BackColor = System.Drawing.SystemColors.Window;
@@ -786,28 +784,28 @@ namespace PriteVik
             this.gridFile.TabIndex = 0;
             this.gridFile.Table = null;
             // 
+            // colFileID
+            // 
+            this.colFileID.DataPropertyName = "FileID";
+            this.colFileID.HeaderText = "FileID";
+            this.colFileID.Name = "FileID";
+            this.colFileID.Visible = false;
+            // 
+            // colFileShortName
+            // 
+            this.colFileShortName.DataPropertyName = "FileShortName";
+            this.colFileShortName.HeaderText = "Denumire";
+            this.colFileShortName.Name = "FileShortName";
+            this.colFileShortName.ReadOnly = true;
+            this.colFileShortName.Width = 200;
+            // 
             // colFileName
             // 
-            this.colFileName.DataPropertyName = "FileID";
-            this.colFileName.HeaderText = "FileID";
-            this.colFileName.Name = "FileID";
+            this.colFileName.DataPropertyName = "FileName";
+            this.colFileName.HeaderText = "Nume fișier";
+            this.colFileName.Name = "FileName";
             this.colFileName.Visible = false;
-            // 
-            // colFileSize
-            // 
-            this.colFileSize.DataPropertyName = "FileShortName";
-            this.colFileSize.HeaderText = "Denumire";
-            this.colFileSize.Name = "FileShortName";
-            this.colFileSize.ReadOnly = true;
-            this.colFileSize.Width = 200;
-            // 
-            // colFileDate
-            // 
-            this.colFileDate.DataPropertyName = "FileName";
-            this.colFileDate.HeaderText = "Nume fișier";
-            this.colFileDate.Name = "FileName";
-            this.colFileDate.Visible = false;
-            this.colFileDate.Width = 180;
+            this.colFileName.Width = 180;
             // 
             // colFileType
             // 
@@ -817,12 +815,12 @@ namespace PriteVik
             this.colFileType.ReadOnly = true;
             this.colFileType.Width = 80;
             // 
-            // colFilePath
+            // colFileMimeName
             // 
-            this.colFilePath.DataPropertyName = "FileMimeName";
-            this.colFilePath.HeaderText = "Format memorie";
-            this.colFilePath.Name = "FileMimeName";
-            this.colFilePath.ReadOnly = true;
+            this.colFileMimeName.DataPropertyName = "FileMimeName";
+            this.colFileMimeName.HeaderText = "Format memorie";
+            this.colFileMimeName.Name = "FileMimeName";
+            this.colFileMimeName.ReadOnly = true;
             // 
             // open
             // 
@@ -836,8 +834,8 @@ namespace PriteVik
             this.tsFileActions.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.tsFileActions.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.lblFileCaption,
-            this.btnFileSelectAll,
-            this.btnFileClearSelection});
+            this.btnAddFolderFile,
+            this.btnDeleteFolderFile});
             this.tsFileActions.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.tsFileActions.Location = new System.Drawing.Point(0, 0);
             this.tsFileActions.Name = "branerexToolStrip1";
@@ -851,23 +849,23 @@ namespace PriteVik
             this.lblFileCaption.Size = new System.Drawing.Size(85, 23);
             this.lblFileCaption.Text = "Selectează :";
             // 
-            // btnFileSelectAll
+            // btnAddFolderFile
             // 
-            this.btnFileSelectAll.Image = ((System.Drawing.Image)(resources.GetObject("btnOkFile.Image")));
-            this.btnFileSelectAll.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.btnFileSelectAll.Name = "btnOkFile";
-            this.btnFileSelectAll.Size = new System.Drawing.Size(83, 22);
-            this.btnFileSelectAll.Text = "<adaugare selectiva>";
-            this.btnFileSelectAll.Click += new System.EventHandler(this.OnRefreshClick);
+            this.btnAddFolderFile.Image = ((System.Drawing.Image)(resources.GetObject("btnOkFile.Image")));
+            this.btnAddFolderFile.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnAddFolderFile.Name = "btnOkFile";
+            this.btnAddFolderFile.Size = new System.Drawing.Size(83, 22);
+            this.btnAddFolderFile.Text = "<adaugare selectiva>";
+            this.btnAddFolderFile.Click += new System.EventHandler(this.OnAddFolderFileClick);
             // 
-            // btnFileClearSelection
+            // btnDeleteFolderFile
             // 
-            this.btnFileClearSelection.Image = ((System.Drawing.Image)(resources.GetObject("btnCancelFile.Image")));
-            this.btnFileClearSelection.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.btnFileClearSelection.Name = "btnCancelFile";
-            this.btnFileClearSelection.Size = new System.Drawing.Size(94, 22);
-            this.btnFileClearSelection.Text = "Șterge";
-            this.btnFileClearSelection.Click += new System.EventHandler(this.OnReloadClick);
+            this.btnDeleteFolderFile.Image = ((System.Drawing.Image)(resources.GetObject("btnCancelFile.Image")));
+            this.btnDeleteFolderFile.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnDeleteFolderFile.Name = "btnCancelFile";
+            this.btnDeleteFolderFile.Size = new System.Drawing.Size(94, 22);
+            this.btnDeleteFolderFile.Text = "Șterge";
+            this.btnDeleteFolderFile.Click += new System.EventHandler(this.OnDeleteFolderFileClick);
             // 
             // scEditor
             // 
@@ -898,7 +896,7 @@ namespace PriteVik
             this.panelEditor.Name = "panelEditor";
             this.panelEditor.Size = new System.Drawing.Size(454, 190);
             this.panelEditor.TabIndex = 1;
-            this.panelEditor.Validating += new System.ComponentModel.CancelEventHandler(this.HandleEditorClosing);
+            this.panelEditor.Validating += new System.ComponentModel.CancelEventHandler(this.OnEditorValidating);
             // 
             // panelEditorToolbar
             // 
@@ -927,9 +925,9 @@ namespace PriteVik
             this.tsModify.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.lblModifyCaption,
             this.tsbModifyEntity,
-            this.btnModifyConfirm,
+            this.btnModifyOk,
             this.lblModifyStatus,
-            this.btnModifyApply,
+            this.btnModifyCancel,
             this.lblUploadCaption});
             this.tsModify.Location = new System.Drawing.Point(0, 0);
             this.tsModify.Name = "branerexToolStrip2";
@@ -954,17 +952,17 @@ namespace PriteVik
             this.tsbModifyEntity.TextDirection = System.Windows.Forms.ToolStripTextDirection.Horizontal;
             this.tsbModifyEntity.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             // 
-            // btnModifyConfirm
+            // btnModifyOk
             // 
-            this.btnModifyConfirm.BackColor = System.Drawing.Color.Transparent;
-            this.btnModifyConfirm.ForeColor = System.Drawing.Color.Blue;
-            this.btnModifyConfirm.Image = ((System.Drawing.Image)(resources.GetObject("btnOk.Image")));
-            this.btnModifyConfirm.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.btnModifyConfirm.Name = "btnOk";
-            this.btnModifyConfirm.Size = new System.Drawing.Size(79, 26);
-            this.btnModifyConfirm.Text = "Acceptă";
-            this.btnModifyConfirm.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.btnModifyConfirm.Visible = false;
+            this.btnModifyOk.BackColor = System.Drawing.Color.Transparent;
+            this.btnModifyOk.ForeColor = System.Drawing.Color.Blue;
+            this.btnModifyOk.Image = ((System.Drawing.Image)(resources.GetObject("btnOk.Image")));
+            this.btnModifyOk.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnModifyOk.Name = "btnOk";
+            this.btnModifyOk.Size = new System.Drawing.Size(79, 26);
+            this.btnModifyOk.Text = "Acceptă";
+            this.btnModifyOk.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.btnModifyOk.Visible = false;
             // 
             // lblModifyStatus
             // 
@@ -972,17 +970,17 @@ namespace PriteVik
             this.lblModifyStatus.Size = new System.Drawing.Size(0, 26);
             this.lblModifyStatus.Text = "   ";
             // 
-            // btnModifyApply
+            // btnModifyCancel
             // 
-            this.btnModifyApply.BackColor = System.Drawing.Color.Transparent;
-            this.btnModifyApply.ForeColor = System.Drawing.Color.Blue;
-            this.btnModifyApply.Image = ((System.Drawing.Image)(resources.GetObject("btnCancel.Image")));
-            this.btnModifyApply.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.btnModifyApply.Name = "btnCancel";
-            this.btnModifyApply.Size = new System.Drawing.Size(87, 26);
-            this.btnModifyApply.Text = "Renunţă";
-            this.btnModifyApply.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.btnModifyApply.Visible = false;
+            this.btnModifyCancel.BackColor = System.Drawing.Color.Transparent;
+            this.btnModifyCancel.ForeColor = System.Drawing.Color.Blue;
+            this.btnModifyCancel.Image = ((System.Drawing.Image)(resources.GetObject("btnCancel.Image")));
+            this.btnModifyCancel.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnModifyCancel.Name = "btnCancel";
+            this.btnModifyCancel.Size = new System.Drawing.Size(87, 26);
+            this.btnModifyCancel.Text = "Renunţă";
+            this.btnModifyCancel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.btnModifyCancel.Visible = false;
             // 
             // lblUploadCaption
             // 
@@ -1018,12 +1016,12 @@ namespace PriteVik
             this.BranerexIntl = 0;
             this.Text = "View";
             this.TransparencyKey = System.Drawing.Color.White;
-            this.Activated += new System.EventHandler(this.OnViewShown);
+            this.Activated += new System.EventHandler(this.OnViewActivated);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.OnViewFormClosed);
             this.Load += new System.EventHandler(this.UpdateEditorPanel);
-            this.Scroll += new System.Windows.Forms.ScrollEventHandler(this.OnGridScroll);
+            this.Scroll += new System.Windows.Forms.ScrollEventHandler(this.OnViewScroll);
             this.Click += new System.EventHandler(this.OnActivateView);
-            this.Resize += new System.EventHandler(this.OnGridPlaceholder);
+            this.Resize += new System.EventHandler(this.OnViewResize);
             this.Controls.SetChildIndex(this.paneltoolbar, 0);
             this.Controls.SetChildIndex(this.panelAntet, 0);
             this.pUD.ResumeLayout(false);
@@ -1033,8 +1031,8 @@ namespace PriteVik
             this.tsMenu.ResumeLayout(false);
             this.paneltoolbar.ResumeLayout(false);
             this.paneltoolbar.PerformLayout();
-            this.panelFileToolbar.ResumeLayout(false);
-            this.panelFileToolbar.PerformLayout();
+            this.panelExport.ResumeLayout(false);
+            this.panelExport.PerformLayout();
             this.tsExport.ResumeLayout(false);
             this.tsExport.PerformLayout();
             this.scFilter.Panel1.ResumeLayout(false);
@@ -1047,10 +1045,10 @@ namespace PriteVik
             this.filterToolStrip.ResumeLayout(false);
             this.panelFilterHost.ResumeLayout(false);
             this.panelFilterHost.PerformLayout();
-            this.filtersTab.ResumeLayout(false);
-            this.filtersTab.PerformLayout();
+            this.tpFilterTree.ResumeLayout(false);
+            this.tpFilterTree.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.treeFilters)).EndInit();
-            this.tsEditor.ResumeLayout(false);
+            this.tsTreeFilters.ResumeLayout(false);
             this.scFiles.Panel2.ResumeLayout(false);
             this.scFiles.Panel2.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.scFiles)).EndInit();

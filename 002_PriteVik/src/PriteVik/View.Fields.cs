@@ -42,16 +42,16 @@ namespace PriteVik
 		private ToolStripButton btnFilterApply;
 		protected PublicToolStrip tsMenu;
 		public System.Windows.Forms.TabPage tpFilterGrid;
-		private ToolStripButton btnFilterClear;
-		private ToolStripButton btnFilterSave;
+		private ToolStripButton btnSaveAs;
+		private ToolStripButton tsbExpPDF;
 		public SplitContainer scEditor;
 		public branerexPanel panelEditor;
-		private ToolStripButton btnEditorPrint;
-		private ToolStripButton btnEditorRefresh;
-		private TabPage filtersTab;
-		private PublicToolStrip tsEditor;
-		private ToolStripButton btnEditorSave;
-		private ToolStripButton btnEditorCancel;
+		private ToolStripButton btnAddGridFilter;
+		private ToolStripButton btnParticular;
+		private TabPage tpFilterTree;
+		private PublicToolStrip tsTreeFilters;
+		private ToolStripButton btnTreeFilterApply;
+		private ToolStripButton btnTreeFilterReset;
 		private ToolStripButton btnEditorNew;
 		private ToolStripButton btnEditorDelete;
 		private Panel panelEditorToolbar;
@@ -59,30 +59,30 @@ namespace PriteVik
 		private ToolStrip tsModify;
 		private ToolStripLabel lblModifyCaption;
 		public ToolStripButton tsbModifyEntity;
-		private ToolStripButton btnModifyConfirm;
+		private ToolStripButton btnModifyOk;
 		private ToolStripLabel lblModifyStatus;
-		private ToolStripButton btnModifyApply;
+		private ToolStripButton btnModifyCancel;
 		private ToolStripLabel lblUploadCaption;
 		private ToolStripSeparator separatorUpload;
 		public ToolStripButton btnUploadFile;
 		public ToolStripButton btnDownloadFile;
-		private ToolStripButton btnUploadCancel;
-		private ToolStripButton btnUploadStart;
-		private Panel panelFileToolbar;
-		private ToolStripButton btnFileExport;
+		private ToolStripButton tsbExpWord;
+		private ToolStripButton tsbExpExcel;
+		private Panel panelExport;
+		private ToolStripButton btnFiles;
 		public ToolStrip tsExport;
-		private ToolStripButton btnFileRefresh;
+		private ToolStripButton btnDeleteFile;
 		public SplitContainer scFiles;
 		private ToolStrip tsFileActions;
 		private ToolStripLabel lblFileCaption;
-		private ToolStripButton btnFileSelectAll;
-		private ToolStripButton btnFileClearSelection;
+		private ToolStripButton btnAddFolderFile;
+		private ToolStripButton btnDeleteFolderFile;
 		public branerexDataGridView gridFile;
+		private DataGridViewTextBoxColumn colFileID;
+		private DataGridViewTextBoxColumn colFileShortName;
 		private DataGridViewTextBoxColumn colFileName;
-		private DataGridViewTextBoxColumn colFileSize;
-		private DataGridViewTextBoxColumn colFileDate;
 		private DataGridViewTextBoxColumn colFileType;
-		private DataGridViewTextBoxColumn colFilePath;
+		private DataGridViewTextBoxColumn colFileMimeName;
 		public DataGridViewLinkColumn open;
 		public System.Windows.Forms.ToolStripButton btnGridReset;
         #region Declarations
@@ -105,20 +105,20 @@ namespace PriteVik
 		public string strFilters = string.Empty;
 		public DataRow newRow = null;
 		public DataGridViewRow currentGridRow = null;
-		internal bool flagAllowAdd;
-		internal bool flagAllowDelete;
+		internal bool singleEntity;
+		internal bool libraryChildEntity;
 		public bool NewDocument = false;
 
 		private SortOrder sortOrder = SortOrder.Ascending;
 
 		private DataTable clientTable;
-		private DataTable dtFolderFilesCache;
-		private DataTable dtFilesCache;
+		private DataTable tableList;
+		private DataTable tableListFilter;
 
 		private string childTableName;
 		private string childFieldID;
 		private string childFileName;
-		private string strSearchText;
+		private string typeFieldName;
 		private string addParentCaption;
 		private string addChildCaption;
 
@@ -136,10 +136,10 @@ namespace PriteVik
 
 		private Int32 filtersType=0;
 		private Int32 filtersDock=0;
-		private Boolean flagShowFilters;
-		private Boolean flagShowFolders;
-		private Boolean flagShowFiles;
-		private Boolean flagShowExport;
+		private Boolean lookupDatabase;
+		private Boolean hasAttachement;
+		private Boolean hasFiles;
+		private Boolean hasExport;
 
 		public Control ViewItem = null;
 		public bool bBlockActivity;
@@ -173,16 +173,16 @@ namespace PriteVik
 					this.tsMenu.Font = Utils.basefont;
 				}
 				this.Load += new System.EventHandler(this.ApplyLocalizedText);
-				this.btnModifyApply.Click += new System.EventHandler(this.OnFilterPlaceholderB);
-				this.btnModifyConfirm.Click += new System.EventHandler(this.OnFilterPlaceholderA);
+				this.btnModifyCancel.Click += new System.EventHandler(this.OnModifyCancelClick);
+				this.btnModifyOk.Click += new System.EventHandler(this.OnModifyOkClick);
 		}
 
 		public View(Lookup _lookup):base( _lookup)
 		{
 				InitializeComponent();
 				this.Load += new System.EventHandler(this.ApplyLocalizedText);
-				this.btnModifyApply.Click += new System.EventHandler(this.OnFilterPlaceholderB);
-				this.btnModifyConfirm.Click += new System.EventHandler(this.OnFilterPlaceholderA);
+				this.btnModifyCancel.Click += new System.EventHandler(this.OnModifyCancelClick);
+				this.btnModifyOk.Click += new System.EventHandler(this.OnModifyOkClick);
 		}
 
         protected override void Dispose(bool disposing)

@@ -7,7 +7,7 @@ namespace PriteVik
     public partial class View
     {
         /// <summary>Column of the filter grid (dtFiltersLeft) that holds the type of the filtered column.</summary>
-        public const string FIELD_LOOKUP = Utils.FilterColumnLabel;
+        public const string FIELD_TYPE = Utils.FilterColumnLabel;
 
         /// <summary>GetFiltersView argument that returns the whole filter.</summary>
         public const string FIELD_FILTERS_ALL = "*";

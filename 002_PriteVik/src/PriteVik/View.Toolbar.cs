@@ -110,7 +110,7 @@ namespace PriteVik
             }
         }
 
-        private void HandleEditorClosing(object sender, System.ComponentModel.CancelEventArgs e)
+        private void OnEditorValidating(object sender, System.ComponentModel.CancelEventArgs e)
         {
             CheckPendingEdits();
             if (!EventsEnabled)
@@ -119,8 +119,7 @@ namespace PriteVik
 
         private void CheckPendingEdits()
         {
-            var _cManager = view.panelEditor.Enabled;
-            if (!_cManager)
+            if (!view.panelEditor.Enabled)
             {
                 EventsEnabled = true;
             }
@@ -139,11 +138,9 @@ namespace PriteVik
 
         private void UpdateEditorPanel(object sender, System.EventArgs e)
         {
-            var _cManager = (DesignMode);
-            if (!_cManager)
+            if (!DesignMode)
             {
-                _cManager = (view.BranerexEditorInView) && (view.BranerexSaveType != SaveType.Entity);
-                if (!_cManager)
+                if (!(view.BranerexEditorInView && view.BranerexSaveType != SaveType.Entity))
                 {
                     scEditor.Panel2Collapsed = true;
                     return;
@@ -316,21 +313,21 @@ namespace PriteVik
         {
         }
 
-        private void OnRefreshClick(object sender, System.EventArgs e)
+        private void OnAddFolderFileClick(object sender, System.EventArgs e)
         {
-            RefreshView();
+            AddFolderFile();
         }
 
-        virtual internal void RefreshView()
+        virtual internal void AddFolderFile()
         {
         }
 
-        private void OnReloadClick(object sender, System.EventArgs e)
+        private void OnDeleteFolderFileClick(object sender, System.EventArgs e)
         {
-            ReloadView();
+            DeleteFolderFile();
         }
 
-        virtual internal void ReloadView()
+        virtual internal void DeleteFolderFile()
         {
         }
     }

@@ -67,7 +67,7 @@ namespace PriteVik
             if (view.BranerexFiltersDock == ConstantsBase.DOCK_PositionTop)
             // filter - on the Left part of window
             {
-                if (!IsValidFilter(e.RowIndex, e.FormattedValue.ToString(), ((DataGridView)sender).Rows[e.RowIndex].Cells[FIELD_LOOKUP].Value.ToString()))
+                if (!IsValidFilter(e.RowIndex, e.FormattedValue.ToString(), ((DataGridView)sender).Rows[e.RowIndex].Cells[FIELD_TYPE].Value.ToString()))
                 {
                     filterMessageLabel.Text = Base.GetIntl(ConstantsBase.Current_filter_is_wrong_fill_);
                     scFilter.Refresh();
@@ -135,7 +135,7 @@ namespace PriteVik
 
             string tipCombo;
             if (view.BranerexFiltersDock == ConstantsBase.DOCK_PositionTop)
-                tipCombo = gridFilters.CurrentRow.Cells[FIELD_LOOKUP].Value.ToString();
+                tipCombo = gridFilters.CurrentRow.Cells[FIELD_TYPE].Value.ToString();
             else
                 tipCombo = currentFilterRow[e.ColumnIndex].ToString();
             gridFilters[e.ColumnIndex, e.RowIndex].ErrorText = string.Empty;
@@ -231,11 +231,11 @@ namespace PriteVik
             gridFilters.Refresh();
         }
 
-        void OnFilterPlaceholderA(object sender, EventArgs e)
+        void OnModifyOkClick(object sender, EventArgs e)
         {
         }
 
-        void OnFilterPlaceholderB(object sender, EventArgs e)
+        void OnModifyCancelClick(object sender, EventArgs e)
         {
         }
 
@@ -267,12 +267,12 @@ namespace PriteVik
             if (!views.ContainsValue(this))
                 return;
 
-            foreach (var assr in views)
+            foreach (var pair in views)
             {
-                if (!assr.Value.Equals(this))
+                if (!pair.Value.Equals(this))
                     continue;
 
-                keyStr = assr.Key;
+                keyStr = pair.Key;
             }
 
             if (!string.IsNullOrEmpty(keyStr))
@@ -287,21 +287,21 @@ namespace PriteVik
             BaseActivate();
         }
 
-        void OnGridScroll(object sender, ScrollEventArgs e)
+        void OnViewScroll(object sender, ScrollEventArgs e)
         {
             OnActivateView(null, null);
         }
 
         #endregion
 
-        void OnGridPlaceholder(object sender, EventArgs e)
+        void OnViewResize(object sender, EventArgs e)
         {
         }
 
         /// <summary>
         /// Event procedure  - change activated window (e.g. - Editor window or Filter window)
         /// </summary>
-        void OnViewShown(object sender, EventArgs e)
+        void OnViewActivated(object sender, EventArgs e)
         {
             if (!FillWindow)
                 Activate();
@@ -311,7 +311,7 @@ namespace PriteVik
             Intf.view = this;
         }
 
-        void OnFilterCommit(object sender, EventArgs e)
+        void OnGridResetClick(object sender, EventArgs e)
         {
             if (!ValidNotNullControls(scEditor.Panel2))
                 return;
@@ -337,12 +337,12 @@ namespace PriteVik
 
         internal string FindFilterValue(string field, string val)
         {
-            for (var a = Convert.ToInt32("0"); a < cbFiltersViewValues[field].Length; a++)
+            for (var a = 0; a < cbFiltersViewValues[field].Length; a++)
             {
                 if (!cbFiltersViewValues[field][a].ToString().Contains(Resources.StringResolver.Resolve(1030) + val))
                     continue;
 
-                return cbFiltersViewValues[field][a].ToString().Split(Convert.ToChar("="))[1];
+                return cbFiltersViewValues[field][a].ToString().Split('=')[1];
             }
             return string.Empty;
         }
@@ -350,12 +350,12 @@ namespace PriteVik
 
         internal string FindFilterPart(string field, string val)
         {
-            for (var a = Convert.ToInt32("0"); a < cbFiltersViewValues[field].Length; a++)
+            for (var a = 0; a < cbFiltersViewValues[field].Length; a++)
             {
                 if (!cbFiltersViewValues[field][a].ToString().Contains(val + Resources.StringResolver.Resolve(1030)))
                     continue;
 
-                return cbFiltersViewValues[field][a].ToString().Split(Convert.ToChar("="))[0];
+                return cbFiltersViewValues[field][a].ToString().Split('=')[0];
             }
             return string.Empty;
         }
@@ -365,8 +365,8 @@ namespace PriteVik
             var oldvalues = cbFiltersViewValues[field];
             var newvalues = new object[oldvalues.Length];
 
-            for (var a = Convert.ToInt32("0"); a < oldvalues.Length; a++)
-                newvalues[a] = oldvalues[a].ToString().Split(Convert.ToChar("="))[1];
+            for (var a = 0; a < oldvalues.Length; a++)
+                newvalues[a] = oldvalues[a].ToString().Split('=')[1];
 
             return newvalues;
         }

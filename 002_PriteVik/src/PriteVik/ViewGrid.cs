@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Drawing;
 using System.IO;
-using CONSTANTS = PriteVik.ConstantsBase;
 
 namespace PriteVik
 {
@@ -61,7 +60,7 @@ namespace PriteVik
             if (gridView.SelectedRows.Count != 1)
                 chkModify.Checked = false;
             else
-                chkModify.Checked = chkModify.Checked==false;
+                chkModify.Checked = !chkModify.Checked;
         }
 
         private void gridView_RowEnter(object sender, DataGridViewCellEventArgs e)
@@ -361,8 +360,8 @@ namespace PriteVik
 
                 if (!string.IsNullOrEmpty(entityID))
                 {
-                    if (newRow.Table.Columns.Contains(CONSTANTS.BRANEREX_PARENT))
-                        newRow[CONSTANTS.BRANEREX_PARENT] = entityID;
+                    if (newRow.Table.Columns.Contains(ConstantsBase.BRANEREX_PARENT))
+                        newRow[ConstantsBase.BRANEREX_PARENT] = entityID;
                 }
                 if (string.IsNullOrEmpty(newRow[view.BranerexFieldKey].ToString()))
                 {
@@ -472,7 +471,7 @@ namespace PriteVik
                 gridView.Rows[0].Selected = true;
                 foreach (DataGridViewCell cell in gridView.Rows[0].Cells)
                 {
-                    if (cell.Visible != false)
+                    if (cell.Visible)
                     {
                         gridView.CurrentCell = cell;
                         break;
@@ -596,8 +595,8 @@ namespace PriteVik
                 newRow[this.view.BranerexFieldKey] = this.Intf.newID;
                 if(this.view.BranerexHasAttachement)
                 {
-                    newRow[CONSTANTS.BRANEREX_UPLOAD_ID] = this.view.ExtraText4;
-                    newRow[CONSTANTS.BRANEREX_UPLOAD_SRC] = this.view.ExtraText5;
+                    newRow[ConstantsBase.BRANEREX_UPLOAD_ID] = this.view.ExtraText4;
+                    newRow[ConstantsBase.BRANEREX_UPLOAD_SRC] = this.view.ExtraText5;
                     if (!string.IsNullOrEmpty(this.view.ExtraText4))
                         newRow["Attach"] = (byte[])btConv.ConvertTo(Properties.Resources.Attach,typeof(byte[]));
                     else
@@ -756,10 +755,10 @@ namespace PriteVik
             base.DownloadFile();
             if (gridView.CurrentRow == null)
                 return;
-            if (gridView.CurrentRow.Cells[CONSTANTS.BRANEREX_UPLOAD_ID].Value == null || string.IsNullOrEmpty(gridView.CurrentRow.Cells[CONSTANTS.BRANEREX_UPLOAD_ID].Value.ToString()))
+            if (gridView.CurrentRow.Cells[ConstantsBase.BRANEREX_UPLOAD_ID].Value == null || string.IsNullOrEmpty(gridView.CurrentRow.Cells[ConstantsBase.BRANEREX_UPLOAD_ID].Value.ToString()))
                 return;
             ExtraText2 = gridView.CurrentRow.Cells[view.BranerexFieldKey].Value.ToString();
-            ExtraText1 = Directory.GetCurrentDirectory() + AppendFilePath + BranerexGuid.ToLower().Substring(5) + gridView.CurrentRow.Cells[CONSTANTS.BRANEREX_UPLOAD_ID].Value.ToString();
+            ExtraText1 = Directory.GetCurrentDirectory() + AppendFilePath + BranerexGuid.ToLower().Substring(5) + gridView.CurrentRow.Cells[ConstantsBase.BRANEREX_UPLOAD_ID].Value.ToString();
             BranerexDownload(ExtraText2, ExtraText1, null);
         }
         public override void DeleteFile()
@@ -767,7 +766,7 @@ namespace PriteVik
             base.DeleteFile();
             if (gridView.CurrentRow == null)
                 return;
-            if (gridView.CurrentRow.Cells[CONSTANTS.BRANEREX_UPLOAD_ID].Value == null || string.IsNullOrEmpty(gridView.CurrentRow.Cells[CONSTANTS.BRANEREX_UPLOAD_ID].Value.ToString()))
+            if (gridView.CurrentRow.Cells[ConstantsBase.BRANEREX_UPLOAD_ID].Value == null || string.IsNullOrEmpty(gridView.CurrentRow.Cells[ConstantsBase.BRANEREX_UPLOAD_ID].Value.ToString()))
                 return;
             if (!Utils.ConfirmDeleteFile())
                 return;
@@ -781,13 +780,13 @@ namespace PriteVik
                 if (Utils.StringEquals(dr[view.BranerexFieldKey], ExtraText2))
                 {
                     branerexCommands.Clear();
-                    branerexCommands.Add(branerexUpdate(view.BranerexServerTableName, ExtraText2, view.BranerexFieldKey, "", CONSTANTS.BRANEREX_UPLOAD_ID, CONSTANTS.BRANEREX_ID, false));
-                    branerexCommands.Add(branerexUpdate(view.BranerexServerTableName, ExtraText2, view.BranerexFieldKey, "", CONSTANTS.BRANEREX_UPLOAD_SRC, CONSTANTS.BRANEREX_ID, false));
+                    branerexCommands.Add(branerexUpdate(view.BranerexServerTableName, ExtraText2, view.BranerexFieldKey, "", ConstantsBase.BRANEREX_UPLOAD_ID, ConstantsBase.BRANEREX_ID, false));
+                    branerexCommands.Add(branerexUpdate(view.BranerexServerTableName, ExtraText2, view.BranerexFieldKey, "", ConstantsBase.BRANEREX_UPLOAD_SRC, ConstantsBase.BRANEREX_ID, false));
                     branerexMultiCommand(ref branerexCommands, this);
                     if (!VerifyCommand())
                     {
-                        dr[CONSTANTS.BRANEREX_UPLOAD_ID] = DBNull.Value;
-                        dr[CONSTANTS.BRANEREX_UPLOAD_SRC] = DBNull.Value;
+                        dr[ConstantsBase.BRANEREX_UPLOAD_ID] = DBNull.Value;
+                        dr[ConstantsBase.BRANEREX_UPLOAD_SRC] = DBNull.Value;
                         dr["Attach"] = (byte[])btConv.ConvertTo(Properties.Resources.Attach0, typeof(byte[]));
                     }
                 }
@@ -828,7 +827,7 @@ namespace PriteVik
             if (Utils.StringEquals(gridFile.Columns[gridFile.CurrentCell.ColumnIndex].Name, open.Name))
             {
                 ExtraText2 = gridFile.CurrentRow.Cells[gridFile.BranerexFieldKey].Value.ToString();//id server = destination
-                ExtraText1 = Directory.GetCurrentDirectory() + AppendFilePath + gridFile.CurrentRow.Cells[CONSTANTS.BRANEREX_FILE_NAME].Value.ToString();
+                ExtraText1 = Directory.GetCurrentDirectory() + AppendFilePath + gridFile.CurrentRow.Cells[ConstantsBase.BRANEREX_FILE_NAME].Value.ToString();
                 BranerexDownload(ExtraText2, ExtraText1, null);
             }
                 
@@ -854,9 +853,9 @@ namespace PriteVik
 
         }
 
-        internal override void RefreshView()
+        internal override void AddFolderFile()
         {
-            base.RefreshView();
+            base.AddFolderFile();
             OpenFileDialog openUpload = new OpenFileDialog();
             openUpload.InitialDirectory = @"d:\";
             openUpload.Filter = "All files (*.*)|*.*|Text files|*.txt|Images|*.jpg";
@@ -877,9 +876,9 @@ namespace PriteVik
             }
         }
         
-        internal override void ReloadView()
+        internal override void DeleteFolderFile()
         {
-            base.ReloadView();
+            base.DeleteFolderFile();
             if (!Utils.ConfirmDelete())
                 return;
 
@@ -917,7 +916,7 @@ namespace PriteVik
                         continue;
                     dr["branerexFolderID"] = string.Empty;
                     dr["Attach"] = (byte[])btConv.ConvertTo(Properties.Resources.Attach0, typeof(byte[]));
-                    branerexCommands.Add(branerexUpdate(view.BranerexServerTableName, selectedFileId, view.BranerexFieldKey, "", "branerexFolderID", CONSTANTS.BRANEREX_ID, false));
+                    branerexCommands.Add(branerexUpdate(view.BranerexServerTableName, selectedFileId, view.BranerexFieldKey, "", "branerexFolderID", ConstantsBase.BRANEREX_ID, false));
                 }//reset bmp column
                 DataRow[] drArr1 = dtFolder.Select("psgfolderid = '" + ExtraText3 + "'");
                 if (drArr1 != null && drArr1.Length > 0)
@@ -943,15 +942,15 @@ namespace PriteVik
                 if (gridView.CurrentRow != null)
                 {
                     branerexCommands.Clear();
-                    branerexCommands.Add(branerexUpdate(BranerexServerTableName, ExtraText2, view.BranerexFieldKey, Utils.GetFile(ExtraText1), CONSTANTS.BRANEREX_UPLOAD_ID, CONSTANTS.BRANEREX_ID, false));
-                    branerexCommands.Add(branerexUpdate(BranerexServerTableName, ExtraText2, view.BranerexFieldKey, ExtraText1, CONSTANTS.BRANEREX_UPLOAD_SRC, CONSTANTS.BRANEREX_ID, false));
+                    branerexCommands.Add(branerexUpdate(BranerexServerTableName, ExtraText2, view.BranerexFieldKey, Utils.GetFile(ExtraText1), ConstantsBase.BRANEREX_UPLOAD_ID, ConstantsBase.BRANEREX_ID, false));
+                    branerexCommands.Add(branerexUpdate(BranerexServerTableName, ExtraText2, view.BranerexFieldKey, ExtraText1, ConstantsBase.BRANEREX_UPLOAD_SRC, ConstantsBase.BRANEREX_ID, false));
                     branerexMultiCommand(ref branerexCommands, this);
                     foreach (DataRow dr in BranerexTableList.Rows)
                     {
                         if (Utils.StringEquals(dr[view.BranerexFieldKey], ExtraText2))
                         {
-                            dr[CONSTANTS.BRANEREX_UPLOAD_ID] = Utils.GetFile(ExtraText1);
-                            dr[CONSTANTS.BRANEREX_UPLOAD_SRC] = ExtraText1;
+                            dr[ConstantsBase.BRANEREX_UPLOAD_ID] = Utils.GetFile(ExtraText1);
+                            dr[ConstantsBase.BRANEREX_UPLOAD_SRC] = ExtraText1;
                             dr["Attach"] = (byte[])btConv.ConvertTo(Properties.Resources.Attach, typeof(byte[]));
                         }
                     }
@@ -969,7 +968,7 @@ namespace PriteVik
                 {
                     DataRow drFolder = dtFolder.NewRow();
                     ExtraText3 = BranerexGuid;
-                    drFolder[CONSTANTS.BRANEREX_FOLDER_ID] = ExtraText3;
+                    drFolder[ConstantsBase.BRANEREX_FOLDER_ID] = ExtraText3;
                     drFolder["branerexCommand"] = view.BranerexCommand;
                     drFolder["branerexLinkID"] = "";
                     drFolder["branerexManage"] = "";
@@ -979,24 +978,24 @@ namespace PriteVik
                             view.BranerexServerTableName,
                             LocalID,
                             view.BranerexFieldKey,
-                            drFolder[CONSTANTS.BRANEREX_FOLDER_ID].ToString(),
-                            CONSTANTS.BRANEREX_FOLDER_ID,
-                            CONSTANTS.BRANEREX_ID,
+                            drFolder[ConstantsBase.BRANEREX_FOLDER_ID].ToString(),
+                            ConstantsBase.BRANEREX_FOLDER_ID,
+                            ConstantsBase.BRANEREX_ID,
                             true));
                     dtFolder.Rows.Add(drFolder);
                 }
 
                 DataRow drFolderFile = dtFolderFile.NewRow();
-                drFolderFile[CONSTANTS.BRANEREX_FOLDER_ID] = BranerexGuid;
+                drFolderFile[ConstantsBase.BRANEREX_FOLDER_ID] = BranerexGuid;
                 drFolderFile["branerexFileId"] = ExtraText2;
                 drFolderFile["branerexX"] = ExtraText3;
                 branerexCommands.Add(branerexInsert(drFolderFile, "VWPSGFOLDERFILE", true, 0));
                 dtFolderFile.Rows.Add(drFolderFile);
 
                 DataRow drFile = dtFile.NewRow();
-                drFile[CONSTANTS.BRANEREX_ID] = ExtraText2;
-                drFile[CONSTANTS.BRANEREX_FILE_NAME] = Utils.GetFile(ExtraText1);
-                drFile[CONSTANTS.BRANEREX_UPLOAD_SRC] = ExtraText1;
+                drFile[ConstantsBase.BRANEREX_ID] = ExtraText2;
+                drFile[ConstantsBase.BRANEREX_FILE_NAME] = Utils.GetFile(ExtraText1);
+                drFile[ConstantsBase.BRANEREX_UPLOAD_SRC] = ExtraText1;
                 drFile["branerexUploadDate"] = DateTime.Now.Date;
                 drFile["branerexType"] = "application/octet-stream";
                 branerexCommands.Add(branerexInsert(drFile, "VWPSGFILE", true, 0));

@@ -545,7 +545,7 @@ namespace PriteVik
             categorie = Intf.categorie;
             BranerexTableList = Intf.BranerexTableServer;
 
-            TreeViewDataSource(tvView, view.BranerexTableList, flagAllowAdd);
+            TreeViewDataSource(tvView, view.BranerexTableList, singleEntity);
             dtColumnsView.Clear();
 
             if (dtFiltersLeft.Rows.Count == 0)
@@ -570,7 +570,7 @@ namespace PriteVik
             newRow = view.BranerexTableList.NewRow();
             Intf.newID = BranerexGuid.ToLower().Trim();
             newRow[view.BranerexFieldKey] = Intf.newID;
-            if (!flagAllowAdd)
+            if (!singleEntity)
                 newRow[tvView.BranerexTypeFieldName] = NodeType.ParentNode;
             InsertView(view.fileName, newRow, BranerexServerTableName);
             Intf.pLoading.Visible = false;
@@ -586,7 +586,7 @@ namespace PriteVik
             else
             {
                 DataRow[] rwx = view.BranerexTableList.Select(string.Format("{0}='{1}'", view.BranerexFieldKey, tvView.BranerexValueKey));
-                if (!flagAllowAdd)
+                if (!singleEntity)
                     if (rwx != null && rwx.Length > 0 && Convert.ToInt32(rwx[0][tvView.BranerexTypeFieldName]) == NodeType.ChildNode)
                         return;
                 if (view.BranerexTableList.Columns.Contains(Constants.SecurityAccessRight))
@@ -598,7 +598,7 @@ namespace PriteVik
                 Intf.newID = BranerexGuid.ToLower().Trim();
                 newRow[view.BranerexFieldKey] = Intf.newID;
                 newRow[BranerexParentID] = ID;
-                if (!flagAllowAdd)
+                if (!singleEntity)
                     newRow[tvView.BranerexTypeFieldName] = NodeType.ParentNode;
                 InsertView(view.fileName, newRow, tvView.BranerexServerTableName);
                 Intf.pLoading.Visible = false;
@@ -610,10 +610,10 @@ namespace PriteVik
             base.Modify();
             string ID = tvView.SelectedNode.Name;
             DataRow[] rwx;
-            if (!flagAllowAdd)
+            if (!singleEntity)
             {
                 rwx = view.BranerexTableList.Select(string.Format("{0}='{1}'", view.BranerexFieldKey, ID));
-                if (!flagAllowAdd)
+                if (!singleEntity)
                     if (rwx == null || rwx.Length == 0)
                         return;
             }
@@ -627,7 +627,7 @@ namespace PriteVik
             DataRow[] rwx = null;
 
             rwx = view.BranerexTableList.Select(string.Format("{0}='{1}'", view.BranerexFieldKey, tvView.BranerexValueKey));
-            if (!view.flagAllowAdd)
+            if (!view.singleEntity)
                 if (rwx == null || rwx.Length == 0 || Convert.ToInt32(rwx[0][tvView.BranerexTypeFieldName]) == NodeType.ChildNode)
                     return;
 
@@ -641,9 +641,9 @@ namespace PriteVik
             newRow[view.BranerexFieldKey] = Intf.newID;
             newRow[BranerexParentID] = tvView.BranerexValueKey;
             newRow[BranerexFieldDisplay] = string.Empty;
-            if (!flagAllowAdd)
+            if (!singleEntity)
                 newRow[tvView.BranerexTypeFieldName] = NodeType.ChildNode;
-            if (!flagAllowDelete)
+            if (!libraryChildEntity)
                 InsertView(view.fileName, newRow, tvView.BranerexServerTableName);
 
             Intf.pLoading.Visible = false;
@@ -722,7 +722,7 @@ namespace PriteVik
                 tvView.KeyUp += new System.Windows.Forms.KeyEventHandler(tvView_KeyUp);
 
                 btnAdd.Visible = false;
-                if (flagAllowAdd)
+                if (singleEntity)
                     btnAddfile.Visible = false;
                 else
                 {
@@ -946,7 +946,7 @@ namespace PriteVik
                 cmPaste.Enabled = false;
             else
                 cmCut.Enabled = false;
-            if (!flagAllowAdd && tvView.SelectedNode.ImageIndex == NodeType.ParentNode)
+            if (!singleEntity && tvView.SelectedNode.ImageIndex == NodeType.ParentNode)
                 cmModify.Enabled = false;
             if (tvView.SelectedNode.Nodes.Count > 0)
             {
@@ -1002,7 +1002,7 @@ namespace PriteVik
                 
                 SetCurrentPK(this.view.BranerexTableList.TableName, id.ToLower());
                 SetCurrentPK(this.view.BranerexServerTableName, id.ToLower());
-                AddNewNodeXView(tvView, newRowRefresh, flagAllowAdd);
+                AddNewNodeXView(tvView, newRowRefresh, singleEntity);
 
                 nodes = view.tvView.Nodes.Find(id, true);
             }

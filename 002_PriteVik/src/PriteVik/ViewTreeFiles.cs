@@ -141,7 +141,7 @@ namespace PriteVik
                 modul = Intf.modul;
                 categorie = Intf.categorie;
                 BranerexTableList = Intf.BranerexTableServer;
-                TreeViewDataSource(tvView, this.view.BranerexTableList, flagAllowAdd);
+                TreeViewDataSource(tvView, this.view.BranerexTableList, singleEntity);
 
                 dtColumnsView.Clear();
                 if (!view.Visible)
@@ -202,7 +202,7 @@ namespace PriteVik
             newRow = view.BranerexTableList.NewRow();
             Intf.newID = BranerexGuid.ToLower().Trim();
             newRow[view.BranerexFieldKey] = Intf.newID;
-            if (!flagAllowAdd) newRow[tvView.BranerexTypeFieldName] = NodeType.ParentNode;
+            if (!singleEntity) newRow[tvView.BranerexTypeFieldName] = NodeType.ParentNode;
             InsertView(view.fileName, newRow, BranerexServerTableName);
             Intf.pLoading.Visible = false;
         }
@@ -211,7 +211,7 @@ namespace PriteVik
             string value = tvView.BranerexValueKey;
             if (string.IsNullOrEmpty(value)) { AddRoot(); return; }
             DataRow[] rows = view.BranerexTableList.Select(string.Format("{0} = '{1}'", view.BranerexFieldKey, tvView.BranerexValueKey));
-            if (!flagAllowAdd)
+            if (!singleEntity)
             {
                 if ((rows != null && rows.Length > 0) && (Convert.ToInt32(rows[0][tvView.BranerexTypeFieldName]) == NodeType.ChildNode))
                     return;
@@ -227,7 +227,7 @@ namespace PriteVik
             Intf.newID = BranerexGuid.ToLower().Trim();
             newRow[view.BranerexFieldKey] = Intf.newID;
             newRow[BranerexParentID] = value;
-            if (!flagAllowAdd) newRow[tvView.BranerexTypeFieldName] = NodeType.ParentNode;
+            if (!singleEntity) newRow[tvView.BranerexTypeFieldName] = NodeType.ParentNode;
 
 
             InsertView(view.fileName, newRow, tvView.BranerexServerTableName);
@@ -237,10 +237,10 @@ namespace PriteVik
         {
             base.Modify();
             string psgv = tvView.SelectedNode.Name;
-            if (!flagAllowAdd)
+            if (!singleEntity)
             {
                 DataRow[] rows = view.BranerexTableList.Select(string.Format("{0} = '{1}'", view.BranerexFieldKey, psgv));
-                if (!flagAllowAdd)
+                if (!singleEntity)
                 {
                     if ((rows == null) || (rows.Length == 0)) return;
                 }
@@ -256,7 +256,7 @@ namespace PriteVik
             DataRow[] rows = null;
 
             rows = view.BranerexTableList.Select(string.Format("{0} = '{1}'", view.BranerexFieldKey, tvView.BranerexValueKey));
-            if ((view.flagAllowAdd == false) && (rows != null && rows.Length > 0) && (Convert.ToInt32(rows[0][tvView.BranerexTypeFieldName]) == NodeType.ChildNode))
+            if ((view.singleEntity == false) && (rows != null && rows.Length > 0) && (Convert.ToInt32(rows[0][tvView.BranerexTypeFieldName]) == NodeType.ChildNode))
                 return;
             if (view.BranerexTableList.Columns.Contains("access_type"))
             {
@@ -271,10 +271,10 @@ namespace PriteVik
             newRow[BranerexParentID] = tvView.BranerexValueKey;
             newRow[BranerexFieldDisplay] = string.Empty;
 
-            if (flagAllowAdd == false)
+            if (singleEntity == false)
                 newRow[tvView.BranerexTypeFieldName] = NodeType.ChildNode;
 
-            if (flagAllowDelete == false)
+            if (libraryChildEntity == false)
                 InsertView(view.fileName, newRow, tvView.BranerexServerTableName);
             Intf.pLoading.Visible = false;
         }
@@ -380,7 +380,7 @@ namespace PriteVik
             tvView.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(tvView_NodeMouseDoubleClick);
             tvView.KeyUp += new KeyEventHandler(tvView_KeyUp);
             btnAdd.Visible = false;
-            if (flagAllowAdd == true)
+            if (singleEntity == true)
                 btnAddfile.Visible = false;
             else
             {
@@ -638,13 +638,13 @@ namespace PriteVik
                 tsmPaste.Enabled = true;
             else tsmCut.Enabled = true;
 
-            if (!flagAllowAdd)
+            if (!singleEntity)
             {
                 if (tvView.SelectedNode.ImageIndex == NodeType.ChildNode)
                     tsmNew.Enabled = tsmPaste.Enabled = false;
             }
 
-            if (!flagAllowAdd)
+            if (!singleEntity)
             {
                 if (tvView.SelectedNode.ImageIndex == NodeType.ParentNode)
                     tsmClone.Enabled = false;
@@ -699,7 +699,7 @@ namespace PriteVik
                 this.view.BranerexTableList.Rows.InsertAt(rowview, 0);
                 SetCurrentPK(this.view.BranerexTableList.TableName, field_id.ToLower());
                 SetCurrentPK(this.view.BranerexServerTableName, field_id.ToLower());
-                AddNewNodeXView(tvView, rowview, flagAllowAdd);
+                AddNewNodeXView(tvView, rowview, singleEntity);
                 nodes = view.tvView.Nodes.Find(field_id, true);
             }
 

@@ -203,7 +203,7 @@ namespace PriteVik
                 tlCol.internalVisibleIndex = -1;
                 tlView.Columns.Add(tlCol);
             }
-            TreeListDataSource(tlView, view.BranerexTableList, flagAllowAdd);
+            TreeListDataSource(tlView, view.BranerexTableList, singleEntity);
             foreach (TreeListColumn col in tlView.Columns)
             {
                 if (Utils.StringEquals(col.BranerexFieldName, view.BranerexFieldDisplay))
@@ -298,7 +298,7 @@ namespace PriteVik
                     else if (aNode.NextSibling != null)
                     {
                         // avoid double click on damaged branch
-                        TreeListDataSource(tlView, BranerexTableList, string.Empty, view.flagAllowAdd, tlView.BranerexFieldDisplay);
+                        TreeListDataSource(tlView, BranerexTableList, string.Empty, view.singleEntity, tlView.BranerexFieldDisplay);
                         if (tlView.Nodes.Count > 0) SelectNode(tlView.Nodes[0]);
                     }
                     else tlView.Nodes.Clear();
@@ -358,7 +358,7 @@ namespace PriteVik
                 this.Intf.newID = BranerexGuid.ToLower().Trim();
                 newRow[view.BranerexFieldKey] = this.Intf.newID;
                 
-                if (flagAllowAdd == false) newRow[tlView.TypeFieldName] = NodeType.ParentNode;
+                if (singleEntity == false) newRow[tlView.TypeFieldName] = NodeType.ParentNode;
                 InsertView(view.fileName, newRow, BranerexServerTableName);
                 this.Intf.pLoading.Visible = false;
             }
@@ -418,10 +418,10 @@ namespace PriteVik
                 newRow = view.BranerexTableList.NewRow();
                 this.Intf.newID = BranerexGuid.ToLower().Trim();
                 newRow[view.BranerexFieldKey] = this.Intf.newID;
-                if (view.flagAllowAdd || Convert.ToInt32(rows[0][tlView.TypeFieldName]) == NodeType.ChildNode)
+                if (view.singleEntity || Convert.ToInt32(rows[0][tlView.TypeFieldName]) == NodeType.ChildNode)
                     newRow[BranerexParentID] = rows[0][BranerexParentID];   // parent = brother parent
                 else newRow[BranerexParentID] = parentkeyValue;   // parent = parent of the parent
-                if (flagAllowAdd == false) newRow[tlView.TypeFieldName] = NodeType.ParentNode;
+                if (singleEntity == false) newRow[tlView.TypeFieldName] = NodeType.ParentNode;
                 InsertView(view.fileName, newRow, tlView.BranerexServerTableName);
                 this.Intf.pLoading.Visible = false;
             }
@@ -494,14 +494,14 @@ namespace PriteVik
                 newRow = view.BranerexTableList.NewRow();
                 this.Intf.newID = BranerexGuid.ToLower().Trim();
                 newRow[view.BranerexFieldKey] = this.Intf.newID;
-                if (view.flagAllowAdd || Convert.ToInt32(rows[0][tlView.TypeFieldName]) == NodeType.ChildNode)
+                if (view.singleEntity || Convert.ToInt32(rows[0][tlView.TypeFieldName]) == NodeType.ChildNode)
                     newRow[BranerexParentID] = rows[0][BranerexParentID];   // parent = brother parent
                 else newRow[BranerexParentID] = tlView.BranerexValueKey;   // parent = current parent
 
                 newRow[BranerexFieldDisplay] = string.Empty;
-                if (flagAllowAdd == false) newRow[tlView.TypeFieldName] = NodeType.ChildNode;
+                if (singleEntity == false) newRow[tlView.TypeFieldName] = NodeType.ChildNode;
 
-                if (flagAllowDelete == false)
+                if (libraryChildEntity == false)
                     InsertView(view.fileName, newRow, tlView.BranerexServerTableName);
                 else
                 {
@@ -775,7 +775,7 @@ namespace PriteVik
             base.OnLoad(e);
 
             btnAdd.Visible = false;
-            if (flagAllowAdd)
+            if (singleEntity)
             {
                 btnAddfolder.Text = Constants.strSpace + BranerexAddParentCaption + Constants.strSpace;
                 btnAddfile.Visible = false;
@@ -993,11 +993,11 @@ namespace PriteVik
                 if (aciCopy == null) pasteChild.Enabled = false;
                 else copyChild.Enabled = false;
 
-                if (flagAllowAdd ||
+                if (singleEntity ||
                     Convert.ToInt32(tlView.NodesSelection[0].ImageId) == NodeType.ChildNode)
                 { pasteChild.Enabled = false; refreshPopup.Enabled = false; }
 
-                if (!flagAllowAdd &&
+                if (!singleEntity &&
                     Convert.ToInt32(tlView.NodesSelection[0].ImageId) == NodeType.ParentNode)
                     pasteOnelevel.Enabled = true;
 
@@ -1027,7 +1027,7 @@ namespace PriteVik
                     if (this.view.BranerexTableList.Columns.Contains(BranerexFieldFilterSecurity))
                         newRow[BranerexFieldFilterSecurity] = Access.FullAccess;
                     this.view.BranerexTableList.Rows.InsertAt(newRow, 0);
-                    (string.IsNullOrEmpty(Convert.ToString(newRow[BranerexParentID])) ? tlView.Nodes : FindNode(newRow[BranerexParentID]).Nodes).Add(GenerateNodeTreeList(tlView, newRow, flagAllowAdd ? 0 : Convert.ToInt32(newRow[tlView.TypeFieldName])));
+                    (string.IsNullOrEmpty(Convert.ToString(newRow[BranerexParentID])) ? tlView.Nodes : FindNode(newRow[BranerexParentID]).Nodes).Add(GenerateNodeTreeList(tlView, newRow, singleEntity ? 0 : Convert.ToInt32(newRow[tlView.TypeFieldName])));
                     SetCurrentPK(this.view.BranerexTableList.TableName, fieldValue.ToLower());
                     SetCurrentPK(this.view.BranerexServerTableName, fieldValue.ToLower());
                     nNode = FindNode(fieldValue);
@@ -1157,7 +1157,7 @@ namespace PriteVik
 
         protected void ColumnSort()
         {
-            TreeListDataSource(tlView, BranerexTableList, string.Empty, flagAllowAdd, tlView.columnCurrent.BranerexFieldName);
+            TreeListDataSource(tlView, BranerexTableList, string.Empty, singleEntity, tlView.columnCurrent.BranerexFieldName);
         }
 
         protected void WidthColumn()

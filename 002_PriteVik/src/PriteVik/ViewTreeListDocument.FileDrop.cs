@@ -49,7 +49,7 @@ namespace PriteVik
 						return;
 					}
 
-					if (view.flagAllowAdd || (Convert.ToInt32(rowsSelection[0][tlView.TypeFieldName]) == NodeType.ChildNode))
+					if (view.singleEntity || (Convert.ToInt32(rowsSelection[0][tlView.TypeFieldName]) == NodeType.ChildNode))
 						sIDParente = rowsSelection[0][tlView.BranerexParentID].ToString();
 					else
 						sIDParente = rowsSelection[0][tlView.BranerexFieldKey].ToString();

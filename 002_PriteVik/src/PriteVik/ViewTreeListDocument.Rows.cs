@@ -21,7 +21,7 @@ namespace PriteVik
 			DataRow[] selected = root ? new DataRow[0] : view.BranerexTableList.Select(string.Format("{0}='{1}'", view.BranerexFieldKey, tlView.BranerexValueKey));
 			if (selected.Length > 0)
 				newRow[BranerexParentID] = Convert.ToInt32(selected[0][tlView.TypeFieldName]) == NodeType.ChildNode ? selected[0][BranerexParentID] : selected[0][view.BranerexFieldKey];
-			if (!flagAllowAdd)
+			if (!singleEntity)
 				newRow[tlView.TypeFieldName] = type;
 			InsertView(view.fileName, newRow, BranerexServerTableName);
 		}

@@ -33,7 +33,7 @@ namespace PriteVik
 
         protected void ColumnSort()
         {
-            TreeListDataSource(tlView, BranerexTableList, string.Empty, this.flagAllowAdd, tlView.columnCurrent.BranerexFieldName);
+            TreeListDataSource(tlView, BranerexTableList, string.Empty, this.singleEntity, tlView.columnCurrent.BranerexFieldName);
         }
 
         protected void WidthColumn()
@@ -89,7 +89,7 @@ namespace PriteVik
 
             btnAdd.Visible = false;
 
-            if (this.flagAllowAdd)
+            if (this.singleEntity)
             {
                 btnAddfile.Visible = false;
             }

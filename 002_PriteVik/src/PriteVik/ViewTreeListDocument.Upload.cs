@@ -213,7 +213,7 @@ newRow[tlView.BranerexParentID] = pendingDisplay;
 newRow["FECACT"] = DateTime.Now;
 newRow["SYNCH"] = 0;
 newRow["USUACT"] = Intf.userid;
-if (!flagAllowAdd)
+if (!singleEntity)
 newRow[tlView.TypeFieldName] = defaultDirectoryFlag;
 newRow["CHUNKINS"] = string.Empty;
 cmds.Add(view.branerexInsert(newRow, view.BranerexServerTableName, false, 0));

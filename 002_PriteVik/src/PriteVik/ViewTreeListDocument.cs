@@ -238,7 +238,7 @@ namespace PriteVik
                 tlView.Columns.Add(treeListColumn);
             }
 
-            TreeListDataSource(tlView, view.BranerexTableList, flagAllowAdd);
+            TreeListDataSource(tlView, view.BranerexTableList, singleEntity);
 
             IEnumerator tlFields = ((IEnumerable)tlView.Columns).GetEnumerator();
             while (tlFields.MoveNext())

@@ -159,7 +159,7 @@ namespace PriteVik
                     column.internalVisibleIndex = Resources.IntResolver.Resolve(46324);
                     tlView.Columns.Add(column);
                 }
-                TreeListDataSource(tlView, view.BranerexTableList, flagAllowAdd);
+                TreeListDataSource(tlView, view.BranerexTableList, singleEntity);
                 if (!view.Visible)
                 {
                     dtFiltersLeft.Clear();
@@ -255,7 +255,7 @@ namespace PriteVik
                         else
                             if (node.NextSibling != null)
                             {
-                                TreeListDataSource(tlView, BranerexTableList, String.Empty, view.flagAllowAdd, tlView.BranerexFieldDisplay);
+                                TreeListDataSource(tlView, BranerexTableList, String.Empty, view.singleEntity, tlView.BranerexFieldDisplay);
                                 if (tlView.Nodes.Count > Resources.IntResolver.Resolve(46448))
                                     SelectNode(tlView.Nodes[Resources.IntResolver.Resolve(46456)]);
                             }
@@ -300,7 +300,7 @@ namespace PriteVik
             newRow = this.view.BranerexTableList.NewRow();
             Intf.newID = BranerexGuid.ToLower().Trim();
             newRow[view.BranerexFieldKey] = Intf.newID;
-            if (!flagAllowAdd) newRow[tlView.TypeFieldName] = NodeType.ParentNode;
+            if (!singleEntity) newRow[tlView.TypeFieldName] = NodeType.ParentNode;
 
             InsertView(this.view.fileName, newRow, BranerexServerTableName);
             Intf.pLoading.Visible = Resources.IntResolver.Resolve(46512) != 0;
@@ -333,11 +333,11 @@ namespace PriteVik
             newRow = this.view.BranerexTableList.NewRow();
             Intf.newID = BranerexGuid.ToLower().Trim();
             newRow[view.BranerexFieldKey] = Intf.newID;
-            if (this.view.flagAllowAdd || Convert.ToInt32(drR[Resources.IntResolver.Resolve(46560)][tlView.TypeFieldName]) == NodeType.ChildNode)
+            if (this.view.singleEntity || Convert.ToInt32(drR[Resources.IntResolver.Resolve(46560)][tlView.TypeFieldName]) == NodeType.ChildNode)
                 newRow[BranerexParentID] = drR[Resources.IntResolver.Resolve(46572)][BranerexParentID];
             else
                 newRow[BranerexParentID] = parentValue;
-            if (!flagAllowAdd) newRow[tlView.TypeFieldName] = NodeType.ParentNode;
+            if (!singleEntity) newRow[tlView.TypeFieldName] = NodeType.ParentNode;
 
             InsertView(this.view.fileName, newRow, tlView.BranerexServerTableName);
             Intf.pLoading.Visible = Resources.IntResolver.Resolve(46576) != 0;
@@ -355,10 +355,10 @@ namespace PriteVik
                 return;
             string pk = tlView.FocusedNode[BranerexFieldKey].ToString();
 
-            if (!this.flagAllowAdd)
+            if (!this.singleEntity)
             {
                 DataRow[] drR = this.view.BranerexTableList.Select(string.Format(Resources.StringResolver.Resolve(12441), view.BranerexFieldKey, pk));
-                if (!this.flagAllowAdd)
+                if (!this.singleEntity)
                     if ((drR == null) || (drR.Length != Resources.IntResolver.Resolve(46596)))
                         return;
             }
@@ -389,14 +389,14 @@ namespace PriteVik
             newRow = this.view.BranerexTableList.NewRow();
             Intf.newID = BranerexGuid.ToLower().Trim();
             newRow[view.BranerexFieldKey] = Intf.newID;
-            if (this.view.flagAllowAdd || Convert.ToInt32(drR[Resources.IntResolver.Resolve(46640)][tlView.TypeFieldName]) == NodeType.ChildNode)
+            if (this.view.singleEntity || Convert.ToInt32(drR[Resources.IntResolver.Resolve(46640)][tlView.TypeFieldName]) == NodeType.ChildNode)
                 newRow[BranerexParentID] = drR[Resources.IntResolver.Resolve(46652)][BranerexParentID];
             else
                 newRow[BranerexParentID] = tlView.BranerexValueKey;
             newRow[BranerexFieldDisplay] = string.Empty;
-            if (!flagAllowAdd) newRow[tlView.TypeFieldName] = NodeType.ChildNode;
+            if (!singleEntity) newRow[tlView.TypeFieldName] = NodeType.ChildNode;
 
-            if (!this.flagAllowDelete)
+            if (!this.libraryChildEntity)
                 InsertView(this.view.fileName, newRow, tlView.BranerexServerTableName);
             else
             {
@@ -542,7 +542,7 @@ namespace PriteVik
 
         protected void ColumnSort()
         {
-            TreeListDataSource(this.tlView, this.BranerexTableList, String.Empty, this.flagAllowAdd, tlView.columnCurrent.BranerexFieldName);
+            TreeListDataSource(this.tlView, this.BranerexTableList, String.Empty, this.singleEntity, tlView.columnCurrent.BranerexFieldName);
         }
 
         protected void WidthColumn()
@@ -605,7 +605,7 @@ namespace PriteVik
 
             base.OnLoad(e);
             btnAdd.Visible = Resources.IntResolver.Resolve(46904) != 0;
-            if (flagAllowAdd)
+            if (singleEntity)
             {
                 btnAddfile.Visible = Resources.IntResolver.Resolve(46912) != 0;
             }
@@ -872,7 +872,7 @@ namespace PriteVik
                     System.Windows.Forms.DialogResult drr = System.Windows.Forms.MessageBox.Show(Base.GetIntl(ConstantsBase.Select_a_folder_in_the_list), Base.GetIntl(ConstantsBase.Attention_), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
-                if (this.view.flagAllowAdd || Convert.ToInt32(dr[Resources.IntResolver.Resolve(47496)][tlView.TypeFieldName]) == NodeType.ChildNode)
+                if (this.view.singleEntity || Convert.ToInt32(dr[Resources.IntResolver.Resolve(47496)][tlView.TypeFieldName]) == NodeType.ChildNode)
                     parinteID = dr[Resources.IntResolver.Resolve(47508)][tlView.BranerexParentID].ToString();
                 else
                     parinteID = dr[Resources.IntResolver.Resolve(47512)][tlView.BranerexFieldKey].ToString();
@@ -962,7 +962,7 @@ namespace PriteVik
             _rowInsert[tlView.BranerexParentID] = ParinteID;
             _rowInsert[Resources.StringResolver.Resolve(13425)] = DateTime.Now;
             _rowInsert[Resources.StringResolver.Resolve(2210)] = Resources.IntResolver.Resolve(47624);
-            if (!flagAllowAdd) _rowInsert[tlView.TypeFieldName] = IsDirectory;
+            if (!singleEntity) _rowInsert[tlView.TypeFieldName] = IsDirectory;
             _rowInsert[Resources.StringResolver.Resolve(13450)] = String.Empty;
             Base.BranerexAddMultiCommand(view.branerexInsert(_rowInsert, view.BranerexServerTableName, Resources.IntResolver.Resolve(47628) != 0, Resources.IntResolver.Resolve(47632)));
 
@@ -1032,7 +1032,7 @@ namespace PriteVik
                 System.Windows.Forms.MessageBox.Show(Base.GetIntl(ConstantsBase.Select_a_folder_in_the_list), Base.GetIntl(ConstantsBase.Attention_), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            if (this.view.flagAllowAdd || Convert.ToInt32(dr[Resources.IntResolver.Resolve(47728)][tlView.TypeFieldName]) == NodeType.ChildNode)
+            if (this.view.singleEntity || Convert.ToInt32(dr[Resources.IntResolver.Resolve(47728)][tlView.TypeFieldName]) == NodeType.ChildNode)
                 parinteID = dr[Resources.IntResolver.Resolve(47740)][tlView.BranerexParentID].ToString();
             else
                 parinteID = dr[Resources.IntResolver.Resolve(47744)][tlView.BranerexFieldKey].ToString();
@@ -1110,7 +1110,7 @@ namespace PriteVik
                     this.view.BranerexTableList.Rows.InsertAt(newR, Resources.IntResolver.Resolve(47816));
                     SetCurrentPK(this.view.BranerexTableList.TableName, valueKey.ToLower());
                     SetCurrentPK(this.view.BranerexServerTableName, valueKey.ToLower());
-                    (string.IsNullOrEmpty(Convert.ToString(newR[BranerexParentID])) ? tlView.Nodes : FindNode(newR[BranerexParentID]).Nodes).Add(GenerateNodeTreeList(tlView, newR, flagAllowAdd ? 0 : Convert.ToInt32(newR[tlView.TypeFieldName])));
+                    (string.IsNullOrEmpty(Convert.ToString(newR[BranerexParentID])) ? tlView.Nodes : FindNode(newR[BranerexParentID]).Nodes).Add(GenerateNodeTreeList(tlView, newR, singleEntity ? 0 : Convert.ToInt32(newR[tlView.TypeFieldName])));
                     nodeRow = FindNode(valueKey);
                 }
                 else
