@@ -17,7 +17,7 @@ namespace PriteVik
             {
             CommonTools.Node clickedNode;
             string parentid;
-            if (e.ClickedItem.Equals(this.menuDownload))
+            if (e.ClickedItem.Equals(this.menuPaste))
                 {
                 #region New
                 if (tlView.NodesSelection==null || tlView.NodesSelection.Count==0)
@@ -38,12 +38,12 @@ namespace PriteVik
                 else
                     parentid = string.Empty;
 
-                if(selectedNode==null||archiveRow==null)
+                if(nodeCopy==null||rowCopy==null)
                     return;
-                if (isFeatureEnabled)
+                if (bSaveCopy)
                     {
                     lblUploadingView.Text = ConstantsBase.Create_a_new_folder_;
-                    lblUploadFileBroswer.Text = selectedNode[tlView.BranerexFieldDisplayIntl].ToString();
+                    lblUploadFileBroswer.Text = nodeCopy[tlView.BranerexFieldDisplayIntl].ToString();
                     pbUploadingView.Value=pbUploadingView.Maximum;
                     System.Threading.Thread.Sleep(900);
                     pUploadOnTree.Refresh();
@@ -51,13 +51,13 @@ namespace PriteVik
                     lblUploadingView.Refresh();
                     pUploadOnTree.BringToFront();
                     pUploadOnTree.Visible=true;
-                    newRow = CopyDataRow(view.BranerexTableList, archiveRow);
+                    newRow = CopyDataRow(view.BranerexTableList, rowCopy);
                     this.Intf.newID = BranerexGuid.ToLower().Trim();
                     newRow[view.BranerexFieldKey] = this.Intf.newID;
                     newRow[tlView.BranerexParentID] = parentid;
                     newRow[ConstantsBase.BranerexFieldCreator] = this.Intf.userid;
-                    newRow[tlView.BranerexFieldDisplay] = FindUniqueDisplayName(parentid, selectedNode[tlView.BranerexFieldDisplayIntl].ToString());
-                    if (archiveRow[ConstantsBase.BranerexFieldType].Equals(ConstantsBase.NEW_) || (archiveRow[ConstantsBase.BranerexFieldType].ToString()==ConstantsBase.NEW_))
+                    newRow[tlView.BranerexFieldDisplay] = FindUniqueDisplayName(parentid, nodeCopy[tlView.BranerexFieldDisplayIntl].ToString());
+                    if (rowCopy[ConstantsBase.BranerexFieldType].Equals(ConstantsBase.NEW_) || (rowCopy[ConstantsBase.BranerexFieldType].ToString()==ConstantsBase.NEW_))
                         newRow[ConstantsBase.BranerexFieldType] = NodeType.ChildNode;
                     else
                         newRow[ConstantsBase.BranerexFieldType] = NodeType.ParentNode;
@@ -76,79 +76,79 @@ namespace PriteVik
 
                     Base.BranerexAddMultiCommand(branerexInsertFields(insert_fields, ConstantsBase.BranerexTableFileIntl, true));
 
-                    string[] copyinto = { "SQL_WHERE(\"CREA_INTO\",", archiveRow[ConstantsBase.BranerexFieldKey].ToString(), ",\"", OperationFile.Copy, "\",false)" };
+                    string[] copyinto = { "SQL_WHERE(\"CREA_INTO\",", rowCopy[ConstantsBase.BranerexFieldKey].ToString(), ",\"", OperationFile.Copy, "\",false)" };
                     Base.BranerexAddMultiCommand(string.Concat(copyinto));
 
                     string[] pasteinto = { "SQL_WHERE(\"CREA_INTO\",", this.Intf.newID, ",\"", OperationFile.Paste, "\",false)" };
                     Base.BranerexAddMultiCommand(string.Concat(pasteinto));
 
-                    string[] info = { "SQL_WHERE(\"CREAD_COPY\",", archiveRow[ConstantsBase.BranerexFieldKey].ToString(), ",\"", this.Intf.newID, "\",true)" };
+                    string[] info = { "SQL_WHERE(\"CREAD_COPY\",", rowCopy[ConstantsBase.BranerexFieldKey].ToString(), ",\"", this.Intf.newID, "\",true)" };
                     Base.BranerexAddMultiCommand(string.Concat(info));
 
                     branerexMultiCommand(ref Base.branerexCommands);
                     Base.branerexCommands.Clear();
 
                     StartCheckInsert(newRow, ConstantsBase.InsertRecord_On_The_Server);
-                    isFeatureEnabled = true;
+                    bSaveCopy = true;
                     }
                 else
                     {
-                    Base.KeyClause = Base.GetParameters(archiveRow[tlView.BranerexFieldKey].ToString(), ConstantsBase.StringType);
+                    Base.KeyClause = Base.GetParameters(rowCopy[tlView.BranerexFieldKey].ToString(), ConstantsBase.StringType);
                     Base.value = Base.GetParameters(parentid, ConstantsBase.StringType);
 
                     Base.branerexCommands.Clear();
                     string[] update = { "SQL_WHERE(", view.BranerexServerTableName, ",\"", view.BranerexFieldKey, ".UPDATE, ", Base.KeyClause, ",", Base.value, "\")" };
                     Base.branerexCommands.Add(string.Concat(update));
-                    string[] cutpaste = { "SQL_WHERE(\"CREA_INTO\",", archiveRow[ConstantsBase.BranerexFieldKey].ToString(), ",\"", OperationFile.CutPaste, "\",false)" };
+                    string[] cutpaste = { "SQL_WHERE(\"CREA_INTO\",", rowCopy[ConstantsBase.BranerexFieldKey].ToString(), ",\"", OperationFile.CutPaste, "\",false)" };
                     Base.branerexCommands.Add(string.Concat(cutpaste));
 
                     branerexMultiCommand(ref Base.branerexCommands);
 
-                    if (selectedNode.Parent != null)
-                        selectedNode.Parent.Nodes.Remove(selectedNode);
+                    if (nodeCopy.Parent != null)
+                        nodeCopy.Parent.Nodes.Remove(nodeCopy);
                     else
-                        tlView.Nodes.Remove(selectedNode);
-                    selectedNode.ImageId = uploadCount;
+                        tlView.Nodes.Remove(nodeCopy);
+                    nodeCopy.ImageId = savedImageId;
                     //move node to new position in the tree
                     if (clickedNode != null && (clickedNode.Expanded || clickedNode.Nodes.Count == 0) && clickedNode.ImageId == NodeType.ParentNode)
                         {
-                        clickedNode.Nodes.Add(selectedNode);
+                        clickedNode.Nodes.Add(nodeCopy);
                         }
                     else if (clickedNode != null && clickedNode.Parent != null)
                         {
-                        clickedNode.Parent.Nodes.Add(selectedNode);
+                        clickedNode.Parent.Nodes.Add(nodeCopy);
                         }
                     else
                         {
-                        tlView.Nodes.Add(selectedNode);
+                        tlView.Nodes.Add(nodeCopy);
                         }
 
-                    SelectNode(selectedNode);
+                    SelectNode(nodeCopy);
 
                     //Save to dataset
-                    if (!string.IsNullOrEmpty(archiveRow[tlView.BranerexFieldKey].ToString()))
+                    if (!string.IsNullOrEmpty(rowCopy[tlView.BranerexFieldKey].ToString()))
                         {
                         foreach (DataRow dr in view.BranerexTableList.Rows)
-                            if (Utils.StringEquals(dr[view.BranerexFieldKey], archiveRow[tlView.BranerexFieldKey].ToString()))
+                            if (Utils.StringEquals(dr[view.BranerexFieldKey], rowCopy[tlView.BranerexFieldKey].ToString()))
                                 dr[tlView.BranerexParentID] = parentid;
                         }
                     }
-                selectedNode = null;
-                archiveRow = null;
+                nodeCopy = null;
+                rowCopy = null;
                 #endregion
                 }
-            if (e.ClickedItem.Equals(this.menuMove))
+            if (e.ClickedItem.Equals(this.menuPasteRoot))
                 {
                 #region Copy
-                if (selectedNode == null || archiveRow == null)
+                if (nodeCopy == null || rowCopy == null)
                     return;
-                if (Utils.StringEquals(archiveRow[tlView.TypeFieldName], NodeType.ChildNode))
+                if (Utils.StringEquals(rowCopy[tlView.TypeFieldName], NodeType.ChildNode))
                     return;
                 parentid = string.Empty;
-                if (isFeatureEnabled)
+                if (bSaveCopy)
                     {
                     lblUploadingView.Text = ConstantsBase.Create_a_new_folder_;
-                    lblUploadFileBroswer.Text = selectedNode[tlView.BranerexFieldDisplayIntl].ToString();
+                    lblUploadFileBroswer.Text = nodeCopy[tlView.BranerexFieldDisplayIntl].ToString();
                     pbUploadingView.Value=pbUploadingView.Maximum;
                     System.Threading.Thread.Sleep(900);
                     pUploadOnTree.Refresh();
@@ -156,13 +156,13 @@ namespace PriteVik
                     lblUploadingView.Refresh();
                     pUploadOnTree.BringToFront();
                     pUploadOnTree.Visible=true;
-                    newRow = CopyDataRow(view.BranerexTableList, archiveRow);
+                    newRow = CopyDataRow(view.BranerexTableList, rowCopy);
                     this.Intf.newID = BranerexGuid.ToLower().Trim();
                     newRow[view.BranerexFieldKey] = this.Intf.newID;
                     newRow[tlView.BranerexParentID] = parentid;
                     newRow[ConstantsBase.BranerexFieldCreator] = this.Intf.userid;
-                    newRow[tlView.BranerexFieldDisplay] = FindUniqueDisplayName(parentid, selectedNode[tlView.BranerexFieldDisplayIntl].ToString());
-                    if (archiveRow[ConstantsBase.BranerexFieldType].Equals(ConstantsBase.NEW_) || (archiveRow[ConstantsBase.BranerexFieldType].ToString()==ConstantsBase.NEW_))
+                    newRow[tlView.BranerexFieldDisplay] = FindUniqueDisplayName(parentid, nodeCopy[tlView.BranerexFieldDisplayIntl].ToString());
+                    if (rowCopy[ConstantsBase.BranerexFieldType].Equals(ConstantsBase.NEW_) || (rowCopy[ConstantsBase.BranerexFieldType].ToString()==ConstantsBase.NEW_))
                         newRow[ConstantsBase.BranerexFieldType] = NodeType.ChildNode;
                     else
                         newRow[ConstantsBase.BranerexFieldType] = NodeType.ParentNode;
@@ -181,48 +181,48 @@ namespace PriteVik
 
                     Base.BranerexAddMultiCommand(branerexInsertFields(insert_fields, ConstantsBase.BranerexTableFileIntl, true));
 
-                    string[] copyinto = { "SQL_WHERE(\"CREA_INTO\",", archiveRow[ConstantsBase.BranerexFieldKey].ToString(), ",\"", OperationFile.Copy, "\",false)" };
+                    string[] copyinto = { "SQL_WHERE(\"CREA_INTO\",", rowCopy[ConstantsBase.BranerexFieldKey].ToString(), ",\"", OperationFile.Copy, "\",false)" };
                     Base.BranerexAddMultiCommand(string.Concat(copyinto));
 
                     string[] pasteinto = { "SQL_WHERE(\"CREA_INTO\",", this.Intf.newID, ",\"", OperationFile.Paste, "\",false)" };
                     Base.BranerexAddMultiCommand(string.Concat(pasteinto));
 
-                    string[] copy = { "SQL_WHERE(\"CREAD_COPY\",", archiveRow[ConstantsBase.BranerexFieldKey].ToString(), ",\"", this.Intf.newID, "\",true)" };
+                    string[] copy = { "SQL_WHERE(\"CREAD_COPY\",", rowCopy[ConstantsBase.BranerexFieldKey].ToString(), ",\"", this.Intf.newID, "\",true)" };
                     Base.BranerexAddMultiCommand(string.Concat(copy));
 
                     branerexMultiCommand(ref Base.branerexCommands);
                     Base.branerexCommands.Clear();
 
                     StartCheckInsert(newRow, ConstantsBase.InsertRecord_On_The_Server);
-                    isFeatureEnabled = true;
+                    bSaveCopy = true;
                     }
                 else
                     {
-                    Base.KeyClause = Base.GetParameters(archiveRow[tlView.BranerexFieldKey].ToString(), ConstantsBase.StringType);
+                    Base.KeyClause = Base.GetParameters(rowCopy[tlView.BranerexFieldKey].ToString(), ConstantsBase.StringType);
                     Base.value = Base.GetParameters(parentid, ConstantsBase.StringType);
 
                     Base.branerexCommands.Clear();
                     string[] update = { "SQL_WHERE(", view.BranerexServerTableName, ",\"", view.BranerexFieldKey, ".UPDATE, ", Base.KeyClause, ",", Base.value, "\")" };
                     Base.branerexCommands.Add(string.Concat(update));
-                    string[] cutpaste = { "SQL_WHERE(\"CREA_INTO\",", archiveRow[ConstantsBase.BranerexFieldKey].ToString(), ",\"", OperationFile.CutPaste, "\",false)" };
+                    string[] cutpaste = { "SQL_WHERE(\"CREA_INTO\",", rowCopy[ConstantsBase.BranerexFieldKey].ToString(), ",\"", OperationFile.CutPaste, "\",false)" };
                     Base.branerexCommands.Add(string.Concat(cutpaste));
 
                     branerexMultiCommand(ref Base.branerexCommands);
 
-                    selectedNode.Remove();
-                    tlView.Nodes.Add(selectedNode);
-                    SelectNode(selectedNode);
+                    nodeCopy.Remove();
+                    tlView.Nodes.Add(nodeCopy);
+                    SelectNode(nodeCopy);
 
                     //Save to dataset
-                    if (!string.IsNullOrEmpty(archiveRow[tlView.BranerexFieldKey].ToString()))
+                    if (!string.IsNullOrEmpty(rowCopy[tlView.BranerexFieldKey].ToString()))
                         {
                         foreach (DataRow dr in view.BranerexTableList.Rows)
-                            if (Utils.StringEquals(dr[view.BranerexFieldKey], archiveRow[tlView.BranerexFieldKey].ToString()))
+                            if (Utils.StringEquals(dr[view.BranerexFieldKey], rowCopy[tlView.BranerexFieldKey].ToString()))
                                 dr[tlView.BranerexParentID] = parentid;
                         }
                     }
-                selectedNode = null;
-                archiveRow = null;
+                nodeCopy = null;
+                rowCopy = null;
                 #endregion
                 }
             if (tlView.NodesSelection != null && tlView.NodesSelection.Count>0)
@@ -231,33 +231,33 @@ namespace PriteVik
                     btnModify_Click(e.ClickedItem,null);
                 if (e.ClickedItem.Equals(this.menuDelete))
                     btnDelete_Click(e.ClickedItem,null);
-                if (e.ClickedItem.Equals(this.menuUpload))
+                if (e.ClickedItem.Equals(this.menuCopy))
                     {
-                    if (selectedNode != null)
-                        selectedNode.ImageId = uploadCount;
-                    selectedNode = null;
-                    selectedNode = tlView.NodesSelection[0];
-                    archiveRow = view.BranerexTableList.Select(string.Format(ConstantsBase.KeyFilterDataValue, view.BranerexFieldKey, selectedNode[tlView.BranerexFieldKey].ToString()))[0];
+                    if (nodeCopy != null)
+                        nodeCopy.ImageId = savedImageId;
+                    nodeCopy = null;
+                    nodeCopy = tlView.NodesSelection[0];
+                    rowCopy = view.BranerexTableList.Select(string.Format(ConstantsBase.KeyFilterDataValue, view.BranerexFieldKey, nodeCopy[tlView.BranerexFieldKey].ToString()))[0];
 
-                    uploadCount = selectedNode.ImageId;
-                    if (selectedNode.ImageId == NodeType.ParentNode)
-                        selectedNode.ImageId = ConstantsBase.ImageIdColookCopy;
+                    savedImageId = nodeCopy.ImageId;
+                    if (nodeCopy.ImageId == NodeType.ParentNode)
+                        nodeCopy.ImageId = ConstantsBase.ImageIdColookCopy;
                     else
-                        selectedNode.ImageId = ConstantsBase.ImageIdUnfolderCopy;
+                        nodeCopy.ImageId = ConstantsBase.ImageIdUnfolderCopy;
 
-                    isFeatureEnabled = true;
+                    bSaveCopy = true;
                     tlView.Refresh();
                     }
-                if (e.ClickedItem.Equals(this.menuRefresh))
+                if (e.ClickedItem.Equals(this.menuCut))
                     {
-                    if (selectedNode != null)
-                        selectedNode.ImageId = uploadCount;
-                    selectedNode = null;
-                    selectedNode = tlView.NodesSelection[0];
-                    archiveRow = view.BranerexTableList.Select(string.Format(ConstantsBase.KeyFilterDataValue, view.BranerexFieldKey, selectedNode[tlView.BranerexFieldKey].ToString()))[0];
+                    if (nodeCopy != null)
+                        nodeCopy.ImageId = savedImageId;
+                    nodeCopy = null;
+                    nodeCopy = tlView.NodesSelection[0];
+                    rowCopy = view.BranerexTableList.Select(string.Format(ConstantsBase.KeyFilterDataValue, view.BranerexFieldKey, nodeCopy[tlView.BranerexFieldKey].ToString()))[0];
 
-                    uploadCount = selectedNode.ImageId;
-                    isFeatureEnabled = false;
+                    savedImageId = nodeCopy.ImageId;
+                    bSaveCopy = false;
                     }
                 }
             }

@@ -3,40 +3,39 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.CSharp;
-using BranerexComponent = PriteVik;
 
 namespace PriteVik
 {
   public partial class ViewTreeListDocument : View
   {
-    private void InitializeLayout ()
+    private void InitializeComponent ()
 		{
       this.components = new System.ComponentModel.Container();
 			this.treeContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-			this.menuRefresh = new System.Windows.Forms.ToolStripMenuItem();
-			this.menuUpload = new System.Windows.Forms.ToolStripMenuItem();
-			this.menuDownload = new System.Windows.Forms.ToolStripMenuItem();
-			this.menuMove = new System.Windows.Forms.ToolStripMenuItem();
-			this.menuProperties = new System.Windows.Forms.ToolStripMenuItem();
+			this.menuCut = new System.Windows.Forms.ToolStripMenuItem();
+			this.menuCopy = new System.Windows.Forms.ToolStripMenuItem();
+			this.menuPaste = new System.Windows.Forms.ToolStripMenuItem();
+			this.menuPasteRoot = new System.Windows.Forms.ToolStripMenuItem();
+			this.menuPasteFiles = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuRename = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuDelete = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuOpenFolder = new System.Windows.Forms.ToolStripMenuItem();
-			this.menuCopy = new System.Windows.Forms.ToolStripMenuItem();
-			this.menuPaste = new System.Windows.Forms.ToolStripMenuItem();
-			this.pUploadOnTree = new BranerexComponent.branerexPanel(this.components);
-			this.captionLabel = new System.Windows.Forms.Label();
+			this.menuExpandAll = new System.Windows.Forms.ToolStripMenuItem();
+			this.menuCollapseAll = new System.Windows.Forms.ToolStripMenuItem();
+			this.pUploadOnTree = new branerexPanel(this.components);
+			this.lblCancelUpload = new System.Windows.Forms.Label();
 			this.pbUploadingView = new System.Windows.Forms.ProgressBar();
-			this.treePanel = new BranerexComponent.branerexPanel(this.components);
-			this.lblUploadingProcentView = new BranerexComponent.branerexLabel();
-			this.lblUploadFileBroswer = new BranerexComponent.branerexLabel();
-			this.lblUploadingView = new BranerexComponent.branerexLabel();
+			this.pUploadOnTreeTitle = new branerexPanel(this.components);
+			this.lblUploadingProcentView = new branerexLabel();
+			this.lblUploadFileBroswer = new branerexLabel();
+			this.lblUploadingView = new branerexLabel();
 		    this.colName = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.colLink = new System.Windows.Forms.DataGridViewLinkColumn();
 
 			this.edResults = new System.Windows.Forms.TextBox();
 			this.tcFlow = new System.Windows.Forms.TabControl();
 			this.tpArchive = new System.Windows.Forms.TabPage();
-			this.tlView = new BranerexComponent.branerexTreeList();
+			this.tlView = new branerexTreeList();
 			this.tpFlow = new System.Windows.Forms.TabPage();
 			this.dtColumnsView.Columns.AddRange(new System.Data.DataColumn[] { new System.Data.DataColumn("FieldName"), new System.Data.DataColumn("ColumnName"), new System.Data.DataColumn("Width"), new System.Data.DataColumn("Order"), new System.Data.DataColumn("Align"), new System.Data.DataColumn("mimetype") });
 			this.dtFiltersView.Columns.AddRange(new System.Data.DataColumn[] { new System.Data.DataColumn("FieldName"), new System.Data.DataColumn("ColumnName"), new System.Data.DataColumn("Description"), new System.Data.DataColumn("FilterType"), new System.Data.DataColumn("mimetype"), new System.Data.DataColumn("FieldCaption", typeof(string), "FieldName") });
@@ -66,7 +65,7 @@ namespace PriteVik
 			this.panelAntet.SuspendLayout();
 			this.treeContextMenu.SuspendLayout();
 			this.pUploadOnTree.SuspendLayout();
-			this.treePanel.SuspendLayout();
+			this.pUploadOnTreeTitle.SuspendLayout();
 			this.tcFlow.SuspendLayout();
 			this.tpArchive.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.tlView)).BeginInit();
@@ -92,9 +91,9 @@ namespace PriteVik
 			// contextMenuStrip1
 			// 
 			this.treeContextMenu.Items.AddRange(new[] { 
-            this.menuRefresh, this.menuUpload, this.menuDownload,
-            this.menuMove, this.menuProperties, this.menuDelete,
-            this.menuOpenFolder,  this.menuCopy, this.menuPaste,
+            this.menuCut, this.menuCopy, this.menuPaste,
+            this.menuPasteRoot, this.menuPasteFiles, this.menuDelete,
+            this.menuOpenFolder,  this.menuExpandAll, this.menuCollapseAll,
             this.menuRename                
             });
 			this.treeContextMenu.Name = "contextMenuStrip1";
@@ -105,29 +104,29 @@ namespace PriteVik
 			// 
 			// toolStripMenuItem1
 			// 
-			this.menuRefresh.Name = "toolStripMenuItem1";
-			this.menuRefresh.Size = new System.Drawing.Size(174, 22);
-			this.menuRefresh.Text = "Новый элемент";
+			this.menuCut.Name = "toolStripMenuItem1";
+			this.menuCut.Size = new System.Drawing.Size(174, 22);
+			this.menuCut.Text = "Новый элемент";
 			// 
 			// toolStripMenuItem2
 			// 
-			this.menuUpload.Name = "toolStripMenuItem2";
-			this.menuUpload.Size = new System.Drawing.Size(174, 22);
-			this.menuUpload.Text = "Редактировать";
+			this.menuCopy.Name = "toolStripMenuItem2";
+			this.menuCopy.Size = new System.Drawing.Size(174, 22);
+			this.menuCopy.Text = "Редактировать";
 			// 
 			// toolStripMenuItem3
 			// 
-			this.menuDownload.Name = "toolStripMenuItem3";
-			this.menuDownload.Size = new System.Drawing.Size(174, 22);
-			this.menuDownload.Text = "Удалить элемент";
+			this.menuPaste.Name = "toolStripMenuItem3";
+			this.menuPaste.Size = new System.Drawing.Size(174, 22);
+			this.menuPaste.Text = "Удалить элемент";
 
 			// 
 			// toolStripMenuItem4
 			// 
-			this.menuMove.Name = "toolStripMenuItem4";
-			this.menuMove.Size = new System.Drawing.Size(174, 22);
-			this.menuMove.Text = "Обновить";
-			this.menuMove.Visible = false;
+			this.menuPasteRoot.Name = "toolStripMenuItem4";
+			this.menuPasteRoot.Size = new System.Drawing.Size(174, 22);
+			this.menuPasteRoot.Text = "Обновить";
+			this.menuPasteRoot.Visible = false;
 
 			// 
 			// menuRename
@@ -155,27 +154,27 @@ namespace PriteVik
 			// 
 			// toolStripMenuItem10
 			// 
-			this.menuCopy.Name = "toolStripMenuItem10";
-			this.menuCopy.Size = new System.Drawing.Size(174, 22);
-			this.menuCopy.Text = "Выгрузить в папку...";
-			this.menuCopy.Visible = false;
-			this.menuCopy.Click += new System.EventHandler(this.ExpandAllClick);
+			this.menuExpandAll.Name = "toolStripMenuItem10";
+			this.menuExpandAll.Size = new System.Drawing.Size(174, 22);
+			this.menuExpandAll.Text = "Выгрузить в папку...";
+			this.menuExpandAll.Visible = false;
+			this.menuExpandAll.Click += new System.EventHandler(this.ExpandAllClick);
 			// 
 			// toolStripMenuItem11
 			// 
-			this.menuPaste.Name = "toolStripMenuItem11";
-			this.menuPaste.Size = new System.Drawing.Size(174, 22);
-			this.menuPaste.Text = "Выгрузить в папку...";
-			this.menuPaste.Visible = false;
-			this.menuPaste.Click += new System.EventHandler(this.CollapseAllClick);
+			this.menuCollapseAll.Name = "toolStripMenuItem11";
+			this.menuCollapseAll.Size = new System.Drawing.Size(174, 22);
+			this.menuCollapseAll.Text = "Выгрузить в папку...";
+			this.menuCollapseAll.Visible = false;
+			this.menuCollapseAll.Click += new System.EventHandler(this.CollapseAllClick);
 
             // 
-            // menuProperties
+            // menuPasteFiles
             // 
-            this.menuProperties.Name = "menuProperties";
-            this.menuProperties.Size = new System.Drawing.Size(174, 22);
-            this.menuProperties.Text = "Архивировать";
-            this.menuProperties.Click += new System.EventHandler(this.OnPasteFromClipboard);
+            this.menuPasteFiles.Name = "menuProperties";
+            this.menuPasteFiles.Size = new System.Drawing.Size(174, 22);
+            this.menuPasteFiles.Text = "Архивировать";
+            this.menuPasteFiles.Click += new System.EventHandler(this.OnPasteFromClipboard);
 
 
             //
@@ -183,9 +182,9 @@ namespace PriteVik
             //
             pUploadOnTree.Anchor = ((System.Windows.Forms.AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right)));
 			this.pUploadOnTree.BackColor = System.Drawing.Color.DarkGray;
-			this.pUploadOnTree.Controls.Add(this.captionLabel);
+			this.pUploadOnTree.Controls.Add(this.lblCancelUpload);
 			this.pUploadOnTree.Controls.Add(this.pbUploadingView);
-			this.pUploadOnTree.Controls.Add(this.treePanel);
+			this.pUploadOnTree.Controls.Add(this.pUploadOnTreeTitle);
 			this.pUploadOnTree.Location = new System.Drawing.Point(271, 158);
 			this.pUploadOnTree.Name = "pUploadOnTree";
 			this.pUploadOnTree.Size = new System.Drawing.Size(294, 131);
@@ -195,15 +194,15 @@ namespace PriteVik
 			// 
 			// lblUploadingViewOnTree
 			// 
-			this.captionLabel.Cursor = System.Windows.Forms.Cursors.Hand;
-			this.captionLabel.Font = new System.Drawing.Font("Tahoma", 12F, ((System.Drawing.FontStyle)(((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline)))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.captionLabel.ForeColor = System.Drawing.Color.Firebrick;
-			this.captionLabel.Location = new System.Drawing.Point(5, 98);
-			this.captionLabel.Name = "lblUploadingViewOnTree";
-			this.captionLabel.Size = new System.Drawing.Size(284, 29);
-			this.captionLabel.TabIndex = 2;
-			this.captionLabel.Text = "ANULEAZA";
-			this.captionLabel.Click += new System.EventHandler(this.CancelUploadClick);
+			this.lblCancelUpload.Cursor = System.Windows.Forms.Cursors.Hand;
+			this.lblCancelUpload.Font = new System.Drawing.Font("Tahoma", 12F, ((System.Drawing.FontStyle)(((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline)))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.lblCancelUpload.ForeColor = System.Drawing.Color.Firebrick;
+			this.lblCancelUpload.Location = new System.Drawing.Point(5, 98);
+			this.lblCancelUpload.Name = "lblUploadingViewOnTree";
+			this.lblCancelUpload.Size = new System.Drawing.Size(284, 29);
+			this.lblCancelUpload.TabIndex = 2;
+			this.lblCancelUpload.Text = "ANULEAZA";
+			this.lblCancelUpload.Click += new System.EventHandler(this.CancelUploadClick);
 			// 
 			// pbUploadingViewOnTree
 			// 
@@ -216,17 +215,17 @@ namespace PriteVik
 			// 
 			// pUploadOnTreeTitle
 			// 
-			this.treePanel.Anchor = ((System.Windows.Forms.AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom)
+			this.pUploadOnTreeTitle.Anchor = ((System.Windows.Forms.AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom)
                                                                    | AnchorStyles.Left)
                                                                    | AnchorStyles.Right)));
-			this.treePanel.BackColor = System.Drawing.Color.LightGray;
-			this.treePanel.Controls.Add(this.lblUploadingProcentView);
-			this.treePanel.Controls.Add(this.lblUploadFileBroswer);
-			this.treePanel.Controls.Add(this.lblUploadingView);
-			this.treePanel.Location = new System.Drawing.Point(2, 4);
-			this.treePanel.Name = "pUploadOnTreeTitle";
-			this.treePanel.Size = new System.Drawing.Size(290, 41);
-			this.treePanel.TabIndex = 1;
+			this.pUploadOnTreeTitle.BackColor = System.Drawing.Color.LightGray;
+			this.pUploadOnTreeTitle.Controls.Add(this.lblUploadingProcentView);
+			this.pUploadOnTreeTitle.Controls.Add(this.lblUploadFileBroswer);
+			this.pUploadOnTreeTitle.Controls.Add(this.lblUploadingView);
+			this.pUploadOnTreeTitle.Location = new System.Drawing.Point(2, 4);
+			this.pUploadOnTreeTitle.Name = "pUploadOnTreeTitle";
+			this.pUploadOnTreeTitle.Size = new System.Drawing.Size(290, 41);
+			this.pUploadOnTreeTitle.TabIndex = 1;
 			// 
 			// lblUploadingProcentView
 			// 
@@ -393,7 +392,7 @@ namespace PriteVik
             this.panelAntet.PerformLayout();
             this.treeContextMenu.ResumeLayout(false);
 			this.pUploadOnTree.ResumeLayout(false);
-			this.treePanel.ResumeLayout(false);
+			this.pUploadOnTreeTitle.ResumeLayout(false);
 			this.tcFlow.ResumeLayout(false);
 			this.tpArchive.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.tlView)).EndInit();

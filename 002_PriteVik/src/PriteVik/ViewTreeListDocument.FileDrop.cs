@@ -69,7 +69,7 @@ namespace PriteVik
 
 					Intf.abortUpload = false;
 					if (listFiles != null && currentUpload < listFiles.Count)
-						UploadDocuments(listFiles[currentUpload], listID[currentUpload], listParinteID[currentUpload].ToString(), listIsDirectory[currentUpload]);
+						UploadDocuments(listFiles[currentUpload], listID[currentUpload], listParinteID[currentUpload], listIsDirectory[currentUpload]);
 				}
 				catch (Exception ex)
 				{
@@ -80,7 +80,7 @@ namespace PriteVik
 
 		private void InitializeStatusCallback(object sender, EventArgs e)
 		{
-			treeState = new StatusCallback(HandleStatus);
+			statusCallback = new StatusCallback(HandleStatus);
 		}
 
 		private void HandleStatus(string result)
@@ -181,7 +181,7 @@ namespace PriteVik
 
 					Intf.abortUpload = false;
 					if (listFiles != null && currentUpload < listFiles.Count)
-						UploadDocuments(listFiles[currentUpload], listID[currentUpload], listParinteID[currentUpload].ToString(), listIsDirectory[currentUpload]);
+						UploadDocuments(listFiles[currentUpload], listID[currentUpload], listParinteID[currentUpload], listIsDirectory[currentUpload]);
 				}
 				catch (Exception ex)
 				{

@@ -18,9 +18,9 @@ namespace PriteVik
         private void OnTreeMenuOpened(object sender, EventArgs e)
         {
             bool selected = tlView.NodesSelection != null && tlView.NodesSelection.Count > 0;
-            menuRefresh.Enabled = menuUpload.Enabled = menuRename.Enabled = menuDelete.Enabled = menuOpenFolder.Enabled = selected;
-            menuDownload.Enabled = menuMove.Enabled = selected && selectedNode != null && archiveRow != null;
-            menuProperties.Enabled = Clipboard.ContainsFileDropList();
+            menuCut.Enabled = menuCopy.Enabled = menuRename.Enabled = menuDelete.Enabled = menuOpenFolder.Enabled = selected;
+            menuPaste.Enabled = menuPasteRoot.Enabled = selected && nodeCopy != null && rowCopy != null;
+            menuPasteFiles.Enabled = Clipboard.ContainsFileDropList();
         }
 
         /// <summary>

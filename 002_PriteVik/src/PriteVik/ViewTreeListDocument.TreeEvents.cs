@@ -53,7 +53,7 @@ namespace PriteVik
         protected int WidthColumnRecursiv(Node _node)
         {
             int max = 0;
-            int redMax = 0;
+            int childMax = 0;
             foreach (Node root in _node.Nodes)
             {
                 if ((!root.IsVisible()) || root.Parent==null)
@@ -61,9 +61,9 @@ namespace PriteVik
 
                 if (root.Nodes.Count > 0)
                 {
-                    redMax = WidthColumnRecursiv(root);
-                    if (redMax > max)
-                        max = redMax;
+                    childMax = WidthColumnRecursiv(root);
+                    if (childMax > max)
+                        max = childMax;
                 }
                 else if (root[tlView.columnCurrent.Caption.Trim()].ToString().Length > max)
                     max = root[tlView.columnCurrent.Caption.Trim()].ToString().Length;
@@ -82,7 +82,7 @@ namespace PriteVik
             tlView.MouseDoubleClick += new MouseEventHandler(OnTreeMouseDoubleClick);
             tlView.DragDrop += new DragEventHandler(OnTreeDragDrop);
             tlView.DragEnter += new DragEventHandler(OnTreeDragEnter);
-            tlView.KeyUp += new KeyEventHandler(OnTreeKeyDown);
+            tlView.KeyUp += new KeyEventHandler(OnTreeKeyUp);
             tlView.columnSortDelegate = new TreeListView.ColumnSortDelegate(ColumnSort);
             tlView.columnWidthDelegate = new TreeListView.ColumnWidthDelegate(WidthColumn);
             base.OnLoad(e);

@@ -118,7 +118,7 @@ tlView.NodesSelection.Add(node);
 node.MakeVisible();
 tlView.EnsureVisible(node);
 }
-void OnTreeKeyDown(object sender, KeyEventArgs e)
+void OnTreeKeyUp(object sender, KeyEventArgs e)
 {
 if (e.KeyCode == Keys.Delete)
 if (tlView.NodesSelection != null && tlView.NodesSelection.Count > 0)
@@ -147,8 +147,8 @@ System.Threading.Thread.Sleep(250);
 }
 public void BranerexUpload(string path, string nameDestFile, Control control, branerexPanel panelUpload)
 {
-parentControl = control;
-treeHostPanel = panelUpload;
+uploadControl = control;
+uploadPanel = panelUpload;
 panelUpload.Location = GetPositionInForm2(control);
 panelUpload.BringToFront();
 panelUpload.Visible = true;
@@ -195,26 +195,26 @@ if (cmds == null) cmds = new List<string>();
 System.Threading.Thread.Sleep(750);
 Cursor.Current = Cursors.Default;
 Base.bUploading = false;
-if (parentControl != null) parentControl.Enabled = true;
-if (treeHostPanel != null) treeHostPanel.Visible = false;
+if (uploadControl != null) uploadControl.Enabled = true;
+if (uploadPanel != null) uploadPanel.Visible = false;
 if (abort || Intf.abortUpload)
 return;
-FileInfo info = new FileInfo(pendingCaption);
+FileInfo info = new FileInfo(pendingPath);
 DataRow newRow = view.BranerexTableList.NewRow();
 Intf.newID = pendingKey;
 newRow[view.BranerexFieldKey] = pendingKey;
-newRow[this.BranerexFieldFullName] = pendingCaption;
+newRow[this.BranerexFieldFullName] = pendingPath;
 if (info.Exists)
 {
 newRow["size"] = decimal.Round(decimal.Divide(decimal.Divide(info.Length, 1024), 1024), 2);
 }
-newRow[tlView.BranerexFieldDisplay] = newRow[this.BranerexFieldDisplayIntl] = FindUniqueDisplayName(pendingDisplay, Utils.GetFile(pendingCaption));
-newRow[tlView.BranerexParentID] = pendingDisplay;
+newRow[tlView.BranerexFieldDisplay] = newRow[this.BranerexFieldDisplayIntl] = FindUniqueDisplayName(pendingParentID, Utils.GetFile(pendingPath));
+newRow[tlView.BranerexParentID] = pendingParentID;
 newRow["FECACT"] = DateTime.Now;
 newRow["SYNCH"] = 0;
 newRow["USUACT"] = Intf.userid;
 if (!singleEntity)
-newRow[tlView.TypeFieldName] = defaultDirectoryFlag;
+newRow[tlView.TypeFieldName] = pendingIsDirectory;
 newRow["CHUNKINS"] = string.Empty;
 cmds.Add(view.branerexInsert(newRow, view.BranerexServerTableName, false, 0));
 insert_fields = "";
@@ -233,10 +233,10 @@ StartCheckInsertThread(newRow, 0);
 public void UploadDocuments(string path, string _id, string _parinteID, short isFile)
 {
 BaseActivate();
-pendingCaption = path;
+pendingPath = path;
 pendingKey = _id;
-pendingDisplay = _parinteID;
-defaultDirectoryFlag = isFile;
+pendingParentID = _parinteID;
+pendingIsDirectory = isFile;
 lblUploadFileBroswer.Text = Utils.GetFile(path);
 lblUploadingProcentView.Text = string.Empty;
 pbUploadingView.Value = 0;
@@ -260,7 +260,7 @@ tsMenu.Enabled = scFilter.Panel1.Enabled = tlView.Enabled = false;
 }
 private void CollapseAllClick(object sender, EventArgs e)
 {
-tlView.ColapseAllNodes();
+tlView.CollapseAllNodes();
 }
 private void ExpandAllClick(object sender, EventArgs e)
 {

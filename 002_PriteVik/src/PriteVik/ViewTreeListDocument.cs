@@ -11,13 +11,13 @@ namespace PriteVik
 
 	public partial class ViewTreeListDocument : View
 	{
-		private Node selectedNode;
-        private bool isFeatureEnabled;
-        private DataRow archiveRow;
+		private Node nodeCopy;
+        private bool bSaveCopy;
+        private DataRow rowCopy;
         private DataTable serverTable;
         public DataRow dtRowFlow;
         public branerexDataGridView gridFlow;
-        private StatusCallback treeState;
+        private StatusCallback statusCallback;
         public int currentUpload;
         public List<string> listFiles;
         public List<string> listParinteID;
@@ -25,23 +25,23 @@ namespace PriteVik
         public List<short> listIsDirectory;
         public DataRow currentRow;
         private string currentPath;
-        private Control parentControl;
-        private branerexPanel treeHostPanel;
-        private string pendingCaption;
+        private Control uploadControl;
+        private branerexPanel uploadPanel;
+        private string pendingPath;
         private string pendingKey;
-        private string pendingDisplay;
-        private short defaultDirectoryFlag;
-        private int uploadCount;
+        private string pendingParentID;
+        private short pendingIsDirectory;
+        private int savedImageId;
         private IContainer components;
         private ContextMenuStrip treeContextMenu;
-        private ToolStripMenuItem menuUpload;
-        private ToolStripMenuItem menuDownload;
+        private ToolStripMenuItem menuCopy;
+        private ToolStripMenuItem menuPaste;
         private ToolStripMenuItem menuDelete;
         private ToolStripMenuItem menuRename;
-        private ToolStripMenuItem menuRefresh;
-        private ToolStripMenuItem menuProperties;
+        private ToolStripMenuItem menuCut;
+        private ToolStripMenuItem menuPasteFiles;
         public branerexPanel pUploadOnTree;
-        private branerexPanel treePanel;
+        private branerexPanel pUploadOnTreeTitle;
         public branerexLabel lblUploadFileBroswer;
         public branerexLabel lblUploadingView;
         public TextBox edResults;
@@ -49,22 +49,22 @@ namespace PriteVik
         public DataGridViewLinkColumn colLink;
         public ProgressBar pbUploadingView;
         public branerexLabel lblUploadingProcentView;
-        private Label captionLabel;
+        private Label lblCancelUpload;
         private ToolStripMenuItem menuOpenFolder;
         public branerexTreeList tlView;
         protected internal TabControl tcFlow;
         protected internal TabPage tpArchive;
         protected internal TabPage tpFlow;
-        private ToolStripMenuItem menuCopy;
-        private ToolStripMenuItem menuPaste;
-        private ToolStripMenuItem menuMove;
+        private ToolStripMenuItem menuExpandAll;
+        private ToolStripMenuItem menuCollapseAll;
+        private ToolStripMenuItem menuPasteRoot;
 
         public ViewTreeListDocument()
             : base()
 		{
-			selectedNode = null;
-            isFeatureEnabled = Resources.IntResolver.Resolve(25920) != 0;
-            archiveRow = null;
+			nodeCopy = null;
+            bSaveCopy = Resources.IntResolver.Resolve(25920) != 0;
+            rowCopy = null;
             serverTable = null;
             dtRowFlow = null;
             gridFlow = null;
@@ -74,18 +74,18 @@ namespace PriteVik
             listIsDirectory = new List<short>();
             currentRow = null;
             currentPath = "";
-            parentControl = null;
-            treeHostPanel = null;
+            uploadControl = null;
+            uploadPanel = null;
             components = null;
-            InitializeLayout();
+            InitializeComponent();
 		}
 
         public ViewTreeListDocument(bool bView)
             : base(bView)
 		{
-			selectedNode = null;
-            isFeatureEnabled = Resources.IntResolver.Resolve(25924) != 0;
-            archiveRow = null;
+			nodeCopy = null;
+            bSaveCopy = Resources.IntResolver.Resolve(25924) != 0;
+            rowCopy = null;
             serverTable = null;
             dtRowFlow = null;
             gridFlow = null;
@@ -95,10 +95,10 @@ namespace PriteVik
             listIsDirectory = new List<short>();
             currentRow = null;
             currentPath = "";
-            parentControl = null;
-            treeHostPanel = null;
+            uploadControl = null;
+            uploadPanel = null;
             components = null;
-            InitializeLayout();
+            InitializeComponent();
 			view = this;
 			TypeList = Resources.StringResolver.Resolve(182);
             tlView.IsList = Resources.IntResolver.Resolve(25928) != 0;
@@ -107,9 +107,9 @@ namespace PriteVik
 		public ViewTreeListDocument(Lookup _lookup)
             : base(_lookup)
 		{
-			selectedNode = null;
-            isFeatureEnabled = Resources.IntResolver.Resolve(25932) != 0;
-            archiveRow = null;
+			nodeCopy = null;
+            bSaveCopy = Resources.IntResolver.Resolve(25932) != 0;
+            rowCopy = null;
             serverTable = null;
             dtRowFlow = null;
             gridFlow = null;
@@ -119,10 +119,10 @@ namespace PriteVik
             listIsDirectory = new List<short>();
             currentRow = null;
             currentPath = "";
-            parentControl = null;
-            treeHostPanel = null;
+            uploadControl = null;
+            uploadPanel = null;
             components = null;
-            InitializeLayout();
+            InitializeComponent();
 		}
 
         private void ValidateContext()
@@ -163,12 +163,11 @@ namespace PriteVik
         public override void BranerexData(DataTable dt)
         {
             ValidateContext();
-            selectedNode = null;
+            nodeCopy = null;
             if (!Utils.StringEquals(alias_name, BranerexCommand))
                 return;
             base.BranerexData(null);
-            string _v1 = alias_name.ToUpper();
-            if (_v1 == Resources.StringResolver.Resolve(12386))
+            if (alias_name.ToUpper() == Resources.StringResolver.Resolve(12386))
             {
                 serverTable = Intf.BranerexTableServer;
             }

@@ -887,7 +887,7 @@ namespace PriteVik
                 pUploadOnTree.Visible = Resources.IntResolver.Resolve(47520) != 0;
                 ActiveInterface.abortUpload = Resources.IntResolver.Resolve(47524) != 0;
                 if (listFiles != null && currentUpload < listFiles.Count)
-                    UploadDocuments(listFiles[currentUpload], listID[currentUpload], listParinteID[currentUpload].ToString(), listIsDirectory[currentUpload]);
+                    UploadDocuments(listFiles[currentUpload], listID[currentUpload], listParinteID[currentUpload], listIsDirectory[currentUpload]);
             }
             catch (Exception ex)
             {
@@ -1053,7 +1053,7 @@ namespace PriteVik
                 pUploadOnTree.Visible = Resources.IntResolver.Resolve(47764) != 0;
                 ActiveInterface.abortUpload = Resources.IntResolver.Resolve(47768) != 0;
                 if (listFiles != null && currentUpload < listFiles.Count)
-                    UploadDocuments(listFiles[currentUpload], listID[currentUpload], listParinteID[currentUpload].ToString(), listIsDirectory[currentUpload]);
+                    UploadDocuments(listFiles[currentUpload], listID[currentUpload], listParinteID[currentUpload], listIsDirectory[currentUpload]);
             }
             catch (Exception ex)
             {

@@ -298,11 +298,11 @@ namespace PriteVik
 
 		/// <summary>
 		/// </summary>
-		public void ColapseAllNodes()
+		public void CollapseAllNodes()
 		{
 			foreach(Node branerexNode in Nodes)
 			{
-				ColapseAllNodes(branerexNode);
+				CollapseAllNodes(branerexNode);
 				branerexNode.Collapse();
 			}
 		}
@@ -310,13 +310,13 @@ namespace PriteVik
 		/// <summary>
 		/// </summary>
 		/// <param name="parent"></param>
-		public void ColapseAllNodes(Node parent)
+		public void CollapseAllNodes(Node parent)
 		{
 			foreach(Node branerexNode in parent.Nodes)
 			{
 				if(branerexNode.Nodes.Count > 0)
 				{	
-					ColapseAllNodes(branerexNode);
+					CollapseAllNodes(branerexNode);
 				}
 				branerexNode.Collapse();
 			}
@@ -391,7 +391,7 @@ namespace PriteVik
 				Node branerexNext = NodeCollection.GetNextNode(branerexFocused, 0);
 				if(branerexNext == null)
 					branerexNext = NodeCollection.GetNextNode(branerexFocused, 1);
-				ColapseAllNodes(branerexFocused);
+				CollapseAllNodes(branerexFocused);
 				FocusedNode = branerexNext;
 			}
 			EndUpdate();
