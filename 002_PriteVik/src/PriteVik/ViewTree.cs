@@ -246,7 +246,7 @@ namespace PriteVik
             this.contextMenu.Name = "contextMenu";
             this.contextMenu.Size = new System.Drawing.Size(153, 136);
             this.contextMenu.Opened += new System.EventHandler(this.contextMenu_Opened);
-            this.contextMenu.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.itemMenu_Click);
+            this.contextMenu.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.contextMenu_ItemClicked);
             // 
             // cmCopy
             // 
@@ -769,7 +769,7 @@ namespace PriteVik
         }
 
         private delegate void TextCallback(string s);
-        private void SetSelected(string ID)
+        private void UpdateAccessButtons(string ID)
         {
             DataRow[] rws = view.BranerexTableList.Select(string.Format("{0}='{1}'", view.BranerexFieldKey, ID));
             if (rws == null || rws.Length == 0)
@@ -802,7 +802,7 @@ namespace PriteVik
                 tvView.BranerexValueKey = e.Node.Name;
                 Intf.SetCurrentPK(view.BranerexTableList.TableName, tvView.BranerexValueKey);
                 Intf.SetCurrentPK(view.BranerexServerTableName, tvView.BranerexValueKey);
-                SetSelected(tvView.BranerexValueKey);
+                UpdateAccessButtons(tvView.BranerexValueKey);
             }
         }
 
@@ -830,7 +830,7 @@ namespace PriteVik
                 tvView.BranerexValueKey = e.Node.Name;
                 ID = e.Node.Name;
                 Intf.SetCurrentPK(view.BranerexServerTableName, ID);
-                SetSelected(tvView.BranerexValueKey);
+                UpdateAccessButtons(tvView.BranerexValueKey);
             }
         }
 
@@ -845,27 +845,27 @@ namespace PriteVik
                     btnDelete_Click(null, null);
         }
 
-        DataRow dtRowSelected = null;
-        TreeNode nodeSelected = null;
-        bool bCopyNode = false;
+        DataRow rowClipboard = null;
+        TreeNode nodeClipboard = null;
+        bool bCutNode = false;
 
-        private void itemMenu_Click(object sender, ToolStripItemClickedEventArgs e)
+        private void contextMenu_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
             if (e.ClickedItem.Equals(cmPaste))
             {
                 string strID;
                 TreeNode nodePaste = tvView.SelectedNode;
                 strID = nodePaste == null ? string.Empty : nodePaste.Name;
-                if (nodeSelected == null || dtRowSelected == null)
+                if (nodeClipboard == null || rowClipboard == null)
                     return;
 
-                if (!bCopyNode)
+                if (!bCutNode)
                 {
-                    newRow = CopyDataRow(view.BranerexTableList, dtRowSelected);
+                    newRow = CopyDataRow(view.BranerexTableList, rowClipboard);
                     Intf.newID = BranerexGuid.ToLower().Trim();
                     newRow[view.BranerexFieldKey] = Intf.newID;
                     newRow[tvView.BranerexParentID] = strID;
-                    newRow[tvView.BranerexFieldDisplay] = GetNameNode(strID, nodeSelected.Text);
+                    newRow[tvView.BranerexFieldDisplay] = GetNameNode(strID, nodeClipboard.Text);
 
                     if (BranerexServerTableName.ToLower().Contains(Constants.Files))
                     {
@@ -880,7 +880,7 @@ namespace PriteVik
                         AddField(Constants.UserIntID, Intf.userid, Constants.NumeType);
                         AddField(Constants.Categorie, Constants.Document, Constants.TextType);
                         Base.BranerexAddMultiCommand(branerexInsertFields(insert_fields, Constants.BranerexFiles, true));
-                        Base.BranerexAddMultiCommand("UPDATE branerexFiles SET psgfiles.docid=" + Base.GetParameters(dtRowSelected[BranerexParentID].ToString(), Constants.NumeType) + " WHERE psgfiles.document=" + Base.GetParameters(Intf.newID, Constants.NumeType) + "");
+                        Base.BranerexAddMultiCommand("UPDATE branerexFiles SET psgfiles.docid=" + Base.GetParameters(rowClipboard[BranerexParentID].ToString(), Constants.NumeType) + " WHERE psgfiles.document=" + Base.GetParameters(Intf.newID, Constants.NumeType) + "");
                         branerexMultiCommand(ref Base.branerexCommands);
                         Base.branerexCommands.Clear();
                         StartCheckInsert(newRow, 0);
@@ -889,22 +889,22 @@ namespace PriteVik
                     {
                         branerexInsert(newRow, view.BranerexServerTableName, false, 0);
                     }
-                    bCopyNode = true;
+                    bCutNode = true;
                 }
                 else
                 {
-                    Base.KeyClause = Base.GetParameters(nodeSelected.Name, Constants.NumeType);
+                    Base.KeyClause = Base.GetParameters(nodeClipboard.Name, Constants.NumeType);
                     Base.value = Base.GetParameters(strID, Constants.NumeType);
                     Intf.send_command("UPDATE " + view.BranerexServerTableName + " SET parinte=" + Base.value + " WHERE " + view.BranerexFieldKey + "=" + Base.KeyClause);
                     
                     if (nodePaste != null)
-                        nodePaste.Nodes.Add(nodeSelected);
+                        nodePaste.Nodes.Add(nodeClipboard);
                     else
-                        tvView.Nodes.Add(nodeSelected);
-                    tvView.SelectedNode = nodeSelected;
+                        tvView.Nodes.Add(nodeClipboard);
+                    tvView.SelectedNode = nodeClipboard;
                 }
-                nodeSelected = null;
-                dtRowSelected = null;
+                nodeClipboard = null;
+                rowClipboard = null;
 
             }
             if (tvView.SelectedNode == null)
@@ -916,16 +916,16 @@ namespace PriteVik
                 btnDelete_Click(e.ClickedItem, null);
             if (e.ClickedItem.Equals(cmCut))
             {
-                nodeSelected = tvView.SelectedNode;
-                nodeSelected.Remove();
-                dtRowSelected = view.BranerexTableList.Select(string.Format("{0}='{1}'", view.BranerexFieldKey, nodeSelected.Name))[0];
-                bCopyNode = true;
+                nodeClipboard = tvView.SelectedNode;
+                nodeClipboard.Remove();
+                rowClipboard = view.BranerexTableList.Select(string.Format("{0}='{1}'", view.BranerexFieldKey, nodeClipboard.Name))[0];
+                bCutNode = true;
             }
             if (e.ClickedItem.Equals(cmCopy))
             {
-                nodeSelected = tvView.SelectedNode;
-                dtRowSelected = view.BranerexTableList.Select(string.Format("{0}='{1}'", view.BranerexFieldKey, nodeSelected.Name))[0];
-                bCopyNode = false;
+                nodeClipboard = tvView.SelectedNode;
+                rowClipboard = view.BranerexTableList.Select(string.Format("{0}='{1}'", view.BranerexFieldKey, nodeClipboard.Name))[0];
+                bCutNode = false;
             }
         }
 
@@ -942,7 +942,7 @@ namespace PriteVik
             cmCopy.Enabled = true;
             cmCut.Enabled = true;
             cmPaste.Enabled = true;
-            if (nodeSelected == null)
+            if (nodeClipboard == null)
                 cmPaste.Enabled = false;
             else
                 cmCut.Enabled = false;

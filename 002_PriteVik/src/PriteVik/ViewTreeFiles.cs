@@ -14,7 +14,7 @@ namespace PriteVik
         TreeNode nodeCut = null;
         bool bCopyNode = false;
         DataRow rowClipBoard = null;
-        DataTable tableclipboard = null;
+        DataTable tableServer = null;
 
         public int currentUpload = 0;
         public List<string> listFiles = new List<string>();
@@ -66,36 +66,28 @@ namespace PriteVik
 
         void CheckControlsForStart()
         {
-            bool check = string.IsNullOrEmpty(view.BranerexFieldKey) == true;
-            if (check == true)
+            if (string.IsNullOrEmpty(view.BranerexFieldKey))
                 throw new System.Exception(GetIntl(ConstantsBase.You_have_not_completed_context) + "BranerexFieldKey");
 
-            check = string.IsNullOrEmpty(view.BranerexFieldDisplay) == true;
-            if (check == true)
+            if (string.IsNullOrEmpty(view.BranerexFieldDisplay))
                 throw new System.Exception(GetIntl(ConstantsBase.You_have_not_completed_context) + "BranerexFieldDisplay");
 
-            check = string.IsNullOrEmpty(view.BranerexCommand) == true;
-            if (check == true)
+            if (string.IsNullOrEmpty(view.BranerexCommand))
                 throw new System.Exception(GetIntl(ConstantsBase.You_have_not_completed_context) + "BranerexCommand");
 
-            check = string.IsNullOrEmpty(view.BranerexServerTableName) == true;
-            if (check == true)
+            if (string.IsNullOrEmpty(view.BranerexServerTableName))
                 throw new System.Exception(GetIntl(ConstantsBase.You_have_not_completed_context) + "BranerexServerTableName");
 
-            check = string.IsNullOrEmpty(view.BranerexParentID) == true;
-            if (check == true)
+            if (string.IsNullOrEmpty(view.BranerexParentID))
                 throw new System.Exception(GetIntl(ConstantsBase.You_have_not_completed_context) + "BranerexParentID");
 
-            check = string.IsNullOrEmpty(view.BranerexAddParentCaption) == true;
-            if (check == true)
+            if (string.IsNullOrEmpty(view.BranerexAddParentCaption))
                 throw new System.Exception(GetIntl(ConstantsBase.You_have_not_completed_context) + "BranerexAddParentCaption");
 
-            check = string.IsNullOrEmpty(view.BranerexAddChildCaption) == false;
-            if (check == true)
+            if (!string.IsNullOrEmpty(view.BranerexAddChildCaption))
             {
                 view.BranerexSingleEntity = true;
-                check = string.IsNullOrEmpty(view.BranerexTypeFieldName) == true;
-                if (check == true)
+                if (string.IsNullOrEmpty(view.BranerexTypeFieldName))
                     throw new System.Exception(GetIntl(ConstantsBase.You_have_not_completed_context) + "BranerexTypeFieldName");
                 tvView.BranerexTypeFieldName = view.BranerexTypeFieldName;
             }
@@ -121,7 +113,7 @@ namespace PriteVik
             switch (aliasName)
             {
                 case "NIR":
-                    tableclipboard = Intf.BranerexTableServer;
+                    tableServer = Intf.BranerexTableServer;
                     break;
 
             }
@@ -332,10 +324,10 @@ namespace PriteVik
                 return;
             if (tvView.SelectedNode == null)
             {
-                TreeNode[] trenodes = tvView.Nodes.Find(rows[0][tvView.BranerexFieldID].ToString(), true);
-                if (trenodes.Length > 0)
+                TreeNode[] treeNodes = tvView.Nodes.Find(rows[0][tvView.BranerexFieldID].ToString(), true);
+                if (treeNodes.Length > 0)
                 {
-                    tvView.SelectedNode = trenodes[0];
+                    tvView.SelectedNode = treeNodes[0];
                     return;
                 }
             }
@@ -347,10 +339,10 @@ namespace PriteVik
                     continue;
                 if (i <= rows.Length - 2)
                 {
-                    TreeNode[] trenodes = tvView.Nodes.Find(rows[i + 1][tvView.BranerexFieldID].ToString(), true);
-                    if (trenodes.Length > 0)
+                    TreeNode[] treeNodes = tvView.Nodes.Find(rows[i + 1][tvView.BranerexFieldID].ToString(), true);
+                    if (treeNodes.Length > 0)
                     {
-                        tvView.SelectedNode = trenodes[0];
+                        tvView.SelectedNode = treeNodes[0];
                         test = true;
                         return;
                     }
@@ -359,10 +351,10 @@ namespace PriteVik
             }
             if (test == false)
             {
-                TreeNode[] trenodes = tvView.Nodes.Find(rows[0][tvView.BranerexFieldID].ToString(), true);
-                if (trenodes.Length > 0)
+                TreeNode[] treeNodes = tvView.Nodes.Find(rows[0][tvView.BranerexFieldID].ToString(), true);
+                if (treeNodes.Length > 0)
                 {
-                    tvView.SelectedNode = trenodes[0];
+                    tvView.SelectedNode = treeNodes[0];
                     return;
                 }
             }
@@ -397,33 +389,33 @@ namespace PriteVik
    
         void gridView_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
         {
-            if (((ViewGrid)(object)view).gridView.Columns.Count > 0)
+            if (((ViewGrid)view).gridView.Columns.Count > 0)
             {
-                if (((ViewGrid)(object)view).gridView.SortedColumn != null)
+                if (((ViewGrid)view).gridView.SortedColumn != null)
                 {
                     if (!string.IsNullOrEmpty(BranerexColumnSort))
-                        ((ViewGrid)(object)view).gridView.Columns[BranerexColumnSort].HeaderCell.SortGlyphDirection = SortOrder.Descending;
+                        ((ViewGrid)view).gridView.Columns[BranerexColumnSort].HeaderCell.SortGlyphDirection = SortOrder.Descending;
 
                     if (!string.IsNullOrEmpty(BranerexFieldDisplay))
-                        ((ViewGrid)(object)view).gridView.Columns[BranerexFieldDisplay].HeaderCell.SortGlyphDirection = SortOrder.None;
+                        ((ViewGrid)view).gridView.Columns[BranerexFieldDisplay].HeaderCell.SortGlyphDirection = SortOrder.None;
                 }
 
             }
 
-            foreach (DataGridViewRow row in ((ViewGrid)(object)view).gridView.Rows)
+            foreach (DataGridViewRow row in ((ViewGrid)view).gridView.Rows)
             {
                 row.HeaderCell.Value = (row.Index + 1).ToString().Trim();
             }
 
-            if (((ViewGrid)(object)view).gridView.Rows.Count > 0)
+            if (((ViewGrid)view).gridView.Rows.Count > 0)
             {
-                string str = ((ViewGrid)(object)view).gridView.Rows[((ViewGrid)(object)view).gridView.Rows.Count - 1].HeaderCell.Value.ToString();
+                string str = ((ViewGrid)view).gridView.Rows[((ViewGrid)view).gridView.Rows.Count - 1].HeaderCell.Value.ToString();
                 Graphics g = this.CreateGraphics();
-                ((ViewGrid)(object)view).gridView.RowHeadersWidth = (int)g.MeasureString(str + (char)10, this.Font).Width + 20;
+                ((ViewGrid)view).gridView.RowHeadersWidth = (int)g.MeasureString(str + '\n', this.Font).Width + 20;
                 g.Dispose();
             }
 
-            ((ViewGrid)(object)view).gridView.Refresh();
+            ((ViewGrid)view).gridView.Refresh();
         }
         void gridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
@@ -432,13 +424,13 @@ namespace PriteVik
 
         void gridView_CurrentCellChanged(object sender, EventArgs e)
         {
-            if (((ViewGrid)(object)view).gridView != null && ((ViewGrid)(object)view).gridView.CurrentRow != null)
-                 Base.indexView = ((ViewGrid)(object)view).gridView.CurrentRow.Index;
+            if (((ViewGrid)view).gridView != null && ((ViewGrid)view).gridView.CurrentRow != null)
+                 Base.indexView = ((ViewGrid)view).gridView.CurrentRow.Index;
         }
         delegate void TextAction(string s);
-        void SetOtherText(string txt)
+        void UpdateAccessButtons(string valueKey)
         {
-            DataRow[] rows = view.BranerexTableList.Select(string.Format("{0} = '{1}'", view.BranerexFieldKey, txt));
+            DataRow[] rows = view.BranerexTableList.Select(string.Format("{0} = '{1}'", view.BranerexFieldKey, valueKey));
             if ((rows != null && rows.Length > 0))
             {
                 if (view.BranerexTableList.Columns.Contains("access_type"))
@@ -472,7 +464,7 @@ namespace PriteVik
                 tvView.BranerexValueKey = e.Node.Name;
                 Intf.SetCurrentPK(view.BranerexTableList.TableName, tvView.BranerexValueKey );
                 Intf.SetCurrentPK(view.BranerexServerTableName, tvView.BranerexValueKey);
-                SetOtherText(tvView.BranerexValueKey);
+                UpdateAccessButtons(tvView.BranerexValueKey);
             }
         }
 
@@ -501,7 +493,7 @@ namespace PriteVik
                 tvView.BranerexValueKey = e.Node.Name;
                 ID = e.Node.Name;
                 Intf.SetCurrentPK(view.BranerexServerTableName, ID);
-                SetOtherText(tvView.BranerexValueKey);
+                UpdateAccessButtons(tvView.BranerexValueKey);
             }
 
         }

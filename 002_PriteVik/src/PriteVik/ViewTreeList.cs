@@ -11,10 +11,10 @@ namespace PriteVik
     public partial class ViewTreeList : View
     {
         #region FIELDS
-        private bool compatibility = true;
+        private bool bSaveCopy = true;
         private CommonTools.Node aciCopy = null;
         private DataRow rowPaste = null;
-        private DataTable refreshView = null;
+        private DataTable tableServer = null;
         #endregion
         #region BRANEREX SUPPORT  ===============
         /// <summary>
@@ -136,11 +136,10 @@ namespace PriteVik
             switch (alias_name.ToUpper())
             {
                 case ConstantsBase.CURRENT: //Search
-                    refreshView = Intf.BranerexTableServer;
+                    tableServer = Intf.BranerexTableServer;
                     break;
             }
-            bool LoadFromString = Utils.StringEquals(alias_name, BranerexCommand);
-            if (!LoadFromString) return;
+            if (!Utils.StringEquals(alias_name, BranerexCommand)) return;
             base.BranerexData(null);
             tlView.BranerexParentID = this.BranerexParentID;
             tlView.BranerexFieldID = this.BranerexFieldKey;
@@ -662,7 +661,7 @@ namespace PriteVik
             base.LookupInView();
             GetFiltersView("FiltersTop");
             int i;
-            bool filterLeftIsZero;
+            bool foundNext;
             /*************after filters with left one only************/
             if (!string.IsNullOrEmpty(strFilters))
             {
@@ -691,8 +690,8 @@ namespace PriteVik
                 }
                 else
                 {
-                    filterLeftIsZero = false;
-                    for (Int32 index = 0; (index < dra.Length); index = (index + 1))
+                    foundNext = false;
+                    for (int index = 0; index < dra.Length; index++)
                     {
                         //1.
                         if (Utils.StringEquals(dra[index][tlView.BranerexFieldID], tlView.FocusedNode[tlView.BranerexFieldID]))
@@ -706,7 +705,7 @@ namespace PriteVik
                                     SelectNode(currentNodeFound);
                                     tlView_MouseClick(currentNodeFound[BranerexFieldKey].ToString());
 
-                                    filterLeftIsZero = true;
+                                    foundNext = true;
                                     return;
                                 }
                             }
@@ -716,7 +715,7 @@ namespace PriteVik
                     }
 
                     //2.
-                    if (filterLeftIsZero == false)
+                    if (foundNext == false)
                     {
                         currentNodeFound = FindNode(dra[0][tlView.BranerexFieldID].ToString());
                         if (currentNodeFound != null)
@@ -733,11 +732,11 @@ namespace PriteVik
         {
             base.CancelEntity();
             if (view.currentGridRow != null)
-                view.bsEditor.DataSource = new DataView(view.BranerexTableList, string.Format(BranerexFieldSsInsertTemplate,
+                view.bsEditor.DataSource = new DataView(view.BranerexTableList, string.Format(BranerexFilterCurrentRow,
                     view.BranerexFieldKey, this.GetCurrentPK(view.BranerexServerTableName)), "", DataViewRowState.OriginalRows);
             else
                 view.bsEditor.DataSource = new DataView(view.BranerexTableList,
-                    BranerexFieldSsInsertTemplateChanges, "", DataViewRowState.OriginalRows);
+                    BranerexFilterNoRow, "", DataViewRowState.OriginalRows);
         }
 
         #endregion
@@ -836,16 +835,16 @@ namespace PriteVik
         /// <summary>
         /// selection in the treelist
         /// </summary>
-        /// <param name="a"></param>
-        void tlView_MouseClick(string a)
+        /// <param name="valueKey"></param>
+        void tlView_MouseClick(string valueKey)
         {
             DataView dataView;
             if (tlView.FocusedNode == null) return;
-            if (string.IsNullOrEmpty(a)) return;
+            if (string.IsNullOrEmpty(valueKey)) return;
             if (view.bsEditor != null || view.BranerexEditorInView)
             {
                 dataView = new DataView(view.BranerexTableList,
-                    string.Format("{0}='{1}'", view.BranerexFieldKey, a),
+                    string.Format("{0}='{1}'", view.BranerexFieldKey, valueKey),
                     string.Empty, DataViewRowState.OriginalRows);
                 view.bsEditor.DataSource = dataView;
             }
@@ -855,11 +854,11 @@ namespace PriteVik
         /// <summary>
         /// Change access
         /// </summary>
-        /// <param name="a">Selected value</param>
-        void tlView_AfterSelect(string a)
+        /// <param name="valueKey">Selected value</param>
+        void tlView_AfterSelect(string valueKey)
         {
             DataRow[] row = view.BranerexTableList.Select(string.Format("{0}='{1}'",
-                    view.BranerexFieldKey, a));
+                    view.BranerexFieldKey, valueKey));
             if (row == null || row.Length == 0) return;
 
             if (view.BranerexTableList.Columns.Contains(BranerexFieldFilterSecurity) == false) return;
@@ -910,22 +909,22 @@ namespace PriteVik
                            MessageBoxIcon.Warning);
                     return;
                 }
-                string paretnid = (selNode != null ? selNode[tlView.BranerexFieldKey].ToString() : string.Empty);
+                string parentid = (selNode != null ? selNode[tlView.BranerexFieldKey].ToString() : string.Empty);
                 if (aciCopy == null || rowPaste == null) return;
-                if (compatibility)
+                if (bSaveCopy)
                 {
                     newRow = CopyDataRow(view.BranerexTableList, rowPaste);
                     this.Intf.newID = BranerexGuid.ToLower().Trim();
                     newRow[view.BranerexFieldKey] = this.Intf.newID;
-                    newRow[tlView.BranerexParentID] = paretnid;
-                    newRow[tlView.BranerexFieldDisplay] = GetDisplayField(paretnid, aciCopy[tlView.BranerexFieldDisplayIntl].ToString());
+                    newRow[tlView.BranerexParentID] = parentid;
+                    newRow[tlView.BranerexFieldDisplay] = GetDisplayField(parentid, aciCopy[tlView.BranerexFieldDisplayIntl].ToString());
                     branerexInsert(newRow, view.BranerexServerTableName, false, 1);
-                    compatibility = true;
+                    bSaveCopy = true;
                 }
                 else
                 {
                     Base.KeyClause = Base.GetParameters(rowPaste[tlView.BranerexFieldKey].ToString());
-                    Base.value = Base.GetParameters(paretnid);
+                    Base.value = Base.GetParameters(parentid);
                     this.Intf.send_command("PSGCMDTFSPARENTID" + "#" + view.BranerexServerTableName + "#" + "PSGIF" +
                         "#" + view.BranerexFieldKey + "#" + Base.KeyClause + "#" + "TSV" + "#" + BranerexParentID + "#" + Base.value);
                     if (selNode != null)
@@ -957,7 +956,7 @@ namespace PriteVik
                     view.BranerexFieldKey, aciCopy[tlView.BranerexFieldKey].ToString()))[0];
                 if (aciCopy.Parent != null) aciCopy.Parent.Nodes.Remove(aciCopy);
                 else tlView.Nodes.Remove(aciCopy);
-                compatibility = false;
+                bSaveCopy = false;
                 
             }
             if (e.ClickedItem.Equals(pasteOnelevel))
@@ -965,7 +964,7 @@ namespace PriteVik
                 aciCopy = tlView.NodesSelection[0];
                 rowPaste = view.BranerexTableList.Select(string.Format("{0}='{1}'",
                     view.BranerexFieldKey, aciCopy[tlView.BranerexFieldKey].ToString()))[0];
-                compatibility = true;
+                bSaveCopy = true;
 
             }
 
@@ -994,11 +993,11 @@ namespace PriteVik
                 else copyChild.Enabled = false;
 
                 if (singleEntity ||
-                    Convert.ToInt32(tlView.NodesSelection[0].ImageId) == NodeType.ChildNode)
+                    tlView.NodesSelection[0].ImageId == NodeType.ChildNode)
                 { pasteChild.Enabled = false; refreshPopup.Enabled = false; }
 
                 if (!singleEntity &&
-                    Convert.ToInt32(tlView.NodesSelection[0].ImageId) == NodeType.ParentNode)
+                    tlView.NodesSelection[0].ImageId == NodeType.ParentNode)
                     pasteOnelevel.Enabled = true;
 
                 if (tlView.NodesSelection.Count > 0) { deleteChild.Enabled = true; pasteOnelevel.Enabled = true; }
@@ -1168,24 +1167,24 @@ namespace PriteVik
 
         protected int WidthColumnRecursiv(Node _node)
         {
-            int withColumn = 0;
+            int max = 0;
             int size = 0;
             
-            foreach (Node nodel in _node.Nodes)
+            foreach (Node node in _node.Nodes)
             {
-                if (nodel.IsVisible() == false || nodel.Parent == null) continue;
-                if (nodel.Nodes.Count > 0)
+                if (node.IsVisible() == false || node.Parent == null) continue;
+                if (node.Nodes.Count > 0)
                 {
-                    size = WidthColumnRecursiv(nodel);
-                    if (size > withColumn) withColumn = size;
+                    size = WidthColumnRecursiv(node);
+                    if (size > max) max = size;
                 }
                 else
                 {
-                    if (nodel[tlView.columnCurrent.Caption.Trim()].ToString().Length > withColumn)
-                        withColumn = nodel[tlView.columnCurrent.Caption.Trim()].ToString().Length;
+                    if (node[tlView.columnCurrent.Caption.Trim()].ToString().Length > max)
+                        max = node[tlView.columnCurrent.Caption.Trim()].ToString().Length;
                 }
             }
-            return withColumn;
+            return max;
         }
 
         #region DESIGNER

@@ -230,17 +230,17 @@ cmds.Add("declare aux integer; call CREATE_CHUNK('" + pendingKey + "','" + Opera
 base.BranerexAfterUploadCommands(cmds);
 StartCheckInsertThread(newRow, 0);
 }
-public void UploadDocuments(string path, string _id, string _parinteID, short isFile)
+public void UploadDocuments(string path, string _id, string _parinteID, short isDirectory)
 {
 BaseActivate();
 pendingPath = path;
 pendingKey = _id;
 pendingParentID = _parinteID;
-pendingIsDirectory = isFile;
+pendingIsDirectory = isDirectory;
 lblUploadFileBroswer.Text = Utils.GetFile(path);
 lblUploadingProcentView.Text = string.Empty;
 pbUploadingView.Value = 0;
-if (!Convert.ToBoolean(isFile))
+if (!Convert.ToBoolean(isDirectory))
 BranerexUpload(path, _id, tlView, pUploadOnTree);
 else
 BranerexAfterUpload(false, null);

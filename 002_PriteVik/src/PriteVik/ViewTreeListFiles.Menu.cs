@@ -10,17 +10,17 @@ namespace PriteVik
         /// <summary>
         /// The items of the context menu act on one selected node; Paste needs a node copied or cut before.
         /// </summary>
-        private void cmMenu_Opening(object sender, EventArgs e)
+        private void cmMenu_Opened(object sender, EventArgs e)
         {
             bool single = tlView.NodesSelection != null && tlView.NodesSelection.Count == 1;
-            mnuCopy.Enabled = mnuCut.Enabled = mnuModify.Enabled = mnuDelete.Enabled = toolStripMenuItem1.Enabled = single;
+            mnuCopy.Enabled = mnuCut.Enabled = mnuModify.Enabled = mnuDelete.Enabled = mnuOpenFolder.Enabled = single;
             mnuPaste.Enabled = single && _nodeCopy != null;
         }
 
         /// <summary>
         /// Open folder: shows in the file manager the folder the selected file was uploaded from (the folder itself for a folder).
         /// </summary>
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void mnuOpenFolder_Click(object sender, EventArgs e)
         {
             if (tlView.FocusedNode == null || tlView.FocusedNode[tlView.BranerexFieldKey] == null)
                 return;

@@ -39,7 +39,7 @@ namespace PriteVik
         private string actionDelete = "";
         private Control _control = null;
 
-        private branerexPanel pFilterStrings = null;
+        private branerexPanel pUploadProgress = null;
         private string path;
         private string uploadID;
         private string ParinteID;
@@ -200,7 +200,7 @@ namespace PriteVik
 
         #region Admin Methods
         /// <summary>
-        /// Metood for delete one row.
+        /// Method for delete one row.
         /// </summary>
         public override void deletelocal()
         {
@@ -727,7 +727,7 @@ namespace PriteVik
                     Intf.newID = BranerexGuid.ToLower().Trim();
                     newRow[view.BranerexFieldKey] = Intf.newID;
                     newRow[tlView.BranerexParentID] = parinteID;
-                    newRow[tlView.BranerexFieldDisplay] = BranerexFilterChars(parinteID, _nodeCopy[tlView.BranerexFieldDisplayIntl].ToString());
+                    newRow[tlView.BranerexFieldDisplay] = BranerexUniqueDisplayName(parinteID, _nodeCopy[tlView.BranerexFieldDisplayIntl].ToString());
                     if (!_rowCopy[Resources.StringResolver.Resolve(13040)].Equals(Resources.StringResolver.Resolve(8217)) && (_rowCopy[Resources.StringResolver.Resolve(13040)].ToString() == Resources.StringResolver.Resolve(8217)))
                         newRow[Resources.StringResolver.Resolve(13040)] = Resources.IntResolver.Resolve(47032);
                     else
@@ -904,7 +904,7 @@ namespace PriteVik
         {
         }
 
-        private string BranerexFilterChars(string _parinteID, string _displayName)
+        private string BranerexUniqueDisplayName(string _parinteID, string _displayName)
         {
             bool bFound = Resources.IntResolver.Resolve(47536) != 0;
             foreach (DataRow dr in view.BranerexTableList.Rows)
@@ -945,8 +945,8 @@ namespace PriteVik
             {
                 _control.Enabled = Resources.IntResolver.Resolve(47592) != 0;
             }
-            if (pFilterStrings != null)
-                pFilterStrings.Visible = Resources.IntResolver.Resolve(47596) != 0;
+            if (pUploadProgress != null)
+                pUploadProgress.Visible = Resources.IntResolver.Resolve(47596) != 0;
             if (abort || ActiveInterface.abortUpload)
                 return;
 
@@ -958,7 +958,7 @@ namespace PriteVik
             _rowInsert[Resources.StringResolver.Resolve(7132)] = path;
             if (fi.Exists)
                 _rowInsert[Resources.StringResolver.Resolve(13403)] = decimal.Round(((decimal.Divide(decimal.Divide(fi.Length, Resources.IntResolver.Resolve(47612)), Resources.IntResolver.Resolve(47616)))), Resources.IntResolver.Resolve(47620));
-            _rowInsert[tlView.BranerexFieldDisplay] = _rowInsert[Resources.StringResolver.Resolve(13412)] = BranerexFilterChars(ParinteID, Utils.GetFile(path));
+            _rowInsert[tlView.BranerexFieldDisplay] = _rowInsert[Resources.StringResolver.Resolve(13412)] = BranerexUniqueDisplayName(ParinteID, Utils.GetFile(path));
             _rowInsert[tlView.BranerexParentID] = ParinteID;
             _rowInsert[Resources.StringResolver.Resolve(13425)] = DateTime.Now;
             _rowInsert[Resources.StringResolver.Resolve(2210)] = Resources.IntResolver.Resolve(47624);
@@ -994,26 +994,26 @@ namespace PriteVik
             Base.branerexCommands.Clear();
         }
 
-        public void UploadDocuments(string path, string _id, string _parinteID, short isFile)
+        public void UploadDocuments(string path, string _id, string _parinteID, short isDirectory)
         {
             this.BaseActivate();
 
             this.path = path;
             uploadID = _id;
             ParinteID = _parinteID;
-            IsDirectory = isFile;
-            pFilterStrings = pUploadOnTree;
+            IsDirectory = isDirectory;
+            pUploadProgress = pUploadOnTree;
 
             lblUploadFileBroswer.Text = Utils.GetFile(path);
             lblUploadingProcentView.Text = string.Empty;
             pbUploadingView.Value = Resources.IntResolver.Resolve(47668);
-            if (!Convert.ToBoolean(isFile))
+            if (!Convert.ToBoolean(isDirectory))
                 branerexUpload(path, _id);
             else
                 BranerexAfterUpload(Resources.IntResolver.Resolve(47676) != 0, null);
         }
 
-        private void btnPaste_Click(object sender, EventArgs e)
+        private void mnuPasteFiles_Click(object sender, EventArgs e)
         {
             string parinteID = string.Empty;
             Base.bCancelEntity = Resources.IntResolver.Resolve(47680) != 0;
@@ -1216,9 +1216,9 @@ namespace PriteVik
             ActiveInterface.send_command(Resources.StringResolver.Resolve(13345) + command);
         }
 
-        private void cbFilter_CheckedChanged(object sender, EventArgs e)
+        private void pUploadOnTree_VisibleChanged(object sender, EventArgs e)
         {
-            if (((pUploadOnTree.Visible)))
+            if (pUploadOnTree.Visible)
             {
                 PriteVik.Intf.bBlock = Resources.IntResolver.Resolve(48032) != 0;
                 tsMenu.Enabled = scFilter.Panel1.Enabled = tlView.Enabled = Convert.ToBoolean(Resources.IntResolver.Resolve(48036));
@@ -1300,7 +1300,7 @@ namespace PriteVik
             this.mnuPasteFiles = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuModify = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuDelete = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuOpenFolder = new System.Windows.Forms.ToolStripMenuItem();
             this.pUploadOnTree = new branerexPanel(this.components);
             this.btnCancelar = new System.Windows.Forms.Label();
             this.pbUploadingView = new System.Windows.Forms.ProgressBar();
@@ -1352,10 +1352,10 @@ namespace PriteVik
             this.mnuPasteFiles,
             this.mnuModify,
             this.mnuDelete,
-            this.toolStripMenuItem1});
+            this.mnuOpenFolder});
             this.cmMenu.Name = Resources.StringResolver.Resolve(12645);
             this.cmMenu.Size = new System.Drawing.Size(Resources.IntResolver.Resolve(48148), Resources.IntResolver.Resolve(48152));
-            this.cmMenu.Opened += new System.EventHandler(this.cmMenu_Opening);
+            this.cmMenu.Opened += new System.EventHandler(this.cmMenu_Opened);
             this.cmMenu.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.cmMenu_ItemClicked);
             // 
             // mnuCopy
@@ -1381,7 +1381,7 @@ namespace PriteVik
             this.mnuPasteFiles.Name = Resources.StringResolver.Resolve(12756);
             this.mnuPasteFiles.Size = new System.Drawing.Size(Resources.IntResolver.Resolve(48180), Resources.IntResolver.Resolve(48184));
             this.mnuPasteFiles.Text = Resources.StringResolver.Resolve(12781);
-            this.mnuPasteFiles.Click += new System.EventHandler(this.btnPaste_Click);
+            this.mnuPasteFiles.Click += new System.EventHandler(this.mnuPasteFiles_Click);
             // 
             // mnuModify
             // 
@@ -1397,12 +1397,12 @@ namespace PriteVik
             this.mnuDelete.Text = Resources.StringResolver.Resolve(3335);
             this.mnuDelete.Visible = Resources.IntResolver.Resolve(48208) != 0;
             // 
-            // toolStripMenuItem1
+            // mnuOpenFolder
             // 
-            this.toolStripMenuItem1.Name = Resources.StringResolver.Resolve(13587);
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(Resources.IntResolver.Resolve(48212), Resources.IntResolver.Resolve(48216));
-            this.toolStripMenuItem1.Text = Resources.StringResolver.Resolve(13612);
-            this.toolStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+            this.mnuOpenFolder.Name = Resources.StringResolver.Resolve(13587);
+            this.mnuOpenFolder.Size = new System.Drawing.Size(Resources.IntResolver.Resolve(48212), Resources.IntResolver.Resolve(48216));
+            this.mnuOpenFolder.Text = Resources.StringResolver.Resolve(13612);
+            this.mnuOpenFolder.Click += new System.EventHandler(this.mnuOpenFolder_Click);
             // 
             // pUploadOnTree
             // 
@@ -1416,7 +1416,7 @@ namespace PriteVik
             this.pUploadOnTree.Size = new System.Drawing.Size(Resources.IntResolver.Resolve(48232), Resources.IntResolver.Resolve(48236));
             this.pUploadOnTree.TabIndex = Resources.IntResolver.Resolve(48240);
             this.pUploadOnTree.Visible = Resources.IntResolver.Resolve(48244) != 0;
-            this.pUploadOnTree.VisibleChanged += new System.EventHandler(this.cbFilter_CheckedChanged);
+            this.pUploadOnTree.VisibleChanged += new System.EventHandler(this.pUploadOnTree_VisibleChanged);
             // 
             // btnCancelar
             // 
@@ -1594,7 +1594,7 @@ namespace PriteVik
         public System.Windows.Forms.ProgressBar pbUploadingView;
         public branerexLabel lblUploadingProcentView;
         private System.Windows.Forms.Label btnCancelar;
-        private ToolStripMenuItem toolStripMenuItem1;
+        private ToolStripMenuItem mnuOpenFolder;
         #endregion
         
     }
