@@ -88,7 +88,7 @@ namespace PriteVik
 			rowD[gridDetails.BranerexFieldKey] = BranerexGuid.ToLower();
 			rowD[view.BranerexFieldKey] = Intf.GetCurrentPK(view.BranerexTableClient.TableName);
 			gridAvoidTriggerEvents = true;
-			branerexInsert( rowD, gridDetails.BranerexServerTableName, gridDetails.BranerexFieldKey, rowD[gridDetails.BranerexFieldKey].ToString(), false, (int)Utils.Crypt.E);
+			branerexInsert( rowD, gridDetails.BranerexServerTableName, gridDetails.BranerexFieldKey, rowD[gridDetails.BranerexFieldKey].ToString(), false, ConstantsBase.InsertRecord_On_The_Server);
 			if( !VerifyCommand( "", false ) )
 				tableDServer.Rows.Add(rowD);
 			gridDetails.DataSource = tableDServer;
@@ -106,13 +106,13 @@ namespace PriteVik
 				return;
 			if( Utils.ConfirmDelete() )
 			{
-				System.Data.DataRow[] currento = tableDServer.Select( string.Format( "{0}='{1}'", gridDetails.BranerexFieldKey, gridDetails.BranerexValueKey.Replace( "'", "''" ) ) );
-				if( currento.Length > 0 )
+				System.Data.DataRow[] rows = tableDServer.Select( string.Format( "{0}='{1}'", gridDetails.BranerexFieldKey, gridDetails.BranerexValueKey.Replace( "'", "''" ) ) );
+				if( rows.Length > 0 )
 				{
 					gridAvoidTriggerEvents = true;
 					branerexDelete(   gridDetails.BranerexServerTableName   , gridDetails.BranerexValueKey   , gridDetails.BranerexFieldKey, false   ) ;
 					if( !VerifyCommand( "", false ) )
-						tableDServer.Rows.Remove( currento[0] );
+						tableDServer.Rows.Remove( rows[0] );
 				}
 			}
 			gridDetails.DataSource = tableDServer;

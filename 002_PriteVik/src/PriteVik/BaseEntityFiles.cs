@@ -51,22 +51,22 @@ namespace PriteVik
             this.branerexInitControl();
         }
 
-        public BaseEntityFiles(LookupGrid _lookup) : base((Lookup)_lookup)
+        public BaseEntityFiles(LookupGrid _lookup) : base(_lookup)
         {
             this.branerexInitControl();
         }
 
-        public BaseEntityFiles(LookupTree _lookup) : base((Lookup)_lookup)
+        public BaseEntityFiles(LookupTree _lookup) : base(_lookup)
         {
             this.branerexInitControl();
         }
 
-        public BaseEntityFiles(LookupTreeList _lookup) : base((Lookup)_lookup)
+        public BaseEntityFiles(LookupTreeList _lookup) : base(_lookup)
         {
             this.branerexInitControl();
         }
 
-        public BaseEntityFiles(LookupXTreeList _lookup) : base((Lookup)_lookup)
+        public BaseEntityFiles(LookupXTreeList _lookup) : base(_lookup)
         {
             this.branerexInitControl();
         }
@@ -285,10 +285,10 @@ namespace PriteVik
             this.lblSave.TabIndex = 1;
             this.lblSave.Text = "Încărcare";
             // 
-            // timer1
+            // timerUpload
             // 
             this.timerUpload.Interval = 500;
-            this.timerUpload.Tick += new System.EventHandler(this.timer1_Tick);
+            this.timerUpload.Tick += new System.EventHandler(this.timerUpload_Tick);
             // 
             // picAttach
             // 
@@ -315,7 +315,7 @@ namespace PriteVik
             this.Controls.Add(this.toolStrip1);
             this.Name = "BaseEntityFiles";
             this.Text = "Crear fișier";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.BaseEntry_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.BaseEntityFiles_FormClosing);
             this.Controls.SetChildIndex(this.toolStrip1, 0);
             this.Controls.SetChildIndex(this.pClient, 0);
             this.Controls.SetChildIndex(this.panelAntet, 0);
@@ -514,7 +514,7 @@ namespace PriteVik
             this.branerexResult = (int)PriteVik.Res.branerexResult.BranerexDelete;
             timerUpload.Start();
 
-            Intf.cmdResult = "SYSTEM_PY_ACTION_4";
+            Intf.cmdResult = ConstantsBase.WaitResult_;
             Intf.PutFileDocCode = _tableName + fileID;
             Intf.SendPathFile(path, this);
         }
@@ -537,7 +537,7 @@ namespace PriteVik
             this.branerexResult = (int)PriteVik.Res.branerexResult.BranerexDelete;
             timerUpload.Start();
 
-            Intf.cmdResult = "SYSTEM_PY_ACTION_4";
+            Intf.cmdResult = ConstantsBase.WaitResult_;
             Intf.SendFile(nameFile, this);
         }
 
@@ -549,7 +549,7 @@ namespace PriteVik
             while (!ValidFile(path)) { }
             this.branerexResult = (int)PriteVik.Res.branerexResult.BranerexDelete;
             timerUpload.Start();
-            Intf.cmdResult = "SYSTEM_PY_ACTION_4";
+            Intf.cmdResult = ConstantsBase.WaitResult_;
             Intf.SendFile(Utils.GetFile(path), this);
         }
 
@@ -602,7 +602,7 @@ namespace PriteVik
             Close();
         }
 
-        private void BaseEntry_FormClosing(object sender, FormClosingEventArgs e)
+        private void BaseEntityFiles_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (bLocateWin)
             {
@@ -628,7 +628,7 @@ namespace PriteVik
             }
         }
 
-        private void timer1_Tick(object sender, EventArgs e)
+        private void timerUpload_Tick(object sender, EventArgs e)
         {
             timerUpload.Stop();
             this.pSave.Visible = false;
@@ -638,17 +638,17 @@ namespace PriteVik
         #region method uploaded
         private void cmdUpload_Click(object sender, EventArgs e)
         {
-            OpenFileDialog myStream = new OpenFileDialog();
-            myStream.InitialDirectory = @"Desktop\";
-            myStream.Filter = "All files (*.*)|*.*";
-            myStream.FilterIndex = 1;
-            myStream.RestoreDirectory = true;
+            OpenFileDialog ofd = new OpenFileDialog();
+            ofd.InitialDirectory = @"Desktop\";
+            ofd.Filter = "All files (*.*)|*.*";
+            ofd.FilterIndex = 1;
+            ofd.RestoreDirectory = true;
 
-            if (myStream.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            if (ofd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                if (!string.IsNullOrEmpty(myStream.FileName))
+                if (!string.IsNullOrEmpty(ofd.FileName))
                 {
-                    ExtraText1 = myStream.FileName;
+                    ExtraText1 = ofd.FileName;
                     ExtraText2 = DocumentID;
                     BranerexUpload(ExtraText1, ExtraText2, null, pUD);
                 }

@@ -191,10 +191,7 @@ namespace PriteVik
 			this.Intf.ResetPutFile();
 			ParameterizedThreadStart parameterizedThreadStart = new ParameterizedThreadStart(this.BranerexUploadOnThread);
 			Intf.threadUpload = new Thread(parameterizedThreadStart);
-			string[] str1 = new string[] { nameDestFile, path };
-			Thread thread = Intf.threadUpload;
-			string[] strArrays = str1;
-			thread.Start(strArrays);
+			Intf.threadUpload.Start(new string[] { nameDestFile, path });
 		}
 
 		private void BranerexUploadOnThread(object a)
@@ -274,10 +271,7 @@ namespace PriteVik
 			Intf.abortDownload = false;
 			ParameterizedThreadStart parameterizedThreadStart = new ParameterizedThreadStart(this.BranerexDownloadOnThread);
 			Intf.threadDownload = new Thread(parameterizedThreadStart);
-			string[] str1 = new string[] { fileDownload };
-			Thread thread = Intf.threadDownload;
-			string[] strArrays = str1;
-			thread.Start(strArrays);
+			Intf.threadDownload.Start(new string[] { fileDownload });
 		}
 
 		private void BranerexDownloadOnThread(object a)
@@ -420,10 +414,7 @@ namespace PriteVik
                             Base.coUpload = this;
                             ParameterizedThreadStart parameterizedThreadStart = new ParameterizedThreadStart(this.BranerexDownloadOnThread2);
                             Intf.threadDownload = new Thread(parameterizedThreadStart);
-                            string[] str = new string[] { this.fileNameVerify.Replace("_Upload", "") };
-                            Thread thread = Intf.threadDownload;
-                            string[] strArrays = str;
-                            thread.Start(strArrays);
+                            Intf.threadDownload.Start(new string[] { this.fileNameVerify.Replace("_Upload", "") });
                         }
                         else
                         {

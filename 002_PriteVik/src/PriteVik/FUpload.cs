@@ -37,7 +37,7 @@ namespace PriteVik
       base.OnLoad(e);
 		}
 
-    private void pbTakeFile_Click(object a, EventArgs b)
+    private void pbTakeFile_Click(object sender, EventArgs e)
     {
       OpenFileDialog ofd = new OpenFileDialog();
       ofd.InitialDirectory = PriteVik.Defined.DataDir;
@@ -55,19 +55,19 @@ namespace PriteVik
         pbUpload.Enabled = string.IsNullOrEmpty(tbPath.Text) == false;
       }
     }
-    private void tbPath_Validated(object a, EventArgs b)
+    private void tbPath_Validated(object sender, EventArgs e)
     {
       pbUpload.Enabled = string.IsNullOrEmpty(tbPath.Text) == false;
     }
-    private void pbUpload_Click(object a, EventArgs b)
+    private void pbUpload_Click(object sender, EventArgs e)
     {
       BranerexUpload(tbPath.Text, newRow[view.BranerexFieldKey].ToString());
       this.Close();
     }
-    private void FUpload_Load(object a, EventArgs b)
+    private void FUpload_Load(object sender, EventArgs e)
     {
     }
-    private void pbClose_Click(object a, EventArgs b)
+    private void pbClose_Click(object sender, EventArgs e)
     {
       this.Close();
     }

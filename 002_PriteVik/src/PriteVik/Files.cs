@@ -150,7 +150,7 @@ namespace PriteVik
             this.tsbtnAttachFile.Name = "tsbtnAttachFile";
             this.tsbtnAttachFile.Size = new System.Drawing.Size(73, 29);
             this.tsbtnAttachFile.Text = "ATTACH";
-            this.tsbtnAttachFile.Click += new System.EventHandler(this.tsbtnAttackFile_Click);
+            this.tsbtnAttachFile.Click += new System.EventHandler(this.tsbtnAttachFile_Click);
             // 
             // tsbtnRemove
             // 
@@ -340,7 +340,7 @@ namespace PriteVik
 
         #region ---BRANEREX Manual---
 
-        private void tsbtnAttackFile_Click(object sender, EventArgs e)
+        private void tsbtnAttachFile_Click(object sender, EventArgs e)
         {
             OpenFileDialog dlgR = new OpenFileDialog();
             dlgR.InitialDirectory = "c:\\";

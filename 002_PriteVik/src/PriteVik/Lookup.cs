@@ -103,7 +103,7 @@ namespace PriteVik
             parent.panelAntet.Focus();
             this.MethodGridCallBack = _methodGridCallBack;
             base.lookup = this;
-            parent.MethodGridCallBack = (Base.LookupGridCallBackDelegate)_methodGridCallBack;
+            parent.MethodGridCallBack = _methodGridCallBack;
         }
 
         // Constructeur LookupTreeViewCallBack

@@ -226,17 +226,17 @@ namespace PriteVik
 
         #region Proprietati
 
-        bool __candAdd = false, __candDelete = false;
+        bool __canAdd = false, __canDelete = false;
         string __valueKey;
         public bool CanAdd
         {
             get
             {
-                return __candAdd;
+                return __canAdd;
             }
             set
             {
-                __candAdd = value;
+                __canAdd = value;
             }
         }
 
@@ -244,11 +244,11 @@ namespace PriteVik
         {
             get
             {
-                return __candDelete;
+                return __canDelete;
             }
             set
             {
-                __candDelete = value;
+                __canDelete = value;
             }
         }
 
@@ -316,7 +316,7 @@ namespace PriteVik
                 filtru = "'" + filtru + "'";
                 tableGrid.DefaultView.RowFilter = string.Format(this.BranerexFieldKey + " in({0})", filtru);
             }
-            DataColumn dcm = new DataColumn("Selectie");
+            DataColumn dcm = new DataColumn(Selections);
             dcm.DataType = typeof(bool);
             tableGrid.Columns.Add(dcm);
             grid.DataSource = tableGrid;
@@ -376,11 +376,11 @@ namespace PriteVik
             load_add.Click += LoadAdd_Click;
             del.Click += Del_Click;
 
-            load_add.Visible = __candAdd;
-            pnlLoadAdd.Visible = __candAdd;
+            load_add.Visible = __canAdd;
+            pnlLoadAdd.Visible = __canAdd;
 
-            del.Visible = __candDelete;
-            pnlDel.Visible = __candDelete;
+            del.Visible = __canDelete;
+            pnlDel.Visible = __canDelete;
 
 
 
@@ -502,7 +502,7 @@ namespace PriteVik
             List<DataRow> listSelections = new List<DataRow>();
             foreach (DataGridViewRow row in grid.Rows)
             {
-                if (!IsNull(row.Cells["Selectie"].Value, false))
+                if (!IsNull(row.Cells[Selections].Value, false))
                     continue;
                 foreach (DataRow dr in BranerexTableList.Rows)
                 {
@@ -632,9 +632,9 @@ namespace PriteVik
         {
             foreach (DataGridViewRow dvgr in grid.Rows)
             {
-                if (dvgr.Cells["Selectie"].Value != System.DBNull.Value)
+                if (dvgr.Cells[Selections].Value != System.DBNull.Value)
                 {
-                    if ((dvgr.Cells["Selectie"].Value != null) && Convert.ToBoolean(dvgr.Cells["Selectie"].Value) == true)
+                    if ((dvgr.Cells[Selections].Value != null) && Convert.ToBoolean(dvgr.Cells[Selections].Value) == true)
                         dvgr.DefaultCellStyle.BackColor = Color.FromArgb(152, 203, 225);
                     else
                         dvgr.DefaultCellStyle.BackColor = Color.FromArgb(255, 255, 255);

@@ -11,8 +11,6 @@ namespace PriteVik
 {
     public static class Utils
     {
-        public enum Crypt { E }
-
         public static Color basecolor;
         public static Font basefont;
         public static int baselng;
