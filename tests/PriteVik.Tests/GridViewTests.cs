@@ -355,7 +355,7 @@ namespace PriteVik.Tests
             try
             {
                 Assert.True(app.WaitFor(() => saved != null), "the save did not call back");
-                Timer wait = (Timer)typeof(ViewGridEditEntity).GetField("dt", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid);
+                Timer wait = (Timer)typeof(ViewGridEditEntity).GetField("timerSaveFailure", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid);
                 Assert.False(app.Ui(() => wait.Enabled), "the save still waits to report a failure");
             }
             finally

@@ -161,7 +161,7 @@ namespace CommonTools
 
         public override string ToString()
         {
-            return string.Format(StringTable.Resolve(24508), (object)Hue, (object)Saturation, (object)Lightness);
+            return string.Format(StringTable.Resolve(24508), Hue, Saturation, Lightness);
         }
     }
 }

@@ -548,7 +548,7 @@ namespace PriteVik
 
         /// Add_department
         /// </summary>
-        public static int Add_departament = Resources.IntResolver.Resolve(34300);
+        public static int Add_department = Resources.IntResolver.Resolve(34300);
 
         /// Archive
         /// </summary>
@@ -723,9 +723,9 @@ namespace PriteVik
         public const string BranerexFieldState = "branerexState";
         public const string BranerexFieldStatut = "branerexStatut";
         public const string BranerexFieldCreator = "branerexCreator";
-        public const string BranerexFieldCreatio = "branerexCreation";
-        public const string BranerexFieldCreatB = "branerexCreatedBy";
-        public const string BranerexFieldLanguag = "branerexLanguage";
+        public const string BranerexFieldCreation = "branerexCreation";
+        public const string BranerexFieldCreatedBy = "branerexCreatedBy";
+        public const string BranerexFieldLanguage = "branerexLanguage";
         public const string NEW_ = "NEW";
         public const string StringType = "str";
         public const string TextString = "text";

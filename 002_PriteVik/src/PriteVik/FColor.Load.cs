@@ -7,7 +7,7 @@ namespace PriteVik
         /// <summary>
         /// Shows the current settings: colour, font, language and help page.
         /// </summary>
-        private void cf720893838e55480cafe01c9332b4e1a(object sender, EventArgs e)
+        private void FColor_Load(object sender, EventArgs e)
         {
             btnColor.BackColor = Utils.basecolor;
             if (Utils.basefont != null)

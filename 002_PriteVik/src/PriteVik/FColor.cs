@@ -12,11 +12,11 @@ namespace PriteVik
             Intf = intf;
         }
         
-        private void CloseForm_Click(object a, System.EventArgs b)
+        private void CloseForm_Click(object sender, System.EventArgs e)
         {
             Close();
         }
-        private void btnColor_Click(object a, System.EventArgs b)
+        private void btnColor_Click(object sender, System.EventArgs e)
         {
             ColorDialog coldlg = new ColorDialog();
             if (coldlg.ShowDialog()==DialogResult.OK)
@@ -29,7 +29,7 @@ namespace PriteVik
             }
         }
         
-        private void btnFont_Click(object a, System.EventArgs b)
+        private void btnFont_Click(object sender, System.EventArgs e)
         {
             FontDialog f = new FontDialog();
             if (f.ShowDialog() != DialogResult.Cancel)
@@ -38,7 +38,7 @@ namespace PriteVik
              lblFont.Text=Utils.basefont.FontFamily.ToString()+" "+Utils.basefont.Size.ToString();
             }
         }
-        private void btnBrowseHelp_Click(object a, System.EventArgs b)
+        private void btnBrowseHelp_Click(object sender, System.EventArgs e)
         {
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
             openFileDialog1.InitialDirectory = @"c:\";
@@ -47,7 +47,7 @@ namespace PriteVik
              if (openFileDialog1.ShowDialog() != DialogResult.Cancel)
                  edWebView.Text = openFileDialog1.FileName;
         }
-        private void cbLanguage_SelectedValueChanged(object a, System.EventArgs b)
+        private void cbLanguage_SelectedValueChanged(object sender, System.EventArgs e)
         {
             var lng = Utils.baselng;
             if (!string.IsNullOrEmpty(cbLanguage.Text))
@@ -61,20 +61,20 @@ namespace PriteVik
         {
             Intf.SaveBaseSettings();
         }
-        private void btnChangePassword_Click(object a, System.EventArgs b)
+        private void btnChangePassword_Click(object sender, System.EventArgs e)
         {
             var f = new FChangePassword(Intf);
             f.Show();
         }
-        private void edWebView_Validated(object a, System.EventArgs b)
+        private void edWebView_Validated(object sender, System.EventArgs e)
         {
             Utils.basehelp = edWebView.Text;
         }
-        private void cbLanguage_Click(object a, System.EventArgs b)
+        private void cbLanguage_Click(object sender, System.EventArgs e)
         {
             cbLanguage.DroppedDown = true;
         }
-        private void edWebView_TextChanged(object a, System.EventArgs b)
+        private void edWebView_TextChanged(object sender, System.EventArgs e)
         {
             Utils.basehelp = edWebView.Text.Trim();
         }
@@ -622,7 +622,7 @@ namespace PriteVik
                     this.Name = "FColor";
                     this.BranerexIntl = 0;
                     this.Text = "FSettings";
-                    this.Load += new System.EventHandler(this.cf720893838e55480cafe01c9332b4e1a);
+                    this.Load += new System.EventHandler(this.FColor_Load);
                     this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FColor_FormClosing);
                     this.panelAntet.ResumeLayout(false);
                     this.gbFont.ResumeLayout(false);

@@ -14,7 +14,7 @@ namespace PriteVik
     {   
         private System.ComponentModel.IContainer components = null;
         public branerexDataGridView gridView;
-        private System.Windows.Forms.Timer dt;
+        private System.Windows.Forms.Timer timerSaveFailure;
         public System.Windows.Forms.ToolStripButton tsbEdit;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
         public System.Windows.Forms.ToolStripButton tsbSave;
@@ -88,7 +88,7 @@ namespace PriteVik
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle4 = new System.Windows.Forms.DataGridViewCellStyle();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ViewGridEditEntity));
             this.gridView = new PriteVik.branerexDataGridView();
-            this.dt = new System.Windows.Forms.Timer(this.components);
+            this.timerSaveFailure = new System.Windows.Forms.Timer(this.components);
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
             this.tsbEdit = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
@@ -217,10 +217,10 @@ namespace PriteVik
             this.gridView.TabIndex = 0;
             this.gridView.RowEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_RowEnter);
             // 
-            // dt
+            // timerSaveFailure
             // 
-            this.dt.Interval = 60000;
-            this.dt.Tick += new System.EventHandler(dtTick);
+            this.timerSaveFailure.Interval = 60000;
+            this.timerSaveFailure.Tick += new System.EventHandler(timerSaveFailure_Tick);
             // 
             // toolStripSeparator3
             // 
@@ -570,7 +570,7 @@ namespace PriteVik
             }
 
             increment = 0;
-            dt.Start();
+            timerSaveFailure.Start();
             PriteVik.Intf.cmdResult = "";
             this.Intf.PutFileDocCode = _tableName + fileID;
             this.Intf.SendPathFile(strPath, this);
@@ -599,7 +599,7 @@ namespace PriteVik
             {
             }
             increment = 0;
-            dt.Start();
+            timerSaveFailure.Start();
             PriteVik.Intf.cmdResult = "";
             this.Intf.SendFile(_fileName, this);
         }
@@ -630,7 +630,7 @@ namespace PriteVik
                             else
                             {
                                 Cursor.Current = Cursors.Default;
-                                dt.Stop();
+                                timerSaveFailure.Stop();
                                 ((DataTable)gridView.DataSource).AcceptChanges();
                                 gridView.ReadOnly = true;
                                 CellBackColor();
@@ -640,7 +640,7 @@ namespace PriteVik
                         }
                         else
                         {
-                            dt.Stop();
+                            timerSaveFailure.Stop();
                             if (_branerexSaveTableCallBack != null) _branerexSaveTableCallBack(nameEntity);
                         }
                     }
@@ -773,8 +773,8 @@ namespace PriteVik
                 item.HeaderCell.Value = (item.Index + 1).ToString().Trim();
                 foreach (DataGridViewColumn col in gridView.Columns)
                 {
-                    string _colume_name_ = col.Name.Length < 3 ? string.Empty : col.Name.ToLower().Substring(0, 3);
-                    if (_colume_name_ == "chk")
+                    string columnPrefix = col.Name.Length < 3 ? string.Empty : col.Name.ToLower().Substring(0, 3);
+                    if (columnPrefix == "chk")
                     {
                         gridView[col.Index, item.Index] = new DataGridViewCheckBoxCell();
                     }
@@ -895,9 +895,9 @@ namespace PriteVik
             }
         }
 
-        private void dtTick(Object sender, EventArgs e)
+        private void timerSaveFailure_Tick(Object sender, EventArgs e)
         {
-            dt.Stop();
+            timerSaveFailure.Stop();
             MessageBox.Show("The operation did not execute correctly", "Branerex System");
         }
 

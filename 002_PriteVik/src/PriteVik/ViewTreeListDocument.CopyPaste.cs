@@ -70,9 +70,9 @@ namespace PriteVik
                     AddField(ConstantsBase.BranerexFieldKey, this.Intf.newID, ConstantsBase.StringType);
                     AddField(ConstantsBase.BranerexFieldState, ConstantsBase.NEW_, ConstantsBase.TextString);
                     AddField(ConstantsBase.BranerexFieldStatut, ConstantsBase.NEW_, ConstantsBase.TextString);
-                    AddField(ConstantsBase.BranerexFieldCreatio, DateTime.Now.ToString(), ConstantsBase.DateString);
-                    AddField(ConstantsBase.BranerexFieldCreatB, this.Intf.userid, ConstantsBase.StringType);
-                    AddField(ConstantsBase.BranerexFieldLanguag, newRow[tlView.BranerexFieldDisplay].ToString(), ConstantsBase.StringType);
+                    AddField(ConstantsBase.BranerexFieldCreation, DateTime.Now.ToString(), ConstantsBase.DateString);
+                    AddField(ConstantsBase.BranerexFieldCreatedBy, this.Intf.userid, ConstantsBase.StringType);
+                    AddField(ConstantsBase.BranerexFieldLanguage, newRow[tlView.BranerexFieldDisplay].ToString(), ConstantsBase.StringType);
 
                     Base.BranerexAddMultiCommand(branerexInsertFields(insert_fields, ConstantsBase.BranerexTableFileIntl, true));
 
@@ -175,9 +175,9 @@ namespace PriteVik
                     AddField(ConstantsBase.BranerexFieldKey, this.Intf.newID, ConstantsBase.StringType);
                     AddField(ConstantsBase.BranerexFieldState, ConstantsBase.NEW_, ConstantsBase.TextString);
                     AddField(ConstantsBase.BranerexFieldStatut, ConstantsBase.NEW_, ConstantsBase.TextString);
-                    AddField(ConstantsBase.BranerexFieldCreatio, DateTime.Now.ToString(), ConstantsBase.DateString);
-                    AddField(ConstantsBase.BranerexFieldCreatB, this.Intf.userid, ConstantsBase.StringType);
-                    AddField(ConstantsBase.BranerexFieldLanguag, newRow[tlView.BranerexFieldDisplay].ToString(), ConstantsBase.StringType);
+                    AddField(ConstantsBase.BranerexFieldCreation, DateTime.Now.ToString(), ConstantsBase.DateString);
+                    AddField(ConstantsBase.BranerexFieldCreatedBy, this.Intf.userid, ConstantsBase.StringType);
+                    AddField(ConstantsBase.BranerexFieldLanguage, newRow[tlView.BranerexFieldDisplay].ToString(), ConstantsBase.StringType);
 
                     Base.BranerexAddMultiCommand(branerexInsertFields(insert_fields, ConstantsBase.BranerexTableFileIntl, true));
 

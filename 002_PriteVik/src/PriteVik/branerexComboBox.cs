@@ -19,11 +19,11 @@ namespace PriteVik
 
         public String initial_value = String.Empty;
 
-        private String _BranerexServerValueKey = String.Empty;
+        private String _BranerexValueKey = String.Empty;
 
-        private String _BranerexServerKeyKey = String.Empty;
+        private String _BranerexFieldKey = String.Empty;
 
-        private String _BranerexServerFieldKey = String.Empty;
+        private String _BranerexFieldName = String.Empty;
 
         private String _BranerexServerTableName = String.Empty;
 
@@ -55,7 +55,7 @@ namespace PriteVik
 
             this.SuspendLayout();
 
-            this.Click += new System.EventHandler(this.branerexButton_Click);
+            this.Click += new System.EventHandler(this.branerexComboBox_Click);
 
             this.Enter += new System.EventHandler(this.branerexComboBox_Enter);
 
@@ -83,7 +83,7 @@ namespace PriteVik
 
         [Category("BRANEREX")]
 
-        public String BranerexFieldName { get { return _BranerexServerFieldKey; } set { _BranerexServerFieldKey = value; } }
+        public String BranerexFieldName { get { return _BranerexFieldName; } set { _BranerexFieldName = value; } }
 
         [Browsable(false)]
 
@@ -91,11 +91,11 @@ namespace PriteVik
 
         [Category("BRANEREX"), Browsable(false)]
 
-        public String BranerexValueKey { get { return _BranerexServerValueKey; } set { _BranerexServerValueKey = value; } }
+        public String BranerexValueKey { get { return _BranerexValueKey; } set { _BranerexValueKey = value; } }
 
         [Category("BRANEREX")]
 
-        public String BranerexFieldKey { get { return _BranerexServerKeyKey; } set { _BranerexServerKeyKey = value; } }
+        public String BranerexFieldKey { get { return _BranerexFieldKey; } set { _BranerexFieldKey = value; } }
 
         [Category("BRANEREX")]
 
@@ -109,9 +109,9 @@ namespace PriteVik
 
             if (!String.IsNullOrEmpty(_BranerexServerTableName) &&
 
-                !String.IsNullOrEmpty(_BranerexServerKeyKey) &&
+                !String.IsNullOrEmpty(_BranerexFieldKey) &&
 
-                !String.IsNullOrEmpty(_BranerexServerFieldKey) &&
+                !String.IsNullOrEmpty(_BranerexFieldName) &&
 
                 !(String.IsNullOrEmpty(_BranerexFieldType)))
 
@@ -214,9 +214,9 @@ namespace PriteVik
 
                 if (!String.IsNullOrEmpty(_BranerexServerTableName) &&
 
-                !String.IsNullOrEmpty(_BranerexServerKeyKey) &&
+                !String.IsNullOrEmpty(_BranerexFieldKey) &&
 
-                !String.IsNullOrEmpty(_BranerexServerFieldKey) &&
+                !String.IsNullOrEmpty(_BranerexFieldName) &&
 
                 !(String.IsNullOrEmpty(_BranerexFieldType)))
 
@@ -261,7 +261,7 @@ namespace PriteVik
             }
         }
 
-        private void branerexButton_Click(object sender, EventArgs e)
+        private void branerexComboBox_Click(object sender, EventArgs e)
         {
             this.DroppedDown = true;
         }

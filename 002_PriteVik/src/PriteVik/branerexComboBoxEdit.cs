@@ -397,7 +397,7 @@ namespace PriteVik
         {
             try
             {
-                if ((bool)String.IsNullOrEmpty(((ComboBox)sender).Text) && this.BranerexNotNull)
+                if (String.IsNullOrEmpty(((ComboBox)sender).Text) && this.BranerexNotNull)
                 {
                     Base.branerexIntf.ErrorProvider.SetError(this, Base.GetIntl(ConstantsBase.Field_is_required));
                 }
@@ -407,7 +407,7 @@ namespace PriteVik
             {
                 Base.branerexIntf.RefreshForm();
             }// end finally
-            if (!((this.FindForm() as BaseEntityFiles) is BaseEntityFiles)) return;// если не моя форма
+            if (!(this.FindForm() is BaseEntityFiles)) return;// если не моя форма
             if (String.IsNullOrEmpty(this.BranerexServerTableName) || String.IsNullOrEmpty(this.BranerexFieldKey) || String.IsNullOrEmpty(this.BranerexFieldName) || String.IsNullOrEmpty(this.BranerexFieldType))
             {
                 MessageBox.Show(Base.GetIntl(ConstantsBase.Data_Not_Saved), Base.GetIntl(ConstantsBase.Attention_));
@@ -435,7 +435,7 @@ namespace PriteVik
 
         private void cbEntity_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (!(this.FindForm() as BaseEntityFiles is BaseEntityFiles)) return;//не моя форма
+            if (!(this.FindForm() is BaseEntityFiles)) return;//не моя форма
             if (e.KeyChar == Convert.ToChar(Keys.Enter))
             {
                 if (String.IsNullOrEmpty(this.BranerexServerTableName) || String.IsNullOrEmpty(this.BranerexFieldKey) || String.IsNullOrEmpty(this.BranerexFieldName) || String.IsNullOrEmpty(this.BranerexFieldType))
@@ -454,7 +454,7 @@ namespace PriteVik
 
         public void branerexUpdate(object sender, string _id)
         {
-            if (!((this.FindForm() as BaseEntityFiles) is BaseEntityFiles)) return;//не моя форма
+            if (!(this.FindForm() is BaseEntityFiles)) return;//не моя форма
             if (bTextChange || Base.bUpdate) return;
             bTextChange = true;
             Base.KeyClause = Base.GetParameters(_id, "str"); 

@@ -9,7 +9,7 @@ namespace PriteVik
         /// <summary>
         /// Checks a required field and saves the field on the server (called with e == null by the Enter key), as BranerexComboBoxEdit does.
         /// </summary>
-        private void base_Validating(object sender, CancelEventArgs e)
+        private void branerexTextBox_Validating(object sender, CancelEventArgs e)
         {
             Base.branerexIntf.ErrorProvider.SetError(this, BranerexNotNull && string.IsNullOrEmpty(Text)
                 ? Base.GetIntl(ConstantsBase.Field_is_required) : string.Empty);

@@ -45,11 +45,11 @@ namespace PriteVik
         {
             SuspendLayout();
             ScrollBars = (ScrollBars)Resources.IntResolver.Resolve(21236);
-            TextChanged += base_TextChanged;
-            Validated += base_Validated;
-            KeyPress += base_KeyPress;
-            Enter += base_Enter;
-            Validating += base_Validating;
+            TextChanged += branerexTextBox_TextChanged;
+            Validated += branerexTextBox_Validated;
+            KeyPress += branerexTextBox_KeyPress;
+            Enter += branerexTextBox_Enter;
+            Validating += branerexTextBox_Validating;
             ResumeLayout(Resources.IntResolver.Resolve(21240) != 0);
         }
 
@@ -109,11 +109,11 @@ namespace PriteVik
             return Result;
         }
 
-        private void base_KeyPress(object sender, KeyPressEventArgs e)
+        private void branerexTextBox_KeyPress(object sender, KeyPressEventArgs e)
         {
             if ((e.KeyChar == Convert.ToChar(Resources.IntResolver.Resolve(21440)) ? 1 : 0) != Resources.IntResolver.Resolve(21444))
             {
-                base_Validating(sender, null);
+                branerexTextBox_Validating(sender, null);
                 if (!Multiline)
                 {
                     SendKeys.Send(Resources.StringResolver.Resolve(10099));
@@ -159,12 +159,12 @@ namespace PriteVik
                 Text = Resources.StringResolver.Resolve(2844);
         }
 
-        private void base_Enter(object sender, EventArgs e)
+        private void branerexTextBox_Enter(object sender, EventArgs e)
         {
             initial_value = Text;
         }
 
-        private void base_TextChanged(object sender, EventArgs e)
+        private void branerexTextBox_TextChanged(object sender, EventArgs e)
         {
             if ((DesignMode ? 1 : 0) != Resources.IntResolver.Resolve(21484)) return;
 
@@ -175,7 +175,7 @@ namespace PriteVik
                 ? string.Empty : Base.GetIntl(ConstantsBase.Field_is_required));
         }
 
-        private void base_Validated(object sender, EventArgs e)
+        private void branerexTextBox_Validated(object sender, EventArgs e)
         {
         }
 

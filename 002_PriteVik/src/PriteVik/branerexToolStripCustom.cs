@@ -86,7 +86,7 @@ namespace PriteVik
 
         public void CheckInsert()
         {
-            for (this.waitCounter = 0; (Intf.cmdResult != Constants._OK) && (this.waitCounter <= 0x3e8); this.waitCounter++)
+            for (this.waitCounter = 0; (Intf.cmdResult != Constants._OK) && (this.waitCounter <= 1000); this.waitCounter++)
             {
                 Thread.Sleep(10);
             }
@@ -124,7 +124,7 @@ namespace PriteVik
 
         public void CheckDelete()
         {
-            for (this.waitCounter = 0; (Intf.cmdResult != Constants._OK) && (this.waitCounter <= 0x3e8); this.waitCounter++)
+            for (this.waitCounter = 0; (Intf.cmdResult != Constants._OK) && (this.waitCounter <= 1000); this.waitCounter++)
             {
                 Thread.Sleep(10);
             }

@@ -69,7 +69,7 @@ namespace PriteVik
 		public branerexTreeList()
 		{
 			popupMenu = new System.Windows.Forms.ContextMenu();
-			popupMenu.MenuItems.Add(new MenuItem("menu_expand_selection", new System.EventHandler(this.OnExpandAllClick)));
+			popupMenu.MenuItems.Add(new MenuItem("menu_expand_selection", new System.EventHandler(this.OnExpandSelectionClick)));
 			popupMenu.MenuItems.Add(new MenuItem("menu_expand_all", new System.EventHandler(this.OnExpandFocusedAllClick)));
 			popupMenu.MenuItems.Add(new MenuItem("menu_collapse_all", new System.EventHandler(this.OnCollapseAllClick)));
 			InitializeComponent();
@@ -326,7 +326,7 @@ namespace PriteVik
 		/// </summary>
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
-		private void OnExpandAllClick(object sender, System.EventArgs e)
+		private void OnExpandSelectionClick(object sender, System.EventArgs e)
 		{
 			BeginUpdate();
 

@@ -27,10 +27,10 @@ namespace App.TreeNodes
         {
             return new RectangleF
             {
-                X = (float)rect.X,
-                Y = (float)rect.Y,
-                Width = (float)rect.Width,
-                Height = (float)rect.Height
+                X = rect.X,
+                Y = rect.Y,
+                Width = rect.Width,
+                Height = rect.Height
             };
         }
 
