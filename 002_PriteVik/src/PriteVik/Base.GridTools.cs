@@ -205,7 +205,7 @@ namespace PriteVik
         {
             switch (m.Msg)
             {
-                case UnSafeNativeMethods.WM_ACTIVATEAPP:
+                case UnsafeNativeMethods.WM_ACTIVATEAPP:
                     BaseActivate();
                     break;
             }

@@ -108,7 +108,7 @@ namespace PriteVik
         public const int download = 0;
     }
 
-    public static class UnSafeNativeMethods
+    public static class UnsafeNativeMethods
     {
         public const int WM_ACTIVATEAPP = 0x001C;
     }

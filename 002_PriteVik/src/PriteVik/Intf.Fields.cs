@@ -177,7 +177,7 @@ namespace PriteVik
         #endregion "GLOBAL DECLARATION"
 
         /// <summary>
-        /// Import Wind functions
+        /// Import Windows functions
         /// </summary>
         #region "IMPORTS"
 
