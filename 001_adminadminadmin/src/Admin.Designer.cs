@@ -38,8 +38,8 @@ namespace dorledex
             this.tsbDeleteGroups = new System.Windows.Forms.ToolStripButton();
             this.groupBox5 = new System.Windows.Forms.GroupBox();
             this.tsGroupUsers = new System.Windows.Forms.ToolStrip();
-            this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButton2 = new System.Windows.Forms.ToolStripButton();
+            this.tsbAddGroupUsers = new System.Windows.Forms.ToolStripButton();
+            this.tsbDeleteGroupUsers = new System.Windows.Forms.ToolStripButton();
             this.gridgroupusers = new PriteVik.branerexDataGridView();
             this.gridGroups = new PriteVik.branerexDataGridView();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
@@ -318,31 +318,31 @@ namespace dorledex
             // 
             this.tsGroupUsers.BackColor = System.Drawing.Color.Silver;
             this.tsGroupUsers.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripButton1,
-            this.toolStripButton2});
+            this.tsbAddGroupUsers,
+            this.tsbDeleteGroupUsers});
             this.tsGroupUsers.Location = new System.Drawing.Point(3, 19);
             this.tsGroupUsers.Name = "tsGroupUsers";
             this.tsGroupUsers.Size = new System.Drawing.Size(212, 25);
             this.tsGroupUsers.TabIndex = 29;
             this.tsGroupUsers.Text = "toolStrip1";
             // 
-            // toolStripButton1
+            // tsbAddGroupUsers
             // 
-            this.toolStripButton1.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton1.Image")));
-            this.toolStripButton1.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolStripButton1.Name = "toolStripButton1";
-            this.toolStripButton1.Size = new System.Drawing.Size(74, 22);
-            this.toolStripButton1.Text = "Add user";
-            this.toolStripButton1.Click += new System.EventHandler(this.AddGroupUsers);
+            this.tsbAddGroupUsers.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton1.Image")));
+            this.tsbAddGroupUsers.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbAddGroupUsers.Name = "toolStripButton1";
+            this.tsbAddGroupUsers.Size = new System.Drawing.Size(74, 22);
+            this.tsbAddGroupUsers.Text = "Add user";
+            this.tsbAddGroupUsers.Click += new System.EventHandler(this.AddGroupUsers);
             // 
-            // toolStripButton2
+            // tsbDeleteGroupUsers
             // 
-            this.toolStripButton2.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton2.Image")));
-            this.toolStripButton2.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolStripButton2.Name = "toolStripButton2";
-            this.toolStripButton2.Size = new System.Drawing.Size(85, 22);
-            this.toolStripButton2.Text = "Delete user";
-            this.toolStripButton2.Click += new System.EventHandler(this.DeleteGroupUsers);
+            this.tsbDeleteGroupUsers.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton2.Image")));
+            this.tsbDeleteGroupUsers.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbDeleteGroupUsers.Name = "toolStripButton2";
+            this.tsbDeleteGroupUsers.Size = new System.Drawing.Size(85, 22);
+            this.tsbDeleteGroupUsers.Text = "Delete user";
+            this.tsbDeleteGroupUsers.Click += new System.EventHandler(this.DeleteGroupUsers);
             // 
             // gridgroupusers
             // 
@@ -606,7 +606,7 @@ namespace dorledex
         private System.Windows.Forms.ToolStripButton tsbDeleteDoc;
         public PriteVik.branerexDataGridView griduserdocs;
         private System.Windows.Forms.ToolStrip tsGroupUsers;
-        private System.Windows.Forms.ToolStripButton toolStripButton1;
-        private System.Windows.Forms.ToolStripButton toolStripButton2;
+        private System.Windows.Forms.ToolStripButton tsbAddGroupUsers;
+        private System.Windows.Forms.ToolStripButton tsbDeleteGroupUsers;
     }
 }

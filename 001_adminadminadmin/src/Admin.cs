@@ -15,16 +15,16 @@ namespace dorledex
     public partial class Admin : Base
     {
         public UsersBE.UserDataTable users = new UsersBE.UserDataTable();
-        public global::Admin.GroupsBE.GroupDataTable groups = new global::Admin.GroupsBE.GroupDataTable();
-        public global::Admin.AccessBE.psgdocDataTable psgdoc = new global::Admin.AccessBE.psgdocDataTable();
-        public global::Admin.AccessBE.psguconDataTable psgucon = new global::Admin.AccessBE.psguconDataTable();
-        public global::Admin.AccessBE.psgudocDataTable psgudoc = new global::Admin.AccessBE.psgudocDataTable();
+        public GroupsBE.GroupDataTable groups = new GroupsBE.GroupDataTable();
+        public AccessBE.psgdocDataTable psgdoc = new AccessBE.psgdocDataTable();
+        public AccessBE.psguconDataTable psgucon = new AccessBE.psguconDataTable();
+        public AccessBE.psgudocDataTable psgudoc = new AccessBE.psgudocDataTable();
 
         public UsersBE.UserRow rowUser = null;
-        public global::Admin.GroupsBE.GroupRow rowGroup = null;
-        public global::Admin.AccessBE.psgdocRow rowPsgdoc = null;
-        public global::Admin.AccessBE.psguconRow rowPsgucon = null;
-        public global::Admin.AccessBE.psgudocRow rowPsgudoc = null;
+        public GroupsBE.GroupRow rowGroup = null;
+        public AccessBE.psgdocRow rowPsgdoc = null;
+        public AccessBE.psguconRow rowPsgucon = null;
+        public AccessBE.psgudocRow rowPsgudoc = null;
 
         public string currentGroup = string.Empty;
         public string currentUser = string.Empty;
@@ -146,7 +146,7 @@ namespace dorledex
         public override void BranerexData(DataTable dt)
         {
             DataRow[] rows = null;
-            string foldercode = string.Empty;
+            string docName = string.Empty;
 
             base.BranerexData(null);
 
@@ -205,16 +205,16 @@ namespace dorledex
                         {
                             rows = psgdoc.Select(string.Format("trim(doc_code) = '{0}'", IsNull(Row["doc_code"], string.Empty).Trim()));
                             if (rows.Length > 0)
-                                foldercode = rows[0]["doc_name"].ToString();
+                                docName = rows[0]["doc_name"].ToString();
                             else
                                 continue;
 
-                            if (!string.IsNullOrEmpty(foldercode))
+                            if (!string.IsNullOrEmpty(docName))
                                 psgudoc.AddpsgudocRow(IsNull(Row["recid"], string.Empty),
                                     IsNull(Row["usrcode"], string.Empty),
                                     IsNull(Row["doc_code"], string.Empty),
                                     IsNull(Row["rh_"], string.Empty),
-                                    IsNull(foldercode, string.Empty));
+                                    docName);
                         }
                         griduserdocs.DataSource = psgudoc.Copy();
                         gridgroupdocs.DataSource = psgudoc.Copy();
@@ -321,7 +321,7 @@ namespace dorledex
 
         private void AddDoc(object sender, EventArgs e)
         {
-            if (((System.Windows.Forms.ToolStripButton)sender).Owner.Name.ToLower() == tsGroupDocs.Name.ToLower())
+            if (((ToolStripButton)sender).Owner.Name.ToLower() == tsGroupDocs.Name.ToLower())
             {
                 if (gridGroups.CurrentRow == null)
                     return;
@@ -333,7 +333,7 @@ namespace dorledex
                 userORgroup = UserORGroup.Groups;
             }
 
-            if (((System.Windows.Forms.ToolStripButton)sender).Owner.Name.ToLower() == tsUserDocs.Name.ToLower())
+            if (((ToolStripButton)sender).Owner.Name.ToLower() == tsUserDocs.Name.ToLower())
             {
                 if (gridUsers.CurrentRow == null)
                     return;
@@ -351,7 +351,7 @@ namespace dorledex
 
         private void DeleteDoc(object sender, EventArgs e)
         {
-            if (((System.Windows.Forms.ToolStripButton)sender).Owner.Name == tsGroupDocs.Name)
+            if (((ToolStripButton)sender).Owner.Name == tsGroupDocs.Name)
             {
                 if (gridgroupdocs.CurrentRow == null)
                     return;
@@ -369,7 +369,7 @@ namespace dorledex
                 }
             }
 
-            if (((System.Windows.Forms.ToolStripButton)sender).Owner.Name == tsUserDocs.Name)
+            if (((ToolStripButton)sender).Owner.Name == tsUserDocs.Name)
             {
                 if (griduserdocs.CurrentRow == null)
                     return;
@@ -469,9 +469,7 @@ namespace dorledex
                 if (rows.Length > 0)
                     psgudoc.Rows.Remove(rows[0]);
 
-                DataTable dtTemp = null;
-
-                dtTemp = (DataTable)gridgroupdocs.DataSource;
+                DataTable dtTemp = (DataTable)gridgroupdocs.DataSource;
                 rows = dtTemp.Select("recid = '" + _currentKeyValue + "'");
                 if (rows.Length > 0)
                     dtTemp.Rows.Remove(rows[0]);
@@ -554,7 +552,7 @@ namespace dorledex
             if (rows == null || rows.Length == 0)
                 return;
 
-            rowGroup = (global::Admin.GroupsBE.GroupRow)rows[0];
+            rowGroup = (GroupsBE.GroupRow)rows[0];
 
             currentGroupIndex = e.RowIndex;
 
