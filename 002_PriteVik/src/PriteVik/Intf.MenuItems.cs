@@ -47,7 +47,7 @@ namespace PriteVik
                     return;
 
                 bool bDocument = !Utils.StringEquals(DocumentNames[menu.Text.Trim()], "") ||
-                    (DocumentsTable.Select(string.Format("FORM_CODE = '{0}'",EscapeFilterValue(menu.Text))).Length != 0 && menu.OwnerItem == null);
+                    (DocumentsTable.Select(string.Format("FORM_CODE = '{0}'",Utils.StrConv(menu.Text))).Length != 0 && menu.OwnerItem == null);
 
                 if (!bDocument)
                 {
@@ -94,15 +94,15 @@ namespace PriteVik
                     }
                     Base.branerexIntf.procReport=p;
                 }
-                else if (menu.OwnerItem == null && DocumentsTable.Select(string.Format("FORM_CODE = '{0}'", EscapeFilterValue(menu.Text), SelectedKey)).Length == 0)
+                else if (menu.OwnerItem == null && DocumentsTable.Select(string.Format("FORM_CODE = '{0}'", Utils.StrConv(menu.Text), SelectedKey)).Length == 0)
                 {
-                    this.Intf.modul = ModulesTable.Select(string.Format(Resources.StringResolver.Resolve(19032), EscapeFilterValue(menu.Text)))[0][Resources.StringResolver.Resolve(18092)].ToString();
-                    this.Intf.categorie = ModulesTable.Select(string.Format(Resources.StringResolver.Resolve(19032), EscapeFilterValue(menu.Text)))[0][Resources.StringResolver.Resolve(18109)].ToString();
-                    this.Intf.document = DocumentsTable.Select(string.Format(Resources.StringResolver.Resolve(19032), EscapeFilterValue(menu.Text)))[0][Resources.StringResolver.Resolve(18126)].ToString();
-                    this.Intf.documentcode = DocumentsTable.Select(string.Format(Resources.StringResolver.Resolve(19032), EscapeFilterValue(menu.Text)))[0][Resources.StringResolver.Resolve(19065)].ToString();
+                    this.Intf.modul = ModulesTable.Select(string.Format(Resources.StringResolver.Resolve(19032), Utils.StrConv(menu.Text)))[0][Resources.StringResolver.Resolve(18092)].ToString();
+                    this.Intf.categorie = ModulesTable.Select(string.Format(Resources.StringResolver.Resolve(19032), Utils.StrConv(menu.Text)))[0][Resources.StringResolver.Resolve(18109)].ToString();
+                    this.Intf.document = DocumentsTable.Select(string.Format(Resources.StringResolver.Resolve(19032), Utils.StrConv(menu.Text)))[0][Resources.StringResolver.Resolve(18126)].ToString();
+                    this.Intf.documentcode = DocumentsTable.Select(string.Format(Resources.StringResolver.Resolve(19032), Utils.StrConv(menu.Text)))[0][Resources.StringResolver.Resolve(19065)].ToString();
                     this.Intf.fileName = ResolveFileName(this.Intf.document);
                     this.Intf.document = DocumentNames[this.Intf.document];
-                    typeModule = DocumentsTable.Select(string.Format(Resources.StringResolver.Resolve(19032), EscapeFilterValue(menu.Text)))[0][Resources.StringResolver.Resolve(734)].ToString();
+                    typeModule = DocumentsTable.Select(string.Format(Resources.StringResolver.Resolve(19032), Utils.StrConv(menu.Text)))[0][Resources.StringResolver.Resolve(734)].ToString();
                     CurrentTabKey = menu.Text;
 
                     foreach (TabPage page in tcIntf.TabPages)
@@ -118,11 +118,11 @@ namespace PriteVik
                 else if (menu.OwnerItem != null)
                 {
                     this.Intf.document = DocumentNames[menu.Text];
-                    this.Intf.modul = DocumentsTable.Select(string.Format(Resources.StringResolver.Resolve(19082), EscapeFilterValue(menu.Text)))[0][Resources.StringResolver.Resolve(18092)].ToString();
-                    this.Intf.categorie = DocumentsTable.Select(string.Format(Resources.StringResolver.Resolve(19082), EscapeFilterValue(menu.Text)))[0][Resources.StringResolver.Resolve(18109)].ToString();
-                    this.Intf.documentcode = DocumentsTable.Select(string.Format(Resources.StringResolver.Resolve(19082), EscapeFilterValue(menu.Text)))[0][Resources.StringResolver.Resolve(19065)].ToString();
+                    this.Intf.modul = DocumentsTable.Select(string.Format(Resources.StringResolver.Resolve(19082), Utils.StrConv(menu.Text)))[0][Resources.StringResolver.Resolve(18092)].ToString();
+                    this.Intf.categorie = DocumentsTable.Select(string.Format(Resources.StringResolver.Resolve(19082), Utils.StrConv(menu.Text)))[0][Resources.StringResolver.Resolve(18109)].ToString();
+                    this.Intf.documentcode = DocumentsTable.Select(string.Format(Resources.StringResolver.Resolve(19082), Utils.StrConv(menu.Text)))[0][Resources.StringResolver.Resolve(19065)].ToString();
                     this.Intf.fileName = ResolveFileName(menu.Text);
-                    typeModule = DocumentsTable.Select(string.Format(Resources.StringResolver.Resolve(19082), EscapeFilterValue(menu.Text)))[0][Resources.StringResolver.Resolve(734)].ToString();
+                    typeModule = DocumentsTable.Select(string.Format(Resources.StringResolver.Resolve(19082), Utils.StrConv(menu.Text)))[0][Resources.StringResolver.Resolve(734)].ToString();
                     CurrentTabKey = menu.Text;
 
                     foreach (TabPage page in tcIntf.TabPages)

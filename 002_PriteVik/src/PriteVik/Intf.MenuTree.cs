@@ -114,7 +114,7 @@ namespace PriteVik
           foreach ( Form f in MdiChildren ) 
              f.WindowState = FormWindowState.Maximized;
         }
-        else if( Utils.StringEquals( DocumentNames[tvNode.Text.Trim()], "DayPortal" ) && DocumentsTable.Select( String.Format( "NAME = '{0}'" , EscapeFilterValue( tvNode.Text ) ) ).Length > 0 && tvNode.Parent != null )
+        else if( Utils.StringEquals( DocumentNames[tvNode.Text.Trim()], "DayPortal" ) && DocumentsTable.Select( String.Format( "NAME = '{0}'" , Utils.StrConv( tvNode.Text ) ) ).Length > 0 && tvNode.Parent != null )
         {
           bReports = false;
 
@@ -187,17 +187,17 @@ namespace PriteVik
           Base.branerexIntf.procReport = procReport;
         }
         else if( tvNode.Parent == null && 
-                  DocumentsTable.Select( String.Format( "NAME = '{0}'" , EscapeFilterValue( tvNode.Text ), SelectedKey ) ).Length > 0 )
+                  DocumentsTable.Select( String.Format( "NAME = '{0}'" , Utils.StrConv( tvNode.Text ), SelectedKey ) ).Length > 0 )
         {
-          Intf.modul = ModulesTable.Select( String.Format( "NAME = '{0}'", EscapeFilterValue( tvNode.Text ) ) )[0]["XCODE"].ToString();
-          Intf.categorie = ModulesTable.Select( String.Format( "NAME = '{0}'", EscapeFilterValue( tvNode.Text ) ) )[0]["xcodeparent"].ToString();
-          Intf.document = DocumentsTable.Select( String.Format( "NAME = '{0}'", EscapeFilterValue( tvNode.Text ) ) )[0]["XCODE"].ToString();
-          Intf.documentcode = DocumentsTable.Select( String.Format( "NAME = '{0}'", EscapeFilterValue( tvNode.Text ) ) )[0]["UTILCOD"].ToString();
+          Intf.modul = ModulesTable.Select( String.Format( "NAME = '{0}'", Utils.StrConv( tvNode.Text ) ) )[0]["XCODE"].ToString();
+          Intf.categorie = ModulesTable.Select( String.Format( "NAME = '{0}'", Utils.StrConv( tvNode.Text ) ) )[0]["xcodeparent"].ToString();
+          Intf.document = DocumentsTable.Select( String.Format( "NAME = '{0}'", Utils.StrConv( tvNode.Text ) ) )[0]["XCODE"].ToString();
+          Intf.documentcode = DocumentsTable.Select( String.Format( "NAME = '{0}'", Utils.StrConv( tvNode.Text ) ) )[0]["UTILCOD"].ToString();
           
           Intf.fileName = ResolveFileName( Intf.document );
           Intf.document = DocumentNames[Intf.document];
           
-          typeModule = DocumentsTable.Select( String.Format( "NAME = '{0}'", EscapeFilterValue( tvNode.Text ) ) )[0]["mimetype"].ToString();
+          typeModule = DocumentsTable.Select( String.Format( "NAME = '{0}'", Utils.StrConv( tvNode.Text ) ) )[0]["mimetype"].ToString();
           
           CurrentTabKey = tvNode.Text;
           
@@ -215,12 +215,12 @@ namespace PriteVik
         else if( tvNode.Parent != null )
         {
           Intf.document = DocumentNames[tvNode.Text];
-          Intf.modul = DocumentsTable.Select( String.Format( "TABCODE = '{0}'", EscapeFilterValue( tvNode.Text ) ) )[0]["XCODE"].ToString();
-          Intf.categorie = DocumentsTable.Select( String.Format( "TABCODE = '{0}'", EscapeFilterValue( tvNode.Text ) ) )[0]["xcodeparent"].ToString();
-          Intf.documentcode = DocumentsTable.Select( String.Format( "TABCODE = '{0}'", EscapeFilterValue( tvNode.Text ) ) )[0]["UTILCOD"].ToString();
+          Intf.modul = DocumentsTable.Select( String.Format( "TABCODE = '{0}'", Utils.StrConv( tvNode.Text ) ) )[0]["XCODE"].ToString();
+          Intf.categorie = DocumentsTable.Select( String.Format( "TABCODE = '{0}'", Utils.StrConv( tvNode.Text ) ) )[0]["xcodeparent"].ToString();
+          Intf.documentcode = DocumentsTable.Select( String.Format( "TABCODE = '{0}'", Utils.StrConv( tvNode.Text ) ) )[0]["UTILCOD"].ToString();
           Intf.fileName = ResolveFileName( tvNode.Text );
           
-          typeModule = DocumentsTable.Select( String.Format( "TABCODE = '{0}'", EscapeFilterValue( tvNode.Text ) ) )[0]["mimetype"].ToString();
+          typeModule = DocumentsTable.Select( String.Format( "TABCODE = '{0}'", Utils.StrConv( tvNode.Text ) ) )[0]["mimetype"].ToString();
           
           CurrentTabKey = tvNode.Text;
       
@@ -253,20 +253,15 @@ namespace PriteVik
 
     private string ResolveFileName( string inXmlcode )
     {
-      return documents.Select( string.Format( "XCODE = '{0}'", EscapeFilterValue( DocumentNames[inXmlcode] ) ) )[0]["name"].ToString() + " @ ";
+      return documents.Select( string.Format( "XCODE = '{0}'", Utils.StrConv( DocumentNames[inXmlcode] ) ) )[0]["name"].ToString() + " @ ";
     }
     private string GetDocumentDescription( string inXmlcode )
     {
-      return documents.Select( string.Format( "XCODE = '{0}'", EscapeFilterValue( DocumentNames[inXmlcode] ) ) )[0]["item2"].ToString();
+      return documents.Select( string.Format( "XCODE = '{0}'", Utils.StrConv( DocumentNames[inXmlcode] ) ) )[0]["item2"].ToString();
     }
     private string GetDocumentTitle( string inXmlcode )
     {
-      return documents.Select( string.Format( "XCODE = '{0}'", EscapeFilterValue( DocumentNames[inXmlcode] ) ) )[0]["item1"].ToString();
-    }
-
-    private static string EscapeFilterValue( object value )
-    {
-      return value == null ? null : value.ToString().Replace( "'", "''" );
+      return documents.Select( string.Format( "XCODE = '{0}'", Utils.StrConv( DocumentNames[inXmlcode] ) ) )[0]["item1"].ToString();
     }
   }
 }

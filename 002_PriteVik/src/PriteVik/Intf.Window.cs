@@ -56,7 +56,7 @@ namespace PriteVik
                         if (Utils.StringEquals(_rowMenu["Guid"], _rowModul["Guid"]))
                         {
                             parentGuid=_rowModul["ParentGuid"].ToString();
-                            if (DocumentsTable.Select(string.Format("Visible=1 and Guid='{0}'", EscapeFilterValue(parentGuid.Trim()), SelectedKey)).Length == 0)
+                            if (DocumentsTable.Select(string.Format("Visible=1 and Guid='{0}'", Utils.StrConv(parentGuid.Trim()), SelectedKey)).Length == 0)
                                 continue;
                             if (!reset)
                             {
@@ -64,14 +64,14 @@ namespace PriteVik
                                 mnHorizontal.Items.Insert(imenu, _toolmenuitem);
                                 _toolmenuitem.Name = parentGuid.Replace("[", "");
                                 if (DocumentsTable.Select(string.Format(
-                                    "Visible=1 and Guid='{0}'", EscapeFilterValue(parentGuid.Trim()), SelectedKey)).Length <= 0)
+                                    "Visible=1 and Guid='{0}'", Utils.StrConv(parentGuid.Trim()), SelectedKey)).Length <= 0)
                                     _toolmenuitem.Tag = 1;
                             }
                             else
                             {
                                 TreeNode _treenode = MenuTree.Nodes.Add(parentGuid, parentGuid, imenu);
                                 if (DocumentsTable.Select(string.Format(
-                                    "Visible=1 and Guid='{0}'", EscapeFilterValue(parentGuid.Trim()), SelectedKey)).Length <= 0)
+                                    "Visible=1 and Guid='{0}'", Utils.StrConv(parentGuid.Trim()), SelectedKey)).Length <= 0)
                                     _treenode.Tag = 1;
                             }
                             imenu++; 
