@@ -220,13 +220,13 @@ cmds.Add(view.branerexInsert(newRow, view.BranerexServerTableName, false, 0));
 insert_fields = "";
 AddField("FIELID", pendingKey, Intf.StringField);
 AddField("FIELKEY", pendingKey, Intf.StringField);
-AddField("FIELNAME", newRow[this.BranerexFieldFullName].ToString(), Intf.CharField);
-AddField("FIELFILE", newRow[this.BranerexFieldFullName].ToString(), Intf.CharField);
+AddField("FIELNAME", pendingPath, Intf.CharField);
+AddField("FIELFILE", pendingPath, Intf.CharField);
 AddField("FIELUPLO", DateTime.Now.ToString("yyyyMMdd"), Intf.CharField);
 AddField("FIELUSER", Intf.userid, Intf.StringField);
 AddField("FIELDESC", newRow[tlView.BranerexFieldDisplay].ToString(), Intf.StringField);
 cmds.Add(branerexInsertFields(insert_fields, "ADMI_ADJUNTOS", false));
-cmds.Add("declare aux integer; call CREATE_CHUNK('" + pendingKey + "','" + OperationFile.Add + "','" + Utils.StrConv(newRow[this.BranerexFieldFullName].ToString()) + "',aux);");
+cmds.Add("declare aux integer; call CREATE_CHUNK('" + pendingKey + "','" + OperationFile.Add + "','" + Utils.StrConv(pendingPath) + "',aux);");
 base.BranerexAfterUploadCommands(cmds);
 StartCheckInsertThread(newRow, 0);
 }
