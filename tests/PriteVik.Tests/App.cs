@@ -131,6 +131,20 @@ namespace PriteVik.Tests
                 .FirstOrDefault(i => i.Text == text);
         }
 
+        /// <summary>Opens the context menu of the control and clicks its item (the menu's ItemClicked, which Mono's PerformClick does not raise).</summary>
+        public void ClickContextMenu(Control control, string item)
+        {
+            Ui(() =>
+            {
+                ContextMenuStrip menu = control.ContextMenuStrip;
+                menu.Show(control, new System.Drawing.Point(5, 5));
+                Assert.True(menu.Items[item].Enabled, item);
+                typeof(ToolStrip).GetMethod("OnItemClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(menu, new object[] { new ToolStripItemClickedEventArgs(menu.Items[item]) });
+                menu.Close();
+            });
+        }
+
         /// <summary>Opens a document from the horizontal menu and returns the form its tab shows.</summary>
         public Form Document(string menuText)
         {

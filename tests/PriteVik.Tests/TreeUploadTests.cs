@@ -76,20 +76,6 @@ namespace PriteVik.Tests
             return id;
         }
 
-        /// <summary>Opens the context menu of the file tree and clicks its item (ItemClicked, which Mono's PerformClick does not raise).</summary>
-        void Menu(ViewTreeFiles view, string item)
-        {
-            app.Ui(() =>
-            {
-                ContextMenuStrip menu = view.tvView.ContextMenuStrip;
-                menu.Show(view.tvView, new System.Drawing.Point(5, 5));
-                Assert.True(menu.Items[item].Enabled, item);
-                typeof(ToolStrip).GetMethod("OnItemClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(menu, new object[] { new ToolStripItemClickedEventArgs(menu.Items[item]) });
-                menu.Close();
-            });
-        }
-
         /// <summary>Drops a file on a folder of the tree list, as the Explorer's drag and drop does.</summary>
         void Drop(branerexTreeList list, string folder, string file)
         {
@@ -228,9 +214,9 @@ namespace PriteVik.Tests
             ViewTreeFiles view = (ViewTreeFiles)app.Document(TreeFiles);
             string id = Uploaded(view, "moved offer.txt");
             app.Ui(() => view.tvView.SelectedNode = view.tvView.Nodes.Find(id, true).Single());
-            Menu(view, "tsmCut");
+            app.ClickContextMenu(view.tvView, "tsmCut");
             app.Ui(() => view.tvView.SelectedNode = view.tvView.Nodes.Find("R01", true).Single());
-            Menu(view, "tsmPaste");
+            app.ClickContextMenu(view.tvView, "tsmPaste");
             Assert.True(app.WaitFor(() => Server("fileid = '" + id + "' and parinte = 'R01'").Length == 1), "the move was not stored");
             Assert.Equal("R01", app.Ui(() => view.tvView.Nodes.Find(id, true).Single().Parent.Name));
         }

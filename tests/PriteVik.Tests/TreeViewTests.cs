@@ -125,19 +125,6 @@ namespace PriteVik.Tests
             });
         }
 
-        /// <summary>Opens the context menu of the control and clicks its item (the menu's ItemClicked, which Mono's PerformClick does not raise).</summary>
-        void Menu(Control control, string item)
-        {
-            app.Ui(() =>
-            {
-                ContextMenuStrip menu = control.ContextMenuStrip;
-                menu.Show(control, new Point(5, 5));
-                Assert.True(menu.Items[item].Enabled, item);
-                Raise(menu, typeof(ToolStrip), "OnItemClicked", new ToolStripItemClickedEventArgs(menu.Items[item]));
-                menu.Close();
-            });
-        }
-
         void Press(ToolStrip toolStrip, string button)
         {
             app.Later(() => toolStrip.Items[button].PerformClick());
@@ -235,9 +222,9 @@ namespace PriteVik.Tests
         {
             ViewTree view = Open<ViewTree>(Tree);
             app.Ui(() => view.tvView.SelectedNode = Node(view, "Juice"));
-            Menu(view.tvView, "cmCut");
+            app.ClickContextMenu(view.tvView, "cmCut");
             app.Ui(() => view.tvView.SelectedNode = Node(view, "Fruit"));
-            Menu(view.tvView, "cmPaste");
+            app.ClickContextMenu(view.tvView, "cmPaste");
             Assert.True(app.WaitFor(() => Stored("categoryid = 'C08' and parinte = 'C02'").Length == 1));
             Assert.Equal("Fruit", app.Ui(() => Node(view, "Juice").Parent.Text));
         }
@@ -247,9 +234,9 @@ namespace PriteVik.Tests
         {
             ViewTree view = Open<ViewTree>(Tree);
             app.Ui(() => view.tvView.SelectedNode = Node(view, "Bread"));
-            Menu(view.tvView, "cmCopy");
+            app.ClickContextMenu(view.tvView, "cmCopy");
             app.Ui(() => view.tvView.SelectedNode = Node(view, "Drinks"));
-            Menu(view.tvView, "cmPaste");
+            app.ClickContextMenu(view.tvView, "cmPaste");
             Assert.True(app.WaitFor(() => Stored("name = 'Bread' and parinte = 'C07'").Length == 1));
             Assert.Equal("C05", Server("categoryid = 'C06'").Single()["parinte"]);
             Assert.True(app.WaitFor(() => Names(Node(view, "Drinks").Nodes).Contains("Bread")));
@@ -315,14 +302,14 @@ namespace PriteVik.Tests
         {
             ViewTreeList view = Open<ViewTreeList>(TreeList);
             Click(view.tlView, "Pears");
-            Menu(view.tlView, "copyChild");
+            app.ClickContextMenu(view.tlView, "copyChild");
             app.Ui(() =>
             {
                 view.gridFilters.Rows[0].Cells[Utils.FilterColumnValue].Value = "Bakery";
                 App.Find<ToolStrip>(view, "branerexGridToolStrip1").Items["btnSetFilter"].PerformClick();
             });
             Click(view.tlView, "Household");
-            Menu(view.tlView, "pasteChild");
+            app.ClickContextMenu(view.tlView, "pasteChild");
             Assert.True(app.WaitFor(() => Stored("categoryid = 'C04' and parinte = 'C11'").Length == 1));
             Assert.Equal("C11", app.Ui(() => Node(view.tlView, "Pears").Parent[view.tlView.BranerexFieldID]));
         }
@@ -332,9 +319,9 @@ namespace PriteVik.Tests
         {
             ViewTreeList view = Open<ViewTreeList>(TreeList);
             Click(view.tlView, "Apples");
-            Menu(view.tlView, "pasteOnelevel");
+            app.ClickContextMenu(view.tlView, "pasteOnelevel");
             Click(view.tlView, "Household");
-            Menu(view.tlView, "pasteChild");
+            app.ClickContextMenu(view.tlView, "pasteChild");
             Assert.True(app.WaitFor(() => Stored("name = 'Apples' and parinte = 'C11'").Length == 1));
             Assert.Equal("C02", Server("categoryid = 'C03'").Single()["parinte"]);
             Assert.True(app.WaitFor(() => Names(view.tlView, Node(view.tlView, "Household").Nodes).Contains("Apples")));
@@ -393,10 +380,10 @@ namespace PriteVik.Tests
         {
             ViewTreeListDocument view = Open<ViewTreeListDocument>(Documents);
             Click(view.tlView, "Juice");
-            Menu(view.tlView, "toolStripMenuItem1");
+            app.ClickContextMenu(view.tlView, "toolStripMenuItem1");
             app.Ui(() => Node(view.tlView, "Household").Expanded = true);
             Click(view.tlView, "Household");
-            Menu(view.tlView, "toolStripMenuItem3");
+            app.ClickContextMenu(view.tlView, "toolStripMenuItem3");
             Assert.True(app.WaitFor(() => Stored("categoryid = 'C08' and parinte = 'C11'").Length == 1));
             Assert.Single(Server("name = 'Juice'"));
             Assert.Equal("C11", app.Ui(() => Node(view.tlView, "Juice").Parent[view.tlView.BranerexFieldID]));
