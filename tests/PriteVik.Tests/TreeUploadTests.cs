@@ -109,6 +109,15 @@ namespace PriteVik.Tests
         public void AFileDroppedOnAFolderOfTheTreeListIsKeptAndShowsAsItsNode()
         {
             ViewTreeListFiles view = (ViewTreeListFiles)app.Document(TreeListFiles);
+            // The tree can be seen where it lies: the control at its middle is the tree, and the toolbar ends above it.
+            Assert.True(app.Ui(() =>
+            {
+                System.Drawing.Point middle = view.tlView.PointToScreen(new System.Drawing.Point(view.tlView.Width / 2, view.tlView.Height / 2));
+                Control at = view;
+                while (at != view.tlView && at.GetChildAtPoint(at.PointToClient(middle), GetChildAtPointSkip.Invisible) != null)
+                    at = at.GetChildAtPoint(at.PointToClient(middle), GetChildAtPointSkip.Invisible);
+                return at == view.tlView && view.paneltoolbar.RectangleToScreen(view.paneltoolbar.ClientRectangle).Bottom <= view.tlView.RectangleToScreen(view.tlView.ClientRectangle).Top;
+            }), "the tree is hidden");
             string file = Sample("contract one.txt", 1572864);
             Func<bool> offUi = ChangedOffUi(view.lblUploadingView);
             Drop(view.tlView, "Contracts", file);

@@ -1486,10 +1486,10 @@ namespace PriteVik
             this.lblUploadingView.TabIndex = Resources.IntResolver.Resolve(48476);
             this.lblUploadingView.Text = Resources.StringResolver.Resolve(13964);
             // 
-            // scEditor.Panel1
+            // scFiles.Panel1
             // 
-            this.scEditor.Panel1.Controls.Add(this.pUploadOnTree);
-            this.scEditor.Panel1.Controls.Add(this.tlView);
+            this.scFiles.Panel1.Controls.Add(this.pUploadOnTree);
+            this.scFiles.Panel1.Controls.Add(this.tlView);
             // 
             // tlView
             // 
