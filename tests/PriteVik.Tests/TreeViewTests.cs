@@ -389,5 +389,22 @@ namespace PriteVik.Tests
             Assert.Equal("C11", app.Ui(() => Node(view.tlView, "Juice").Parent[view.tlView.BranerexFieldID]));
             Assert.Equal(NodeType.ChildNode, app.Ui(() => Node(view.tlView, "Juice").ImageId));
         }
+
+        [Fact]
+        public void ACategoryCopiedAndPastedInTheDocumentTreeIsANewRowUnderTheGroupItIsPastedOn()
+        {
+            ViewTreeListDocument view = Open<ViewTreeListDocument>(Documents);
+            Click(view.tlView, "Pears");
+            app.ClickContextMenu(view.tlView, "toolStripMenuItem2");
+            app.Ui(() => Node(view.tlView, "Drinks").Expanded = true);
+            Click(view.tlView, "Drinks");
+            app.ClickContextMenu(view.tlView, "toolStripMenuItem3");
+            DataRow copy = null;
+            Assert.True(app.WaitFor(() => (copy = Stored("name = 'Pears' and parinte = 'C07'").SingleOrDefault()) != null));
+            Assert.NotEqual("C04", copy["categoryid"]);
+            Assert.NotEqual("C07", Server("categoryid = 'C04'").Single()["parinte"]);
+            Assert.True(app.WaitFor(() => Node(view.tlView, "Drinks").Nodes.Cast<Node>().Any(n => n[view.tlView.BranerexFieldID].Equals(copy["categoryid"]))));
+            Assert.True(app.WaitFor(() => !view.pUploadOnTree.Visible && view.tlView.Enabled), "the tree stays blocked");
+        }
     }
 }

@@ -89,6 +89,7 @@ namespace PriteVik
                     Base.branerexCommands.Clear();
 
                     StartCheckInsert(newRow, ConstantsBase.InsertRecord_On_The_Server);
+                    pUploadOnTree.Visible=false;
                     bSaveCopy = true;
                     }
                 else
@@ -194,6 +195,7 @@ namespace PriteVik
                     Base.branerexCommands.Clear();
 
                     StartCheckInsert(newRow, ConstantsBase.InsertRecord_On_The_Server);
+                    pUploadOnTree.Visible=false;
                     bSaveCopy = true;
                     }
                 else
