@@ -210,9 +210,9 @@ namespace PriteVik.Tests
             app.Ui(() => app.Menu("Reports").PerformClick());
             Assert.True(app.Ui(() => panel.Visible && tree.Right <= panel.ClientSize.Width), app.Ui(() => tree.Right + " > " + panel.ClientSize.Width));
             app.Ui(() => app.Menu("Reports").PerformClick());
-            TreeNode node = app.Ui(() => tree.Nodes.Find("DayPortal", true).Single());
-            app.Later(() => typeof(Intf).GetMethod("OnMenuNodeClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(app.Intf, new object[] { tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) }));
+            System.Action<string> doubleClick = name => app.Later(() => typeof(Intf).GetMethod("OnMenuNodeClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(app.Intf, new object[] { tree, new TreeNodeMouseClickEventArgs(tree.Nodes.Find(name, true).Single(), MouseButtons.Left, 2, 0, 0) }));
+            doubleClick("DayPortal");
             // Embedding the report's window in the tab (user32 SetParent) is Windows-only: Mono's refusal comes in the code's error box.
             Assert.StartsWith("SetParent", app.Answer(DialogResult.OK));
             Process started = app.Ui(() => (Process)app.Intf.listTabPages["DayPortal"].Tag);
@@ -228,6 +228,10 @@ namespace PriteVik.Tests
                 app.Ui(() => app.Intf.listTabPages.Remove("DayPortal"));
                 File.Delete(report);
             }
+            // The tree's Horizontal menu node shows the horizontal menu again in place of the tree.
+            app.Ui(() => app.Menu("Reports").PerformClick());
+            doubleClick("nodeUserW53");
+            Assert.True(app.WaitFor(() => app.Intf.mnHorizontal.Visible && !panel.Visible, 3000));
         }
 
         /// <summary>

@@ -53,7 +53,7 @@ namespace PriteVik
           }
         }
         // View Type Panel
-        else if( Utils.StringEquals( tvNode.Text, ReportsMenuItem.Text ) ) 
+        else if( Utils.StringEquals( tvNode.Text, MenuHorizontalItem.Text ) ) 
         {
           mnHorizontal.Visible = !mnHorizontal.Visible;
           pTV.Visible   = !pTV.Visible;
