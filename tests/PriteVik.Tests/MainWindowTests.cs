@@ -87,6 +87,37 @@ namespace PriteVik.Tests
         {
             Assert.Equal("Unauthorized|Atentionare!", app.Refusal);
             Assert.False(app.Ui(() => app.Refused.mnHorizontal.Items.Cast<ToolStripItem>().Any(i => i.Text == "Administration")));
+            // Exit after a refusal closes the window and leaves the settings of an earlier good exit as they were: the refused session read none.
+            string folder = ProgramFolder("refused"), startup = Intf.ApplicationStartupPath, saved = ";VA01-007;RGB10;20;30\n////VA01-007;Tahoma;10.5;\n::::VA01-007;44\n";
+            File.WriteAllText(Path.Combine(folder, "Appearance.conf"), saved);
+            System.Drawing.Font font = Utils.basefont;
+            Intf refused = app.Start("admin", "wrong");
+            app.Answer(DialogResult.OK);
+            try
+            {
+                Intf.ApplicationStartupPath = folder;
+                Utils.basefont = null;
+                app.Later(() => Item(refused, "mnExit").PerformClick());
+                app.Answer(DialogResult.Yes);
+                Assert.True(app.WaitFor(() => refused.IsDisposed));
+                Assert.Equal(saved, File.ReadAllText(Path.Combine(folder, "Appearance.conf")));
+            }
+            finally
+            {
+                Utils.basefont = font;
+                Intf.ApplicationStartupPath = startup;
+                app.Restore();
+            }
+        }
+
+        /// <summary>A folder where the program is, with a PriteVik.exe that notes it was started: Exit starts the program again from there.</summary>
+        string ProgramFolder(string name)
+        {
+            string folder = Path.Combine(app.Dir, name), program = Path.Combine(folder, "PriteVik.exe");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(program, "#!/bin/sh\ntouch \"$(dirname \"$0\")/started\"\n");
+            Process.Start("chmod", "+x " + program).WaitForExit();
+            return folder;
         }
 
         [Fact]
@@ -166,11 +197,8 @@ namespace PriteVik.Tests
         [Fact]
         public void ExitAsksThenLogsOutSavesTheSettingsAndStartsTheProgramAgain()
         {
-            // The program's folder here: a PriteVik.exe that notes it was started, where the settings are saved.
-            string folder = Path.Combine(app.Dir, "program"), program = Path.Combine(folder, "PriteVik.exe");
-            Directory.CreateDirectory(folder);
-            File.WriteAllText(program, "#!/bin/sh\ntouch \"$(dirname \"$0\")/started\"\n");
-            Process.Start("chmod", "+x " + program).WaitForExit();
+            // The program's folder here, where the settings are saved.
+            string folder = ProgramFolder("program");
             string startup = Intf.ApplicationStartupPath;
             Intf maria = app.Start("maria", "maria");
             try

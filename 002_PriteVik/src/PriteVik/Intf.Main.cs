@@ -287,6 +287,8 @@ namespace PriteVik
 
         public void SaveBaseSettings()
         {
+            // A refused sign-in loaded no settings: the file keeps those of the last good exit.
+            if (Utils.basefont == null) return;
             File.WriteAllText(ApplicationStartupPath + @"\Appearance.conf",
                 ";VA01-007;RGB" + Utils.basecolor.R + ";" + Utils.basecolor.G + ";" + Utils.basecolor.B + Environment.NewLine +
                 "////VA01-007;" + Utils.basefont.Name + ";" + Utils.basefont.Size + ";" + Environment.NewLine +
