@@ -131,7 +131,7 @@ namespace PriteVik.Tests
             Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Stored(id)));
             Assert.True(app.WaitFor(() => Rows("branerexFilesIntl", "branerexKey = '" + id + "'").Length == 1), "the file's text row was not stored");
             Assert.True(app.WaitFor(() => view.BranerexTableList.Select("fileid = '" + id + "'").Length == 1 && Find(view.tlView, view.tlView.Nodes, "contract one.txt") != null), "the node does not show");
-            Assert.True(app.WaitFor(() => app.Ui(() => !view.pUploadOnTree.Visible && view.tlView.Enabled)), "the tree stays blocked");
+            Assert.True(app.WaitFor(() => !view.pUploadOnTree.Visible && view.tlView.Enabled), "the tree stays blocked");
             Assert.False(offUi(), "the upload changed its label off the UI thread");
         }
 
@@ -145,7 +145,7 @@ namespace PriteVik.Tests
                 Drop(view.tlView, "Contracts", file);
                 Assert.Contains(file, app.Answer(DialogResult.OK));
             }
-            Assert.True(app.WaitFor(() => app.Ui(() => !view.pUploadOnTree.Visible && view.tlView.Enabled && !Base.bUploading)), "the tree stays blocked");
+            Assert.True(app.WaitFor(() => !view.pUploadOnTree.Visible && view.tlView.Enabled && !Base.bUploading), "the tree stays blocked");
             Assert.Empty(Server("name = 'open contract.txt'"));
         }
 
@@ -234,7 +234,7 @@ namespace PriteVik.Tests
         public void AFileDroppedOnAGroupOfTheDocumentTreeIsKeptAndShowsAsItsNode()
         {
             ViewTreeListDocument view = (ViewTreeListDocument)app.Document(DocumentTree);
-            Assert.True(app.WaitFor(() => app.Ui(() => Find(view.tlView, view.tlView.Nodes, "Fruit") != null)), "the tree did not load");
+            Assert.True(app.WaitFor(() => Find(view.tlView, view.tlView.Nodes, "Fruit") != null), "the tree did not load");
             string file = Sample("price list.txt", 10);
             Func<bool> offUi = ChangedOffUi(view.lblUploadingView);
             Drop(view.tlView, "Fruit", file);
@@ -247,8 +247,8 @@ namespace PriteVik.Tests
             DataRow attachment = Rows("ADMI_ADJUNTOS", "FIELID = '" + id + "'").Single();
             Assert.Equal(file, attachment["FIELNAME"]);
             Assert.Equal(file, attachment["FIELFILE"]);
-            Assert.True(app.WaitFor(() => app.Ui(() => Find(view.tlView, view.tlView.Nodes, "price list.txt") != null)), "the node does not show");
-            Assert.True(app.WaitFor(() => app.Ui(() => !view.pUploadOnTree.Visible && view.tlView.Enabled)), "the tree stays blocked");
+            Assert.True(app.WaitFor(() => Find(view.tlView, view.tlView.Nodes, "price list.txt") != null), "the node does not show");
+            Assert.True(app.WaitFor(() => !view.pUploadOnTree.Visible && view.tlView.Enabled), "the tree stays blocked");
             Assert.False(offUi(), "the upload changed its label off the UI thread");
         }
 
@@ -256,14 +256,14 @@ namespace PriteVik.Tests
         public void ALockedFileDroppedOnTheDocumentTreeIsNotUploadedAndLeavesTheTreeFree()
         {
             ViewTreeListDocument view = (ViewTreeListDocument)app.Document(DocumentTree);
-            Assert.True(app.WaitFor(() => app.Ui(() => Find(view.tlView, view.tlView.Nodes, "Fruit") != null)), "the tree did not load");
+            Assert.True(app.WaitFor(() => Find(view.tlView, view.tlView.Nodes, "Fruit") != null), "the tree did not load");
             string file = Sample("open price list.txt", 10);
             using (File.Open(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
             {
                 Drop(view.tlView, "Fruit", file);
                 Assert.Contains(file, app.Answer(DialogResult.OK));
             }
-            Assert.True(app.WaitFor(() => app.Ui(() => !view.pUploadOnTree.Visible && view.tlView.Enabled && !Base.bUploading)), "the tree stays blocked");
+            Assert.True(app.WaitFor(() => !view.pUploadOnTree.Visible && view.tlView.Enabled && !Base.bUploading), "the tree stays blocked");
             Assert.Empty(Rows("categories", "name = 'open price list.txt'"));
         }
     }

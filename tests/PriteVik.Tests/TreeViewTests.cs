@@ -125,6 +125,16 @@ namespace PriteVik.Tests
             });
         }
 
+        /// <summary>Types the value in the first filter of the view and sets the filter.</summary>
+        void Filter(View view, string value)
+        {
+            app.Ui(() =>
+            {
+                view.gridFilters.Rows[0].Cells[Utils.FilterColumnValue].Value = value;
+                App.Find<ToolStrip>(view, "branerexGridToolStrip1").Items["btnSetFilter"].PerformClick();
+            });
+        }
+
         void Press(ToolStrip toolStrip, string button)
         {
             app.Later(() => toolStrip.Items[button].PerformClick());
@@ -175,11 +185,7 @@ namespace PriteVik.Tests
         public void TheTreeFilterListsTheNodesThatMatch()
         {
             ViewTree view = Open<ViewTree>(Tree);
-            app.Ui(() =>
-            {
-                view.gridFilters.Rows[0].Cells[Utils.FilterColumnValue].Value = "ea";
-                App.Find<ToolStrip>(view, "branerexGridToolStrip1").Items["btnSetFilter"].PerformClick();
-            });
+            Filter(view, "ea");
             Assert.Equal(Server("name like '%ea%'").Select(r => (string)r["name"]).OrderBy(n => n), app.Ui(() => view.gridResult.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value).OrderBy(n => n).ToArray()));
             Assert.False(app.Ui(() => view.scSearch.Panel2Collapsed));
         }
@@ -248,17 +254,9 @@ namespace PriteVik.Tests
         public void TheTreeListFilterSelectsTheNodeThatMatches(string menu)
         {
             ViewTreeList view = Open<ViewTreeList>(menu);
-            app.Ui(() =>
-            {
-                view.gridFilters.Rows[0].Cells[Utils.FilterColumnValue].Value = "Bakery";
-                App.Find<ToolStrip>(view, "branerexGridToolStrip1").Items["btnSetFilter"].PerformClick();
-            });
+            Filter(view, "Bakery");
             Assert.Equal("C05", app.Ui(() => view.tlView.FocusedNode[view.tlView.BranerexFieldID]));
-            app.Ui(() =>
-            {
-                view.gridFilters.Rows[0].Cells[Utils.FilterColumnValue].Value = "Drinks";
-                App.Find<ToolStrip>(view, "branerexGridToolStrip1").Items["btnSetFilter"].PerformClick();
-            });
+            Filter(view, "Drinks");
             Assert.Equal("C07", app.Ui(() => view.tlView.FocusedNode[view.tlView.BranerexFieldID]));
         }
 
@@ -303,11 +301,7 @@ namespace PriteVik.Tests
             ViewTreeList view = Open<ViewTreeList>(TreeList);
             Click(view.tlView, "Pears");
             app.ClickContextMenu(view.tlView, "copyChild");
-            app.Ui(() =>
-            {
-                view.gridFilters.Rows[0].Cells[Utils.FilterColumnValue].Value = "Bakery";
-                App.Find<ToolStrip>(view, "branerexGridToolStrip1").Items["btnSetFilter"].PerformClick();
-            });
+            Filter(view, "Bakery");
             Click(view.tlView, "Household");
             app.ClickContextMenu(view.tlView, "pasteChild");
             Assert.True(app.WaitFor(() => Stored("categoryid = 'C04' and parinte = 'C11'").Length == 1));
@@ -331,11 +325,7 @@ namespace PriteVik.Tests
         public void TheDocumentTreeFilterSelectsTheNodeThatMatches()
         {
             ViewTreeListDocument view = Open<ViewTreeListDocument>(Documents);
-            app.Ui(() =>
-            {
-                view.gridFilters.Rows[0].Cells[Utils.FilterColumnValue].Value = "Household";
-                App.Find<ToolStrip>(view, "branerexGridToolStrip1").Items["btnSetFilter"].PerformClick();
-            });
+            Filter(view, "Household");
             Assert.Equal("C11", app.Ui(() => view.tlView.FocusedNode[view.tlView.BranerexFieldID]));
             Assert.Equal("C11", app.Ui(() => view.tlView.BranerexValueKey));
         }
